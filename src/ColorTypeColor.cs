@@ -1,0 +1,12 @@
+using AlraLio.XRDevice;
+using ATSIICore;
+
+namespace ATSII
+{
+	public class ColorTypeColor
+	{
+		public ColorTypeColor()
+		{
+		}
+	}
+}

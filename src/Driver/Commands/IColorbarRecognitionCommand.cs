@@ -1,0 +1,14 @@
+using ATSII.Driver.Components;
+using AlraLio.ColorEnumerations;
+using AlraLio.Measurement.CapricornTypes;
+
+namespace ATSII.Driver.Commands
+{
+	/// <summary>
+	/// Produces the raw bytes sent to the instrument for colour bar recognition.
+	/// </summary>
+	public interface IColorbarRecognitionCommand
+	{
+		byte[] GetCommandStream();
+	}
+}

@@ -1,0 +1,38 @@
+using System.Windows.Forms;
+
+namespace ATSII.Measurement.CustomChart.Edit
+{
+	public class CustomChartEditorValidatorPresenter
+	{
+		private readonly ICustomChartEditorValidatorModel _model;
+		private readonly ICustomChartEditorValidatorView _view;
+
+		public CustomChartEditorValidatorPresenter(ICustomChartEditorValidatorModel model, ICustomChartEditorValidatorView view)
+		{
+			_model = model;
+			_view = view;
+
+			view.NameChanged += RevalidateName;
+		}
+
+		/// <summary>
+		/// An invalid name is reverted to the last accepted name and entry starts again; a valid
+		/// name becomes the new accepted one.
+		/// </summary>
+		private void RevalidateName()
+		{
+			string chartName = _view.ChartName;
+			if (!_model.ValidateName(chartName))
+			{
+				_view.ChartName = _model.OriginalName;
+                _view.RestartChartNameEntry();
+			}
+			else
+			{
+				_model.OriginalName = chartName;
+			}
+		}
+
+
+	}
+}

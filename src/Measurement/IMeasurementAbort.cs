@@ -1,0 +1,7 @@
+namespace ATSII.Measurement
+{
+	public interface IMeasurementAbort
+	{
+		void Abort();
+	}
+}

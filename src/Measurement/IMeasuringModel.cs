@@ -1,0 +1,9 @@
+using AlraLio.Utility;
+
+namespace ATSII.Measurement
+{
+	public interface IMeasuringModel
+	{
+		event GenericEventHandler MeasurementComplete;
+	}
+}

@@ -1,0 +1,7 @@
+namespace ATSII.ScannedSheetInfo
+{
+    public interface ISettableMakeReadyModel
+    {
+        bool CanUserSetMakeReadyMode();
+    }
+}

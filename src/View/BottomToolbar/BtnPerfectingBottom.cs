@@ -1,0 +1,75 @@
+using System.Windows.Forms;
+using AlraLio.UI.Scalable.Control;
+
+namespace ATSII.View.BottomToolbar
+{
+    /// <summary>
+    /// Wider image button: its three pictures and the button itself are 60 by 44, not the 44-square
+    /// size of the jump buttons.
+    /// </summary>
+    public class BtnPerfectingBottom : ScalableButton
+    {
+        public BtnPerfectingBottom()
+        {
+            // Runs before Init, so all three picture boxes hold their images when Init is called.
+            InitializeComponent();
+            Init();
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            // The components container may be null, so it is only disposed when it exists.
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BtnPerfectingBottom));
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // m_pictureboxActive
+            // 
+            this.m_pictureboxActive.Anchor = AnchorStyles.None;
+            this.m_pictureboxActive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxActive.Image")));
+            this.m_pictureboxActive.Size = new System.Drawing.Size(60, 44);
+            // 
+            // m_pictureboxInactive
+            // 
+            this.m_pictureboxInactive.Anchor = AnchorStyles.None;
+            this.m_pictureboxInactive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxInactive.Image")));
+            this.m_pictureboxInactive.Size = new System.Drawing.Size(60, 44);
+            // 
+            // m_pictureboxSelected
+            // 
+            this.m_pictureboxSelected.Anchor = AnchorStyles.None;
+            this.m_pictureboxSelected.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxSelected.Image")));
+            this.m_pictureboxSelected.Size = new System.Drawing.Size(60, 44);
+            // 
+            // BtnPerfectingBottom
+            // 
+            this.Size = new System.Drawing.Size(60, 44);
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion        
+    }
+}

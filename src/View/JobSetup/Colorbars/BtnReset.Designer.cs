@@ -1,0 +1,67 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ATSII.View.JobSetup.Colorbars
+{
+    public class BtnReset : AlraLio.UI.Scalable.Control.ScalableButton
+    {
+        #region Constructors
+
+        public BtnReset()
+            : base()
+        {
+            InitializeComponent();
+            Init();
+        }
+
+        #endregion Constructors
+
+        #region Methods
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(BtnReset));
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // m_pictureboxActive
+            // 
+            this.m_pictureboxActive.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxActive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxActive.Image")));
+            this.m_pictureboxActive.Size = new System.Drawing.Size(44, 44);
+            // 
+            // m_pictureboxInactive
+            // 
+            this.m_pictureboxInactive.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxInactive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxInactive.Image")));
+            this.m_pictureboxInactive.Size = new System.Drawing.Size(44, 44);
+            // 
+            // m_pictureboxSelected
+            // 
+            this.m_pictureboxSelected.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxSelected.Size = new System.Drawing.Size(44, 44);
+            // 
+            // BtnReset
+            // 
+            this.Size = new System.Drawing.Size(44, 44);
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion Methods
+    }
+}

@@ -1,0 +1,76 @@
+using System.ComponentModel;
+using System.Drawing;
+using AlraLio.UI.Scalable.Control;
+
+namespace ATSII.View.JobSetup.SheetInfo
+{
+    public class BtnSavePaper : ScalableButton
+    {
+        #region Constructor
+
+        /// <summary>
+        /// Init runs after InitializeComponent so that the base setup sees the images and sizes
+        /// assigned there.
+        /// </summary>
+        public BtnSavePaper()
+        {
+            InitializeComponent();
+            Init();
+        }
+
+        #endregion
+
+        #region Design Code
+
+      
+        protected override void Dispose(bool disposing)
+        {
+            if(disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Every picture box is 44 by 44, the same as the button. All three states load their own
+        /// images.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(BtnSavePaper));
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // m_pictureboxActive
+            // 
+            this.m_pictureboxActive.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxActive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxActive.Image")));
+            this.m_pictureboxActive.Size = new System.Drawing.Size(44, 44);
+            // 
+            // m_pictureboxInactive
+            // 
+            this.m_pictureboxInactive.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxInactive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxInactive.Image")));
+            this.m_pictureboxInactive.Size = new System.Drawing.Size(44, 44);
+            // 
+            // m_pictureboxSelected
+            // 
+            this.m_pictureboxSelected.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.m_pictureboxSelected.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxSelected.Image")));
+            this.m_pictureboxSelected.Size = new System.Drawing.Size(44, 44);
+            // 
+            // BtnSavePaper
+            // 
+            this.Size = new System.Drawing.Size(44, 44);
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxActive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxInactive)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_pictureboxSelected)).EndInit();
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+    }
+}

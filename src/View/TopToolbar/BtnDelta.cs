@@ -1,0 +1,59 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using AlraLio.UI.Scalable.Control;
+
+namespace ATSII.View.TopToolbar
+{
+    /// <summary>
+    /// Toolbar button with active, inactive and selected images. The button is 30 by 30, while each
+    /// image box is 60 by 44.
+    /// </summary>
+    public class BtnDelta : ScalableButton
+    {
+        #region Constructors
+        /// <summary constr="Initializes the BtnDelta instance">
+        /// Initializes the BtnDelta instance
+        /// </summary>
+        public BtnDelta()
+        {
+            // Init runs after the images and sizes below have been assigned.
+            this.InitializeComponent();
+            this.Init();
+        }
+        #endregion
+        #region Component Designer generated code
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(BtnDelta));
+            ((ISupportInitialize)(this.m_pictureboxActive)).BeginInit();
+            ((ISupportInitialize)(this.m_pictureboxInactive)).BeginInit();
+            ((ISupportInitialize)(this.m_pictureboxSelected)).BeginInit();
+            this.SuspendLayout();
+            this.m_pictureboxActive.Anchor = AnchorStyles.None;
+            this.m_pictureboxActive.Image = ((Image)(resources.GetObject("m_pictureboxActive.Image")));
+            this.m_pictureboxActive.Size = new Size(60, 44);
+            this.m_pictureboxInactive.Anchor = AnchorStyles.None;
+            this.m_pictureboxInactive.Image = ((Image)(resources.GetObject("m_pictureboxInactive.Image")));
+            this.m_pictureboxInactive.Size = new Size(60, 44);
+            this.m_pictureboxSelected.Anchor = AnchorStyles.None;
+            this.m_pictureboxSelected.Image = ((Image)(resources.GetObject("m_pictureboxSelected.Image")));
+            this.m_pictureboxSelected.Size = new Size(60, 44);
+            this.Size = new Size(30, 30);
+            ((ISupportInitialize)(this.m_pictureboxActive)).EndInit();
+            ((ISupportInitialize)(this.m_pictureboxInactive)).EndInit();
+            ((ISupportInitialize)(this.m_pictureboxSelected)).EndInit();
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}

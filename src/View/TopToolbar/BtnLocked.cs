@@ -1,0 +1,60 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using AlraLio.UI.Scalable.Control;
+
+namespace ATSII.View.TopToolbar
+{
+    /// <summary>
+    /// Toolbar button with three 44 by 44 images. Magenta is set as the transparent colour, unlike
+    /// the 60 by 44 buttons.
+    /// </summary>
+    public class BtnLocked : ScalableButton
+    {
+        #region Constructors
+        /// <summary constr="Initializes the BtnLocked instance">
+        /// Initializes the BtnLocked instance
+        /// </summary>
+        public BtnLocked()
+        {
+            // Init runs after the images, size and transparent colour below have been assigned.
+            this.InitializeComponent();
+            this.Init();
+        }
+        #endregion
+        #region Component Designer generated code
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(BtnLocked));
+            ((ISupportInitialize)(this.m_pictureboxActive)).BeginInit();
+            ((ISupportInitialize)(this.m_pictureboxInactive)).BeginInit();
+            ((ISupportInitialize)(this.m_pictureboxSelected)).BeginInit();
+            this.SuspendLayout();
+            this.m_pictureboxActive.Anchor = AnchorStyles.None;
+            this.m_pictureboxActive.Image = ((Image)(resources.GetObject("m_pictureboxActive.Image")));
+            this.m_pictureboxActive.Size = new Size(44, 44);
+            this.m_pictureboxInactive.Anchor = AnchorStyles.None;
+            this.m_pictureboxInactive.Image = ((Image)(resources.GetObject("m_pictureboxInactive.Image")));
+            this.m_pictureboxInactive.Size = new Size(44, 44);
+            this.m_pictureboxSelected.Anchor = AnchorStyles.None;
+            this.m_pictureboxSelected.Image = ((Image)(resources.GetObject("m_pictureboxSelected.Image")));
+            this.m_pictureboxSelected.Size = new Size(44, 44);
+            this.Size = new Size(44, 44);
+            this.TransparentColor = Color.Magenta;
+            ((ISupportInitialize)(this.m_pictureboxActive)).EndInit();
+            ((ISupportInitialize)(this.m_pictureboxInactive)).EndInit();
+            ((ISupportInitialize)(this.m_pictureboxSelected)).EndInit();
+            this.ResumeLayout(false);
+        }
+        #endregion
+    }
+}
