@@ -1,16 +1,9 @@
 using System;
 using System.Windows.Forms;
 using ATSII.Localization;
-using GUI;
 
 namespace ATSII
 {
-    /// <summary>
-    /// A project-local parameterless delegate. Inside the ATSII namespace it takes the place of
-    /// System.Action.
-    /// </summary>
-    public delegate void Action();
-
     /// <summary>
     /// Allows an in-session Action to be executed.
     /// The action will be blocked if an instance of PressTool is being used.

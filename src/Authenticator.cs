@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using ATSIICore;
-using PressTool.Properties;
 
 namespace ATSII
 {

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Metamerism;
-using AlraLio.XdsIII.WsApi;
 
 
 namespace ATSII

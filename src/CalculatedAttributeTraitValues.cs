@@ -1,7 +1,6 @@
 using PressTool;
 using System.Collections.Generic;
 using AlraLio.ColorEnumerations;
-using AlraLio.XdsIII.Properties;
 using ATSIICore;
 using calculateElements = System.Collections.Generic.Dictionary<PDTStateData.Pair<PressTool.MeasurementCollection.MeasurementElement,
 	ATSIICore.Attributes.CalculatedAttribute.ECalculatedAttributeNames>, ATSII.CalculatedAttributeTraitValues>;

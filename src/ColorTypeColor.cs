@@ -1,4 +1,3 @@
-using AlraLio.XRDevice;
 using ATSIICore;
 
 namespace ATSII

@@ -1,9 +1,7 @@
 using System;
-using AlraLio.XRDevice;
 using System.Drawing;
 using ATSIICore;
 using AlraLio.ColorEnumerations;
-using AlraLio.UI.ColorSwatch;
 using ColorBar;
 using ColorBar.UI;
 

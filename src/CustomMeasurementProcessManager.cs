@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using ATSII.Block.Reading;
 using ATSII.Measurement;
-using ATSII.Measurement.Filters;
 using ATSIICore;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;

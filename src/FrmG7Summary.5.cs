@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using ChartDirector;
 using ColorBar;
-using CxfTools;
 using AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.UI.TigerStudio;
 using System.Xml;

@@ -1545,7 +1545,7 @@ namespace ATSII
 
                     // The reference labels are updated after row 14 has copied them, so row 14
                     // holds their earlier text.
-                    if (this.has300Patch)
+                    if (has300Patch)
                     {
                         CMY100RefL.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", CMY300Target.L);
                         CMY100RefA.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", CMY300Target.a);

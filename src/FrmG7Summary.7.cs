@@ -1,10 +1,6 @@
 using ATSII;
 using ATSII.Forms;
-using ATSII.PlugIns;
 using ATSIICore;
-using ATSIICore.ColorMine;
-using ATSIICore.Conditions;
-using ATSIICore.Reports;
 using ATSIICore.Util;
 using DynamicG7;
 using Interop.Dymo;
@@ -17,22 +13,14 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using AlraLio.ColorEnumerations.ColorStructs;
-using AlraLio.ColorLib;
 using AlraLio.ColorMath;
-using AlraLio.JDF.Utils;
 using AlraLio.Localization;
 using AlraLio.PressTool.Messaging;
-using AlraLio.Proxy.Port;
 using AlraLio.UI;
-using AlraLio.UI.ThemeStyle.Images;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
 using AlraLio.UI.TigerStudio.Dialogs;
-using AlraLio.UI.TigerStudio.Elements;
-using AlraLio.UI.TigerStudio.ExtensionMethods;
-using AlraLio.UI.Utility;
 using AlraLio.Utility;
-using AlraLio.XdsIII.Devices;
 using static DynamicG7.G7Enums;
 using static AlraLio.PressTool.Messaging.XI3Messenger;
 
@@ -40,13 +28,6 @@ namespace ATSII
 {
     public partial class FrmG7Summary : FrmTemplate
     {
-        public struct XYPoint
-        {
-            public double x { get; set; }
-            public double y { get; set; }
-            public long color { get; set; }
-        }
-
         public static List<XYPoint> GetEllipsePoints(double l, double a, double b,
             double tolerance, double degreeStep)
         {

@@ -1,32 +1,16 @@
-using QCMG;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI;
-using AlraLio.Color;
-using AlraLio.ColorLib;
-using AlraLio.Configuration;
 using Microsoft.Win32;
-using ATSII.TargetLibraryEditor;
-using AlraLio.JPG;
-using AlraLio.Standards;
-using AlraLio.IntelliTrax.HardDriveInformationWarningControl;
-using AlraLio.Setup;
-using ATSII.Publishing;
-using SPC611;
 using AlraLio.UI.TigerStudio;
-using AlraLio.IntelliTrax.TI3;
-using AlraLio.XDSIII;
 using AlraLio.ColorEnumerations;
-using AlraLio.IntelliTrax.Library;
 using Com.X_Rite.IntelliTrax.ProofStatus;
 using ATSII.Logic;
 using AlraLio.Help;
 using EFont = AlraLio.UI.EFont;
-using AlraLio.Setup.GraphicProduction;
-using AlraLio.IntelliTrax.T_CariNotes;
 
 namespace ATSII
 {

@@ -10,16 +10,12 @@ using AlraLio.UI.Scalable.Form;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using AlraLio.UI.Scalable.Forms;
 using AlraLio.UI.Scalable;
 using ATSII.TopToolBar.UI;
-using ATSII.Model.Chart;
 using AlraLio.XdsIII;
 using AlraLio.UI.TigerStudio;
 using ATSIICore;
 using ATSII.View;
-using ATSII.Lcd;
-using ATSII.Button;
 using ATSII.View.TopToolbar.Options;
 
 namespace ATSII

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ATSII.ColorIQ;
 using ATSII.ZoneCalculationEngine;
 using ATSIICore;
-using XR.Utility;
 
 namespace ATSII
 {

@@ -8,8 +8,6 @@ using AlraLio.Utility.IniFile;
 using ATSIICore;
 using ATSIICore.Util;
 using PressTool;
-using PressTool.ToManageOrNot;
-using PressTool.ToManageOrNot.Groups;
 
 namespace ATSII
 {

@@ -1,4 +1,3 @@
-using ConfigLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility;
 using AlraLio.ColorLibIII;
-using AlraLio.Graphs;
 
 using ATSIICore;
 
@@ -14,7 +13,6 @@ using ChartDirector;
 
 
 using AlraLio.UI;
-using AlraLio.UI.AnnotatedLabs;
 using AlraLio.UI.TigerStudio;
 
 using MC_CMYK_BRUSH = System.Single;

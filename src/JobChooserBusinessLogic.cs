@@ -15,14 +15,10 @@ using ATSIICore.Util;
 using AlraLio.Utility.Application;
 using NUnit.Framework;
 using NMock;
-using NUnit.Framework.SyntaxHelpers;
 using System.Drawing;
-using ATSIICore.ColorData;
 using AlraLio.ColorLibIII;
 using AlraLio.XdsIII;
-using AlraLio.XdsIII.Mock;
 using System.Collections;
-using AlraLio.IntelliTraxBCP.DataBase;
 using AlraLio.Utility.IniFile;
 using SolraRa;
 using System.Collections.Generic;
@@ -30,9 +26,6 @@ using ATSII.JobLoading;
 using ATSII.Utilities;
 using ATSII.UI;
 using AlraLio.Utility;
-using AlraLio.XdsIII.Util;
-using ProxyPort.Utilities;
-using ProxyPort.Utilities.TemporaryValueChanger;
 using AlraLio.IntelliTraxBCP;
 
 namespace ATSII

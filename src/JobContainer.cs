@@ -34,14 +34,12 @@ using AlraLio.ColorMath;
 using AlraLio.ColorContainer;
 using ATSII.BestMatch;
 using ATSII.DeltaEInfo;
-using ATSII.DotGainCalibration;
 using ATSII.JobLoading;
 using ATSII.JobReview.Clc;
 using ATSII.Measurement;
 using ATSII.Measurement.ZoneControl;
 using ATSII.Measurement.ZoneControl.PatternRecognition;
 using ATSII.SheetInfo;
-using ATSII.Tint;
 using ATSII.UI;
 using ATSII.WideTolerance;
 using ATSII.XYPosition;
@@ -51,7 +49,6 @@ using ATSII.TarTols;
 using ATSII.TarTols.Data;
 using ATSIICore.Measurement.Capricorn;
 using TargetLibraryEditor;
-using ATSIICore.Util.AbsProfile;
 
 namespace ATSII
 {

@@ -29,38 +29,27 @@ using ATSIICore.JDF;
 using ATSIICore.JobList;
 using ATSIICore.JobLoading;
 using ATSIICore.JobUpdater;
-using ATSIICore.JobWizard.VariableData;
 using ATSIICore.Jobs;
-using ATSIICore.SolraRa;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;
 using ATSIICore.UI;
-using ATSIICore.UI.AverageMeasurements;
 using ATSIICore.Util;
-using ATSIICore.Validation.Rules.Measurement;
 using ColorBar;
 using ColorBars.Editor;
-using GainCurveChart.Chart;
 using GenericGUI;
 using Handheld;
-using Handheld.Connection;
 using LibraryUI;
-using PressToolColors;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TargetLibraryEditor;
-using UndoRedo;
 using AlraLio;
 using AlraLio.ColorBar;
-using AlraLio.ColorCapture;
-using AlraLio.JDF.ATS2;
 using AlraLio.Library;
 using AlraLio.PaperLib;
-using AlraLio.Plugins.Core;
 using AlraLio.UI.TigerStudio;
 using AlraLio.Utility;
 using AlraLio.Utility.Database;
@@ -743,7 +732,7 @@ namespace ATSII
             {
                 var templateObj = (FrmTemplate)obj;
                 int iOffsetX = (((m_frm.Size.Width) - ((templateObj)).Size.Width) / 2);
-                var frm = m_frm as FrmPressToolMain;
+                var frm = m_frm as View.FrmPressTool;
                 // When the parent is not the main press tool window, the dialog's location is left
                 // unchanged.
                 if (frm == null) return;

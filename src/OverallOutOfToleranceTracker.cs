@@ -3,25 +3,14 @@ using System.Collections;
 using ColorBar;
 using ATSIICore;
 using ATSIICore.Jobs;
-using ATSIICore.Jobs.AttributeSpecific;
 
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
-using AlraLio.ColorMath.Mapping;
 using AlraLio.ColorLibIII;
 using AlraLio.XdsIII;
-using AlraLio.XdsIII.Protocols;
-using ATSIICore.DynamicCalc;
 
-using ATSIICore.UOM.DynamicCalc;
-using ATSIICore.UOM;
-using ATSIICore.UOM.AttributeSpecific;
 using ATSIICore.TargetTolerance;
 
-using ATSIICore.PCF;
-using ATSIICore.IDMI;
-using ATSIICore.Globals;
-using INTELLITRAX_BCP_LIB;
 using AlraLio.IntelliTraxBCP;
 
 namespace ATSII

@@ -1,6 +1,5 @@
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
-using AlraLio.ColorMath.Mapping;
 
 using ATSIICore;
 using ATSIICore.Jobs;

@@ -2,17 +2,9 @@ using System.ComponentModel;
 using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
-using AlraLio.IntelliTraxCore;
-using AlraLio.IntelliTraxCore.Utilities;
 using AlraLio.IntelliTraxBCP;
-using AlraLio.IntelliTraxBCP.Data;
-using AlraLio.IntelliTraxBCP.Dialogs;
 using AlraLio.UI.Scalable.Control;
-using AlraLio.DisplayInfoCenter;
-using AlraLio.XML;
-using AlraLio.IntelliTraxCore.Filters;
 using AlraLio.Localization;
-using AlraLio.Debugging;
 using AlraLio.ColorEnumerations;
 
 namespace ATSII

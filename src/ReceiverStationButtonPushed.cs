@@ -8,7 +8,6 @@ using AlraLio.Utility;
 using AlraLio.Utility.Logging;
 using AlraLio.Utility.Threading;
 using AlraLio.XdsIII;
-using AlraLio.XdsIII.Enumerations;
 using GenericGUI;
 
 namespace ATSII

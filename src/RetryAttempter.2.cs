@@ -1,9 +1,7 @@
 using ATSII.Localization;
 using Dundas.Charting.WinControl;
 using GenericGUI;
-using GUI;
 using Util;
-using AlraLio.UI.Measurement;
 
 namespace ATSII
 {

@@ -3,7 +3,6 @@ using AlraLio.Utility;
 using ATSII.Measurement;
 using GenericGUI;
 using Handheld;
-using UnitHwIntf;
 
 namespace ATSII
 {

@@ -56,10 +56,10 @@ namespace ATSII
 			ReplayAndVerify(() =>
 				{
 					IEditableTargetDeterminer actual = m_target.CreateEditableTargetDeterminer();
-					Assert.IsInstanceOfType(typeof(EditableTargetDeterminer), actual);
+					Assert.IsInstanceOf(typeof(EditableTargetDeterminer), actual);
 					// Checks that the standard determiner is not the no-targets type, in case one
 					// derives from the other.
-					Assert.IsNotInstanceOfType(typeof(NoTargetsEditableTargetDeterminer), actual);
+					Assert.IsNotInstanceOf(typeof(NoTargetsEditableTargetDeterminer), actual);
 				});
 		}
 
@@ -73,7 +73,7 @@ namespace ATSII
 			ReplayAndVerify(() =>
 				{
 					IEditableTargetDeterminer actual = m_target.CreateEditableTargetDeterminer();
-					Assert.IsInstanceOfType(typeof(NoTargetsEditableTargetDeterminer), actual);
+					Assert.IsInstanceOf(typeof(NoTargetsEditableTargetDeterminer), actual);
 				});
 		}
 

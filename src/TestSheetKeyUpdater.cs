@@ -6,7 +6,6 @@ using NUnit.Framework;
 using Rhino.Mocks;
 
 using AlraLio.ColorEnumerations;
-using ATSII.Test.Utilities;
 using AlraLio.Utility.Rhino;
 
 namespace ATSII

@@ -1,14 +1,11 @@
-using ATSII.Model;
 
 using ATSIICore;
-using ATSIICore.BaseClasses;
 
 using NUnit.Framework;
 
 using Rhino.Mocks;
 using Rhino.Mocks.Interfaces;
 
-using AlraLio.ColorLibIII.CmdMsg;
 using AlraLio.Utility;
 
 using Handheld;

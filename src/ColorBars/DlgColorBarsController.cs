@@ -7,9 +7,7 @@ using ColorBar.UI.ColorBarViewsControl;
 using GenericGUI;
 using AlraLio.Utility;
 using ATSIICore;
-using ATSIICore.ULW;
 using ATSIICore.Jobs;
-using ATSIICore.GUI;
 
 namespace ATSII.ColorBars
 {

@@ -1,4 +1,3 @@
-using ATSII.Project.LegacyProjectIntegration;
 using AlraLio.Utility;
 
 namespace ATSII.ContinuousMeasurement

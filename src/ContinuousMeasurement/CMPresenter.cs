@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using ATSII.Measurement;
-using ATSII.JobContainer;
 using ATSIICore.Measurement;
 using GenericGUI;
 using AlraLio.Utility;

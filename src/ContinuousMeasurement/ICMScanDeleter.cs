@@ -1,7 +1,6 @@
 using ATSIICore;
 using ATSIICore.Sheets;
 using PressInterface;
-using ATSII.Project.LegacyProjectIntegration;
 using ATSII.Localization;
 
 namespace ATSII.ContinuousMeasurement

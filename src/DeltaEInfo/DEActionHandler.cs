@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 namespace ATSII.DeltaEInfo
 {
-	using ATSII.DeltaEInfo.UI.View;
 	using ATSIICore;
     using ATSIICore.Util;
 

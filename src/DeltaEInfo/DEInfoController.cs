@@ -1,9 +1,6 @@
 namespace ATSII.DeltaEInfo
 {
-	using ATSII.DeltaEInfo.UI.View;
     using ATSIICore;
-	using ATSIICore.Controller;
-    using ATSIICore.Localization.Resource;
     using ATSIICore.Util;
 
     using GenericGUI;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.ComponentModel;
 using AlraLio.UI.Scalable.Control;
-using AlraLio.UI.Scalable.Adornments;
-using AlraLio.UI.Scalable.Adornments.Resources;
 using AlraLio.UI.Scalable.Form;
 using AlraLio.ColorEnumerations;
 

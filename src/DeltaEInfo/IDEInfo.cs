@@ -1,6 +1,5 @@
 using ATSIICore;
 using ATSIICore.TargetTolerance;
-using Localization.Messages;
 using System.Windows.Forms;
 
 namespace ATSII.DeltaEInfo
@@ -52,6 +51,6 @@ namespace ATSII.DeltaEInfo
 		/// The k values are only meaningful when the chosen calculation is the CMC formula.
 		/// </summary>
 		void SetDEInfo(EDeltaECalculation deltaECalculation, double klValueForDeltaECMC, double kcValueForDeltaECMC);
-		bool SYRILIALogoVisible { set; }
+		bool XRGALogoVisible { set; }
 	}
 }

@@ -1,5 +1,3 @@
-using ColorRegionViewer.DataCollector;
-using ATSIICore.ColorRegionViewer;
 using ATSIICore;
 using ATSIICore.TargetTolerance;
 using AlraLio.Utility;

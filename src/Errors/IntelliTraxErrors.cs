@@ -1,4 +1,3 @@
-using WrapperXDSIII;
 using AlraLio.XdsIII;
 
 namespace ATSII.Errors

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using ATSII;
 using GenericGUI;
-using Handheld.Exceptions;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility;
 

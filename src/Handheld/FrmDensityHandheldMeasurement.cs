@@ -5,7 +5,6 @@ using AlraLio.UI;
 using AlraLio.Help.UI;
 using AlraLio.UI.TigerStudio;
 using ATSIICore.Help;
-using ATSIICore.EventAgg.ParamObj;
 
 namespace Handheld
 {

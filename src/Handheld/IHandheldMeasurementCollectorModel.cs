@@ -1,4 +1,3 @@
-using ATSIICore.Acquire.Common;
 using ATSIICore.Util;
 using Measurement;
 using System;

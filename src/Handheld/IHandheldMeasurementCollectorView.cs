@@ -1,11 +1,6 @@
 using ATSIICore;
-using ATSIICore.Acquire.Common;
-using ATSIICore.EngineData;
-using ATSIICore.PressToolMessaging;
 using ATSIICore.Util;
 using ColorRegionViewer;
-using Localization;
-using Localization.UI;
 using System;
 using System.Windows.Forms;
 using AlraLio.ColorEnumerations;

@@ -1,15 +1,8 @@
-using ATSIICore.Acquire.Common;
-using ATSIICore.UI.MeasurementError.M0M1;
 using AlraLio.ColorEnumerations;
 using Measurement;
 using System.Windows.Forms;
 using AlraLio.Utility;
-using ATSIICore.Acquire.MxSpot;
-using ATSIICore.UI.MeasurementError.M0M1M3;
-using ATSIICore.UI.MeasurementError.M0M3;
-using Localization.Messages;
 using ATSIICore;
-using ATSIICore.EngineData;
 using ATSIICore.Util;
 using HandheldWrapper = Handheld;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using ColorSpaceConversion;
 using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Interfaces;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ATSIICore.Utility;
 using AlraLio.ColorEnumerations.ColorStructs;
 
 namespace ATSII.JobLoading

@@ -8,7 +8,6 @@ using ATSIICore.JobLoading;
 using ATSIICore.Jobs;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.Profiling;
-using ATSIICore.ProgressTracking;
 using ATSIICore.Sheets;
 using ATSIICore.Targets;
 using ColorBarDefinition = ColorBar.ColorBarDefinition;

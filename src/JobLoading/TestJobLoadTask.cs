@@ -12,7 +12,7 @@ namespace ATSII.JobLoading
 			// The action passed in is never run; only the message and the base type are checked.
 			var task = new JobLoadTask("The message", a => { });
 			Assert.AreEqual("The message", task.Message);
-			Assert.IsInstanceOfType(typeof(GenericLongTask), task);
+			Assert.IsInstanceOf(typeof(GenericLongTask), task);
 		}
 	}
 }

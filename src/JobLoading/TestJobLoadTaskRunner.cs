@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ATSII.JobLoading;
 using ATSIICore.Database.AutoArchive;
-using ATSIICore.ProgressTracking;
 using GenericGUI ;
 using NUnit.Framework;
 using Rhino.Mocks;

@@ -14,7 +14,7 @@ namespace ATSII.Logger
         private readonly ILogPreparer[] _logPreparers;
         private readonly ATSIIScanLoggerInstance _logger;
 
-        public LogUpdater(LogFileNamer logFileNamer, ILogPreparer[] logPreparers)
+        public LogUpdater(LogFileNamer logFileNamer, params ILogPreparer[] logPreparers)
             :this(logFileNamer, logPreparers, new ATSIIScanLoggerInstance())
         {
         }

@@ -1,22 +1,13 @@
 using System.ComponentModel.Design.Serialization;
-using ATSIICore.Devices;
-using ATSII.MainForm;
 using AlraLio.Utility;
 using ATSII.Driver;
 using AlraLio.ColorEnumerations;
-using ATSII.Profiler;
 using ATSII.Driver.Commands;
-using ATSII.Language;
-using ATSII.Scanner;
 using ATSIICore.Inks;
-using ATSIICore.Reflectance;
 using ATSIICore.Jobs;
-using ATSII.Core;
-using ATSIICore.TganStuff;
 using ATSII.Measurement.Capricorn;
 using ATSIICore;
 using ColorBar;
-using AlraLio.ColorLibraryIII.Writer;
 
 namespace ATSII.Measurement
 {

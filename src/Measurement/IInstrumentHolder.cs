@@ -1,5 +1,4 @@
 using ATSIICore.Measurement;
-using ATSIICore.Measurement.CustomChart;
 using ATSII.Measurement.CustomChart;
 using Handheld;
 using Instrument;

@@ -9,15 +9,8 @@ namespace ATSII.Measurement{
 	using ATSIICore;
 	using ATSIICore.Errors;
 	using ATSIICore.Measurement;
-	using ATSIICore.Spectral;
-	using ATSIICore.Printing;
 	using ATSIICore.Profiling;
-	using ATSIICore.Computations;
-	using ATSIICore.Drawing;
 	using AlraLio.Utility;
-	using AlraLio.Utility.Exceptions;
-	using AlraLio.XdsIII.JobDefinitions;
-	using AlraLio.XdsIII.JobResults;
 	using ATSII.Driver.Commands; 
 	using ATSII.Driver.Responses;
 	using ATSIICore.Util;

@@ -1,7 +1,5 @@
-using ATSIICore.Instrument;
 using NMock;
 using NUnit.Framework;
-using AlraLio.Instrument.Interfaces;
 
 namespace ATSII.Measurement
 {

@@ -10,14 +10,11 @@ using ATSIICore.Connection.Exact;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;
 using ATSIICore.PaperComp;
-using ATSIICore.SpectralLibrary;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Util;
 using Capricorn;
 using GenericGUI;
 using Handheld;
-using Spectral;
-using AlraLio.ColorLib;
 using AlraLio.Localization;
 
 namespace ATSII.Measurement

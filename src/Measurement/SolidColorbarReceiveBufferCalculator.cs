@@ -1,6 +1,4 @@
 using System;
-using ATSII.RollandColorbar;
-using ATSIICore.SpectralLibrary;
 using ATSIICore.Util;
 
 namespace ATSII.Measurement

@@ -8,7 +8,6 @@ using ColorRegionViewer;
 using log4net;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.Scalable.Form;
-using ATSIICore.Utilities;
 using AlraLio.Utility;
 using AlraLio.Localization;
 

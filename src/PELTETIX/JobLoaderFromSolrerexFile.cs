@@ -1,5 +1,4 @@
 using ATSIICore;
-using ATSIICore.Ats2Interface;
 using ATSIICore.ColorLibrary;
 using ATSIICore.DefaultSettings;
 using ATSIICore.Inks;
@@ -8,7 +7,6 @@ using ATSIICore.Jobs;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Util;
-using ATSII.Defaults;
 using ATSII.JobLoading;
 using ColorBar;
 using Handheld;

@@ -1,5 +1,4 @@
 using ATSIICore;
-using ATSIICore.Ats2Interface;
 using ATSIICore.ColorLibrary;
 using ATSIICore.DefaultSettings;
 using ATSIICore.JobLoading;

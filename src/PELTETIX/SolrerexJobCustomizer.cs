@@ -1,12 +1,10 @@
 using ATSIICore;
-using ATSIICore.Ats2Interface;
 using ATSIICore.ColorLibrary;
 using ATSIICore.JobLoading;
 using ATSIICore.Jobs;
 using ATSIICore.Util;
 using Handheld;
 using JobData;
-using ATSII.Defaults;
 using ATSII.JobLoading;
 using PressInterface;
 using PressLibrary.Data;

@@ -2,10 +2,8 @@ using GenericGUI;
 using AlraLio.Utility;
 using ATSII.Measurement;
 using System.Windows.Forms;
-using ATSII.Measurement.BusinessLogic;
 using ATSIICore.Connection.Handheld;
 using AlraLio.ColorEnumerations;
-using ATSIICore.ProfileInformation;
 
 using Handheld;
 

@@ -1,16 +1,11 @@
 using AlraLio.Utility;
 using ATSII.Measurement;
 using ATSII.TarTols;
-using ATSII.Settings;
 using ATSIICore;
-using ATSIICore.Connection.PressStatus;
 using GenericGUI;
 using AlraLio.ColorEnumerations;
-using ATSIICore.ProfileInformation;
 using ATSII.Profile.Data;
 using ATSIICore.Jobs.Profile;
-using ATSII.Measurement.BusinessLogic;
-using ATSIICore.ProfileInformation.Writer;
 
 namespace ATSII.Profile
 {

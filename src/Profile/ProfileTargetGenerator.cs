@@ -1,7 +1,6 @@
 using System;
 using ATSII.Measurement;
 using ATSII.Profile.Data;
-using ATSII.Utility;
 using ATSIICore;
 using ATSIICore.Profiling;
 using ProxyPort;

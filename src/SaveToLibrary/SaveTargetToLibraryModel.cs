@@ -7,7 +7,6 @@ using System;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.Inks;
-using GenericItemNaming;
 using AlraLio.Localization;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;

@@ -2,7 +2,6 @@ using ATSIICore.Sheets;
 using System.Windows.Forms;
 using AlraLio.Utility;
 using ATSII.SpotMeasurement;
-using ATSIICore.UI.Spot;
 using GenericGUI;
 
 namespace ATSII.ScannedSheetInfo

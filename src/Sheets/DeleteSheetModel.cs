@@ -1,5 +1,4 @@
 using ATSIICore.Jobs;
-using Target;
 
 namespace ATSII.Sheets
 {

@@ -384,7 +384,7 @@ namespace SolraRa
         /// Captures the retry delegate so the test can later check that it creates the ini file and
         /// reads its job status. Mocks are re-recorded in the middle of the test for that call.
         /// </summary>
-        [Ignore]
+        [Ignore("ignored as written, without a reason")]
         public void Test_RetryBelreroIniFileCreation()
         {
             bool currentStatus = false;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ColorRegionViewer.Model.UserPreferences;
 using GenericGUI;
 using AlraLio.UI.Scalable.Form;
 using AlraLio.Utility;

@@ -10,8 +10,6 @@ using ATSIICore.Targets;
 using ATSIICore.UI;
 using ATSIICore.WideTolerance;
 using AlraLio.ColorContainer;
-using AlraLio.Colors;
-using AlraLio.ColorUtility;
 using AlraLio.Utility;
 
 namespace ATSII.TarTols
@@ -257,9 +255,9 @@ namespace ATSII.TarTols
                     // The TVF export is written for the loaded side, so the front is loaded
                     // quietly, exported, and the back reloaded with progress shown to restore what
                     // the user had.
-                    m_jobContainerLoader.LoadSideOfPerfectingPress(bFrontSide: true, showProgress: false);
+                    m_jobContainerLoader.LoadSideOfPerfectingPress(bIsFront: true, bInitiatedByUser: false);
                     tvfFile.Handle(ETVFStartActivity.kTargets, true);
-                    m_jobContainerLoader.LoadSideOfPerfectingPress(bFrontSide: false, showProgress: true);
+                    m_jobContainerLoader.LoadSideOfPerfectingPress(bIsFront: false, bInitiatedByUser: true);
                 }
             }
             
@@ -274,9 +272,9 @@ namespace ATSII.TarTols
                 {
                     // Mirror of the front case: back is loaded without progress, exported, then
                     // the front is restored.
-                    m_jobContainerLoader.LoadSideOfPerfectingPress(bFrontSide: false, showProgress: false);
+                    m_jobContainerLoader.LoadSideOfPerfectingPress(bIsFront: false, bInitiatedByUser: false);
                     tvfFile.Handle(ETVFStartActivity.kTargets, false);
-                    m_jobContainerLoader.LoadSideOfPerfectingPress(bFrontSide: true, showProgress: true);
+                    m_jobContainerLoader.LoadSideOfPerfectingPress(bIsFront: true, bInitiatedByUser: true);
                 }
             }
         }

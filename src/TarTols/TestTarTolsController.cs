@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ATSII.Colors;
 using ATSII.TarTols.Data;
 using ATSII.TarTols.UI;
 using ATSIICore;
@@ -15,7 +14,6 @@ using Rhino.Mocks;
 using AlraLio;
 using AlraLio.ColorContainer;
 using AlraLio.ColorEnumerations;
-using AlraLio.ColorSetUp;
 using AlraLio.Utility;
 
 namespace ATSII.TarTols {

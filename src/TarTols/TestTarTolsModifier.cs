@@ -1,6 +1,4 @@
-using ATSII.PRESSToolCommon.PRESSToolMessaging.TargetsAndTolerances;
 using ATSII.TarTols.Data;
-using ATSII.TarTolsPlugInInterface;
 using ATSIICore;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;

@@ -48,6 +48,7 @@ using AlraLio.UI.Scalable.Form;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;
 using AlraLio.Utility.Printing;
+using Ink = ATSIICore.Inks.Ink;
 
 namespace ATSII.TopToolBar
 {
@@ -714,19 +715,19 @@ namespace ATSII.TopToolBar
             grayBalancePatchesPresent.solid = false;
             foreach (NonSolid ns in p.NonSolids)
             {
-                if (ns.ColorType == CCJColorType.HC)
+                if (ns.ColorType == CCJColorType.GrayBalanceHighlight)
                 {
                     grayBalancePatchesPresent.HC = true;
                 }
-                else if (ns.ColorType == CCJColorType.HR)
+                else if (ns.ColorType == CCJColorType.GrayBalanceMidTone)
                 {
                     grayBalancePatchesPresent.HR = true;
                 }
-                else if (ns.ColorType == CCJColorType.SC)
+                else if (ns.ColorType == CCJColorType.GrayBalanceShadow)
                 {
                     grayBalancePatchesPresent.SC = true;
                 }
-                else if (ns.ColorType == CCJColorType.NonSolid)
+                else if (ns.ColorType == CCJColorType.GrayBalanceSolid)
                 {
                     grayBalancePatchesPresent.solid = true;
                 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
-using ATSII.ChartingTool;
 using AlraLio.UI;
 using AlraLio.Utility;
 using AlraLio.UI.Scalable;

@@ -13,7 +13,6 @@ using AlraLio.ColorEnumerations;
 using ATSIICore;
 using ATSIICore.Jobs;
 using ATSIICore.Inks;
-using ATSIICore.Platform;
 using ColorBar;
 using ColorBar.UI;
 

@@ -1,12 +1,10 @@
 using System;
 using ATSIICore;
-using ATSIICore.Utility;
 using ATSII.TopToolBar.UI;
 using ATSIICore.Job;
 using Handheld;
 using System.Windows.Forms;
 using AlraLio.UI;
-using AlraLio.UI.Properties;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility;

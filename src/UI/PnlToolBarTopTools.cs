@@ -2,7 +2,6 @@ using ATSII.Utilities;
 using ATSIICore;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;
-using ATSIICore.PressEditor;
 using ATSIICore.Targets;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using ATSII.Controller;
 using ATSII.View.TopToolbarTools;
 using ATSIICore;
 using AlraLio.UI;

@@ -5,14 +5,6 @@ using ATSIICore;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;
 using ATSII.View.TopToolbarTools;
-namespace ATSII.UI
-{
-	public interface IToolBarTargetsController
-	{
-		void LoadTargets(TarTolsWrapper ttWrapper, Dictionary<ColorBar.TPatchSignature, TargetColor> tcMapFront);
-        void LoadTargets(TarTolsWrapper ttWrapper, Dictionary<ColorBar.TPatchSignature, TargetColor> tcMapFront, Dictionary<ColorBar.TPatchSignature, TargetColor> tcMapBack);
-    }
-}
 
 namespace ATSII.UI
 {

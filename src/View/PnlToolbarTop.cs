@@ -1,40 +1,25 @@
-using ATSII.ActionController.Brand;
-using ATSII.ActionController.Product;
-using ATSII.Bootstrap;
-using ATSII.Controls.QueueList;
-using ATSII.Events;
-using ATSII.Exceptions;
-using ATSII.Presenter;
 using ATSII.Util;
 using ATSII.View;
 using ATSII.View.TopToolbar;
 using ATSIICore;
-using ATSIICore.Helpers;
-using ATSIICore.Resources;
 using ATSIICore.Sheets;
-using DeviceManagement;
 using GenericGUI;
-using GenericGUI.Exceptions;
-using GenericResources;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using ATSII.nTableGlobal;
 using AlraLio.ColorEnumerations;
-using AlraLio.JDF.Common;
 using AlraLio.Localization;
 using AlraLio.UI;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
 using AlraLio.Utility;
-using ATSIIMsg;
-using ATSII.Client;
-using ATSII.IO;
 using ATSII.UI;
+using PnlGraphViews = ATSII.View.TopToolbar.PnlGraphViews;
+using PnlMakeReadyProduction = ATSII.View.TopToolbar.PnlMakeReadyProduction;
 
 namespace ATSII.View
 {

@@ -1,7 +1,6 @@
 using ATSII.XYPosition.UI;
 using ColorBar;
 using GenericGUI;
-using PressToolMessaging.Resources;
 using System;
 
 namespace ATSII.XYPosition

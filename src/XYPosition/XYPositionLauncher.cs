@@ -1,7 +1,6 @@
 using ATSII.XYPosition;
 using ATSII.XYPosition.UI;
 using GenericGUI;
-using PressToolMessaging.Resources;
 using System;
 using System.Windows.Forms;
 

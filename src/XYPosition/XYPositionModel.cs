@@ -1,8 +1,6 @@
 using ColorBar;
 using GenericGUI;
-using PressToolMessaging.Resources;
 using System.Windows.Forms;
-using ColorTol.Utilities;
 
 namespace ATSII.XYPosition
 {

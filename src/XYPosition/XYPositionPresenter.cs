@@ -2,7 +2,6 @@ using ATSII.XYPosition;
 using ATSII.XYPosition.UI;
 using GenericGUI;
 using PressToolMessaging;
-using PressToolMessaging.Resources;
 using System;
 using System.Windows.Forms;
 using AlraLio.UI;

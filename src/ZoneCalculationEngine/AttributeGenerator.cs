@@ -3,7 +3,6 @@ using System.Collections;
 using ATSIICore;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Sheets;
-using AlraLio.Data;
 using AlraLio.ColorContainer;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility.Calculators;

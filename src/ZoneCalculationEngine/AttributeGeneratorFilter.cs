@@ -6,7 +6,6 @@ using ATSIICore;
 using ATSIICore.Standards.G7;
 using ATSIICore.Targets;
 using ColorBar;
-using ColorBar.Implementations.ColorBar;
 
 namespace ATSII.ZoneCalculationEngine
 {

@@ -51,9 +51,7 @@ namespace AlraLio.Utility
             FileInfo fileInfoA = new FileInfo(m_strDirPath + @"\fileB.ini");
             fileInfoA.Create().Close();
 
-            // The expected path is built with a backslash, so the comparison relies on FullName
-            // using Windows separators.
-            Assert.AreEqual(m_strDirPath + @"\fileB.ini", m_target.NewestFile(m_strDirPath));
+            Assert.AreEqual(Path.Combine(m_strDirPath, "fileB.ini"), m_target.NewestFile(m_strDirPath));
         }
 
         [Test]

@@ -1,6 +1,5 @@
 using System.Windows;
 using ATSIICore;
-using ATSII.Project.LegacyProjectIntegration;
 using PressInterface;
 
 namespace ATSII.BottomToolBar.Data

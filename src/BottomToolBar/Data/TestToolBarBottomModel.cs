@@ -24,7 +24,6 @@ using ATSIICore.Sheets;
 using ATSIICore.Targets;
 using ATSIICore.Util;
 using ColorRegionViewer.ShiftToExpected;
-using ColorSelector;
 using ColorBar;
 using NMock;
 using NUnit.Framework;

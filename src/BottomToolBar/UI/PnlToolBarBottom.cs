@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AlraLio.UI;
-using AlraLio.UI.Scalable.BackGround;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio.Buttons;
 using AlraLio.Utility;

@@ -10,7 +10,6 @@ using AlraLio.XdsIII;
 using ATSIICore;
 using ATSIICore.Connection.Handheld;
 using ATSIICore.Connection.Instrument;
-using ATSIICore.Data;
 using ATSIICore.UI;
 using ATSII.SheetInfo;
 

@@ -13,13 +13,7 @@ using AlraLio.Utility.Application;
 using EFontSize = AlraLio.UI.EFontSize;
 using BtnMakeOK = AlraLio.UI.Scalable.Control.BtnMakeOK;
 using ATSIICore.Connection.Handheld;
-using ATSII.DAO;
-using ATSII.Utility;
 using ATSIICore.UI;
-using ATSII.DAO.WorkFlowData;
-using ATSIICore.UI.HelpTool;
-using ATSII.UI.SpectrometerPicker;
-using CLI.WorkFlowManagement;
 
 namespace ATSII.BottomToolBar.UI
 {

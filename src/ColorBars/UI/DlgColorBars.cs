@@ -3,7 +3,6 @@ using System.Drawing;
 using AlraLio.UI.Scalable.Form;
 using AlraLio.UI.Scalable.Control;
 using System.Resources;
-using AlraLio.Help.Engine;
 using AlraLio.Help.UI;
 
 namespace ATSII.ColorBars.UI

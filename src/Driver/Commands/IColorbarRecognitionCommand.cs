@@ -1,6 +1,5 @@
 using ATSII.Driver.Components;
 using AlraLio.ColorEnumerations;
-using AlraLio.Measurement.CapricornTypes;
 
 namespace ATSII.Driver.Commands
 {

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using AlraLio.Utility;
 using AlraLio.ColorEnumerations;
-using BinaryReadWriteUtilities;
 using ATSII.Driver.Commands;
-using Localization;
 using AlraLio.Localization;
 using ATSIICore;
 

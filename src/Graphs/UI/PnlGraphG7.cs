@@ -1,7 +1,5 @@
 using System.Drawing;
 using ATSIICore;
-using ATSIICore.Enumerations;
-using Editors.UI;
 using AlraLio.Localization;
 using AlraLio.Utility;
 

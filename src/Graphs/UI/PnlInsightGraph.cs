@@ -8,9 +8,6 @@ using System.Drawing.Text;
 
 using ATSIICore;
 using ATSIICore.TargetTolerance;
-using ATSIICore.Utilities;
-using ATSIICore.Tools;
-using ATSIICore.Color;
 
 using AlraLio;
 using AlraLio.Utility.Logging;

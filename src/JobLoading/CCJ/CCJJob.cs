@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ATSIICore.FileWriters;
-using ATSIICore.Editors;
 using AlraLio.ColorEnumerations;
 
 namespace ATSII.JobLoading.CCJ

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NUnit.Framework;
-using ATSIICore.Editors;
 using AlraLio.ColorEnumerations;
-using ATSIICore.JobLoading.CCJ;
 using ATSIICore;
 
 namespace ATSII.JobLoading.CCJ

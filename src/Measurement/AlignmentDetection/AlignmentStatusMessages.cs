@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using ATSII.Resources.Talralor;
 using ATSII.ZoneCalculationEngine;
 
 namespace ATSII.Measurement.AlignmentDetection

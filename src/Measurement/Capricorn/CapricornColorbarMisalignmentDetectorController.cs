@@ -13,9 +13,7 @@ using ATSII.ContinuousMeasurement;
 using GenericGUI.Dialog;
 
 using AlraLio.ColorEnumerations;
-using AlraLio.Instrument;
 using AlraLio.Utility;
-using AlraLio.Utility.LogHelpers;
 
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;

@@ -1,7 +1,6 @@
 using System.Text;
 using ATSII.Forms;
 using ATSII.Measurement.Capricorn;
-using DocumentTools;
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;
 using Util;

@@ -9,12 +9,8 @@ using AlraLio.Utility;
 using AlraLio.Utility.Logging;
 using AlraLio.Utility.Threading;
 using AlraLio.Localization;
-using AlraLio.Jdf;
 using System.Windows.Forms;
-using AlraLio.Utility.Timing;
-using AlraLio.Utility.Base62;
 using AlraLio.IntelliTraxBCP;
-using ATSIIFactories.ColorBarTask;
 using ATSIICore.SpotMeasurement;
 using ColorBar;
 
@@ -234,6 +230,15 @@ namespace ATSII.Measurement.Capricorn
 		public void DetachInitReadingObserver(InitReadingDelegate initReadingDelegate)
 		{
 			m_initReadingObserverListeners -= initReadingDelegate;
+		}
+
+		// The Capricorn instrument has no vacuum table.
+		public void ToggleVacuum()
+		{
+		}
+
+		public void ToggleFootPedalVacuum()
+		{
 		}
 
 		public void Abort()

@@ -1,6 +1,5 @@
 using System.Globalization;
 using ATSIICore;
-using ATSIICore.Misc;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility;
 using AlraLio.Utility.FileIO;

@@ -1,13 +1,11 @@
 using System;
 using GenericGUI;
-using GenericGUI.MessageBoxMock;
 using AlraLio.Utility;
 using AlraLio.Utility.FileIO;
 using AlraLio.Utility.Mvp;
 using AlraLio.Localization;
 using ATSII.Measurement.CustomChart.Edit;
 using ATSIICore;
-using ATSIICore.Misc;
 
 namespace ATSII.Measurement.CustomChart
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ATSII.Measurement.Device;
 
 namespace ATSII.Measurement.CustomChart
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using ATSII.Measurement.ZoneControl.AlignmentDetection;
-using ATSII.Resources.Talralor;
 using ATSII.ZoneCalculationEngine;
 using ColorBar;
 using PressInterface;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ATSIICore;
 using ColorBar;
 using ColorBar.UI;
-using TigerSpecEditor;
 using AlraLio.ColorEnumerations;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.Utility;

@@ -5,7 +5,6 @@ using ATSIICore.Errors;
 using ATSIICore.Measurement;
 using ATSIICore.Util;
 using Instrument;
-using ProfileIIIUtilities;
 
 namespace ATSII.Measurement.ZoneControl
 {

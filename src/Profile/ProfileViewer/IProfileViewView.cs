@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ColorRegionViewer;
 using AlraLio.Utility;
 using AlraLio.UI.Scalable.Form;
-using AlraLio.UI.Scalable.Form.DlgTemplate;
 
 namespace ATSII.Profile.ProfileViewer
 {
@@ -17,7 +16,7 @@ namespace ATSII.Profile.ProfileViewer
 		event GenericEventHandler eChangeFilenameEvent;
 		event GenericEventHandler eTierUpEvent;
 		event GenericEventHandler eTierDownEvent;
-		event OnCancelEvent eOnCancelEvent;
+		event DlgTemplate.OnCancelEvent eOnCancelEvent;
 
 
 		DialogResult ShowDialog(IWin32Window parent);

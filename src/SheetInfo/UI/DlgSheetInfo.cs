@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Forms;
 using ATSIICore;
 using ATSIICore.Help;
-using ATSIICore.Paper;
 using ATSIICore.UI;
 using ATSIICore.UI.Keys;
 using AlraLio.UI;

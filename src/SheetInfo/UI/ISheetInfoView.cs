@@ -5,7 +5,6 @@ using AlraLio.UI.Scalable.Form;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.SeriesHolder;
 using ATSIICore.UI.Keys;
-using ATSIICore.ColorBarConfigurator.UI;
  
 namespace ATSII.SheetInfo.UI
 {

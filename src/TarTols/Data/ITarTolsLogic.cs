@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ATSIICore.TargetTolerance;
 using ATSIICore;
-using ATSII.Settings;
 
 namespace ATSII.TarTols.Data
 {

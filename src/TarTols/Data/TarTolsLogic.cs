@@ -9,7 +9,6 @@ using ATSII.UI;
 using GenericGUI;
 using ATSIICore;
 using Handheld;
-using ATSII.Scanners.Status.Commands.TarTolForSheet;
 
 namespace ATSII.TarTols.Data
 {

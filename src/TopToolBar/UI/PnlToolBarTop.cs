@@ -5,21 +5,13 @@ using ATSIICore;
 using ATSIICore.Sheets;
 
 using ATSII.UI;
-using ATSII.UI.BarGraphs;
-using ATSII.UI.GraphViews;
-using ATSII.UI.SheetHealth;
 using ATSII.TopToolBar.UI;
-using ATSII.PressCensus.UI;
-using ATSII.Tools.Densitometry.Readings.Spectral;
-using ATSII.Tools.Densitometry.LightWeight;
-using ATSII.Options;
 
 using AlraLio.ColorEnumerations;
 using AlraLio.Localization;
 using AlraLio.Utility;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.Scalable;
-using AlraLio.OrangeLine;
 using AlraLio.UI;
 using System.Windows.Forms;
 

@@ -1,5 +1,4 @@
 using ATSII.TopToolBar.UI;
-using ATSIICore.Localization;
 using AlraLio.Utility;
 
 namespace ATSII.TopToolBar.UI

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using NUnit.Framework;
 using Rhino.Mocks;
-using ATSII.ProjectChooser;
 
 namespace ATSII.UI.Test
 {

@@ -18,7 +18,6 @@ using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
-using AlraLio.UI.TigerStudio.ToleranceControl;
 using AlraLio.Utility;
 using ColorBar;
 using SelectionCustomPainter=AlraLio.UI.SeriesHolder.UI.CustomSerieSelectorPainter;

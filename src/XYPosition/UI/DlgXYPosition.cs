@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
-using PressToolMessaging.Resources;
 using System.ComponentModel;
 
 

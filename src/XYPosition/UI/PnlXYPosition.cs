@@ -1,11 +1,9 @@
 using PressToolMessaging;
 using AlraLio.UI.Scalable.Control;
-using AlraLio.ColorEnums;
 using System.Drawing;
 using AlraLio.UI.TigerStudio;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PressToolMessaging.Resources;
 
 namespace ATSII.XYPosition.UI
 {

@@ -1,8 +1,6 @@
 using System;
 using AlraLio.ColorEnumerations;
-using ATSIICore.Enums;
 using ColorBar;
-using ATSIICore.Comparers;
 using AlraLio.ColorEnumerations.ColorStructs;
 
 namespace ATSII.ZoneCalculationEngine.AttributeTraits

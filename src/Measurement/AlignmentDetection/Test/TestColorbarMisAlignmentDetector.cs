@@ -6,7 +6,6 @@ using Rhino.Mocks;
 using Rhino.Mocks.Constraints;
 using Rhino.Mocks.Interfaces;
 using AlraLio.Utility.Rhino;
-using ColorBar = Logic.ColorBar;
 
 namespace ATSII.Measurement.AlignmentDetection.Test
 {

@@ -6,7 +6,6 @@ using NUnit.Framework;
 using Rhino.Mocks;
 using AlraLio.Utility.Rhino;
 
-using ColorBar = Logic.ColorBar;
 
 namespace ATSII.Measurement.AlignmentDetection.Test
 {

@@ -57,7 +57,7 @@ namespace ATSII.Measurement.Capricorn.AlignmentDetection
       if (AlignmentCheckEnabled())
       {
         EColorbarAlignmentStatus alignmentStatus = _misalignmentDetector.DetectColorbarAlignmentStatus();
-        if (alignmentStatus != EColorbarAlignmentStatus.Aligned)
+        if (alignmentStatus != EColorbarAlignmentStatus.Ok)
         {
           // The LED shows the error while the dialog is open. The finally block below restores the
           // default state on every path, including return and exceptions.

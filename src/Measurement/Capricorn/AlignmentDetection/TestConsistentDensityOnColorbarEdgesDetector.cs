@@ -4,7 +4,6 @@ using ATSIICore;
 using ATSIICore.Density;
 using ATSIICore.Inks;
 using ATSIICore.TargetTolerance;
-using ATSIIResources;
 using NUnit.Framework;
 using Rhino.Mocks;
 using AlraLio.ColorEnumerations;

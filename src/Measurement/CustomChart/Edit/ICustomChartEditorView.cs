@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ATSII.Measurement.Edit;
 using AlraLio.Utility;
 
 namespace ATSII.Measurement.CustomChart.Edit

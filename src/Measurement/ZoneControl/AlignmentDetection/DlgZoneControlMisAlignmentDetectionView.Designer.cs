@@ -2,10 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ATSII.Resources.Talralor;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
-using AlraLio.UI.TigerStudio.Control;
 
 namespace ATSII.Measurement.ZoneControl.AlignmentDetection
 {

@@ -1,12 +1,10 @@
 using System;
 using ATSIICore.Help;
 using ATSII.Measurement.AlignmentDetection;
-using ATSII.Resources.Talralor;
 using ColorRegionViewer;
 using AlraLio.Help.UI;
 using AlraLio.UI;
 using AlraLio.UI.TigerStudio;
-using AlraLio.UI.TigerStudio.Control;
 using AlraLio.Utility;
 
 namespace ATSII.Measurement.ZoneControl.AlignmentDetection

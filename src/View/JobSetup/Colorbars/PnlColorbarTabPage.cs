@@ -1,4 +1,3 @@
-using ATSII.Controller.Shared;
 using ATSIICore;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;
@@ -6,9 +5,6 @@ using ATSIICore.Measurement;
 using ATSIICore.UI.ColorBars;
 using ColorBar;
 using ColorBar.UI;
-using ColorTek.ColorTalk.Data.Reading;
-using ColorTek.ColorTalk.Interfaces.Instruments;
-using PressTool.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,8 +18,6 @@ using AlraLio.Localization;
 using AlraLio.UI;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio.ListBox;
-using AlraLio.UI.TigerStudio.Utility;
-using AlraLio.UI.TigerStudio.ValueEditor;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;
 

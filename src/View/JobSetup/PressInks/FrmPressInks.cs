@@ -11,7 +11,6 @@ using ATSIICore.Targets;
 using ATSII.Libraries;
 using ATSII.SaveToLibrary;
 using ATSII.View.JobSetup.Colorbars;
-using ATSII.View.JobSetup.CustomColor;
 using AlraLio.ColorContainer;
 using AlraLio.Help;
 using AlraLio.Help.UI;

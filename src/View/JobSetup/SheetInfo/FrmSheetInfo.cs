@@ -1,7 +1,5 @@
-using ATSII.Controller.Exceptions;
 using ATSII.SheetInfo.UI;
 using ATSIICore.Help;
-using ATSIICore.ResourceBundle;
 using ATSIICore.UI.Keys;
 using GenericGUI;
 using System;

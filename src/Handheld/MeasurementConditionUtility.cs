@@ -1,0 +1,13 @@
+// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+namespace ATSII.Handheld
+{
+    public static class MeasurementConditionUtility
+    {
+    }
+}
+namespace Handheld
+{
+    public static class MeasurementConditionUtility
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+namespace ATSII.Measurement.ZoneControl.JobSettings
+{
+    public enum EPatchEnablerResponse
+    {
+        UseMeasurements,
+    }
+}

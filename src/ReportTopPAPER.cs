@@ -1,0 +1,4 @@
+// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+public class ReportTopPAPER
+{
+}

@@ -1,0 +1,11 @@
+// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+namespace ATSII.View.JobSetup
+{
+    public enum EExternalJobType
+    {
+        Belrero,
+        CIP4,
+        ColorCert,
+        None,
+    }
+}

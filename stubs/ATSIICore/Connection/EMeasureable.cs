@@ -1,0 +1,13 @@
+// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+namespace ATSIICore.Connection
+{
+    public enum EMeasureable
+    {
+        MeasureableFilterIncorrectForJob,
+        MeasureableNoConnection,
+        MeasureableOkay,
+        MeasureableToolIncorrectForJob,
+        SideIncorrectForJob,
+        SideIncorrectForJob0,
+    }
+}

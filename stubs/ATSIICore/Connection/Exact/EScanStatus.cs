@@ -1,0 +1,15 @@
+// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+namespace ATSIICore.Connection.Exact
+{
+    public enum EScanStatus
+    {
+        Cancelled,
+        Error,
+        Idle,
+        Paused,
+        ScanBusy,
+        ScanComplete,
+        ScanCompleteTakingMeasurements,
+        ScanDataReady,
+    }
+}

@@ -1,0 +1,9 @@
+// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+namespace ATSIICore.Connection.Exact
+{
+    public enum ExactSwitchPosition
+    {
+        ESwitchZero,
+        Filter,
+    }
+}

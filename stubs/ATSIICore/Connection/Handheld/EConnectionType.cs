@@ -1,0 +1,11 @@
+// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+namespace ATSIICore.Connection.Handheld
+{
+    public enum EConnectionType
+    {
+        HandheldServices,
+        IntelliTrax,
+        MODEL1PROFILE,
+        Unknown,
+    }
+}

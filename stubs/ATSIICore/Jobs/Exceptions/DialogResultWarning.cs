@@ -1,0 +1,13 @@
+// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+namespace ATSIICore.Jobs.Exceptions
+{
+    public enum DialogResultWarning
+    {
+        Cancel,
+        NoThanks,
+        Ok,
+        Retry,
+        Yes,
+        YesUse,
+    }
+}

@@ -1,0 +1,19 @@
+// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+namespace ATSIICore.Profiling
+{
+    public enum eApertureType
+    {
+        Auto,
+        DP,
+        LARGE,
+        MEDIUM,
+        Medium,
+        SMALL,
+        Small,
+        Square,
+        Strip,
+        eExtraLargeAperture,
+        eMediumAperture,
+        eSmallAperture,
+    }
+}

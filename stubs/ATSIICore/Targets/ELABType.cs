@@ -1,0 +1,13 @@
+// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+namespace ATSIICore.Targets
+{
+    public enum ELABType
+    {
+        A,
+        B,
+        CIE_A,
+        CIE_B,
+        CIE_L,
+        L,
+    }
+}

@@ -1,0 +1,7 @@
+// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+namespace AlraLio.UI
+{
+    public class BtnShowOkSheetAndSheetNavFrm : AlraLio.UI.Scalable.Control.ScalableButton
+    {
+    }
+}

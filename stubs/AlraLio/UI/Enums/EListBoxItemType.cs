@@ -1,0 +1,12 @@
+// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+namespace AlraLio.UI.Enums
+{
+    public enum EListBoxItemType
+    {
+        SingleLine,
+        TEXT,
+        Text,
+        TwoLineNoIcon,
+        eCONTROLLERITEM,
+    }
+}

@@ -1,0 +1,11 @@
+// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+namespace AlraLio.UI.Scalable.Form
+{
+    public class DlgTemplate : System.Windows.Forms.Form
+    {
+        public delegate void OnCancelEvent();
+        public class OnHelpEvent
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+namespace ChartDirector
+{
+    public class XYChart
+    {
+    }
+}

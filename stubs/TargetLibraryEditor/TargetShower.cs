@@ -1,0 +1,7 @@
+// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+namespace TargetLibraryEditor
+{
+    public class TargetShower
+    {
+    }
+}
