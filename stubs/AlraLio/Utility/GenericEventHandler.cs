@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.GenericEventHandler, written from this program's calls.
 namespace AlraLio.Utility
 {
+    /// <summary>An event without arguments.</summary>
     public delegate void GenericEventHandler();
 }

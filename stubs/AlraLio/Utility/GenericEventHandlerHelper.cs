@@ -1,7 +1,15 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.GenericEventHandlerHelper, written from this program's calls.
 namespace AlraLio.Utility
 {
     public static class GenericEventHandlerHelper
     {
+        /// <summary>Raises the event; an event nobody listens to (null) is left alone.</summary>
+        public static void FireEvent(GenericEventHandler handler)
+        {
+            if (handler != null)
+            {
+                handler();
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.GenericEventWithArgumentHandler<T>, written from this program's calls.
 namespace AlraLio.Utility
 {
-    public delegate void GenericEventWithArgumentHandler<T>();
+    /// <summary>An event that carries one argument.</summary>
+    public delegate void GenericEventWithArgumentHandler<T>(T argument);
 }

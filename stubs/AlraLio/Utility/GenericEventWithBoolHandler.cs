@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.GenericEventWithBoolHandler, written from this program's calls.
 namespace AlraLio.Utility
 {
-    public delegate void GenericEventWithBoolHandler();
+    /// <summary>An event that carries one flag (e.g. whether a measurement succeeded).</summary>
+    public delegate void GenericEventWithBoolHandler(bool value);
 }

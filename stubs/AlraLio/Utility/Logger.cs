@@ -1,6 +1,7 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.Logger, written from this program's calls.
 namespace AlraLio.Utility
 {
+    /// <summary>The maker's general logger. The program only names it in a using alias.</summary>
     public class Logger
     {
     }

@@ -1,7 +1,37 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.ResourceBundleXDSIIISubclassErrors, written from this program's calls.
+using AlraLio.Localization;
+
 namespace AlraLio.XdsIII
 {
+    /// <summary>
+    /// Texts of the instrument connection's error ids, from the embedded resources
+    /// "AlraLio.XdsIII.XDSIIISubclassErrorsStrings". An id without text throws, and the callers fall back to
+    /// their own message; no text of these ids is known here, so every id falls back.
+    /// </summary>
     public static class ResourceBundleXDSIIISubclassErrors
     {
+        private static Bundle s_bundle;
+
+        public static ResourceBundle GetResourceBundleXDSIIISubclassErrors()
+        {
+            if (s_bundle == null)
+            {
+                s_bundle = new Bundle();
+            }
+            return s_bundle;
+        }
+
+        private class Bundle : ResourceBundle
+        {
+            protected override string GetResXStringLocation()
+            {
+                return "AlraLio.XdsIII.XDSIIISubclassErrorsStrings";
+            }
+
+            protected override bool ShouldThrowIfKeyNotFound()
+            {
+                return true;
+            }
+        }
     }
 }

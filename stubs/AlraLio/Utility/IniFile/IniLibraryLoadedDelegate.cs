@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.IniFile.IniLibraryLoadedDelegate, written from this program's calls.
 namespace AlraLio.Utility.IniFile
 {
+    /// <summary>Raised when an INI file has been (re)loaded from disk.</summary>
     public delegate void IniLibraryLoadedDelegate();
 }
