@@ -1,7 +1,13 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.ColorMath.IJobColorSettings, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace AlraLio.ColorMath
 {
+    /// <summary>The colour settings of a job: its density status and its illuminant/observer.</summary>
     public interface IJobColorSettings
     {
+        EDensityStatus GetDensityStatus();
+
+        EIllumObs GetIllumOBS();
     }
 }

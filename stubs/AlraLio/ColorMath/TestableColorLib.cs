@@ -1,7 +1,21 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.ColorMath.TestableColorLib, written from this program's calls.
+using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
+
 namespace AlraLio.ColorMath
 {
-    public class TestableColorLib
+    /// <summary>IColorLib on the static ColorLib.</summary>
+    public class TestableColorLib : IColorLib
     {
+        /// <summary>Densities relative to the perfect white.</summary>
+        public DENSITYSTRUCT ReflToDensities(double[] refls, EDensityStatus densityStatus)
+        {
+            return ColorLib.ReflToDensities(refls, null, densityStatus);
+        }
+
+        public DENSITYSTRUCT ReflToDensities(double[] refls, double[] paperRefls, EDensityStatus densityStatus)
+        {
+            return ColorLib.ReflToDensities(refls, paperRefls, densityStatus);
+        }
     }
 }

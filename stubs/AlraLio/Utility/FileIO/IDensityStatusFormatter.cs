@@ -1,7 +1,10 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.FileIO.IDensityStatusFormatter, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace AlraLio.Utility.FileIO
 {
     public interface IDensityStatusFormatter
     {
+        string Status(EDensityStatus densityStatus);
     }
 }

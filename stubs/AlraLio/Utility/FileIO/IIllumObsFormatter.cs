@@ -1,7 +1,12 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.FileIO.IIllumObsFormatter, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace AlraLio.Utility.FileIO
 {
     public interface IIllumObsFormatter
     {
+        string Illuminant(EIllumObs illumObs);
+
+        string Observer(EIllumObs illumObs);
     }
 }
