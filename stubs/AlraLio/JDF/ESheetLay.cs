@@ -1,10 +1,12 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.JDF.ESheetLay, written from this program's calls.
 namespace AlraLio.JDF
 {
+    /// <summary>The JDF SheetLay of ConventionalPrintingParams: the side the sheet is laid
+    /// against (Left, Right or Center).</summary>
     public enum ESheetLay
     {
-        DOCenter,
         DOLeft,
         DORight,
+        DOCenter,
     }
 }

@@ -1,9 +1,15 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.JDF.EWorkStyle, written from this program's calls.
 namespace AlraLio.JDF
 {
+    /// <summary>The JDF WorkStyle of ConventionalPrintingParams.</summary>
     public enum EWorkStyle
     {
+        Simplex,
         Perfecting,
-        perfecting,
+        perfecting = Perfecting,
+        WorkAndBack,
+        WorkAndTurn,
+        WorkAndTumble,
+        WorkAndTwist,
     }
 }

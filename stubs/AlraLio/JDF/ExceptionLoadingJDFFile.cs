@@ -1,7 +1,14 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.JDF.ExceptionLoadingJDFFile, written from this program's calls.
+using System;
+
 namespace AlraLio.JDF
 {
-    public class ExceptionLoadingJDFFile
+    /// <summary>A JDF job that was read but cannot be turned into a job.</summary>
+    public class ExceptionLoadingJDFFile : Exception
     {
+        public ExceptionLoadingJDFFile(string message)
+            : base(message)
+        {
+        }
     }
 }

@@ -1,7 +1,14 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.JDF.JDFException, written from this program's calls.
+using System;
+
 namespace AlraLio.JDF
 {
-    public class JDFException : System.Exception
+    /// <summary>A JDF file that cannot be read.</summary>
+    public class JDFException : Exception
     {
+        public JDFException(string message)
+            : base(message)
+        {
+        }
     }
 }
