@@ -1,7 +1,15 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.ErrorEvent, written from this program's calls.
+using System;
+
 namespace AlraLio.XdsIII
 {
-    public class ErrorEvent
+    /// <summary>An error the instrument or the connection reports.</summary>
+    [Serializable]
+    public class ErrorEvent : Event
     {
+        public ErrorEvent(uint id, uint subClass, string description, string moduleName, int moduleLineNumber)
+            : base(id, subClass, description, moduleName, moduleLineNumber)
+        {
+        }
     }
 }

@@ -1,7 +1,26 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.EventByteData, written from this program's calls.
+using System;
+
 namespace AlraLio.XdsIII
 {
-    public class EventByteData
+    /// <summary>An event that carries the bytes of a message (a measured patch, a response).
+    /// It can come as a user event or as a framework event.</summary>
+    [Serializable]
+    public class EventByteData : UserEvent
     {
+        public EventByteData(uint id, byte[] data)
+            : base(id, 0, string.Empty, string.Empty, 0)
+        {
+            Data = data;
+        }
+
+        public byte[] Data { get; private set; }
+
+        public override object Clone()
+        {
+            EventByteData clone = (EventByteData)base.Clone();
+            clone.Data = Data == null ? null : (byte[])Data.Clone();
+            return clone;
+        }
     }
 }

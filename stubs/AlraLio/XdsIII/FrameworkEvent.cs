@@ -1,7 +1,15 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.FrameworkEvent, written from this program's calls.
+using System;
+
 namespace AlraLio.XdsIII
 {
-    public class FrameworkEvent
+    /// <summary>An event of the connection framework itself, such as raw data received.</summary>
+    [Serializable]
+    public class FrameworkEvent : Event
     {
+        public FrameworkEvent(uint id, uint subClass, string description, string moduleName, int moduleLineNumber)
+            : base(id, subClass, description, moduleName, moduleLineNumber)
+        {
+        }
     }
 }

@@ -1,7 +1,9 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.IShowerHolder, written from this program's calls.
 namespace AlraLio.XdsIII
 {
+    /// <summary>Holds the Shower that puts up the program's message boxes.</summary>
     public interface IShowerHolder
     {
+        GenericGUI.Shower Shower { get; }
     }
 }

@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.MessageReceivedDelegate, written from this program's calls.
 namespace AlraLio.XdsIII
 {
-    public delegate void MessageReceivedDelegate();
+    /// <summary>A listener for the connection's MessageReceivedEvents.</summary>
+    public delegate void MessageReceivedDelegate(MessageReceivedEvent messageReceivedEvent);
 }

@@ -1,5 +1,6 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.XdsIII.UserDelegate, written from this program's calls.
 namespace AlraLio.XdsIII
 {
-    public delegate void UserDelegate();
+    /// <summary>A listener for the connection's UserEvents.</summary>
+    public delegate void UserDelegate(UserEvent userEvent);
 }
