@@ -1,7 +1,21 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.Application.ApplicationInformation, written from this program's calls.
+using System;
+
 namespace AlraLio.Utility.Application
 {
-    public class ApplicationInformation
+    /// <summary>Facts about the program, read from the assembly of the type given.</summary>
+    public class ApplicationInformation : IApplicationInformation
     {
+        private readonly Type m_type;
+
+        public ApplicationInformation(Type type)
+        {
+            m_type = type;
+        }
+
+        public string ApplicationVersion
+        {
+            get { return m_type.Assembly.GetName().Version.ToString(); }
+        }
     }
 }

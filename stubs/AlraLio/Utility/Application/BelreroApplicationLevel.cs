@@ -1,7 +1,15 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.Application.BelreroApplicationLevel, written from this program's calls.
 namespace AlraLio.Utility.Application
 {
+    /// <summary>
+    /// Whether the program runs as the Belrero edition: the setting Belrero (0 or 1) in section
+    /// [Application] of ApplicationType.ini beside the program; off when absent.
+    /// </summary>
     public class BelreroApplicationLevel
     {
+        internal bool IsBelreroEdition()
+        {
+            return ApplicationTypeModel.OpenSettings().GetBool(ApplicationTypeModel.SECTION, "Belrero", false);
+        }
     }
 }

@@ -1,7 +1,18 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.Application.ConfigurationSettings, written from this program's calls.
 namespace AlraLio.Utility.Application
 {
-    public class ConfigurationSettings
+    /// <summary>The configuration of a full (colour and density) system whose instrument can
+    /// measure.</summary>
+    public class ConfigurationSettings : ATSIICore.IConfigurationSettings
     {
+        public bool IsDensityOnly()
+        {
+            return false;
+        }
+
+        public bool MeasurementAvailable()
+        {
+            return true;
+        }
     }
 }

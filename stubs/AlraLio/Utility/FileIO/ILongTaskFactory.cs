@@ -1,7 +1,11 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.FileIO.ILongTaskFactory, written from this program's calls.
+using GenericGUI;
+
 namespace AlraLio.Utility.FileIO
 {
     public interface ILongTaskFactory
     {
+        /// <summary>A long task (run with a progress dialog) that runs the processor.</summary>
+        ILongTask CreateGenericLongTask(ILongTaskProcessor processor);
     }
 }
