@@ -1,7 +1,11 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.Logging.IScanFileOutput, written from this program's calls.
 namespace AlraLio.Utility.Logging
 {
+    /// <summary>Whether and where the instrument writes its scan data file.</summary>
     public interface IScanFileOutput
     {
+        bool ShouldCreateScanFile();
+
+        void SetScanFileOutputSpec(string fileSpec);
     }
 }
