@@ -1,10 +1,11 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Help.EVideoHelp, written from this program's calls.
 namespace AlraLio.Help
 {
+    /// <summary>The video tutorials the program can play.</summary>
     public enum EVideoHelp
     {
         eAutoFindLaser,
-        eSkew,
         eSpotMeasurement,
+        eSkew,
     }
 }

@@ -1,7 +1,13 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Help.UI.BtnMoveRight, written from this program's calls.
 namespace AlraLio.Help.UI
 {
+    /// <summary>The move-right button of the ink well dialogs; the maker's arrow pictures are not
+    /// here, so it shows an arrow as its text.</summary>
     public class BtnMoveRight : AlraLio.UI.Scalable.Control.ScalableButton
     {
+        public BtnMoveRight()
+        {
+            Text = ">";
+        }
     }
 }
