@@ -1,6 +1,8 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.ColorContainer.IDensityStatusContainer, written from this program's calls.
 namespace AlraLio.ColorContainer
 {
+    /// <summary>Marks what holds a density status (the job container); the program asks nothing
+    /// of it through this interface.</summary>
     public interface IDensityStatusContainer
     {
     }

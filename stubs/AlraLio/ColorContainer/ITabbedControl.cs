@@ -1,7 +1,9 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.ColorContainer.ITabbedControl, written from this program's calls.
 namespace AlraLio.ColorContainer
 {
+    /// <summary>A control of tab pages.</summary>
     public interface ITabbedControl
     {
+        void RemoveAllTabs();
     }
 }
