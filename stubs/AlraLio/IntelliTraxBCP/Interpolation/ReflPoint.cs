@@ -1,7 +1,17 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.IntelliTraxBCP.Interpolation.ReflPoint, written from this program's calls.
 namespace AlraLio.IntelliTraxBCP.Interpolation
 {
+    /// <summary>A point of a curve to interpolate.</summary>
     public class ReflPoint
     {
+        public ReflPoint(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public double X { get; private set; }
+
+        public double Y { get; private set; }
     }
 }
