@@ -1,6 +1,9 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorBar.IColorBarSegment, written from this program's calls.
 namespace ColorBar
 {
+    /// <summary>
+    /// The expected patches of one colour bar, or of one strip of it.
+    /// </summary>
     public interface IColorBarSegment
     {
     }

@@ -1,7 +1,13 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorBar.IMeasuredColorBarSegment, written from this program's calls.
+using System.Collections;
+
 namespace ColorBar
 {
-    public interface IMeasuredColorBarSegment
+    /// <summary>
+    /// The measured patches of one colour bar (or a part of it), in order.
+    /// </summary>
+    public interface IMeasuredColorBarSegment : ICollection
     {
+        PatchMeasured this[int iIndex] { get; }
     }
 }

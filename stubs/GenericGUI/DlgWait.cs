@@ -1,7 +1,76 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's GenericGUI.DlgWait, written from this program's calls.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
 namespace GenericGUI
 {
-    public class DlgWait
+    /// <summary>
+    /// The "please wait" dialog: a title and a progress bar that the caller advances (usually from
+    /// a timer) until the work is done and the dialog is closed or disposed. Both may be done from
+    /// any thread.
+    /// </summary>
+    public class DlgWait : Form
     {
+        private readonly Label m_lblTitle;
+        private readonly ProgressBar m_progressBar;
+
+        public DlgWait()
+        {
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ControlBox = false;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(380, 100);
+            Font = new Font(FontFamily.GenericSansSerif, 10f);
+
+            m_lblTitle = new Label { Dock = DockStyle.Top, Height = 44, TextAlign = ContentAlignment.MiddleCenter };
+            m_progressBar = new ProgressBar { Dock = DockStyle.Bottom, Height = 24, Minimum = 0, Maximum = 100, Step = 2 };
+            Controls.Add(m_progressBar);
+            Controls.Add(m_lblTitle);
+        }
+
+        /// <summary>
+        /// The text shown above the progress bar (and as the window title).
+        /// </summary>
+        public string TitleText
+        {
+            get { return m_lblTitle.Text; }
+            set
+            {
+                m_lblTitle.Text = value;
+                Text = value;
+            }
+        }
+
+        /// <summary>
+        /// Moves the bar one step on; past the end it starts again, as the length of the work is
+        /// not known.
+        /// </summary>
+        public void IncrementProgressBar()
+        {
+            if (IsDisposed)
+                return;
+            if (InvokeRequired)
+            {
+                if (IsHandleCreated)
+                    BeginInvoke((MethodInvoker)IncrementProgressBar);
+                return;
+            }
+            if (m_progressBar.Value >= m_progressBar.Maximum)
+                m_progressBar.Value = m_progressBar.Minimum;
+            m_progressBar.PerformStep();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Callers dispose the dialog from their timer thread to end it; that is carried over
+            // to the dialog's own thread.
+            if (disposing && IsHandleCreated && !IsDisposed && InvokeRequired)
+            {
+                BeginInvoke((MethodInvoker)Dispose);
+                return;
+            }
+            base.Dispose(disposing);
+        }
     }
 }

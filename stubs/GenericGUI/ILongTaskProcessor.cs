@@ -1,7 +1,12 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's GenericGUI.ILongTaskProcessor, written from this program's calls.
 namespace GenericGUI
 {
+    /// <summary>
+    /// An object that does the work of a long task itself; a GenericLongTask built on its
+    /// ProcessLongTask runs it.
+    /// </summary>
     public interface ILongTaskProcessor
     {
+        void ProcessLongTask(object obj);
     }
 }

@@ -1,8 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's PressInterface.ESheetSide, written from this program's calls.
 namespace PressInterface
 {
+    /// <summary>
+    /// A side of the sheet (the index a job keeps for its acting side).
+    /// </summary>
     public enum ESheetSide
     {
-        eSheetFront,
+        eSheetFront = 0,
     }
 }

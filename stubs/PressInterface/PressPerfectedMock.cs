@@ -1,7 +1,12 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's PressInterface.PressPerfectedMock, written from this program's
+// calls: the perfected press the maker's test job loaders use.
 namespace PressInterface
 {
-    public class PressPerfectedMock
+    public class PressPerfectedMock : PressSuperPerfected
     {
+        public PressPerfectedMock()
+            : base("Perfecting press", string.Empty, EPressType.Perfected, 8, 32.5, 30.5, 32, true, true, 4)
+        {
+        }
     }
 }
