@@ -7,6 +7,7 @@ using ATSIICore.TargetTolerance;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.Utility;
+using ColorBar;
 
 namespace ATSII.ZoneCalculationEngine.AttributeTraits
 {
