@@ -1,12 +1,15 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.EMeasureable, written from this program's calls.
 namespace ATSIICore.Connection
 {
+    /// <summary>
+    /// Whether the connected eXact can measure a job, and if not, why.
+    /// </summary>
     public enum EMeasureable
     {
-        MeasureableFilterIncorrectForJob,
-        MeasureableNoConnection,
         MeasureableOkay,
+        MeasureableNoConnection,
         MeasureableToolIncorrectForJob,
+        MeasureableFilterIncorrectForJob,
         SideIncorrectForJob,
         SideIncorrectForJob0,
     }

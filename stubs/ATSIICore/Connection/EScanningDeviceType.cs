@@ -1,6 +1,10 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.EScanningDeviceType, written from this program's calls.
 namespace ATSIICore.Connection
 {
+    /// <summary>
+    /// How a ZoneControl system scans: strip by strip with the handheld (dialog) or with the auto
+    /// scanner.
+    /// </summary>
     public enum EScanningDeviceType
     {
         DIALOG,

@@ -1,7 +1,29 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.ExceptionIntelliTraxConnection, written from this program's calls.
+using System;
+
 namespace ATSIICore.Connection
 {
-    public class ExceptionIntelliTraxConnection : System.Exception
+    /// <summary>
+    /// The connection to the scanning instrument could not be made or kept.
+    /// </summary>
+    public class ExceptionIntelliTraxConnection : Exception
     {
+        private readonly string _errorDetails;
+
+        public ExceptionIntelliTraxConnection(string errorDescription, string errorDetails)
+            : base(errorDescription)
+        {
+            _errorDetails = errorDetails;
+        }
+
+        public string ErrorDescription
+        {
+            get { return Message; }
+        }
+
+        public string ErrorDetails
+        {
+            get { return _errorDetails; }
+        }
     }
 }

@@ -1,7 +1,12 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Errors.IError, written from this program's calls.
 namespace ATSIICore.Errors
 {
+    /// <summary>
+    /// An error as it is shown to the user: a one-line description and the detail behind it.
+    /// </summary>
     public interface IError
     {
+        string Description { get; }
+        string Detail { get; }
     }
 }

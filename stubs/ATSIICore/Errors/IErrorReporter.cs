@@ -1,7 +1,11 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Errors.IErrorReporter, written from this program's calls.
 namespace ATSIICore.Errors
 {
     public interface IErrorReporter
     {
+        /// <summary>
+        /// Whether errors are waiting to be broadcast.
+        /// </summary>
+        bool HasErrors();
     }
 }

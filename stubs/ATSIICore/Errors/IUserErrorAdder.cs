@@ -1,7 +1,8 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Errors.IUserErrorAdder, written from this program's calls.
 namespace ATSIICore.Errors
 {
     public interface IUserErrorAdder
     {
+        void AddUserError(UserError error);
     }
 }

@@ -1,7 +1,28 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Errors.UserError, written from this program's calls.
 namespace ATSIICore.Errors
 {
-    public class UserError
+    /// <summary>
+    /// An error the program itself found (not one the instrument reported).
+    /// </summary>
+    public class UserError : IError
     {
+        private readonly string _description;
+        private readonly string _detail;
+
+        public UserError(string description, string detail)
+        {
+            _description = description;
+            _detail = detail;
+        }
+
+        public string Description
+        {
+            get { return _description; }
+        }
+
+        public string Detail
+        {
+            get { return _detail; }
+        }
     }
 }

@@ -1,7 +1,8 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Errors.UserErrorEvent, written from this program's calls.
 namespace ATSIICore.Errors
 {
-    public class UserErrorEvent
-    {
-    }
+    /// <summary>
+    /// Receives a user error when it is broadcast.
+    /// </summary>
+    public delegate void UserErrorEvent(UserError error, bool bIsScanError);
 }

@@ -1,7 +1,13 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Util.CapricornPaperMeasurement, written from this program's calls.
+using ATSIICore.CapricornPaperInfo;
+
 namespace ATSIICore.Util
 {
+    /// <summary>
+    /// A paper measurement as an instrument hands it over.
+    /// </summary>
     public class CapricornPaperMeasurement
     {
+        public TCapricornPaperMeasurement MeasurementData { get; set; }
     }
 }

@@ -1,7 +1,14 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Util.IExternalJobOptions, written from this program's calls.
+using ATSII.View.JobSetup;
+
 namespace ATSIICore.Util
 {
+    /// <summary>
+    /// Where jobs made by other programs come from.
+    /// </summary>
     public interface IExternalJobOptions
     {
+        string GetColorCertExternalJobDirectory();
+        EExternalJobType GetExternalJobType(bool isBelrero);
     }
 }

@@ -1,7 +1,15 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Util.IMeasurementOptions, written from this program's calls.
+using ATSIICore.Connection;
+
 namespace ATSIICore.Util
 {
     public interface IMeasurementOptions
     {
+        EScanningDeviceType GetScanningDeviceType();
+
+        /// <summary>
+        /// Milliseconds to wait after the vacuum is switched on before measuring.
+        /// </summary>
+        int GetVacuumWarmupSleepMS(bool isBelrero);
     }
 }

@@ -1,7 +1,16 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Util.IRecognitionColorTolerances, written from this program's calls.
 namespace ATSIICore.Util
 {
+    /// <summary>
+    /// Colour tolerances the pattern recognition of a scanned colour bar uses to tell the
+    /// expected patches and the duds apart.
+    /// </summary>
     public interface IRecognitionColorTolerances
     {
+        double GetAChromaTolerance();
+        double GetExactDudDetectionMaxDeltaE();
+        double GetHueTolerance();
+        double GetLTolerance();
+        double GetMaxEndOfExactScanDeltaE();
     }
 }

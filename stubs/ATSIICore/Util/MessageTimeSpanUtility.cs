@@ -1,4 +1,4 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Util.MessageTimeSpanUtility, written from this program's calls (imported, no member used).
 namespace ATSIICore.Util
 {
     public static class MessageTimeSpanUtility

@@ -1,15 +1,18 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.Exact.EScanStatus, written from this program's calls.
 namespace ATSIICore.Connection.Exact
 {
+    /// <summary>
+    /// State of a scan on an eXact device.
+    /// </summary>
     public enum EScanStatus
     {
-        Cancelled,
-        Error,
         Idle,
-        Paused,
         ScanBusy,
         ScanComplete,
         ScanCompleteTakingMeasurements,
         ScanDataReady,
+        Paused,
+        Cancelled,
+        Error,
     }
 }

@@ -1,7 +1,18 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.Exact.ExactKeepAliveTimer, written from this program's calls.
+using AlraLio.Utility.Timers;
+
 namespace ATSIICore.Connection.Exact
 {
+    /// <summary>
+    /// The timer that keeps an eXact connection alive, handed to the connection creator.
+    /// </summary>
     public class ExactKeepAliveTimer
     {
+        private readonly SynchronizedTimer _timer;
+
+        public ExactKeepAliveTimer(SynchronizedTimer timer)
+        {
+            _timer = timer;
+        }
     }
 }

@@ -1,9 +1,13 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.Exact.ExactSwitchPosition, written from this program's calls.
 namespace ATSIICore.Connection.Exact
 {
+    /// <summary>
+    /// Position of the eXact's backing switch: position 0 measures one spectral set (M1), the
+    /// filter position measures M0, M1, M2 and M3.
+    /// </summary>
     public enum ExactSwitchPosition
     {
-        ESwitchZero,
-        Filter,
+        ESwitchZero = 0,
+        Filter = 1,
     }
 }

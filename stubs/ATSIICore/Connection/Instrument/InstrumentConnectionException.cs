@@ -1,7 +1,23 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.Instrument.InstrumentConnectionException, written from this program's calls.
+using System;
+
 namespace ATSIICore.Connection.Instrument
 {
-    public class InstrumentConnectionException : System.Exception
+    /// <summary>
+    /// An instrument connection failed; Detail says why.
+    /// </summary>
+    public class InstrumentConnectionException : Exception
     {
+        private readonly string _detail;
+
+        public InstrumentConnectionException(string message, string detail) : base(message)
+        {
+            _detail = detail;
+        }
+
+        public string Detail
+        {
+            get { return _detail; }
+        }
     }
 }
