@@ -1,6 +1,10 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.EFontSize, written from this program's calls.
 namespace AlraLio.UI
 {
+    /// <summary>
+    /// Names the size of a font; ScalableFontFactory maps each name to points at the design
+    /// resolution. The program's files spell one value several ways; each spelling is listed once.
+    /// </summary>
     public enum EFontSize
     {
         AlraLioFont18,

@@ -1,6 +1,10 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.EFontStyle, written from this program's calls.
 namespace AlraLio.UI
 {
+    /// <summary>
+    /// Names the style of a font (regular, bold, italic ...); ScalableFontFactory maps it to a
+    /// FontStyle. The program's files spell one value several ways; each spelling is listed once.
+    /// </summary>
     public enum EFontStyle
     {
         AlraLioFontDefault,

@@ -1,6 +1,10 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.EFontType, written from this program's calls.
 namespace AlraLio.UI
 {
+    /// <summary>
+    /// Names the face of a font; ScalableFontFactory maps each name to an installed family.
+    /// The program's files spell one value several ways; each spelling is listed once.
+    /// </summary>
     public enum EFontType
     {
         ALRALIO,

@@ -1,11 +1,15 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.Enums.EListBoxItemType, written from this program's calls.
 namespace AlraLio.UI.Enums
 {
+    /// <summary>
+    /// How a list box draws an item: one line of text, two lines of text, or a control given as
+    /// the item itself.
+    /// </summary>
     public enum EListBoxItemType
     {
         SingleLine,
-        TEXT,
-        Text,
+        TEXT = SingleLine,
+        Text = SingleLine,
         TwoLineNoIcon,
         eCONTROLLERITEM,
     }
