@@ -1,7 +1,25 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Test framework: replacement for NMock 1.x's IsEqual constraint (Equals; arrays and collections item by item).
+using Rhino.Mocks.Impl;
+
 namespace NMock.Constraints
 {
-    public class IsEqual
+    public class IsEqual : IConstraint
     {
+        private readonly object m_compareTo;
+
+        public IsEqual(object compareTo)
+        {
+            m_compareTo = compareTo;
+        }
+
+        public bool Eval(object val)
+        {
+            return Expectation.ArgEquals(m_compareTo, val);
+        }
+
+        public string Message
+        {
+            get { return "<" + (m_compareTo ?? "null") + ">"; }
+        }
     }
 }

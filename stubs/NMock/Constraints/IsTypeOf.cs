@@ -1,7 +1,25 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Test framework: replacement for NMock 1.x's IsTypeOf constraint (the argument is an instance of the type).
+using System;
+
 namespace NMock.Constraints
 {
-    public class IsTypeOf
+    public class IsTypeOf : IConstraint
     {
+        private readonly Type m_type;
+
+        public IsTypeOf(Type type)
+        {
+            m_type = type;
+        }
+
+        public bool Eval(object val)
+        {
+            return m_type.IsInstanceOfType(val);
+        }
+
+        public string Message
+        {
+            get { return "typeof <" + m_type.FullName + ">"; }
+        }
     }
 }

@@ -1,7 +1,13 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Replacement for the maker's test helper AlraLio.Utility.NMock.AlraLioDynamicMock (a DynamicMock of the NMock replacement), written from this program's tests.
+using System;
+
 namespace AlraLio.Utility.NMock
 {
-    public class AlraLioDynamicMock
+    public class AlraLioDynamicMock : global::NMock.DynamicMock
     {
+        public AlraLioDynamicMock(Type type)
+            : base(type)
+        {
+        }
     }
 }

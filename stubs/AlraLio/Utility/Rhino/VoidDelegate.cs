@@ -1,5 +1,0 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
-namespace AlraLio.Utility.Rhino
-{
-    public delegate void VoidDelegate();
-}
