@@ -1,7 +1,7 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the ChartDirector renderer: a layer drawn as straight lines between its points.
 namespace ChartDirector
 {
-    public class LineLayer
+    public class LineLayer : Layer
     {
     }
 }

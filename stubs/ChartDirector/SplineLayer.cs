@@ -1,7 +1,7 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the ChartDirector renderer: a layer drawn as a smooth curve through its points.
 namespace ChartDirector
 {
-    public class SplineLayer
+    public class SplineLayer : Layer
     {
     }
 }

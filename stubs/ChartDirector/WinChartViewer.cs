@@ -1,7 +1,23 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the ChartDirector renderer: WinChartViewer, a picture box that shows the chart it is given.
+using System.Windows.Forms;
+
 namespace ChartDirector
 {
-    public class WinChartViewer : System.Windows.Forms.UserControl
+    public class WinChartViewer : PictureBox
     {
+        private XYChart m_chart;
+
+        public XYChart Chart
+        {
+            get { return m_chart; }
+            set
+            {
+                m_chart = value;
+                System.Drawing.Image old = Image;
+                Image = value == null ? null : value.Draw();
+                if (old != null)
+                    old.Dispose();
+            }
+        }
     }
 }
