@@ -68,8 +68,7 @@ namespace ATSII.Measurement.CustomChart
 				delegate
 				{
 					// Patch 1 maps to the second patch of tier 1, so its first reflectance is
-					// 2.22.
-					Assert.IsTrue(_measuredPatchIterator.MoveNext());
+					// 2.22. The iterator starts on the first patch; MoveNext steps to the next.
 					Assert.AreEqual(1, _measuredPatchIterator.PatchNumber);
 					Assert.IsTrue(_measuredPatchIterator.HasCMYK);
 					Assert.AreEqual(new double[] { 1.0, 2.0, 3.0, 4.0 }, _measuredPatchIterator.CMYK);
