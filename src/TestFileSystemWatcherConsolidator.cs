@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Constraints;
+using Is = Rhino.Mocks.Constraints.Is;
 using Rhino.Mocks.Interfaces;
 using AlraLio.Utility;
 using AlraLio.Utility.Rhino;

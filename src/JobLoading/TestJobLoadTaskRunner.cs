@@ -7,6 +7,7 @@ using GenericGUI ;
 using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Constraints;
+using Is = Rhino.Mocks.Constraints.Is;
 using AlraLio.Utility ;
 using AlraLio.Utility.Rhino ;
 

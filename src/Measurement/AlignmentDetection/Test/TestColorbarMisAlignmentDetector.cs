@@ -4,6 +4,7 @@ using ATSIICore.Jobs;
 using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Constraints;
+using List = Rhino.Mocks.Constraints.List;
 using Rhino.Mocks.Interfaces;
 using AlraLio.Utility.Rhino;
 
