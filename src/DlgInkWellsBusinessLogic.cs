@@ -35,6 +35,7 @@ namespace ATSII
     using AlraLio.ColorContainer;
 
     using AlraLio.ColorEnumerations;
+    using ColorStructs = AlraLio.ColorEnumerations.ColorStructs;
 
     using AlraLio.Utility;
 

@@ -11,6 +11,7 @@ using AlraLio.XdsIII;
 using AlraLio.UI.TigerStudio.Dialogs;
 using AlraLio.Utility;
 using AlraLio.ColorEnumerations;
+using ColorStructs = AlraLio.ColorEnumerations.ColorStructs;
 using ATSIICore;
 using ATSIICore.Calculations;
 using ATSIICore.CapricornPaperInfo;

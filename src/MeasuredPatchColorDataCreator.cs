@@ -3,6 +3,7 @@ using ATSIICore;
 using ATSIICore.Measurement.Capricorn;
 using PressToolMessaging;
 using AlraLio.ColorEnumerations;
+using ColorStructs = AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.ColorMath;
 using AlraLio.Utility;
 

@@ -2,6 +2,8 @@ using ATSIICore;
 using ATSIICore.Connection.Exact;
 using AlraLio;
 using AlraLio.ColorEnumerations;
+using ColorEnumerations = AlraLio.ColorEnumerations;
+using ColorMath = AlraLio.ColorMath;
 
 namespace ATSII.Measurement.ZoneControl
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using NUnit.Framework;
 using Rhino.Mocks;
 using AlraLio.ColorEnumerations;
+using ColorStructs = AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.Utility.Rhino;
 using ColorBar;
 using ATSIICore.Density;
