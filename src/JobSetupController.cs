@@ -50,6 +50,7 @@ using AlraLio;
 using AlraLio.ColorBar;
 using AlraLio.Library;
 using AlraLio.PaperLib;
+using BelreroInboxMapper = SolraRa.BelreroInboxMapper;
 using AlraLio.UI.TigerStudio;
 using AlraLio.Utility;
 using AlraLio.Utility.Database;
