@@ -1,4 +1,5 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Library.GroupLib, written from this program's calls: the program imports
+// it with 'using static' and uses none of its members.
 namespace AlraLio.Library
 {
     public static class GroupLib

@@ -1,4 +1,5 @@
-// P2: a replacement for the maker's type, written from this program's calls (skeleton; P2 fills it in).
+// Replacement for the maker's AlraLio.Utility.SystemConfiguration.SerialPortSystemInfoDefaults, written from this
+// program's calls: handed to the handheld connection model, which the program asks nothing of it through.
 namespace AlraLio.Utility.SystemConfiguration
 {
     public class SerialPortSystemInfoDefaults
