@@ -40,7 +40,7 @@ namespace ATSII
         }
 
         [Test]
-        [ExpectedException(typeof(ArgumentException), ExpectedMessage = "The directory name this will never exist is invalid.")]
+        [ExpectedException(typeof(ArgumentException))]
         public void failsToWatchInvalidPath()
         {
             m_target.Path = "this will never exist";

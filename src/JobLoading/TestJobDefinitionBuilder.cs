@@ -94,7 +94,7 @@ namespace ATSII.JobLoading
                     // The full path is split at the last backslash: "c:\the_dir\the_filename"
                     // gives folder "c:\the_dir" and name "the_filename", loaded with
                     // Encoding.Default.
-                    Expect.Call(m_iniFileFactory.CreateLoadedINIFile(@"c:\the_dir", "the_filename", Encoding.Default)).Return(iniFile);
+                    Expect.Call(m_iniFileFactory.CreateLoadedINIFile(System.IO.Path.GetDirectoryName(@"c:\the_dir\the_filename"), "the_filename", Encoding.Default)).Return(iniFile);
 
                     Mocks.ReplayAll();
 
