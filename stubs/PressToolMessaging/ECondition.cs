@@ -1,8 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's PressToolMessaging.ECondition, written from this program's calls.
 namespace PressToolMessaging
 {
-    public enum ECondition
+    /// <summary>
+    /// The validity the instrument reports for a patch.
+    /// </summary>
+    public enum ECondition : uint
     {
-        CONDITION_FAILED,
+        CONDITION_FAILED = 1,
     }
 }

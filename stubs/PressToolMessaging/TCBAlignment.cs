@@ -1,7 +1,14 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's PressToolMessaging.TCBAlignment, written from this program's calls.
+using System.Runtime.InteropServices;
+
 namespace PressToolMessaging
 {
-    public class TCBAlignment
+    /// <summary>
+    /// The colour bar alignment pattern recognition found (a ColorBar.EAlignment value).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TCBAlignment
     {
+        public int iCBAlignment;
     }
 }

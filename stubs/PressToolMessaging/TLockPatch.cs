@@ -1,7 +1,16 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's PressToolMessaging.TLockPatch, written from this program's calls.
+using System.Runtime.InteropServices;
+
 namespace PressToolMessaging
 {
-    public class TLockPatch
+    /// <summary>
+    /// The lock patch pattern recognition found on a colour bar (0 or 1) and where it lay (mm).
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TLockPatch
     {
+        public uint uiCBNum;
+        public uint uiLockPatchIndex;
+        public double dXPos;
     }
 }
