@@ -1,7 +1,15 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorBars.Editor.TypeConstructorFactory, written from this program's calls.
 namespace ColorBars.Editor
 {
-    public class TypeConstructorFactory
+    /// <summary>
+    /// Makes instances of a slow-to-build type (an editor form or panel) ahead of need:
+    /// Initialize makes one, GetCreatedType hands it out. AlraLio.Utility's
+    /// TypeConstructorFactoryCultureSpecific is the kind the program uses.
+    /// </summary>
+    public abstract class TypeConstructorFactory
     {
+        public abstract void Initialize();
+
+        public abstract object GetCreatedType();
     }
 }
