@@ -1,8 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ATSIIDisplayHelpers.SideEnum, written from this program's calls.
 namespace ATSIIDisplayHelpers
 {
+    /// <summary>
+    /// A side of the sheet, as an index (front is 0).
+    /// </summary>
     public enum SideEnum
     {
-        FRONT,
+        FRONT = 0,
     }
 }

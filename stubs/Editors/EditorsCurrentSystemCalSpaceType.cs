@@ -1,7 +1,18 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's Editors.EditorsCurrentSystemCalSpaceType, written from this program's calls.
+using ATSIICore;
+
 namespace Editors
 {
+    /// <summary>
+    /// The calibration space the target editors work in: the system default.
+    /// </summary>
     public class EditorsCurrentSystemCalSpaceType
     {
+        private readonly IDefaultSystemCalSpaceType m_defaultSystemCalSpaceType;
+
+        public EditorsCurrentSystemCalSpaceType(IDefaultSystemCalSpaceType defaultSystemCalSpaceType)
+        {
+            m_defaultSystemCalSpaceType = defaultSystemCalSpaceType;
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace AlraLio.Utility
     /// need, built under the program's culture so its resources load in the user's language.
     /// Initialize makes the first; GetCreatedType hands it out and makes the next.
     /// </summary>
-    public class TypeConstructorFactoryCultureSpecific : IDisposable
+    public class TypeConstructorFactoryCultureSpecific : ColorBars.Editor.TypeConstructorFactory, IDisposable
     {
         private readonly Type m_type;
         private object m_created;
@@ -21,7 +21,7 @@ namespace AlraLio.Utility
             m_type = type;
         }
 
-        public void Initialize()
+        public override void Initialize()
         {
             if (m_created == null)
             {
@@ -31,7 +31,7 @@ namespace AlraLio.Utility
 
         /// <summary>The instance made ahead (made now if there is none); the next one is made
         /// before this returns.</summary>
-        public object GetCreatedType()
+        public override object GetCreatedType()
         {
             object created = m_created ?? Create();
             m_created = Create();
