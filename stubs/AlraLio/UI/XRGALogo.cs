@@ -1,7 +1,26 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.XRGALogo, written from this program's calls: the XRGA
+// calibration logo, drawn as a ScalableButton with the word XRGA on a dark blue badge when it has
+// no picture.
+using System.Drawing;
+using AlraLio.UI.Scalable.Control;
+
 namespace AlraLio.UI
 {
-    public class XRGALogo : AlraLio.UI.Scalable.Control.ScalableButton
+    public class XRGALogo : ScalableButton
     {
+        public XRGALogo()
+        {
+            TabStop = false;
+        }
+
+        private protected override Color GetFaceColor(ScalableControl.EState state)
+        {
+            return Color.FromArgb(0, 56, 112);
+        }
+
+        private protected override string Glyph
+        {
+            get { return "XRGA"; }
+        }
     }
 }

@@ -1,7 +1,21 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.VirtualKeyboard.IDlgVirtualKeyboard, written from this
+// program's calls.
+using System.Windows.Forms;
+
 namespace AlraLio.UI.VirtualKeyboard
 {
+    /// <summary>
+    /// The on-screen keyboard: a modal dialog that starts with SetValue's text under SetTitle's
+    /// title; GetValue gives what was typed once it closed with OK, the starting text otherwise.
+    /// </summary>
     public interface IDlgVirtualKeyboard
     {
+        void SetTitle(string strTitle);
+
+        void SetValue(string strValue);
+
+        string GetValue();
+
+        DialogResult ShowDialog(IWin32Window owner);
     }
 }

@@ -1,4 +1,5 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.Scalable.Control.BtnNewJob, written from this program's calls: a ScalableButton
+// that differs from it only in the pictures its designer code loads.
 namespace AlraLio.UI.Scalable.Control
 {
     public class BtnNewJob : AlraLio.UI.Scalable.Control.ScalableButton

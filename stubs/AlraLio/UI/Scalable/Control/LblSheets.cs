@@ -1,7 +1,43 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.Scalable.Control.LblSheets, written from this program's
+// calls.
+using System.Globalization;
+
 namespace AlraLio.UI.Scalable.Control
 {
-    public class LblSheets : System.Windows.Forms.Label
+    /// <summary>A scalable label that reads "SHEET current OF maximum".</summary>
+    public class LblSheets : ScalableLabel
     {
+        private int m_iCurrentSheet;
+        private int m_iMaximumSheet;
+
+        public LblSheets()
+        {
+            UpdateText();
+        }
+
+        public int CurrentSheet
+        {
+            get { return m_iCurrentSheet; }
+            set
+            {
+                m_iCurrentSheet = value;
+                UpdateText();
+            }
+        }
+
+        public int MaximumSheet
+        {
+            get { return m_iMaximumSheet; }
+            set
+            {
+                m_iMaximumSheet = value;
+                UpdateText();
+            }
+        }
+
+        private void UpdateText()
+        {
+            Text = string.Format(CultureInfo.CurrentCulture, "SHEET {0} OF {1}", m_iCurrentSheet, m_iMaximumSheet);
+        }
     }
 }

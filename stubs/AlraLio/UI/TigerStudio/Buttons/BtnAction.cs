@@ -1,7 +1,23 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.TigerStudio.Buttons.BtnAction, written from this program's calls: a ScalableButton
+// that differs from it only in look (a slate face with light text).
+using System.Drawing;
+using AlraLio.UI.Scalable.Control;
+
 namespace AlraLio.UI.TigerStudio.Buttons
 {
-    public class BtnAction : AlraLio.UI.Scalable.Control.ScalableButton
+    public class BtnAction : ScalableButton
     {
+        private protected override Color GetFaceColor(ScalableControl.EState state)
+        {
+            switch (state)
+            {
+                case ScalableControl.EState.Selected:
+                    return Color.FromArgb(70, 80, 90);
+                case ScalableControl.EState.Inactive:
+                    return Color.FromArgb(200, 204, 208);
+                default:
+                    return Color.FromArgb(110, 122, 134);
+            }
+        }
     }
 }

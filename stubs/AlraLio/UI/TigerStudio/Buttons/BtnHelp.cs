@@ -1,7 +1,12 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.TigerStudio.Buttons.BtnHelp, written from this program's calls: a ScalableButton
+// that differs from it only in look (a question mark when it has no picture and no text).
 namespace AlraLio.UI.TigerStudio.Buttons
 {
     public class BtnHelp : AlraLio.UI.Scalable.Control.ScalableButton
     {
+        private protected override string Glyph
+        {
+            get { return "?"; }
+        }
     }
 }
