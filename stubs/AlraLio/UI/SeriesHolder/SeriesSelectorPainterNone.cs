@@ -1,7 +1,13 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.SeriesHolder.SeriesSelectorPainterNone, written from this
+// program's calls: a selector painter that marks nothing.
+using System.Drawing;
+
 namespace AlraLio.UI.SeriesHolder
 {
-    public class SeriesSelectorPainterNone
+    public class SeriesSelectorPainterNone : ASelectorPainter
     {
+        public override void Draw(Graphics g, Rectangle bounds, bool isFirst, bool isLast)
+        {
+        }
     }
 }

@@ -1,7 +1,19 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.SeriesHolder.WeightedObjectWithIndex, written from this
+// program's calls: an element of a series that stands for its index (a key, an ink well).
 namespace AlraLio.UI.SeriesHolder
 {
     public class WeightedObjectWithIndex
     {
+        private readonly int m_iIndex;
+
+        public WeightedObjectWithIndex(int iIndex)
+        {
+            m_iIndex = iIndex;
+        }
+
+        public int GetIndex()
+        {
+            return m_iIndex;
+        }
     }
 }

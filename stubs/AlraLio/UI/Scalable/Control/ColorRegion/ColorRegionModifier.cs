@@ -1,7 +1,21 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
+// Replacement for the maker's AlraLio.UI.Scalable.Control.ColorRegion.ColorRegionModifier, written
+// from this program's calls: what shifting the measured bar to the expected one works on (the
+// measured regions, the index of the patch the scan locked on, the region that fills the gap a
+// shift leaves).
 namespace AlraLio.UI.Scalable.Control.ColorRegion
 {
     public class ColorRegionModifier
     {
+        private readonly ColorRegionWeightedObjectArrayList m_measuredRegions;
+        private readonly int m_iLockPatchIndex;
+        private readonly ColorRegionWeightedObject m_emptySpace;
+
+        public ColorRegionModifier(ColorRegionWeightedObjectArrayList measuredRegions, int iLockPatchIndex,
+            ColorRegionWeightedObject emptySpace)
+        {
+            m_measuredRegions = measuredRegions;
+            m_iLockPatchIndex = iLockPatchIndex;
+            m_emptySpace = emptySpace;
+        }
     }
 }
