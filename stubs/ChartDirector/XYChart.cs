@@ -166,7 +166,7 @@ namespace ChartDirector
             using (Font yFont = MakeFont(m_yAxis.LabelFont, m_yAxis.LabelSize))
             {
                 int step = 0;
-                for (double v = xMin; v <= xMax + xTick / 1000; v += xTick, step++)
+                for (double v = Math.Ceiling(xMin / xTick - 1e-9) * xTick; v <= xMax + xTick / 1000; v += xTick, step++)
                 {
                     if (p.VGridColor != -1)
                         using (Pen pen = new Pen(ToColor(p.VGridColor)))
@@ -342,6 +342,8 @@ namespace ChartDirector
                 {
                     min -= 0.5;
                     max += 0.5;
+                    tick = 1;
+                    return;
                 }
                 else
                 {

@@ -1,4 +1,4 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the Dundas charting control: the colour palettes the program picks (the series colours come from it).
 namespace Dundas.Charting.WinControl
 {
     public enum ChartColorPalette

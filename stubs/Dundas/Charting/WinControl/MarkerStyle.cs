@@ -1,4 +1,4 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the Dundas charting control: the shapes of a series' point markers.
 namespace Dundas.Charting.WinControl
 {
     public enum MarkerStyle

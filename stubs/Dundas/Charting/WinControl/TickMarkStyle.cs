@@ -1,4 +1,4 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Stand-in for the Dundas charting control: how an axis draws its tick marks.
 namespace Dundas.Charting.WinControl
 {
     public enum TickMarkStyle

@@ -1,7 +1,0 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
-namespace Interop.Dymo
-{
-    public class DymoAddInClass
-    {
-    }
-}
