@@ -40,7 +40,8 @@ namespace ATSII
         }
 
         [Test]
-        [ExpectedException(typeof(ArgumentException), ExpectedMessage = "The directory name this will never exist is invalid.")]
+        // The message is the framework's own wording, which differs between .NET Framework and Mono, so only the type is checked.
+        [ExpectedException(typeof(ArgumentException))]
         public void failsToWatchInvalidPath()
         {
             m_target.Path = "this will never exist";

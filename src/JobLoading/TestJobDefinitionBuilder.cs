@@ -82,7 +82,8 @@ namespace ATSII.JobLoading
             ReplayAndVerify(
                 delegate()
                 {
-                    m_target.BuildJobDefinition(@"c:\the_dir\the_filename");
+                    string folder = "c:" + System.IO.Path.DirectorySeparatorChar + "the_dir";
+                    m_target.BuildJobDefinition(folder + System.IO.Path.DirectorySeparatorChar + "the_filename");
 
                     // Checks the first round of expectations, then reopens recording so the
                     // captured delegate can be run against a fresh expectation.
@@ -91,10 +92,10 @@ namespace ATSII.JobLoading
 
                     IINIFile iniFile = Mocks.CreateMock<IINIFile>();
 
-                    // The full path is split at the last backslash: "c:\the_dir\the_filename"
+                    // The full path is split at the last directory separator: "c:\the_dir\the_filename"
                     // gives folder "c:\the_dir" and name "the_filename", loaded with
                     // Encoding.Default.
-                    Expect.Call(m_iniFileFactory.CreateLoadedINIFile(@"c:\the_dir", "the_filename", Encoding.Default)).Return(iniFile);
+                    Expect.Call(m_iniFileFactory.CreateLoadedINIFile(folder, "the_filename", Encoding.Default)).Return(iniFile);
 
                     Mocks.ReplayAll();
 
