@@ -1,5 +1,7 @@
 using System;
 using NUnit.Framework;
+using Rhino.Mocks;
+using Is = Rhino.Mocks.Constraints.Is;
 using AlraLio.Utility;
 using AlraLio.Utility.Rhino;
 using AlraLio.Utility.Threading;
@@ -48,6 +50,7 @@ namespace ATSII.Threading
                                         // This expectation records the single call that Run should
                                         // make on the inner runner.
                                         m_backgroundRunner.Run(work, delegate { });
+                                        LastCall.Constraints(Is.Same(work), Is.NotNull());
                                     }, delegate
                                            {
                                                m_target.StartMonitor();
@@ -70,6 +73,7 @@ namespace ATSII.Threading
             {
                 enterBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "EnterBusyState");
                 m_backgroundRunner.Run(work, delegate { });
+                LastCall.Constraints(Is.Same(work), Is.NotNull());
             }, delegate
             {
                 // Without StartMonitor, Run still marks the runner busy but raises no event.
@@ -90,6 +94,7 @@ namespace ATSII.Threading
             {
                 enterBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "EnterBusyState");
                 m_backgroundRunner.Run(work, delegate { });
+                LastCall.Constraints(Is.Same(work), Is.NotNull());
             }, delegate
             {
                 m_target.Run(work);
@@ -117,7 +122,8 @@ namespace ATSII.Threading
                          // Captures the completion callback that the runner hands over, so the
                          // test can fire it later as the background runner would.
                          onCompleteHolder = new CaptureConstraint<Action>();
-                         m_backgroundRunner.Run(action, onCompleteHolder);
+                         m_backgroundRunner.Run(action, null);
+                         LastCall.Constraints(Is.Equal(action), onCompleteHolder);
                      }
                 , delegate
                       {
@@ -146,7 +152,8 @@ namespace ATSII.Threading
                 {
                     exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState");
                     onCompleteHolder = new CaptureConstraint<Action>();
-                    m_backgroundRunner.Run(action, onCompleteHolder);
+                    m_backgroundRunner.Run(action, null);
+                    LastCall.Constraints(Is.Equal(action), onCompleteHolder);
                 }
                 , delegate
                 {
