@@ -21,7 +21,7 @@ namespace ATSII.Measurement.CustomChart
 		/// <summary>
 		/// Rhino Mocks needs a matching delegate type to set an out parameter through Do.
 		/// </summary>
-		private delegate bool RequestCustomTargetScanDelegate(ICustomTargetInputInformation customTargetInputInfo, out bool wasCancelled);
+		private delegate bool RequestCustomTargetScanDelegate(ICustomTargetInputInformation customTargetInputInfo, ref bool wasCancelled);
 
 		//Install
 		protected override void SetupImpl()
@@ -48,8 +48,8 @@ namespace ATSII.Measurement.CustomChart
 			bool wasCancelled = false;
 
 			// The scan reports success but sets wasCancelled, and Process must still throw.
-			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, out wasCancelled))
-				.Do((RequestCustomTargetScanDelegate)delegate(ICustomTargetInputInformation customTargetInputInfo, out bool wasCancelledParam)
+			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, ref wasCancelled))
+				.Do((RequestCustomTargetScanDelegate)delegate(ICustomTargetInputInformation customTargetInputInfo, ref bool wasCancelledParam)
 				{
 					wasCancelledParam = true;
 					return true;
@@ -90,7 +90,7 @@ namespace ATSII.Measurement.CustomChart
 		{
 			bool wasCancelled = false;
 
-			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, out wasCancelled)).
+			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, ref wasCancelled)).
 				Return(false);
 			Expect.Call(_customTargetDataHolderMock.NumberOfPages).Return(2);
 
@@ -101,7 +101,7 @@ namespace ATSII.Measurement.CustomChart
 		public void Test_Process()
 		{
 			bool wasCancelled = false;
-			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, out wasCancelled))
+			Expect.Call(_customTargetScanModelMock.RequestCustomTargetScan(_customTargetInputInfoMock, ref wasCancelled))
 				.Return(true);
 			// TargetName and OutputSpectralData are each read twice, once for every file written.
 			Expect.Call(_customTargetInputInfoMock.TargetName).Return("Some Target Name").Repeat.Twice();
