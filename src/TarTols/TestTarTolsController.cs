@@ -11,6 +11,7 @@ using ATSIICore.UI;
 using ATSIICore.WideTolerance;
 using NUnit.Framework;
 using Rhino.Mocks;
+using Rhino.Mocks.Interfaces;
 using AlraLio;
 using AlraLio.ColorContainer;
 using AlraLio.ColorEnumerations;
