@@ -1,7 +1,13 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Replacement for the maker's test helper AlraLio.Utility.NMock.CurrentMeasurementConditionHolderMock: a plain holder of the job's measurement conditions for tests.
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+
 namespace AlraLio.Utility.NMock
 {
-    public class CurrentMeasurementConditionHolderMock
+    public class CurrentMeasurementConditionHolderMock : ICurrentMeasurementConditionHolder
     {
+        public DeviceMeasurementCondition ColorimetricMeasurementCondition { get; set; }
+
+        public DeviceMeasurementCondition DensitometricMeasurementCondition { get; set; }
     }
 }

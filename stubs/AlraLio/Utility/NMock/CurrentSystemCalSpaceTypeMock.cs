@@ -1,7 +1,11 @@
-// P9: a replacement for the maker's type, written from this program's calls (skeleton; P9 fills it in).
+// Replacement for the maker's test helper AlraLio.Utility.NMock.CurrentSystemCalSpaceTypeMock: a plain holder of the system calibration space for tests.
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+
 namespace AlraLio.Utility.NMock
 {
-    public class CurrentSystemCalSpaceTypeMock
+    public class CurrentSystemCalSpaceTypeMock : ICurrentSystemCalSpaceType
     {
+        public ECalSpaceType CurrentCalSpace { get; set; }
     }
 }
