@@ -1,7 +1,330 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.ColorData, written from this program's calls.
+using System;
+using AlraLio.ColorEnumerations;
+using AlraLio.ColorMath;
+using CIELABCOORD = AlraLio.ColorEnumerations.ColorStructs.CIELABCOORD;
+using DENSITYSTRUCT = AlraLio.ColorEnumerations.ColorStructs.DENSITYSTRUCT;
+using DENSITYSTRUCT_NS = AlraLio.ColorEnumerations.ColorStructs.DENSITYSTRUCT_NS;
+
 namespace ATSIICore
 {
+    /// <summary>
+    /// One measured or defined colour: spectral reflectances, a Lab value and/or densities, with
+    /// the illuminant/observer, density status and calibration space they belong to. What is not
+    /// given is computed from the reflectances (Lab with the held illuminant/observer, densities
+    /// with the held status).
+    /// </summary>
     public class ColorData
     {
+        private readonly double[] m_darrRefls;
+        private readonly double[] m_darrPolarizedRefls;
+        private bool m_bLabSet;
+        private CIELABCOORD m_lab;
+        private readonly bool m_bDensitySet;
+        private readonly DENSITYSTRUCT_NS m_density;
+        private readonly EIllumObs m_eIllumObs;
+        private readonly EDensityStatus m_eDensityStatus;
+        private readonly ECalSpaceType m_eCalSpaceType;
+        private readonly bool m_bIsNull;
+
+        /// <summary>The "no colour" value (e.g. no paper to subtract).</summary>
+        protected ColorData()
+        {
+            m_bIsNull = true;
+            ColorimetricMeasurementCondition = DeviceMeasurementCondition.M0;
+            DensitometricMeasurementCondition = DeviceMeasurementCondition.M0;
+        }
+
+        public ColorData(double[] darrRefls)
+            : this(darrRefls, ATSIIConstants.ILLUMOBS, ATSIIConstants.EDENSITYSTATUS, ECalSpaceType.NoType)
+        {
+        }
+
+        public ColorData(CIELABCOORD lab, EIllumObs eIllumObs, EDensityStatus eDensityStatus)
+            : this(lab, eIllumObs, eDensityStatus, ECalSpaceType.NoType)
+        {
+        }
+
+        public ColorData(CIELABCOORD lab, EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType)
+        {
+            m_lab = lab;
+            m_bLabSet = true;
+            m_eIllumObs = eIllumObs;
+            m_eDensityStatus = eDensityStatus;
+            m_eCalSpaceType = eCalSpaceType;
+            ColorimetricMeasurementCondition = DeviceMeasurementCondition.M0;
+            DensitometricMeasurementCondition = DeviceMeasurementCondition.M0;
+        }
+
+        public ColorData(double[] darrRefls, EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType)
+            : this(darrRefls, eIllumObs, eDensityStatus, eCalSpaceType, DeviceMeasurementCondition.M0)
+        {
+        }
+
+        public ColorData(double[] darrRefls, EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         DeviceMeasurementCondition colorimetricMeasurementCondition)
+        {
+            m_darrRefls = CopyOf(darrRefls);
+            m_eIllumObs = eIllumObs;
+            m_eDensityStatus = eDensityStatus;
+            m_eCalSpaceType = eCalSpaceType;
+            ColorimetricMeasurementCondition = colorimetricMeasurementCondition;
+            DensitometricMeasurementCondition = colorimetricMeasurementCondition;
+        }
+
+        /// <summary>Reflectances with their label information (label id, index, name, time stamp, PantoneLIVE data).</summary>
+        public ColorData(double[] darrRefls, EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         string strLabelID, int iLabelIndex, string strLabelName, DateTime? timeStamp, object plData)
+            : this(darrRefls, eIllumObs, eDensityStatus, eCalSpaceType, DeviceMeasurementCondition.M0)
+        {
+        }
+
+        public ColorData(double[] darrRefls, EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         DeviceMeasurementCondition colorimetricMeasurementCondition,
+                         string strLabelID, int iLabelIndex, string strLabelName, DateTime? timeStamp, object plData)
+            : this(darrRefls, eIllumObs, eDensityStatus, eCalSpaceType, colorimetricMeasurementCondition)
+        {
+        }
+
+        /// <summary>Unpolarized and polarized reflectances of one measurement.</summary>
+        public ColorData(double[] darrRefls, double[] darrPolarizedRefls, string strLabelID, EIllumObs eIllumObs, EDensityStatus eDensityStatus)
+            : this(darrRefls, eIllumObs, eDensityStatus, ECalSpaceType.NoType, DeviceMeasurementCondition.M0)
+        {
+            m_darrPolarizedRefls = CopyOf(darrPolarizedRefls);
+        }
+
+        /// <summary>Densities only (visual, cyan, magenta, yellow).</summary>
+        public ColorData(double dVisual, double dCyan, double dMagenta, double dYellow, EDensityStatus eDensityStatus)
+            : this(dVisual, dCyan, dMagenta, dYellow, eDensityStatus, ECalSpaceType.NoType, DeviceMeasurementCondition.M0)
+        {
+        }
+
+        public ColorData(double dVisual, double dCyan, double dMagenta, double dYellow, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType)
+            : this(dVisual, dCyan, dMagenta, dYellow, eDensityStatus, eCalSpaceType, DeviceMeasurementCondition.M0)
+        {
+        }
+
+        public ColorData(double dVisual, double dCyan, double dMagenta, double dYellow, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         DeviceMeasurementCondition densitometricMeasurementCondition)
+        {
+            m_density = MakeDensity(dVisual, dCyan, dMagenta, dYellow);
+            m_bDensitySet = true;
+            m_eIllumObs = ATSIIConstants.ILLUMOBS;
+            m_eDensityStatus = eDensityStatus;
+            m_eCalSpaceType = eCalSpaceType;
+            ColorimetricMeasurementCondition = densitometricMeasurementCondition;
+            DensitometricMeasurementCondition = densitometricMeasurementCondition;
+        }
+
+        /// <summary>Densities only: cyan, magenta, yellow, black and visual responses; the visual one is the neutral density held.</summary>
+        public ColorData(double dCyan, double dMagenta, double dYellow, double dBlack, double dVisual, EDensityStatus eDensityStatus,
+                         ECalSpaceType eCalSpaceType, DeviceMeasurementCondition densitometricMeasurementCondition)
+            : this(dVisual, dCyan, dMagenta, dYellow, eDensityStatus, eCalSpaceType, densitometricMeasurementCondition)
+        {
+        }
+
+        /// <summary>Reflectances with the densities the instrument gave for them (visual, cyan, magenta, yellow).</summary>
+        public ColorData(double[] darrRefls, double dVisual, double dCyan, double dMagenta, double dYellow, EIllumObs eIllumObs,
+                         EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         DeviceMeasurementCondition colorimetricMeasurementCondition, DeviceMeasurementCondition densitometricMeasurementCondition)
+        {
+            m_darrRefls = CopyOf(darrRefls);
+            m_density = MakeDensity(dVisual, dCyan, dMagenta, dYellow);
+            m_bDensitySet = true;
+            m_eIllumObs = eIllumObs;
+            m_eDensityStatus = eDensityStatus;
+            m_eCalSpaceType = eCalSpaceType;
+            ColorimetricMeasurementCondition = colorimetricMeasurementCondition;
+            DensitometricMeasurementCondition = densitometricMeasurementCondition;
+        }
+
+        public ColorData(double[] darrRefls, double dVisual, double dCyan, double dMagenta, double dYellow, EIllumObs eIllumObs,
+                         EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                         DeviceMeasurementCondition colorimetricMeasurementCondition, DeviceMeasurementCondition densitometricMeasurementCondition,
+                         string strLabelID, int iLabelIndex, string strLabelName, DateTime? timeStamp, object plData)
+            : this(darrRefls, dVisual, dCyan, dMagenta, dYellow, eIllumObs, eDensityStatus, eCalSpaceType,
+                   colorimetricMeasurementCondition, densitometricMeasurementCondition)
+        {
+        }
+
+        public DeviceMeasurementCondition ColorimetricMeasurementCondition { get; set; }
+
+        public DeviceMeasurementCondition DensitometricMeasurementCondition { get; set; }
+
+        /// <summary>The shared "no colour" value.</summary>
+        public static ColorData GetNull()
+        {
+            return new ColorData();
+        }
+
+        public virtual bool IsReflsAvailable()
+        {
+            return m_darrRefls != null && m_darrRefls.Length > 0;
+        }
+
+        public virtual bool IsLabAvailable()
+        {
+            return m_bLabSet || IsReflsAvailable();
+        }
+
+        public virtual bool IsDensityAvailable()
+        {
+            return m_bDensitySet || IsReflsAvailable();
+        }
+
+        public virtual double[] GetRefls()
+        {
+            return CopyOf(m_darrRefls);
+        }
+
+        public virtual CIELABCOORD GetLab()
+        {
+            if (!m_bLabSet && IsReflsAvailable())
+            {
+                m_lab = ColorLib.ReflToCIELab(m_darrRefls, m_eIllumObs);
+                m_bLabSet = true;
+            }
+            return m_lab;
+        }
+
+        /// <summary>Replaces the Lab value with the one computed from these reflectances.</summary>
+        public virtual void SetLabFromRefls(double[] darrRefls, EIllumObs eIllumObs)
+        {
+            m_lab = ColorLib.ReflToCIELab(darrRefls, eIllumObs);
+            m_bLabSet = true;
+        }
+
+        /// <summary>The densities: as given, else computed from the reflectances with the held status.</summary>
+        public virtual DENSITYSTRUCT_NS GetDensity()
+        {
+            if (m_bDensitySet || !IsReflsAvailable())
+            {
+                return m_density;
+            }
+            return ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
+        }
+
+        /// <summary>The density through the filter of one response.</summary>
+        public virtual double GetDensity(EDensityResponse eDensityResponse)
+        {
+            DENSITYSTRUCT_NS density = GetDensity();
+            if (eDensityResponse == EDensityResponse.Cyan || eDensityResponse == EDensityResponse.Red ||
+                eDensityResponse == EDensityResponse.Dr_Cyan || eDensityResponse == EDensityResponse.EDENSITYRESPONSE_CYAN)
+            {
+                return density.c;
+            }
+            if (eDensityResponse == EDensityResponse.Magenta || eDensityResponse == EDensityResponse.Green ||
+                eDensityResponse == EDensityResponse.Dr_Magenta || eDensityResponse == EDensityResponse.EDENSITYRESPONSE_MAGENTA)
+            {
+                return density.m;
+            }
+            if (eDensityResponse == EDensityResponse.Yellow || eDensityResponse == EDensityResponse.Blue ||
+                eDensityResponse == EDensityResponse.Dr_Yellow || eDensityResponse == EDensityResponse.EDENSITYRESPONSE_YELLOW ||
+                eDensityResponse == EDensityResponse.EYELLOW)
+            {
+                return density.y;
+            }
+            return density.v;
+        }
+
+        public virtual EIllumObs GetIllumObs()
+        {
+            return m_eIllumObs;
+        }
+
+        public virtual EDensityStatus GetDensityStatus()
+        {
+            return m_eDensityStatus;
+        }
+
+        public virtual ECalSpaceType GetCalibrationSpaceType()
+        {
+            return m_eCalSpaceType;
+        }
+
+        public override bool Equals(object obj)
+        {
+            ColorData other = obj as ColorData;
+            if (other == null || other.m_bIsNull != m_bIsNull)
+            {
+                return false;
+            }
+            if (m_bIsNull)
+            {
+                return true;
+            }
+            if (m_eIllumObs != other.m_eIllumObs || m_eDensityStatus != other.m_eDensityStatus ||
+                m_eCalSpaceType != other.m_eCalSpaceType || !SameArray(m_darrRefls, other.m_darrRefls) ||
+                IsLabAvailable() != other.IsLabAvailable() || IsDensityAvailable() != other.IsDensityAvailable())
+            {
+                return false;
+            }
+            if (IsLabAvailable())
+            {
+                CIELABCOORD lab = GetLab();
+                CIELABCOORD otherLab = other.GetLab();
+                if (lab.L != otherLab.L || lab.a != otherLab.a || lab.b != otherLab.b)
+                {
+                    return false;
+                }
+            }
+            if (m_bDensitySet && other.m_bDensitySet)
+            {
+                DENSITYSTRUCT_NS d = m_density;
+                DENSITYSTRUCT_NS o = other.m_density;
+                return d.v == o.v && d.c == o.c && d.m == o.m && d.y == o.y;
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            if (m_bIsNull)
+            {
+                return 0;
+            }
+            int hash = m_eIllumObs.GetHashCode() ^ (m_eDensityStatus.GetHashCode() << 8) ^ (m_eCalSpaceType.GetHashCode() << 16);
+            if (IsLabAvailable())
+            {
+                CIELABCOORD lab = GetLab();
+                hash ^= lab.L.GetHashCode() ^ lab.a.GetHashCode() ^ lab.b.GetHashCode();
+            }
+            return hash;
+        }
+
+        private static DENSITYSTRUCT_NS MakeDensity(double dVisual, double dCyan, double dMagenta, double dYellow)
+        {
+            DENSITYSTRUCT_NS density = new DENSITYSTRUCT_NS();
+            density.v = dVisual;
+            density.c = dCyan;
+            density.m = dMagenta;
+            density.y = dYellow;
+            return density;
+        }
+
+        private static double[] CopyOf(double[] darr)
+        {
+            return darr == null ? null : (double[])darr.Clone();
+        }
+
+        private static bool SameArray(double[] a, double[] b)
+        {
+            if (a == null || b == null)
+            {
+                return a == b;
+            }
+            if (a.Length != b.Length)
+            {
+                return false;
+            }
+            for (int i = 0; i < a.Length; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
     }
 }

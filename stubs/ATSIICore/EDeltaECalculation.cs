@@ -1,21 +1,22 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.EDeltaECalculation, written from this program's calls.
 namespace ATSIICore
 {
+    /// <summary>The ΔE formula a job scores colour with; spellings of one formula share a value.</summary>
     public enum EDeltaECalculation
     {
-        CIE1994,
-        CIE2000,
-        CIE76,
-        CIEde2000,
-        DELTA_E_00,
-        DELTA_E_CMC_1_1,
-        DELTA_E_CMC_2_1,
-        DeltaE00,
-        DeltaE2000,
-        DeltaECMC,
-        Eab76,
-        UNDEFINED,
-        USE_CIE76_UNLESS_WITHIN_5_TO_10_PERCENT,
-        eDeltaECalculationTwoDE,
+        UNDEFINED = 0,
+        CIE76 = 1,
+        Eab76 = 1,
+        CIE1994 = 2,
+        CIE2000 = 3,
+        CIEde2000 = 3,
+        DELTA_E_00 = 3,
+        DeltaE00 = 3,
+        DeltaE2000 = 3,
+        DeltaECMC = 4,
+        DELTA_E_CMC_2_1 = 4,
+        DELTA_E_CMC_1_1 = 5,
+        USE_CIE76_UNLESS_WITHIN_5_TO_10_PERCENT = 6,
+        eDeltaECalculationTwoDE = 7,
     }
 }

@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IATS2IniFile, written from this program's calls.
+using System.Collections.Generic;
+
 namespace ATSIICore
 {
-    public class IATS2IniFile
+    /// <summary>The part of the ATS2 ini file that lists the custom measurement processes.</summary>
+    public interface IATS2IniFile
     {
+        List<CustomProcess> GetCustomProcesses();
     }
 }

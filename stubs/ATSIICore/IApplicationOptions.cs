@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IApplicationOptions, written from this program's calls.
+using PressInterface;
+
 namespace ATSIICore
 {
+    /// <summary>Limits of the running application.</summary>
     public interface IApplicationOptions
     {
+        int MaximumNumberOfSupportedInkwells(EPressType pressType);
     }
 }

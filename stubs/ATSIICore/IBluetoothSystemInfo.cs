@@ -1,7 +1,9 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IBluetoothSystemInfo, written from this program's calls.
 namespace ATSIICore
 {
+    /// <summary>The Bluetooth devices this machine can reach.</summary>
     public interface IBluetoothSystemInfo
     {
+        string[] GetAvailableBluetoothDevices();
     }
 }

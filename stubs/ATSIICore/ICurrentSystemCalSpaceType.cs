@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.ICurrentSystemCalSpaceType, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore
 {
+    /// <summary>The calibration space the system measures in now.</summary>
     public interface ICurrentSystemCalSpaceType
     {
+        ECalSpaceType CurrentCalSpace { get; }
     }
 }

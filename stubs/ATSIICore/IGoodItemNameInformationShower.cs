@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IGoodItemNameInformationShower, written from this program's calls.
+using LibraryUI;
+
 namespace ATSIICore
 {
+    /// <summary>Asks the user for the name of an item to save; true when a good name was entered.</summary>
     public interface IGoodItemNameInformationShower
     {
+        bool Show(INameUserControl control);
     }
 }

@@ -1,7 +1,9 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IIsEmptyObject, written from this program's calls.
 namespace ATSIICore
 {
+    /// <summary>An object that can be empty (a sheet with no measurement).</summary>
     public interface IIsEmptyObject
     {
+        bool IsEmpty();
     }
 }

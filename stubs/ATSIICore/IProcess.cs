@@ -1,7 +1,12 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IProcess, written from this program's calls.
+using System.Diagnostics;
+
 namespace ATSIICore
 {
+    /// <summary>A process that can be started (wraps System.Diagnostics.Process).</summary>
     public interface IProcess
     {
+        ProcessStartInfo StartInfo { get; set; }
+        void Start();
     }
 }

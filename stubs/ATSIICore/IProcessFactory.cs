@@ -1,7 +1,9 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IProcessFactory, written from this program's calls.
 namespace ATSIICore
 {
+    /// <summary>Makes processes.</summary>
     public interface IProcessFactory
     {
+        IProcess Create();
     }
 }

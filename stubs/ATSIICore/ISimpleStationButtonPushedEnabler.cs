@@ -1,7 +1,15 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.ISimpleStationButtonPushedEnabler, written from this program's calls.
+using AlraLio.Utility;
+using AlraLio.XdsIII;
+
 namespace ATSIICore
 {
+    /// <summary>A receiver of the instrument's station button: it can be enabled, and it tells listeners when the button is pushed.</summary>
     public interface ISimpleStationButtonPushedEnabler
     {
+        void SetEnableStationButtonPushedForMeasurement(bool bEnabled);
+        void AddStationButtonListener(GenericEventHandler del);
+        void RemoveStationButtonListener(GenericEventHandler listener);
+        void UserListener(UserEvent userEvent);
     }
 }

@@ -1,7 +1,67 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.IntToObjectMap, written from this program's calls.
+using System;
+using System.Collections;
+
 namespace ATSIICore
 {
+    /// <summary>
+    /// A map from an int key (zone number) to an object, kept sorted by key. Add refuses a key
+    /// that is already there (remove it first, or use Insert/Update); Find answers null for a
+    /// key that is not there.
+    /// </summary>
     public class IntToObjectMap
     {
+        private readonly SortedList m_list = new SortedList();
+
+        public void Add(int iKey, object value)
+        {
+            m_list.Add(iKey, value);
+        }
+
+        /// <summary>Adds the value, or replaces the one held under that key.</summary>
+        public void Insert(int iKey, object value)
+        {
+            m_list[iKey] = value;
+        }
+
+        /// <summary>Replaces the value held under that key.</summary>
+        public void Update(int iKey, object value)
+        {
+            if (!m_list.ContainsKey(iKey))
+            {
+                throw new ArgumentException("No value for key " + iKey);
+            }
+            m_list[iKey] = value;
+        }
+
+        public bool Contains(int iKey)
+        {
+            return m_list.ContainsKey(iKey);
+        }
+
+        public object Find(int iKey)
+        {
+            return m_list[iKey];
+        }
+
+        public void Remove(int iKey)
+        {
+            m_list.Remove(iKey);
+        }
+
+        public void Clear()
+        {
+            m_list.Clear();
+        }
+
+        public ICollection Keys
+        {
+            get { return m_list.Keys; }
+        }
+
+        public ICollection Values
+        {
+            get { return m_list.Values; }
+        }
     }
 }

@@ -1,7 +1,41 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.PatchEnabler, written from this program's calls.
+using ATSIICore.Jobs;
+using ColorBar;
+
 namespace ATSIICore
 {
+    /// <summary>
+    /// Says whether a measured patch counts, from the job's ink key on/off status: a patch whose
+    /// ink wells have their key in that zone switched off is not managed (its values are not
+    /// used); a patch with no ink well (paper) always counts.
+    /// </summary>
     public class PatchEnabler
     {
+        private InkWellKeyStatusTracker m_keyStatusTracker;
+
+        public PatchEnabler()
+        {
+        }
+
+        public void Init(InkWellKeyStatusTracker keyStatusTracker)
+        {
+            m_keyStatusTracker = keyStatusTracker;
+        }
+
+        public virtual EPatchManagedStatus IsPatchEnabled(EPatchType ePatchType, int[] arrInkWells, int iZoneNumber)
+        {
+            if (m_keyStatusTracker == null || arrInkWells == null || arrInkWells.Length == 0)
+            {
+                return EPatchManagedStatus.Enabled;
+            }
+            foreach (int iInkWell in arrInkWells)
+            {
+                if (m_keyStatusTracker.GetInkKeyStatus(iInkWell, iZoneNumber) == EPatchManagedStatus.Disabled)
+                {
+                    return EPatchManagedStatus.Disabled;
+                }
+            }
+            return EPatchManagedStatus.Enabled;
+        }
     }
 }

@@ -1,7 +1,39 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.PressSheet, written from this program's calls.
 namespace ATSIICore
 {
-    public class PressSheet
+    /// <summary>The sheet of a job on the press: alignment, sheet width (mm) and offset from the edge (mm).</summary>
+    public class PressSheet : IPressSheetAlignment
     {
+        private readonly ESheetAlignment m_eAlignment;
+        private readonly double m_dSheetWidth;
+        private readonly double m_dAlignmentOffsetMM;
+
+        /// <summary>A centred sheet of unknown width.</summary>
+        public PressSheet()
+            : this(ESheetAlignment.Center, 0, 0)
+        {
+        }
+
+        public PressSheet(ESheetAlignment eAlignment, double dSheetWidth, double dAlignmentOffsetMM)
+        {
+            m_eAlignment = eAlignment;
+            m_dSheetWidth = dSheetWidth;
+            m_dAlignmentOffsetMM = dAlignmentOffsetMM;
+        }
+
+        public ESheetAlignment GetPressSheetAlignment()
+        {
+            return m_eAlignment;
+        }
+
+        public double GetAlignmentOffsetMM()
+        {
+            return m_dAlignmentOffsetMM;
+        }
+
+        public double GetSheetWidth()
+        {
+            return m_dSheetWidth;
+        }
     }
 }

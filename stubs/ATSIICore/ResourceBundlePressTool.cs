@@ -1,7 +1,14 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.ResourceBundlePressTool, written from this program's calls.
+using AlraLio.Localization;
+
 namespace ATSIICore
 {
+    /// <summary>The core library's way to the PressTool strings: the program's own PressTool bundle.</summary>
     public static class ResourceBundlePressTool
     {
+        public static ResourceBundle GetResourceBundlePressTool()
+        {
+            return ATSII.ResourceBundlePressTool.GetResourceBundlePressTool();
+        }
     }
 }

@@ -1,7 +1,18 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.TemplateColorGroup, written from this program's calls.
 namespace ATSIICore
 {
+    /// <summary>A colour group (library) of template colours, known by its name.</summary>
     public class TemplateColorGroup
     {
+        public TemplateColorGroup()
+        {
+        }
+
+        public string Name { get; set; }
+
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

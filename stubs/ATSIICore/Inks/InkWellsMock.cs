@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Inks.InkWellsMock, written from this program's calls.
 namespace ATSIICore.Inks
 {
-    public class InkWellsMock
+    /// <summary>Empty ink wells (16 from well 1) for the mock jobs of the tests.</summary>
+    public class InkWellsMock : InkWellsInterface
     {
+        public InkWellsMock()
+        {
+        }
     }
 }

@@ -1,7 +1,38 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobLoading.JobLoaderBase, written from this program's calls.
+using ATSIICore.Database;
+
 namespace ATSIICore.JobLoading
 {
-    public class JobLoaderBase
+    /// <summary>
+    /// What every job loader shares: the project settings kept in the data store ("Projects"
+    /// table, one record per project, found by its "Name").
+    /// </summary>
+    public abstract class JobLoaderBase
     {
+        protected const string PROJECTS_TABLE = "Projects";
+
+        /// <summary>Whether the project's jobs control by density only during make-ready (default false).</summary>
+        protected virtual bool LoadUseDensityOnlyDuringMakeReady(string strProject)
+        {
+            Record project = FindProject(strProject);
+            return project != null && project.GetBool("UseDensityOnlyDuringMakeReady", false);
+        }
+
+        /// <summary>Whether the paper is measured before the first patch of the colour bar (default true).</summary>
+        protected virtual bool LoadAssumePaperBeforeColorBar(string strProject)
+        {
+            Record project = FindProject(strProject);
+            return project == null || project.GetBool("AssumePaperBeforeColorBar", true);
+        }
+
+        /// <summary>The project's record, or null.</summary>
+        protected static Record FindProject(string strProject)
+        {
+            if (string.IsNullOrEmpty(strProject))
+            {
+                return null;
+            }
+            return DataStore.Current.GetTable(PROJECTS_TABLE).FindBy("Name", strProject);
+        }
     }
 }

@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobLoading.PressLoader, written from this program's calls.
+using PressInterface;
+
 namespace ATSIICore.JobLoading
 {
-    public class PressLoader
+    /// <summary>Gives the press a job is built for.</summary>
+    public abstract class PressLoader
     {
+        public abstract Press LoadPress(string strPressName);
     }
 }

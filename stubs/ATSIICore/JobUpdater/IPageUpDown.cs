@@ -1,6 +1,7 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobUpdater.IPageUpDown, written from this program's calls.
 namespace ATSIICore.JobUpdater
 {
+    /// <summary>Something that pages through sheets (up and down).</summary>
     public interface IPageUpDown
     {
     }

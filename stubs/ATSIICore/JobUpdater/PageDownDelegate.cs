@@ -1,5 +1,6 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobUpdater.PageDownDelegate, written from this program's calls.
 namespace ATSIICore.JobUpdater
 {
+    /// <summary>Told when the user pages down.</summary>
     public delegate void PageDownDelegate();
 }

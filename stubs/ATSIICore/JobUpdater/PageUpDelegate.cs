@@ -1,5 +1,6 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobUpdater.PageUpDelegate, written from this program's calls.
 namespace ATSIICore.JobUpdater
 {
+    /// <summary>Told when the user pages up.</summary>
     public delegate void PageUpDelegate();
 }
