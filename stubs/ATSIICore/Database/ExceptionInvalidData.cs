@@ -1,7 +1,17 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Database.ExceptionInvalidData, written from this program's calls:
+// data that can't be used (a job's INI file, a data store file that can't be read).
+using System;
+
 namespace ATSIICore.Database
 {
-    public class ExceptionInvalidData
+    public class ExceptionInvalidData : Exception
     {
+        public ExceptionInvalidData(string message) : base(message)
+        {
+        }
+
+        public ExceptionInvalidData(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 }
