@@ -1,7 +1,30 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.CapricornPaperInfoHolder, written from this program's calls.
 namespace ATSIICore.CapricornPaperInfo
 {
-    public class CapricornPaperInfoHolder
+    /// <summary>Holds the paper info it is given; made without one, it has none.</summary>
+    public class CapricornPaperInfoHolder : ICapricornPaperInfoHolder
     {
+        private readonly bool _hasPaperInfo;
+        private readonly TCapricornPaperInfo _paperInfo;
+
+        public CapricornPaperInfoHolder()
+        {
+        }
+
+        public CapricornPaperInfoHolder(TCapricornPaperInfo paperInfo)
+        {
+            _paperInfo = paperInfo;
+            _hasPaperInfo = true;
+        }
+
+        public bool HasPaperInfo()
+        {
+            return _hasPaperInfo;
+        }
+
+        public TCapricornPaperInfo PaperInfo
+        {
+            get { return _paperInfo; }
+        }
     }
 }

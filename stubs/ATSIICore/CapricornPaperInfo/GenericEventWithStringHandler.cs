@@ -1,5 +1,5 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.GenericEventWithStringHandler, written from this program's calls.
 namespace ATSIICore.CapricornPaperInfo
 {
-    public delegate void GenericEventWithStringHandler();
+    public delegate void GenericEventWithStringHandler(string text);
 }

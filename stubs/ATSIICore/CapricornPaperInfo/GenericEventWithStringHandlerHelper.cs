@@ -1,7 +1,15 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.GenericEventWithStringHandlerHelper, written from this program's calls.
 namespace ATSIICore.CapricornPaperInfo
 {
     public static class GenericEventWithStringHandlerHelper
     {
+        /// <summary>Raises the event when it has listeners.</summary>
+        public static void FireEvent(GenericEventWithStringHandler handler, string text)
+        {
+            if (handler != null)
+            {
+                handler(text);
+            }
+        }
     }
 }

@@ -1,7 +1,13 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.ICapricornPaperInfoContainer, written from this program's calls.
 namespace ATSIICore.CapricornPaperInfo
 {
+    /// <summary>The current job's paper state: whether its paper must be measured and whether it has been.</summary>
     public interface ICapricornPaperInfoContainer
     {
+        bool IsCapricornPaperInfoAvailable();
+
+        bool IsCapricornPaperInfoAvailable(bool frontSide);
+
+        bool IsPaperMeasurementRequired();
     }
 }

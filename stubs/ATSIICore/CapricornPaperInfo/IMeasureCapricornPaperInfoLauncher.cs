@@ -1,7 +1,9 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.IMeasureCapricornPaperInfoLauncher, written from this program's calls.
 namespace ATSIICore.CapricornPaperInfo
 {
+    /// <summary>Starts the paper measurement the job asks for.</summary>
     public interface IMeasureCapricornPaperInfoLauncher
     {
+        void Launch();
     }
 }

@@ -1,5 +1,7 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.CapricornPaperInfo.PaperMeasurementEvent, written from this program's calls.
+using ATSIICore.Util;
+
 namespace ATSIICore.CapricornPaperInfo
 {
-    public delegate void PaperMeasurementEvent();
+    public delegate void PaperMeasurementEvent(CapricornPaperMeasurement measurement);
 }

@@ -1,7 +1,11 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.ICalibrate, written from this program's calls.
 namespace ATSIICore.Measurement
 {
+    /// <summary>A device that calibrates: SetupCalibration says whether it may start, Calibrate runs it.</summary>
     public interface ICalibrate
     {
+        bool SetupCalibration();
+
+        bool Calibrate();
     }
 }

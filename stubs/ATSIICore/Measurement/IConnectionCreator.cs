@@ -1,7 +1,20 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IConnectionCreator, written from this program's calls.
+using System;
+
 namespace ATSIICore.Measurement
 {
-    public interface IConnectionCreator
+    /// <summary>
+    /// Creates the connection to a device (CreateConnection), then opens and checks it
+    /// (EstablishConnection); the name and port come from the instrument settings.
+    /// </summary>
+    public interface IConnectionCreator : IDisposable
     {
+        bool CreateConnection(string name, uint port, ref int statusCode);
+
+        void EstablishConnection(string name);
+
+        string GetConnectionName();
+
+        uint GetEthernetPort();
     }
 }

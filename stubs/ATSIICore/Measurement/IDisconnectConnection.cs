@@ -1,7 +1,8 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IDisconnectConnection, written from this program's calls.
 namespace ATSIICore.Measurement
 {
     public interface IDisconnectConnection
     {
+        void Disconnect();
     }
 }

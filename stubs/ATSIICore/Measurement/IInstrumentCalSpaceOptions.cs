@@ -1,7 +1,13 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IInstrumentCalSpaceOptions, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.Measurement
 {
+    /// <summary>The calibration space saved for the instrument: one for colour-view, one for the scanning (ITX) applications.</summary>
     public interface IInstrumentCalSpaceOptions
     {
+        ECalSpaceType GetCalSpaceStandardType();
+
+        ECalSpaceType GetITXCalSpaceStandardType();
     }
 }

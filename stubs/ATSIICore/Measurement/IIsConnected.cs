@@ -1,7 +1,9 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IIsConnected, written from this program's calls.
 namespace ATSIICore.Measurement
 {
+    /// <summary>Anything that can say whether its device is connected.</summary>
     public interface IIsConnected
     {
+        bool IsConnected();
     }
 }

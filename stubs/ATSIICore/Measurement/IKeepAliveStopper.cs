@@ -1,7 +1,9 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IKeepAliveStopper, written from this program's calls.
 namespace ATSIICore.Measurement
 {
     public interface IKeepAliveStopper
     {
+        /// <summary>Stops the keep-alive of the connection; false when it could not be stopped.</summary>
+        bool StopKeepAlive();
     }
 }

@@ -1,4 +1,4 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.InstrumentDisconnectDelegate, written from this program's calls.
 namespace ATSIICore.Measurement
 {
     public delegate void InstrumentDisconnectDelegate();

@@ -1,4 +1,5 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.SpotMeasurement.IIllumObsFetcher, written from this program's calls:
+// what supplies the illuminant/observer and density status of spot measurements (the program's IllumObsFetcherFromJob).
 namespace ATSIICore.SpotMeasurement
 {
     public interface IIllumObsFetcher

@@ -1,12 +1,16 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.Capricorn.EOpticsType, written from this program's calls.
 namespace ATSIICore.Measurement.Capricorn
 {
+    /// <summary>
+    /// The optics of the instrument: scattered light only (SCI), or with a polarizing filter as
+    /// well (full optics, a polarized densitometer). The spellings of one kind share a value.
+    /// </summary>
     public enum EOpticsType
     {
-        FULL,
-        ONLY_SCATTERED_LIGHT,
-        PolarizedDensitometer,
-        SCI,
-        SCI_Pol,
+        ONLY_SCATTERED_LIGHT = 1,
+        SCI = ONLY_SCATTERED_LIGHT,
+        FULL = 2,
+        SCI_Pol = FULL,
+        PolarizedDensitometer = FULL,
     }
 }

@@ -1,7 +1,9 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.Capricorn.ICapricornCommandFactory, written from this program's calls.
 namespace ATSIICore.Measurement.Capricorn
 {
     public interface ICapricornCommandFactory
     {
+        /// <summary>The command that stops a running measurement.</summary>
+        byte[] CancelMeasurement { get; }
     }
 }

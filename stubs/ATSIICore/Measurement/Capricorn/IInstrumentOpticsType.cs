@@ -1,7 +1,8 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.Capricorn.IInstrumentOpticsType, written from this program's calls.
 namespace ATSIICore.Measurement.Capricorn
 {
     public interface IInstrumentOpticsType
     {
+        EOpticsType InstrumentOpticsType { get; }
     }
 }

@@ -1,5 +1,8 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.ZoneControl.ZonePositionHandler.SerialPortCommunicationHandler,
+// written from this program's calls: made with no arguments and handed to the handheld connection model.
 namespace ATSIICore.Measurement.ZoneControl.ZonePositionHandler
 {
-    public delegate void SerialPortCommunicationHandler();
+    public class SerialPortCommunicationHandler
+    {
+    }
 }
