@@ -3,6 +3,7 @@
 using System;
 using System.Runtime.InteropServices;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
 
 namespace ATSIICore.SpotMeasurement
 {
@@ -23,9 +24,9 @@ namespace ATSIICore.SpotMeasurement
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = ReflectanceCount)]
         public double[] PolarizedReflectances;
 
-        public ColorStructs.DENSITYSTRUCT MeasuredDensity;
+        public DENSITYSTRUCT MeasuredDensity;
 
-        public ColorStructs.DENSITYSTRUCT MeasuredPolarizedDensity;
+        public DENSITYSTRUCT MeasuredPolarizedDensity;
 
         /// <summary>Where along the scan the reading was taken, mm.</summary>
         public double XPosMM;
@@ -39,8 +40,8 @@ namespace ATSIICore.SpotMeasurement
         {
             Reflectances = reflectances;
             PolarizedReflectances = polarizedReflectances;
-            MeasuredDensity = new ColorStructs.DENSITYSTRUCT();
-            MeasuredPolarizedDensity = new ColorStructs.DENSITYSTRUCT();
+            MeasuredDensity = new DENSITYSTRUCT();
+            MeasuredPolarizedDensity = new DENSITYSTRUCT();
             XPosMM = xPosMM;
         }
 

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
 using ATSIICore.SpotMeasurement;
 
 namespace ATSIICore.Measurement.Capricorn
@@ -55,10 +56,10 @@ namespace ATSIICore.Measurement.Capricorn
 
         // Every channel of the density struct is averaged on its own, so the averager does not
         // depend on how many channels the struct has.
-        private static ColorStructs.DENSITYSTRUCT AverageDensities(List<ColorStructs.DENSITYSTRUCT> densities)
+        private static DENSITYSTRUCT AverageDensities(List<DENSITYSTRUCT> densities)
         {
-            object average = new ColorStructs.DENSITYSTRUCT();
-            foreach (FieldInfo field in typeof(ColorStructs.DENSITYSTRUCT).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            object average = new DENSITYSTRUCT();
+            foreach (FieldInfo field in typeof(DENSITYSTRUCT).GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (field.FieldType != typeof(double))
                 {
@@ -66,7 +67,7 @@ namespace ATSIICore.Measurement.Capricorn
                 }
                 double sum = 0.0;
                 int count = 0;
-                foreach (ColorStructs.DENSITYSTRUCT density in densities)
+                foreach (DENSITYSTRUCT density in densities)
                 {
                     double value = (double)field.GetValue(density);
                     if (value != NotMeasured)
@@ -77,7 +78,7 @@ namespace ATSIICore.Measurement.Capricorn
                 }
                 field.SetValue(average, count == 0 ? NotMeasured : sum / count);
             }
-            return (ColorStructs.DENSITYSTRUCT)average;
+            return (DENSITYSTRUCT)average;
         }
     }
 }

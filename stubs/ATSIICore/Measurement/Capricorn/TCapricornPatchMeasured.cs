@@ -2,6 +2,7 @@
 // one measured patch as the Capricorn instrument reports it (ReceiverPatch reads it with Marshal).
 using System.Runtime.InteropServices;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
 
 namespace ATSIICore.Measurement.Capricorn
 {
@@ -37,9 +38,9 @@ namespace ATSIICore.Measurement.Capricorn
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = ReflectanceCount)]
         public double[] Reflectances;
 
-        public ColorStructs.DENSITYSTRUCT Density;
+        public DENSITYSTRUCT Density;
 
-        public ColorStructs.DENSITYSTRUCT DensityPolarized;
+        public DENSITYSTRUCT DensityPolarized;
 
         public TMeasuredCalSpaceType MeasuredCalSpaceType;
     }
