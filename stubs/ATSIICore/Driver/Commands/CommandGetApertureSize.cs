@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandGetApertureSize, written from this program's calls: asks for the optics' aperture (two bytes, an EApertureSize value).
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandGetApertureSize
+    public class CommandGetApertureSize : ATSIIDriverBase
     {
+        public const string Name = "GetApertureSize";
+
+        public CommandGetApertureSize() : base(Name)
+        {
+        }
     }
 }

@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandGetBootErrors, written from this program's calls: asks for the errors found at power-up (a 16-bit count, then 16-bit codes).
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandGetBootErrors
+    public class CommandGetBootErrors : ATSIIDriverBase
     {
+        public const string Name = "GetBootErrors";
+
+        public CommandGetBootErrors() : base(Name)
+        {
+        }
     }
 }

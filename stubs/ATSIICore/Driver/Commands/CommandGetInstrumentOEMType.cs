@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandGetInstrumentOEMType, written from this program's calls: asks whose instrument it is (one byte: 0 none, 1 AlraLio, 2 Belrero).
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandGetInstrumentOEMType
+    public class CommandGetInstrumentOEMType : ATSIIDriverBase
     {
+        public const string Name = "GetInstrumentOEMType";
+
+        public CommandGetInstrumentOEMType() : base(Name)
+        {
+        }
     }
 }

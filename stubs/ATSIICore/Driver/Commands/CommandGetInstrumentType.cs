@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandGetInstrumentType, written from this program's calls: asks the kind of instrument (one byte: 1 densitometer, 2 spectrophotometer).
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandGetInstrumentType
+    public class CommandGetInstrumentType : ATSIIDriverBase
     {
+        public const string Name = "GetInstrumentType";
+
+        public CommandGetInstrumentType() : base(Name)
+        {
+        }
     }
 }

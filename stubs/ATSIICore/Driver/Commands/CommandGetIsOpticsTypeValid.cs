@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandGetIsOpticsTypeValid, written from this program's calls: asks whether the optics match the head (one byte, non-zero when they do).
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandGetIsOpticsTypeValid
+    public class CommandGetIsOpticsTypeValid : ATSIIDriverBase
     {
+        public const string Name = "GetIsOpticsTypeValid";
+
+        public CommandGetIsOpticsTypeValid() : base(Name)
+        {
+        }
     }
 }

@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandLEDReset, written from this program's calls: turns the illuminator off.
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandLEDReset
+    public class CommandLEDReset : ATSIIDriverBase
     {
+        public const string Name = "LEDReset";
+
+        public CommandLEDReset() : base(Name)
+        {
+        }
     }
 }

@@ -1,7 +1,12 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Driver.Commands.CommandQueryCenterWavelengths, written from this program's calls: has the instrument send the centre wavelengths of its bands.
 namespace ATSIICore.Driver.Commands
 {
-    public class CommandQueryCenterWavelengths
+    public class CommandQueryCenterWavelengths : ATSIIDriverBase
     {
+        public const string Name = "QueryCenterWavelengths";
+
+        public CommandQueryCenterWavelengths() : base(Name)
+        {
+        }
     }
 }
