@@ -93,7 +93,7 @@ namespace ATSIICore
 
         public void PopupErrorMessageBox(string strMessage, string strDetail)
         {
-            Shower.PopupErrorMessageBox(strMessage, strDetail, m_appWindow);
+            Shower.PopupErrorMessageBox(strMessage, strDetail);
         }
 
         /// <summary>
