@@ -63,18 +63,14 @@ namespace ATSIICore
         }
 
         /// <summary>
-        /// Makes sure the settings folder exists and can be read, showing each step on the splash
-        /// screen. False (after an error pop-up) when that fails.
+        /// Makes sure the settings folder exists and the settings can be read. False (after an
+        /// error pop-up) when that fails.
         /// </summary>
         public bool Load(Type applicationClass, bool bDisplayAUINagScreen, FrmSplashScreen splashScreen, bool bIsBelrero,
                          EApplicationType applicationType)
         {
             try
             {
-                if (splashScreen != null)
-                {
-                    splashScreen.CurrentItemLoading = m_strAppInstanceName;
-                }
                 string strIniDirectory = m_fileLocationHelper.GetIniFileDirectory();
                 if (!Directory.Exists(strIniDirectory))
                 {

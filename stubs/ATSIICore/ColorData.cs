@@ -201,7 +201,8 @@ namespace ATSIICore
             {
                 return m_density;
             }
-            return ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
+            DENSITYSTRUCT d = ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
+            return new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
         }
 
         /// <summary>The density through the filter of one response.</summary>

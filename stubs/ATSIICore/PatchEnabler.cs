@@ -28,9 +28,12 @@ namespace ATSIICore
             {
                 return EPatchManagedStatus.Enabled;
             }
+            // [ink well of the side, counted from 1][key - 1]
+            EPatchManagedStatus[][] status = m_keyStatusTracker.GetInkKeyStatus();
             foreach (int iInkWell in arrInkWells)
             {
-                if (m_keyStatusTracker.GetInkKeyStatus(iInkWell, iZoneNumber) == EPatchManagedStatus.Disabled)
+                if (iInkWell >= 1 && iInkWell <= status.Length && iZoneNumber >= 1 && iZoneNumber <= status[iInkWell - 1].Length &&
+                    status[iInkWell - 1][iZoneNumber - 1] == EPatchManagedStatus.Disabled)
                 {
                     return EPatchManagedStatus.Disabled;
                 }

@@ -21,16 +21,6 @@ namespace ATSIICore.Inks
         private readonly EStandardType m_eStandardType;
         private readonly List<ColorData> m_colorDataList;
 
-        /// <summary>The ink of a target colour.</summary>
-        public Ink(TargetColor targetColor)
-        {
-            m_strColorName = targetColor.ColorName;
-            m_strColorGroupName = targetColor.ColorGroupName;
-            m_colorDataList = new List<ColorData>(targetColor.ColorDataList);
-            m_eDensityResponse = ColorLibIIIEx.DetermineDensityResponse(GetInkColor());
-            InkUniqueName = m_strColorName;
-        }
-
         public Ink(string strColorName, TemplateColorGroup colorGroup, int iInkIndex, string strInkUniqueName,
                    EDensityResponse eDensityResponse, IEnumerable<ColorData> colorDataList)
             : this(strColorName, colorGroup, iInkIndex, strInkUniqueName, eDensityResponse, colorDataList, EStandardType.UNKNOWN)

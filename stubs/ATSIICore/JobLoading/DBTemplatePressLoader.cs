@@ -1,19 +1,10 @@
-// Replacement for the maker's ATSIICore.JobLoading.DBTemplatePressLoader, written from this program's calls.
-using PressInterface;
-using PressLibrary.Data;
-
+// Replacement for the maker's ATSIICore.JobLoading.DBTemplatePressLoader, written from this program's calls (loading comes with the template press data source).
 namespace ATSIICore.JobLoading
 {
-    /// <summary>Loads the press by name from the template presses of the data store.</summary>
-    public class DBTemplatePressLoader : PressLoader
+    public class DBTemplatePressLoader
     {
         public DBTemplatePressLoader()
         {
-        }
-
-        public override Press LoadPress(string strPressName)
-        {
-            return new PressDataSourceFactory().CreateTemplatePressDataSource().LoadPress(strPressName);
         }
     }
 }
