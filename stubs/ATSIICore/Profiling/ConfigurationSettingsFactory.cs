@@ -1,7 +1,14 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Profiling.ConfigurationSettingsFactory, written from this program's calls.
+using AlraLio.Utility.Application;
+
 namespace ATSIICore.Profiling
 {
     public static class ConfigurationSettingsFactory
     {
+        /// <summary>The configuration settings of an application type.</summary>
+        public static IConfigurationSettings GetConfigurationSettings(EApplicationType applicationType)
+        {
+            return new ConfigurationSettings();
+        }
     }
 }
