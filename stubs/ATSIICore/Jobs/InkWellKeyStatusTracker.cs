@@ -3,5 +3,20 @@ namespace ATSIICore.Jobs
 {
     public class InkWellKeyStatusTracker
     {
+        private EPatchManagedStatus[][] m_status = new EPatchManagedStatus[0][];
+
+        /// <summary>
+        /// A copy of the statuses, [ink well of the side][key - 1]. (Added by P3 for PatchEnabler;
+        /// P4 owns this type.)
+        /// </summary>
+        public virtual EPatchManagedStatus[][] GetInkKeyStatus()
+        {
+            var copy = new EPatchManagedStatus[m_status.Length][];
+            for (int i = 0; i < m_status.Length; i++)
+            {
+                copy[i] = (EPatchManagedStatus[])m_status[i].Clone();
+            }
+            return copy;
+        }
     }
 }
