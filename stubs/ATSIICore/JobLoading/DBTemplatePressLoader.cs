@@ -1,7 +1,10 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.JobLoading.DBTemplatePressLoader, written from this program's calls (loading comes with the template press data source).
 namespace ATSIICore.JobLoading
 {
     public class DBTemplatePressLoader
     {
+        public DBTemplatePressLoader()
+        {
+        }
     }
 }
