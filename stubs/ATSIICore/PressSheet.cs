@@ -4,9 +4,9 @@ namespace ATSIICore
     /// <summary>The sheet of a job on the press: alignment, sheet width (mm) and offset from the edge (mm).</summary>
     public class PressSheet : IPressSheetAlignment
     {
-        private readonly ESheetAlignment m_eAlignment;
+        private ESheetAlignment m_eAlignment;
         private readonly double m_dSheetWidth;
-        private readonly double m_dAlignmentOffsetMM;
+        private double m_dAlignmentOffsetMM;
 
         /// <summary>A centred sheet of unknown width.</summary>
         public PressSheet()
@@ -29,6 +29,13 @@ namespace ATSIICore
         public double GetAlignmentOffsetMM()
         {
             return m_dAlignmentOffsetMM;
+        }
+
+        /// <summary>Sets how the sheet is aligned and its offset from the edge (mm). (Added by P4 for Job.SetPressSheetAlignment.)</summary>
+        public void SetPressSheetAlignment(ESheetAlignment eAlignment, double dAlignmentOffsetMM)
+        {
+            m_eAlignment = eAlignment;
+            m_dAlignmentOffsetMM = dAlignmentOffsetMM;
         }
 
         public double GetSheetWidth()
