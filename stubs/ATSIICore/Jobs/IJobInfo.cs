@@ -1,7 +1,22 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.IJobInfo, written from this program's calls.
+using AlraLio.ColorEnumerations;
+using ATSIICore.Targets;
+
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// Names, id and side standard of the loaded job, as the top bar and the job dialogs read them.
+    /// </summary>
     public interface IJobInfo
     {
+        string GetJobName();
+        string GetProjectName();
+        int GetJobID();
+        EStandardType CurrentSideStandardType { get; }
+        ECalSpaceType GetCalibrationSpaceType();
+        bool IsPolarized { get; }
+        bool IsG7SubstrateCompJob { get; }
+        bool IsNetProfilerJob { get; }
+        bool IsRealPantoneLiveJob { get; }
     }
 }

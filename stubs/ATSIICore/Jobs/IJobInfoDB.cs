@@ -1,7 +1,11 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.IJobInfoDB, written from this program's calls.
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// The database id of a job.
+    /// </summary>
     public interface IJobInfoDB
     {
+        int GetJobID();
     }
 }

@@ -1,7 +1,12 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.IJobSheetLength, written from this program's calls.
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// The sheet length of the job, in millimetres.
+    /// </summary>
     public interface IJobSheetLength
     {
+        double GetSheetLength();
+        void SetSheetLength(double sheetLength);
     }
 }

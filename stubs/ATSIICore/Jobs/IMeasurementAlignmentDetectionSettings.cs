@@ -1,7 +1,12 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.IMeasurementAlignmentDetectionSettings, written from this program's calls.
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// Whether colour-bar alignment is verified after a scan, per sheet mode.
+    /// </summary>
     public interface IMeasurementAlignmentDetectionSettings
     {
+        bool VerifyAlignmentInProductionMode { get; set; }
+        bool VerifyAlignmentInMakeReadyMode { get; set; }
     }
 }

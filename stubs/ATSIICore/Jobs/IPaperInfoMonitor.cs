@@ -1,7 +1,14 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.IPaperInfoMonitor, written from this program's calls.
+using ATSIICore.Inks;
+
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// Checks, before a scan, that paper information is there, and measures it when it is not.
+    /// </summary>
     public interface IPaperInfoMonitor
     {
+        bool CheckIfPaperInfoAvailable();
+        bool CheckIfPaperInfoAvailable(Job job, Ink[] inks);
     }
 }

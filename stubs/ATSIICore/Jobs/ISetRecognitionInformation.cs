@@ -1,7 +1,15 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.ISetRecognitionInformation, written from this program's calls.
+using ColorBar;
+
 namespace ATSIICore.Jobs
 {
+    /// <summary>
+    /// Stores what colour-bar recognition found: lock patch and alignment.
+    /// </summary>
     public interface ISetRecognitionInformation
     {
+        void SetLockPatchIndex(uint patchIndex);
+        void SetLockPatchXPosition(double lockPatchXPosition);
+        void SetColorbarAlignment(EAlignment alignment);
     }
 }

@@ -1,7 +1,115 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.TargetTolerance.TarTolData, written from this program's calls.
+using System.Collections.Generic;
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.TargetTolerance
 {
+    /// <summary>
+    /// A target with its action and control tolerances under one measurement condition. The
+    /// tolerances are widths around the target (the action tolerance is the tighter one). An entry
+    /// can carry the entries of the same attribute under the other measurement conditions: the
+    /// indexer, ForMeasCondition and PutIntoList see all of them, this one first.
+    /// </summary>
     public class TarTolData
     {
+        private readonly List<TarTolData> m_entries = new List<TarTolData>();
+
+        public TarTolData()
+        {
+            m_entries.Add(this);
+        }
+
+        public TarTolData(double dActionTolerance, double dControlTolerance, double dTarget,
+            DeviceMeasurementCondition measurementCondition)
+            : this()
+        {
+            ActionTolerance = dActionTolerance;
+            ControlTolerance = dControlTolerance;
+            Target = dTarget;
+            MeasurementCondition = measurementCondition;
+        }
+
+        public virtual double Target { get; set; }
+
+        public virtual double ActionTolerance { get; set; }
+
+        public virtual double ControlTolerance { get; set; }
+
+        public virtual DeviceMeasurementCondition MeasurementCondition { get; set; }
+
+        /// <summary>
+        /// The entry at iIndex: 0 is this one, the others follow in the order they were added.
+        /// </summary>
+        public virtual TarTolData this[int iIndex]
+        {
+            get { return m_entries[iIndex]; }
+        }
+
+
+        /// <summary>
+        /// The entry for the measurement condition, or null when there is none.
+        /// </summary>
+        public virtual TarTolData ForMeasCondition(DeviceMeasurementCondition measCond)
+        {
+            foreach (TarTolData entry in m_entries)
+            {
+                if (entry.MeasurementCondition == measCond)
+                {
+                    return entry;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// This entry and those it carries, as a new list.
+        /// </summary>
+        public virtual List<TarTolData> PutIntoList()
+        {
+            return new List<TarTolData>(m_entries);
+        }
+
+        /// <summary>
+        /// Adds (or replaces) the entry for another measurement condition.
+        /// </summary>
+        internal void SetEntry(TarTolData entry)
+        {
+            for (int i = 0; i < m_entries.Count; i++)
+            {
+                if (m_entries[i].MeasurementCondition == entry.MeasurementCondition)
+                {
+                    if (i == 0)
+                    {
+                        Target = entry.Target;
+                        ActionTolerance = entry.ActionTolerance;
+                        ControlTolerance = entry.ControlTolerance;
+                    }
+                    else
+                    {
+                        m_entries[i] = entry;
+                    }
+                    return;
+                }
+            }
+            m_entries.Add(entry);
+        }
+
+        /// <summary>
+        /// A copy of this entry and of those it carries.
+        /// </summary>
+        internal TarTolData Clone()
+        {
+            TarTolData clone = CloneEntry(this);
+            for (int i = 1; i < m_entries.Count; i++)
+            {
+                clone.m_entries.Add(CloneEntry(m_entries[i]));
+            }
+            return clone;
+        }
+
+        private static TarTolData CloneEntry(TarTolData entry)
+        {
+            return new TarTolData(entry.ActionTolerance, entry.ControlTolerance, entry.Target, entry.MeasurementCondition);
+        }
     }
 }

@@ -1,13 +1,16 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.ELABType, written from this program's calls.
 namespace ATSIICore.Targets
 {
+    /// <summary>
+    /// One of L*, a*, b*.
+    /// </summary>
     public enum ELABType
     {
-        A,
-        B,
-        CIE_A,
-        CIE_B,
-        CIE_L,
-        L,
+        L = 0,
+        A = 1,
+        B = 2,
+        CIE_L = L,
+        CIE_A = A,
+        CIE_B = B,
     }
 }

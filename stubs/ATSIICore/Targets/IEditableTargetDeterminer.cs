@@ -1,7 +1,15 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.IEditableTargetDeterminer, written from this program's calls.
+using System.Collections.Generic;
+
 namespace ATSIICore.Targets
 {
+    /// <summary>
+    /// Which targets and tolerances the user may change under a standard.
+    /// </summary>
     public interface IEditableTargetDeterminer
     {
+        List<EAttributeType> GetEditableTargets(EStandardType standardType);
+        List<EAttributeType> GetEditableActionTolerances(EStandardType standardType);
+        List<EAttributeType> GetEditableControlTolerances(EStandardType standardType);
     }
 }

@@ -1,7 +1,10 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.ITarTolTargetCalculator, written from this program's calls.
+using ATSIICore.DefaultSettings;
+
 namespace ATSIICore.Targets
 {
     public interface ITarTolTargetCalculator
     {
+        void UpdateTargetWithDefaultValuesAndTarTols(Target target, TargetColor paper, IDefaultSettingsDataSource defaultSettings);
     }
 }

@@ -1,7 +1,11 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.IValidPrintContrast, written from this program's calls.
 namespace ATSIICore.Targets
 {
+    /// <summary>
+    /// The dot (tint percent) print contrast is scored on.
+    /// </summary>
     public interface IValidPrintContrast
     {
+        int GetValidPrintContrast();
     }
 }

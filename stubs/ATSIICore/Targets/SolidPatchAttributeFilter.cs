@@ -1,7 +1,25 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.SolidPatchAttributeFilter, written from this program's calls.
+using ColorBar;
+
 namespace ATSIICore.Targets
 {
+    /// <summary>
+    /// Attributes of a patch that are computed against the solid of its ink (dot gain, print
+    /// contrast, trapping, hue error, best match) can't be scored on a colour bar without solids.
+    /// </summary>
     public class SolidPatchAttributeFilter
     {
+        public virtual bool DoesAttributeTypeRequireSolidPatch(EAttributeType eAttributeType, EPatchType ePatchType)
+        {
+            if (ePatchType == EPatchType.Paper)
+            {
+                return false;
+            }
+            return eAttributeType == EAttributeType.DotGain
+                || eAttributeType == EAttributeType.PrintContrast
+                || eAttributeType == EAttributeType.Trapping
+                || eAttributeType == EAttributeType.EATTRIBUTETYPE_HUE_ERROR
+                || eAttributeType == EAttributeType.EATTRIBUTETYPE_BEST_MATCH_COLOR;
+        }
     }
 }

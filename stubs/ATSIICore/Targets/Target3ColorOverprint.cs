@@ -1,7 +1,20 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.Target3ColorOverprint, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.Targets
 {
-    public class Target3ColorOverprint
+    /// <summary>
+    /// The target of an overprint of three inks.
+    /// </summary>
+    public class Target3ColorOverprint : Target
     {
+        protected Target3ColorOverprint()
+        {
+        }
+
+        public Target3ColorOverprint(TargetColor overprint, EDeltaECalculation eDeltaECalculation)
+            : base(overprint, ETargetType.THREE_COLOR_OVERPRINT, eDeltaECalculation, null)
+        {
+        }
     }
 }

@@ -1,7 +1,20 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.TargetGrayBalance, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.Targets
 {
-    public class TargetGrayBalance
+    /// <summary>
+    /// The target of a gray balance patch.
+    /// </summary>
+    public class TargetGrayBalance : Target
     {
+        protected TargetGrayBalance()
+        {
+        }
+
+        public TargetGrayBalance(TargetColor grayBalance, EDeltaECalculation eDeltaECalculation)
+            : base(grayBalance, ETargetType.GRAY_BALANCE, eDeltaECalculation, null)
+        {
+        }
     }
 }

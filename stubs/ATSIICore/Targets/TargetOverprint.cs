@@ -1,7 +1,20 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.TargetOverprint, written from this program's calls.
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.Targets
 {
-    public class TargetOverprint
+    /// <summary>
+    /// The target of an overprint of two inks.
+    /// </summary>
+    public class TargetOverprint : Target
     {
+        protected TargetOverprint()
+        {
+        }
+
+        public TargetOverprint(TargetColor overprint, EDeltaECalculation eDeltaECalculation)
+            : base(overprint, ETargetType.OVERPRINT, eDeltaECalculation, null)
+        {
+        }
     }
 }

@@ -1,7 +1,21 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.TargetPaper, written from this program's calls.
+using System.Collections.Generic;
+using AlraLio.ColorEnumerations;
+
 namespace ATSIICore.Targets
 {
-    public class TargetPaper
+    /// <summary>
+    /// The target of a paper.
+    /// </summary>
+    public class TargetPaper : Target
     {
+        protected TargetPaper()
+        {
+        }
+
+        public TargetPaper(TargetColor paper, EDeltaECalculation eDeltaECalculation, List<DeviceMeasurementCondition> measurementConditions)
+            : base(paper, ETargetType.PAPER, eDeltaECalculation, measurementConditions)
+        {
+        }
     }
 }

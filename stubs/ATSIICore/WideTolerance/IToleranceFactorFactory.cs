@@ -1,7 +1,8 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.WideTolerance.IToleranceFactorFactory, written from this program's calls.
 namespace ATSIICore.WideTolerance
 {
     public interface IToleranceFactorFactory
     {
+        IWideToleranceFactor CreateToleranceFactor(double dWideTolerance);
     }
 }

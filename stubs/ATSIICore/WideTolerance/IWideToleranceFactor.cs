@@ -1,7 +1,12 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.WideTolerance.IWideToleranceFactor, written from this program's calls.
 namespace ATSIICore.WideTolerance
 {
+    /// <summary>
+    /// The factor tolerances are widened by while a side runs in wide tolerance mode.
+    /// </summary>
     public interface IWideToleranceFactor
     {
+        double GetWideTolerance();
+        void SetWideTolerance(double dWideTolerance);
     }
 }

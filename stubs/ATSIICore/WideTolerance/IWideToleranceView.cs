@@ -1,7 +1,17 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.WideTolerance.IWideToleranceView, written from this program's calls.
+using AlraLio.Utility;
+
 namespace ATSIICore.WideTolerance
 {
+    /// <summary>
+    /// The panel that shows and edits one side's wide tolerance factor.
+    /// </summary>
     public interface IWideToleranceView
     {
+        bool Visible { get; set; }
+        event GenericEventHandler ValueUpdated;
+        void SetWideToleranceLabelBasedOnBackAndFront(string strFrontOrBack);
+        void SetValue(double d);
+        double GetValue();
     }
 }

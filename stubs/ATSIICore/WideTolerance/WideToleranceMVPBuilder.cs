@@ -1,7 +1,16 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.WideTolerance.WideToleranceMVPBuilder, written from this program's calls.
 namespace ATSIICore.WideTolerance
 {
-    public class WideToleranceMVPBuilder
+    /// <summary>
+    /// Ties a wide tolerance panel to a factor: the panel shows the factor, and each value the
+    /// user enters is written back to it.
+    /// </summary>
+    public class WideToleranceMVPBuilder : IWideToleranceMVPBuilder
     {
+        public virtual void BuildWideToleranceMVP(IWideToleranceView view, IWideToleranceFactor factor)
+        {
+            view.SetValue(factor.GetWideTolerance());
+            view.ValueUpdated += delegate { factor.SetWideTolerance(view.GetValue()); };
+        }
     }
 }

@@ -1,7 +1,14 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.Exceptions.ExceptionJobValidationCalibrationStandard, written from this program's calls.
 namespace ATSIICore.Jobs.Exceptions
 {
-    public class ExceptionJobValidationCalibrationStandard : System.Exception
+    /// <summary>
+    /// A colour was measured under another instrument calibration standard than the job uses.
+    /// </summary>
+    public class ExceptionJobValidationCalibrationStandard : ExceptionJobValidation
     {
+        public ExceptionJobValidationCalibrationStandard(string strMessage)
+            : base(strMessage)
+        {
+        }
     }
 }

@@ -1,7 +1,14 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.Exceptions.ExceptionJobValidationMeasurementCondition, written from this program's calls.
 namespace ATSIICore.Jobs.Exceptions
 {
-    public class ExceptionJobValidationMeasurementCondition : System.Exception
+    /// <summary>
+    /// A colour has no data for a measurement condition the job is measured under.
+    /// </summary>
+    public class ExceptionJobValidationMeasurementCondition : ExceptionJobValidation
     {
+        public ExceptionJobValidationMeasurementCondition(string strMessage)
+            : base(strMessage)
+        {
+        }
     }
 }

@@ -1,7 +1,18 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Jobs.Profile.IJobProfileInfo, written from this program's calls.
+using AlraLio.ColorEnumerations;
+using ATSIICore.Profiling;
+
 namespace ATSIICore.Jobs.Profile
 {
+    /// <summary>
+    /// What a job says about the profile measured for it: the target chart, the viewing and
+    /// printing environment, the profile options, and the illuminant/observer.
+    /// </summary>
     public interface IJobProfileInfo
     {
+        ProfilingTargetItem ProfilingTarget { get; }
+        ProfilingEnvironmentItem ProfilingEnvironment { get; }
+        ProfilingOptionsItem ProfilingOptions { get; }
+        EIllumObs GetIllumOBS();
     }
 }
