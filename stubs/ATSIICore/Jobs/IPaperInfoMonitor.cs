@@ -8,7 +8,10 @@ namespace ATSIICore.Jobs
     /// </summary>
     public interface IPaperInfoMonitor
     {
-        bool CheckIfPaperInfoAvailable();
-        bool CheckIfPaperInfoAvailable(Job job, Ink[] inks);
+        /// <summary>
+        /// Without a job, the monitor checks against the job it knows; with one, against that job
+        /// and the inks it uses.
+        /// </summary>
+        bool CheckIfPaperInfoAvailable(Job job = null, Ink[] inks = null);
     }
 }

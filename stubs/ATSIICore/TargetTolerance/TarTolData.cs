@@ -70,6 +70,30 @@ namespace ATSIICore.TargetTolerance
         }
 
         /// <summary>
+        /// The entries as a list (the targets dialog stores them so).
+        /// </summary>
+        public static implicit operator List<TarTolData>(TarTolData data)
+        {
+            return data == null ? null : data.PutIntoList();
+        }
+
+        /// <summary>
+        /// The first entry of the list, carrying the others.
+        /// </summary>
+        public static implicit operator TarTolData(List<TarTolData> list)
+        {
+            if (list == null || list.Count == 0)
+            {
+                return null;
+            }
+            for (int i = 1; i < list.Count; i++)
+            {
+                list[0].SetEntry(list[i]);
+            }
+            return list[0];
+        }
+
+        /// <summary>
         /// Adds (or replaces) the entry for another measurement condition.
         /// </summary>
         internal void SetEntry(TarTolData entry)
