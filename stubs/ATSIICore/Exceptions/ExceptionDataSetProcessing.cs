@@ -1,7 +1,15 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Exceptions.ExceptionDataSetProcessing, written from this program's calls.
+using System;
+
 namespace ATSIICore.Exceptions
 {
-    public class ExceptionDataSetProcessing : System.Exception
+    /// <summary>
+    /// The stored job data could not be read.
+    /// </summary>
+    public class ExceptionDataSetProcessing : Exception
     {
+        public ExceptionDataSetProcessing(string message, Exception innerException) : base(message, innerException)
+        {
+        }
     }
 }

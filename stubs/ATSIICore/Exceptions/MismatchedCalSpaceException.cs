@@ -1,7 +1,15 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Exceptions.MismatchedCalSpaceException, written from this program's calls.
+using System;
+
 namespace ATSIICore.Exceptions
 {
-    public class MismatchedCalSpaceException : System.Exception
+    /// <summary>
+    /// The handheld is calibrated to another calibration space than the system uses.
+    /// </summary>
+    public class MismatchedCalSpaceException : Exception
     {
+        public MismatchedCalSpaceException(string message) : base(message)
+        {
+        }
     }
 }
