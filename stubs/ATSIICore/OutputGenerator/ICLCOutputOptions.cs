@@ -1,6 +1,10 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.OutputGenerator.ICLCOutputOptions, written from this program's calls.
 namespace ATSIICore.OutputGenerator
 {
+    /// <summary>
+    /// The settings of the CLC output that follows a measurement (implemented by the program's
+    /// CLCOptionsFromIniFile).
+    /// </summary>
     public interface ICLCOutputOptions
     {
     }

@@ -1,7 +1,12 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.OutputGenerator.ITVFFileHandlerReset, written from this program's calls.
 namespace ATSIICore.OutputGenerator
 {
     public interface ITVFFileHandlerReset
     {
+        /// <summary>
+        /// Forgets what was written for the current side, so the next TVF file of that side starts
+        /// afresh.
+        /// </summary>
+        void ResetCurrentSide();
     }
 }
