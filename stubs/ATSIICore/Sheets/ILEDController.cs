@@ -3,5 +3,14 @@ namespace ATSIICore.Sheets
 {
     public interface ILEDController
     {
+        /// <summary>
+        /// Lights the error state of the instrument's light.
+        /// </summary>
+        void SetMeasurementErrorState();
+
+        /// <summary>
+        /// Back to the light's normal state.
+        /// </summary>
+        void SetDefaultState();
     }
 }
