@@ -1,11 +1,15 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Connection.Handheld.EConnectionType, written from this program's calls.
 namespace ATSIICore.Connection.Handheld
 {
+    /// <summary>
+    /// What the instrument button of the bottom bar connects: the handheld (through the handheld
+    /// services), the scanning instrument, or a handheld for profiling.
+    /// </summary>
     public enum EConnectionType
     {
+        Unknown,
         HandheldServices,
         IntelliTrax,
         MODEL1PROFILE,
-        Unknown,
     }
 }
