@@ -4,11 +4,12 @@ using System;
 namespace ATSIICore.Exceptions
 {
     /// <summary>
-    /// The stored job data could not be read.
+    /// The stored jobs could not be read; the store was set aside and started anew.
     /// </summary>
     public class ExceptionDataSetProcessing : Exception
     {
-        public ExceptionDataSetProcessing(string message, Exception innerException) : base(message, innerException)
+        public ExceptionDataSetProcessing()
+            : base("The stored jobs could not be read. They were set aside and a new store was started.")
         {
         }
     }
