@@ -1,7 +1,23 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.Utility.Application;
+
 namespace ATSII.Profile.GraphSetting
 {
+    /// <summary>
+    /// What the splash screen shows about the program that is starting.
+    /// </summary>
     public class SplashScreenSettings
     {
+        public SplashScreenSettings(bool isBelreroApplication, EApplicationType applicationType, bool isDensityOnly)
+        {
+            IsBelreroApplication = isBelreroApplication;
+            ApplicationType = applicationType;
+            IsDensityOnly = isDensityOnly;
+        }
+
+        public bool IsBelreroApplication { get; private set; }
+
+        public EApplicationType ApplicationType { get; private set; }
+
+        public bool IsDensityOnly { get; private set; }
     }
 }
