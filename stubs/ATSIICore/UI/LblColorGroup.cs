@@ -1,7 +1,10 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.UI.LblColorGroup, written from this program's calls: the label of a colour
+// group heading or score in the job score form.
+using AlraLio.UI.Scalable.Control;
+
 namespace ATSIICore.UI
 {
-    public class LblColorGroup : System.Windows.Forms.Label
+    public class LblColorGroup : ScalableLabel
     {
     }
 }
