@@ -1,7 +1,11 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.UI.ColorBars.PnlGripperTailCapricorn, written from this program's calls: the colour bar's edge on the sheet, for the Capricorn instrument.
 namespace ATSIICore.UI.ColorBars
 {
-    public class PnlGripperTailCapricorn : System.Windows.Forms.Panel
+    public class PnlGripperTailCapricorn : GripperTailPanel
     {
+        public PnlGripperTailCapricorn()
+            : base(AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Color Bar Location"))
+        {
+        }
     }
 }
