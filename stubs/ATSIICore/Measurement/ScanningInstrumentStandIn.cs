@@ -1,0 +1,288 @@
+// Stand-in for the scanning instrument (and the Capricorn instrument) behind ThreadSafeInstrument: no device is
+// reached; it answers the commands the way the program's own code parses the answers, and measures from scan files
+// (CSV, format in ../Connection/ScanFile.cs) in the program's "vsf" folder.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Text;
+using AlraLio.Utility.IniFile;
+using AlraLio.Utility.Logging;
+using AlraLio.XdsIII;
+using ATSIICore.Connection;
+using ATSIICore.Driver.Commands;
+
+namespace ATSIICore.Measurement
+{
+    /// <summary>
+    /// Settings: the instrument settings file (ATSIIInst.ini), section [Virtual Scanning Instrument]:
+    ///   ScanFolder=vsf        folder of the scan files (relative: under the working folder)
+    ///   ScanFile=             one scan file to measure from every time; empty: the folder's files in turn
+    ///   PatchWidth=5          width of a patch in mm, PatchOffset (mm from the sheet edge to the first
+    ///                         patch) and SheetLength (mm) may also be given in a scan file
+    ///   Polarized=            1: the optics have a polarizing filter (default: the system setting)
+    ///   Aperture=SmallMx      the optics' aperture (an EApertureSize name)
+    ///   LastCalibration=      written by the calibration: when it last ran (yyyy-MM-dd HH:mm:ss)
+    /// The instrument lives on this machine: it answers to localhost, a loopback address or this
+    /// machine's name, on any port.
+    /// A command it does not know, or a scan it can't make, fails with an instrument error (an
+    /// ErrorEvent of id 1000 whose description is the error code, as the program's error receiver
+    /// reads it), and the reply's status is that code.
+    /// </summary>
+    internal partial class ScanningInstrumentStandIn
+    {
+        public const string Section = "Virtual Scanning Instrument";
+
+        /// <summary>The id of an instrument error event (ReceiverError's INSTRUMENT_ERROR).</summary>
+        public const uint InstrumentErrorEventId = 1000;
+
+        // Instrument error codes (the program's ITrax error strings).
+        public const uint ErrorCommandNotSupported = 4097;
+        public const uint ErrorCannotConnect = 8194;
+        public const uint ErrorNotConnected = 8192;
+        public const uint ErrorScanData = 16647;
+        public const uint ErrorMeasurementCancelled = 0x2006;
+
+        private const string DateFormat = "yyyy-MM-dd HH:mm:ss";
+
+        private readonly IINIFile _settings;
+        private readonly bool _defaultPolarized;
+        private readonly string _scanFolder;
+        private readonly string _scanFile;
+        private int _nextFileIndex;
+        private volatile bool _cancelRequested;
+
+        public ScanningInstrumentStandIn(string settingsFile, bool defaultPolarized)
+        {
+            _settings = INIFileFactory.CreateSpecifiedDirectoryINIFile(Path.GetDirectoryName(settingsFile), Path.GetFileName(settingsFile));
+            _defaultPolarized = defaultPolarized;
+            _scanFolder = ScanFile.ResolveFolder(_settings.GetString(Section, "ScanFolder", ScanFile.DefaultFolder));
+            _scanFile = _settings.GetString(Section, "ScanFile", string.Empty);
+        }
+
+        public bool IsOpen { get; private set; }
+
+        /// <summary>Opens the instrument if the name is this machine's.</summary>
+        public bool Open(string name)
+        {
+            IsOpen = IsThisMachine(name);
+            return IsOpen;
+        }
+
+        public void Close()
+        {
+            IsOpen = false;
+        }
+
+        /// <summary>Asks a running measurement to stop.</summary>
+        public void Cancel()
+        {
+            _cancelRequested = true;
+        }
+
+        /// <summary>Runs one command; the reply's events are raised by the connection after the reply is in.</summary>
+        public InstrumentReply Execute(byte[] command)
+        {
+            if (!IsOpen)
+            {
+                return InstrumentReply.Failure(ErrorNotConnected, "The instrument is not connected.");
+            }
+            string name = ATSIIDriverBase.ReadCommandName(command);
+            try
+            {
+                switch (name)
+                {
+                    case CommandGetInstrumentOEMType.Name:
+                        // Not an instrument of either maker: no OEM.
+                        return InstrumentReply.Ok(new byte[] { 0 });
+                    case CommandGetFirmwareVersion.Name:
+                        return InstrumentReply.Ok(Encoding.ASCII.GetBytes(GetFirmwareVersion(ATSIIDriverBase.ReadTextParameter(command))));
+                    case CommandGetBootErrors.Name:
+                        return InstrumentReply.Ok(BitConverter.GetBytes((ushort)0));
+                    case CommandGetInstrumentType.Name:
+                        // A spectrophotometer (it also reads densities).
+                        return InstrumentReply.Ok(new byte[] { 2 });
+                    case CommandGetIsOpticsTypeValid.Name:
+                        return InstrumentReply.Ok(new byte[] { 1 });
+                    case CommandIsPolarized.Name:
+                        return InstrumentReply.Ok(new[] { IsPolarized() ? (byte)1 : (byte)0 });
+                    case CommandGetApertureSize.Name:
+                        return InstrumentReply.Ok(BitConverter.GetBytes((short)GetAperture()));
+                    case CommandQueryCenterWavelengths.Name:
+                        return InstrumentReply.Ok(GetCenterWavelengths());
+                    case CommandTimeStamp.Name:
+                        return InstrumentReply.Ok(BitConverter.GetBytes(GetLastCalibration().Ticks));
+                    case CommandStartCal.Name:
+                        return Calibrate(ATSIIDriverBase.ReadParameters(command));
+                    case CommandLEDReset.Name:
+                    case DriverCommand.KeepAlive:
+                    case DriverCommand.EnableVacuum:
+                    case DriverCommand.EnableVacuumSolenoid:
+                        return InstrumentReply.Ok(new byte[0]);
+                    case NetProfilerCommand:
+                        return NetProfiler(ATSIIDriverBase.ReadTextParameter(command));
+                    default:
+                        return ExecuteMeasurementCommand(name, command);
+                }
+            }
+            catch (Exception ex)
+            {
+                ATSIIScanLogger.LogException(string.Format("The instrument failed on the command {0}.", name), ex);
+                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+            }
+        }
+
+        /// <summary>The next scan file: the one the settings name, else the folder's files in turn.</summary>
+        protected ScanFile LoadNextScan()
+        {
+            _cancelRequested = false;
+            string path;
+            if (_scanFile.Length != 0)
+            {
+                string file = _scanFile.Replace('\\', Path.DirectorySeparatorChar);
+                path = Path.IsPathRooted(file) ? file : Path.Combine(_scanFolder, Path.GetFileName(file));
+            }
+            else
+            {
+                string[] files = ScanFile.ListScanFiles(_scanFolder);
+                if (files.Length == 0)
+                {
+                    throw new FileNotFoundException(string.Format("The scan file folder {0} holds no scan file (*{1}).", _scanFolder, ScanFile.Extension));
+                }
+                path = files[_nextFileIndex % files.Length];
+                _nextFileIndex = (_nextFileIndex + 1) % files.Length;
+            }
+            ATSIIScanLogger.LogEvent("The instrument measures from the scan file " + path);
+            return ScanFile.Load(path);
+        }
+
+        protected bool CancelRequested
+        {
+            get { return _cancelRequested; }
+        }
+
+        protected double GetPatchWidth(ScanFile scan)
+        {
+            return scan.GetSetting("PatchWidth", _settings.GetDouble(Section, "PatchWidth", 5.0));
+        }
+
+        protected bool IsPolarized()
+        {
+            return _settings.GetBool(Section, "Polarized", _defaultPolarized);
+        }
+
+        private const string NetProfilerCommand = "NetProfiler";
+
+        // NETPROFILER_STATUS: SUCCESS 0x200, FAILED 0x201.
+        private static InstrumentReply NetProfiler(string parameter)
+        {
+            if (parameter.StartsWith("Properties", StringComparison.Ordinal))
+            {
+                return new InstrumentReply(true, 0x200, Encoding.ASCII.GetBytes("NONE"), null);
+            }
+            if (parameter.StartsWith("Enable", StringComparison.Ordinal))
+            {
+                return new InstrumentReply(true, 0x200, new byte[0], null);
+            }
+            // There is no NetProfiler on this instrument to scan with.
+            return new InstrumentReply(true, 0x201, new byte[0], null);
+        }
+
+        private static string GetFirmwareVersion(string part)
+        {
+            return part + " v16.0";
+        }
+
+        private int GetAperture()
+        {
+            string name = _settings.GetString(Section, "Aperture", "SmallMx").Trim();
+            string[] names = { "INVALID", "MEDIUM", "SMALL", "DP", "MediumMx", "SmallMx" };
+            int index = Array.FindIndex(names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+            return index < 0 ? 5 : index;
+        }
+
+        private static byte[] GetCenterWavelengths()
+        {
+            var bytes = new byte[ScanFile.NumberOfWavelengths * sizeof(double)];
+            for (int i = 0; i < ScanFile.NumberOfWavelengths; i++)
+            {
+                BitConverter.GetBytes(400.0 + 10.0 * i).CopyTo(bytes, i * sizeof(double));
+            }
+            return bytes;
+        }
+
+        private DateTime GetLastCalibration()
+        {
+            DateTime time;
+            return DateTime.TryParseExact(_settings.GetString(Section, "LastCalibration", string.Empty), DateFormat,
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out time) ? time : DateTime.MinValue;
+        }
+
+        private InstrumentReply Calibrate(byte[] parameters)
+        {
+            DateTime time = parameters.Length >= sizeof(long) ? new DateTime(BitConverter.ToInt64(parameters, 0)) : DateTime.Now;
+            _settings.SetValue(Section, "LastCalibration", time.ToString(DateFormat, CultureInfo.InvariantCulture));
+            return InstrumentReply.Ok(new byte[0]);
+        }
+
+        private static bool IsThisMachine(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return false;
+            }
+            name = name.Trim();
+            if (string.Equals(name, "localhost", StringComparison.OrdinalIgnoreCase)
+                || string.Equals(name, Environment.MachineName, StringComparison.OrdinalIgnoreCase)
+                || name == ".")
+            {
+                return true;
+            }
+            IPAddress address;
+            return IPAddress.TryParse(name, out address) && IPAddress.IsLoopback(address);
+        }
+    }
+
+    /// <summary>The instrument's answer to one command, and the events it raises after it.</summary>
+    internal sealed class InstrumentReply
+    {
+        public InstrumentReply(bool success, uint status, byte[] data, IList<Event> events)
+        {
+            Success = success;
+            Status = status;
+            Data = data ?? new byte[0];
+            Events = events ?? new List<Event>();
+        }
+
+        public bool Success { get; private set; }
+
+        public uint Status { get; private set; }
+
+        public byte[] Data { get; private set; }
+
+        public IList<Event> Events { get; private set; }
+
+        public static InstrumentReply Ok(byte[] data)
+        {
+            return new InstrumentReply(true, 0, data, null);
+        }
+
+        public static InstrumentReply Ok(byte[] data, IList<Event> events)
+        {
+            return new InstrumentReply(true, 0, data, events);
+        }
+
+        /// <summary>A failed command: the status is the error code, and an instrument error event carries it.</summary>
+        public static InstrumentReply Failure(uint errorCode, string detail)
+        {
+            ATSIIScanLogger.LogWarning(string.Format("Instrument error {0}: {1}", errorCode, detail));
+            var events = new List<Event>
+            {
+                new ErrorEvent(ScanningInstrumentStandIn.InstrumentErrorEventId, 0,
+                    errorCode.ToString(CultureInfo.InvariantCulture), "ScanningInstrumentStandIn", 0)
+            };
+            return new InstrumentReply(false, errorCode, new byte[0], events);
+        }
+    }
+}
