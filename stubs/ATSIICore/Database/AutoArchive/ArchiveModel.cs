@@ -10,11 +10,11 @@ namespace ATSIICore.Database.AutoArchive
     public class ArchiveModel
     {
         private readonly DBArchiveDataSource _dataSource;
-        private readonly IScriptUtility _scriptUtility;
+        private readonly ScriptUtility _scriptUtility;
         private readonly DBVersionUpdater _versionUpdater;
         private DataStore _store;
 
-        public ArchiveModel(DBArchiveDataSource dataSource, IScriptUtility scriptUtility, DBVersionUpdater versionUpdater)
+        public ArchiveModel(DBArchiveDataSource dataSource, ScriptUtility scriptUtility, DBVersionUpdater versionUpdater)
         {
             _dataSource = dataSource;
             _scriptUtility = scriptUtility;
