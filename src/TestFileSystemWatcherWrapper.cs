@@ -40,6 +40,7 @@ namespace ATSII
         }
 
         [Test]
+        // The message is the framework's own wording, which differs between .NET Framework and Mono, so only the type is checked.
         [ExpectedException(typeof(ArgumentException))]
         public void failsToWatchInvalidPath()
         {
