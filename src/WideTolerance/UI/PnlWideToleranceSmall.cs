@@ -85,11 +85,11 @@ namespace ATSII.WideTolerance.UI
 		public void SetWideToleranceLabelBasedOnBackAndFront(string strFrontOrBack){
 			if (strFrontOrBack.Equals("front"))
 			{
-                m_lblWideTolerance.Text = AlraLio.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Wide Tolerance Factor Top");
+                m_lblWideTolerance.Text = ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Wide Tolerance Factor Top");
             }
 			else if (strFrontOrBack.Equals("back"))
 			{
-                m_lblWideTolerance.Text = AlraLio.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Wide Tolerance Factor Bottom");
+                m_lblWideTolerance.Text = ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Wide Tolerance Factor Bottom");
 			}
 		}
 
