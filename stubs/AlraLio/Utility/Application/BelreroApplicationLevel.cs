@@ -9,7 +9,7 @@ namespace AlraLio.Utility.Application
     {
         internal bool IsBelreroEdition()
         {
-            return ApplicationTypeModel.OpenSettings().GetBool(ApplicationTypeModel.SECTION, "Belrero", false);
+            return global::ATSII.ApplicationTypeModel.OpenSettings().GetBool(global::ATSII.ApplicationTypeModel.SECTION, "Belrero", false);
         }
     }
 }
