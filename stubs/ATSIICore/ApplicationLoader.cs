@@ -7,6 +7,7 @@ using AlraLio.Utility.Application;
 using AlraLio.Utility.IniFile;
 using AlraLio.XdsIII;
 using ATSII.Measurement;
+using ATSIICore.Database;
 using ATSIICore.UI;
 using ATSIICore.Util;
 using GenericGUI;
@@ -14,7 +15,8 @@ using GenericGUI;
 namespace ATSIICore
 {
     /// <summary>
-    /// Loads what the application needs before its main window (the settings folder), shows the
+    /// Loads what the application needs before its main window (the settings folder and the data
+    /// store in the data folder), shows the
     /// progress on the splash screen, owns the window and the shower that error pop-ups are
     /// shown with, and asks the XRGA question. It checks no licence: Load fails only when its own
     /// loading fails.
@@ -78,6 +80,8 @@ namespace ATSIICore
                 }
                 // Reading one key proves the settings file can be read.
                 m_ats2IniFile.GetDisplayPrecision();
+                // The data sources keep their tables in the data folder.
+                DataStore.Current = new DataStore(m_fileLocationHelper.GetDataDirectory());
                 return true;
             }
             catch (Exception ex)
