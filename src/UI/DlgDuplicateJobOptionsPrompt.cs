@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ATSII.View.JobSetup;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
+using BtnContinueJob = ATSII.View.JobSetup.BtnContinueJob;
 
 namespace ATSII.UI
 {

@@ -13,6 +13,10 @@ using AlraLio.UI;
 using AlraLio.Localization;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
+using BtnMeasure = ATSII.View.Controls.BtnMeasure;
+using BtnScrollRight = ATSII.View.Controls.BtnScrollRight;
+using BtnScrollLeft = ATSII.View.Controls.BtnScrollLeft;
+using BtnPageUp = ATSII.View.Controls.BtnPageUp;
 using AlraLio.Utility.Application;
 
 namespace ATSII.View

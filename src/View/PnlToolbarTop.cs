@@ -20,6 +20,7 @@ using AlraLio.Utility;
 using ATSII.UI;
 using PnlGraphViews = ATSII.View.TopToolbar.PnlGraphViews;
 using PnlMakeReadyProduction = ATSII.View.TopToolbar.PnlMakeReadyProduction;
+using BtnClosedLoop = ATSII.View.TopToolbar.BtnClosedLoop;
 
 namespace ATSII.View
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using AlraLio.UI;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio.Buttons;
+using BtnExit = AlraLio.UI.TigerStudio.Buttons.BtnExit;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;
 

@@ -13,6 +13,7 @@ using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
 using AlraLio.UI.TigerStudio.Colors;
+using BtnDelete = ATSII.View.JobSetup.PressInks.BtnDelete;
 using AlraLio.Utility;
 
 namespace ATSII.View.SheetInformation
