@@ -11,7 +11,6 @@ using AlraLio.Help.UI;
 using AlraLio.UI;
 using AlraLio.UI.Scalable;
 using AlraLio.UI.Scalable.Control;
-using AlraLio.UI.Scalable.ScreenResolution;
 using AlraLio.UI.SeriesHolder;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
