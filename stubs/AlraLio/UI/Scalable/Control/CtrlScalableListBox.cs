@@ -121,7 +121,8 @@ namespace AlraLio.UI.Scalable.Control
 
         #region Items
 
-        public void AddItem(object item, EListBoxItemType itemType)
+        /// <summary>Adds an item, shown as its text on one line unless the type says otherwise.</summary>
+        public void AddItem(object item, EListBoxItemType itemType = EListBoxItemType.SingleLine)
         {
             m_itemTypes.Add(itemType);
             m_list.Items.Add(item);

@@ -51,11 +51,12 @@ namespace AlraLio.UI.SeriesHolder.UI
         }
 
         /// <summary>
-        /// Shows a series: the elements (a list, or the patches of a colour bar segment), drawn by
-        /// the painter, marked by the selector and tick painters, selected through the selection
-        /// logic, the elements from iStartIndex to iEndIndex in view.
+        /// Shows a series: its elements (in the order the collection gives them; a colour bar
+        /// segment gives its patches), drawn by the painter, marked by the selector and tick
+        /// painters, selected through the selection logic, the elements from iStartIndex to
+        /// iEndIndex in view.
         /// </summary>
-        public void InitializeMembers(object weightedObjects, APainter painter, ASelectorPainter selectorPainter,
+        public void InitializeMembers(ICollection weightedObjects, APainter painter, ASelectorPainter selectorPainter,
             ATickPainter tickPainter, SelectorBusinessLogic selector, int iStartIndex, int iEndIndex)
         {
             if (m_selector != null)
@@ -63,7 +64,7 @@ namespace AlraLio.UI.SeriesHolder.UI
                 m_selector.SelectionChanged -= OnSelectionChanged;
             }
             m_elements.Clear();
-            foreach (object element in GetElements(weightedObjects))
+            foreach (object element in weightedObjects)
             {
                 m_elements.Add(element);
             }
@@ -178,16 +179,6 @@ namespace AlraLio.UI.SeriesHolder.UI
             {
                 return m_tickPainter == null ? 0 : (int)(m_tickPainter.Height * ScreenResolution.GetScaleFactorY());
             }
-        }
-
-        private static IEnumerable GetElements(object weightedObjects)
-        {
-            global::ColorBar.ColorBarSegment segment = weightedObjects as global::ColorBar.ColorBarSegment;
-            if (segment != null)
-            {
-                return segment.Patches;
-            }
-            return weightedObjects as IEnumerable ?? new object[0];
         }
 
         private void RebuildContainers()

@@ -9,13 +9,16 @@ namespace AlraLio.UI.Scalable.Control.ColorRegion
     {
         private readonly Color m_color;
         private readonly double m_dWeight;
+        private readonly object m_data;
 
         /// <param name="color">the colour the region is shown in</param>
-        /// <param name="dWeight">its width along the bar</param>
-        public ColorRegionWeightedObject(Color color, double dWeight)
+        /// <param name="dWeight">its width along the bar (mm)</param>
+        /// <param name="data">what the region stands for (a patch, its measurement or colour)</param>
+        public ColorRegionWeightedObject(Color color, double dWeight, object data)
         {
             m_color = color;
             m_dWeight = dWeight;
+            m_data = data;
         }
 
         public Color Color
@@ -26,6 +29,11 @@ namespace AlraLio.UI.Scalable.Control.ColorRegion
         public double Weight
         {
             get { return m_dWeight; }
+        }
+
+        public object Data
+        {
+            get { return m_data; }
         }
     }
 }
