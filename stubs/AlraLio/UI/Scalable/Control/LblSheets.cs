@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace AlraLio.UI.Scalable.Control
 {
-    /// <summary>A scalable label that reads "SHEET current OF maximum".</summary>
+    /// <summary>A scalable label that reads "SHEET current OF maximum" (translated).</summary>
     public class LblSheets : ScalableLabel
     {
         private int m_iCurrentSheet;
@@ -37,7 +37,9 @@ namespace AlraLio.UI.Scalable.Control
 
         private void UpdateText()
         {
-            Text = string.Format(CultureInfo.CurrentCulture, "SHEET {0} OF {1}", m_iCurrentSheet, m_iMaximumSheet);
+            Text = string.Format(CultureInfo.CurrentCulture,
+                ResourceBundleAlraLioUI.GetResourceBundleAlraLioUI().GetString("LblSheet.SHEET {0} OF {1}"),
+                m_iCurrentSheet, m_iMaximumSheet);
         }
     }
 }
