@@ -1,7 +1,0 @@
-// P1: a replacement for the maker's type, written from this program's calls (skeleton; P1 fills it in).
-namespace AlraLio.UI
-{
-    public class PnlGraphViewG7 : AlraLio.UI.Scalable.Control.ScalablePanel
-    {
-    }
-}
