@@ -1,3 +1,4 @@
+using AlraLio.UI.Scalable.Control;
 namespace ATSII.View.JobSetup
 {
     partial class FrmJobInfo
