@@ -1,7 +1,16 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Exceptions.ExceptionDataSetProcessing, written from this program's calls.
+using System;
+
 namespace ATSIICore.Exceptions
 {
-    public class ExceptionDataSetProcessing : System.Exception
+    /// <summary>
+    /// The stored jobs could not be read; the store was set aside and started anew.
+    /// </summary>
+    public class ExceptionDataSetProcessing : Exception
     {
+        public ExceptionDataSetProcessing()
+            : base("The stored jobs could not be read. They were set aside and a new store was started.")
+        {
+        }
     }
 }
