@@ -31,6 +31,9 @@ namespace AlraLio.UI.TigerStudio
         private readonly TemplateButton m_btnHelp;
         private readonly TemplateButton m_btnClose;
         private bool m_bCenterPanelVisible;
+        private bool m_bHelpVisible;
+        private bool m_bInfoVisible;
+        private bool m_bCloseVisible;
         private Point m_ptTitleLocation = new Point(BUTTON_MARGIN * 2, BUTTON_MARGIN * 2);
         private Size m_szDesign;
 
@@ -95,9 +98,10 @@ namespace AlraLio.UI.TigerStudio
 
         public bool HelpVisible
         {
-            get { return m_btnHelp.Visible; }
+            get { return m_bHelpVisible; }
             set
             {
+                m_bHelpVisible = value;
                 m_btnHelp.Visible = value;
                 LayoutFrame();
             }
@@ -105,9 +109,10 @@ namespace AlraLio.UI.TigerStudio
 
         public bool InfoVisible
         {
-            get { return m_btnInfo.Visible; }
+            get { return m_bInfoVisible; }
             set
             {
+                m_bInfoVisible = value;
                 m_btnInfo.Visible = value;
                 LayoutFrame();
             }
@@ -115,9 +120,10 @@ namespace AlraLio.UI.TigerStudio
 
         public bool CloseVisible
         {
-            get { return m_btnClose.Visible; }
+            get { return m_bCloseVisible; }
             set
             {
+                m_bCloseVisible = value;
                 m_btnClose.Visible = value;
                 LayoutFrame();
             }
@@ -224,12 +230,18 @@ namespace AlraLio.UI.TigerStudio
             }
             double fx = ScreenResolution.GetScaleFactorX();
             double fy = ScreenResolution.GetScaleFactorY();
-            Size buttonSize = new Size((int)(BUTTON_SIZE * fx), (int)(BUTTON_SIZE * fy));
+            // Round buttons: one size from the smaller factor.
+            int side = (int)(BUTTON_SIZE * Math.Min(fx, fy));
+            Size buttonSize = new Size(side, side);
             int x = ClientSize.Width - (int)(BUTTON_MARGIN * fx);
             int y = (int)(BUTTON_MARGIN * fy);
-            foreach (TemplateButton button in new[] { m_btnClose, m_btnHelp, m_btnInfo })
+            // Visible reads false until the form is shown, so the buttons' own flags decide.
+            TemplateButton[] buttons = { m_btnClose, m_btnHelp, m_btnInfo };
+            bool[] shown = { m_bCloseVisible, m_bHelpVisible, m_bInfoVisible };
+            for (int i = 0; i < buttons.Length; i++)
             {
-                if (!button.Visible)
+                TemplateButton button = buttons[i];
+                if (!shown[i])
                 {
                     continue;
                 }

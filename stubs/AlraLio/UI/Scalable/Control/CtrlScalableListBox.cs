@@ -209,6 +209,15 @@ namespace AlraLio.UI.Scalable.Control
 
         #endregion
 
+        /// <summary>Sizes the list box from its design size; its parts are laid out again.</summary>
+        public override void Scale()
+        {
+            ControlScaler.ScaleBounds(this);
+            m_lblTitle.Font = ScalableFontFactory.CreateFont(EFontType.Regular, EFontSize.Medium, EFontStyle.Bold);
+            m_list.Font = ScalableFontFactory.CreateFont(EFontType.Regular, EFontSize.Medium, EFontStyle.Regular);
+            LayoutParts();
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);

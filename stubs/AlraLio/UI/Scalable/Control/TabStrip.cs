@@ -54,12 +54,20 @@ namespace AlraLio.UI.Scalable.Control
 
         public void Add(string name, WinControl page)
         {
+            // The page's design place is under the tabs; scaling (now and with the owner later)
+            // starts from there.
+            page.Location = new Point(0, HEADER_HEIGHT);
+            ControlScaler.SaveLocationAsOriginal(page);
             IScalable scalable = page as IScalable;
             if (scalable != null)
             {
                 scalable.Scale();
             }
-            page.Location = new Point(0, HeaderHeight);
+            else
+            {
+                ControlScaler.ScaleBounds(page);
+                ControlScaler.ScaleChildren(page);
+            }
             page.Visible = false;
             if (!PageBackColor.IsEmpty)
             {

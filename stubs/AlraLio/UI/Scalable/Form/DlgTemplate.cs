@@ -36,6 +36,9 @@ namespace AlraLio.UI.Scalable.Form
         private readonly ScalableLabel m_lblTitle;
         private readonly ScalableButton m_btnHelp;
         private Size m_szDesign;
+        private bool m_bCancelMode = true;
+        private bool m_bCloseMode = true;
+        private bool m_bShowHelpButton;
 
         /// <summary>Raised by OnCancel (the Cancel button).</summary>
         public event OnCancelEvent eOnCancelEvent;
@@ -105,34 +108,40 @@ namespace AlraLio.UI.Scalable.Form
         /// <summary>Shows the Cancel button and its label.</summary>
         public bool CancelMode
         {
-            get { return m_btnCancel.Visible; }
+            get { return m_bCancelMode; }
             set { SetCancelVisible(value); }
         }
 
         /// <summary>Shows the Close button and its label.</summary>
         public bool CloseMode
         {
-            get { return m_btnClose.Visible; }
+            get { return m_bCloseMode; }
             set { SetCloseVisible(value); }
         }
 
         /// <summary>Shows the help button at the top right.</summary>
         public bool ShowHelpButton
         {
-            get { return m_btnHelp.Visible; }
-            set { m_btnHelp.Visible = value; }
+            get { return m_bShowHelpButton; }
+            set
+            {
+                m_bShowHelpButton = value;
+                m_btnHelp.Visible = value;
+            }
         }
 
         #endregion
 
         public void SetCancelVisible(bool bVisible)
         {
+            m_bCancelMode = bVisible;
             m_btnCancel.Visible = bVisible;
             m_lblCancel.Visible = bVisible;
         }
 
         public void SetCloseVisible(bool bVisible)
         {
+            m_bCloseMode = bVisible;
             m_btnClose.Visible = bVisible;
             m_lblClose.Visible = bVisible;
         }
