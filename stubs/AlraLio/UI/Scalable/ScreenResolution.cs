@@ -59,7 +59,7 @@ namespace AlraLio.UI.Scalable
         public static int GetTaskBarSize()
         {
             Screen screen = Screen.PrimaryScreen;
-            return Math.Max(0, screen.Bounds.Height - screen.WorkingArea.Height);
+            return screen == null ? 0 : Math.Max(0, screen.Bounds.Height - screen.WorkingArea.Height);
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace AlraLio.UI.Scalable
         /// </summary>
         public static bool IsFullScreenAspectRatio()
         {
-            Rectangle bounds = Screen.PrimaryScreen.Bounds;
+            Rectangle bounds = ScreenBounds();
             double screenRatio = (double)bounds.Width / bounds.Height;
             double targetRatio = (double)s_targetScreenWidth / s_targetScreenHeight;
             return Math.Abs(screenRatio - targetRatio) < 0.01;
@@ -83,7 +83,8 @@ namespace AlraLio.UI.Scalable
         {
             ResetScalingRatios();
             EnsureFactors();
-            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            Screen screen = Screen.PrimaryScreen;
+            Rectangle area = screen != null ? screen.WorkingArea : ScreenBounds();
             if (formDesignSize.Width > 0 && formDesignSize.Width * s_scaleFactorX > area.Width)
             {
                 s_scaleFactorX = (double)area.Width / formDesignSize.Width;
@@ -100,13 +101,20 @@ namespace AlraLio.UI.Scalable
             s_factorsSet = false;
         }
 
+        /// <summary>The primary screen; the design screen where there is none.</summary>
+        private static Rectangle ScreenBounds()
+        {
+            Screen screen = Screen.PrimaryScreen;
+            return screen != null ? screen.Bounds : new Rectangle(0, 0, s_targetScreenWidth, s_targetScreenHeight);
+        }
+
         private static void EnsureFactors()
         {
             if (s_factorsSet)
             {
                 return;
             }
-            Rectangle bounds = Screen.PrimaryScreen.Bounds;
+            Rectangle bounds = ScreenBounds();
             s_scaleFactorX = s_targetScreenWidth > 0 ? (double)bounds.Width / s_targetScreenWidth : 1.0;
             s_scaleFactorY = s_targetScreenHeight > 0 ? (double)bounds.Height / s_targetScreenHeight : 1.0;
             s_factorsSet = true;
