@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Sheets.IJobSheetSide, written from this program's calls.
 namespace ATSIICore.Sheets
 {
+    /// <summary>The sides of a job: whether it is perfecting, which side is current, switching sides.</summary>
     public interface IJobSheetSide
     {
+        bool IsPerfecting();
+        bool IsSheetFront();
+        void ToggleSheetFrontBack();
     }
 }

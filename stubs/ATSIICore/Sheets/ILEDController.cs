@@ -1,7 +1,10 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Sheets.ILEDController, written from this program's calls.
 namespace ATSIICore.Sheets
 {
+    /// <summary>The instrument's status light.</summary>
     public interface ILEDController
     {
+        void SetDefaultState();
+        void SetMeasurementErrorState();
     }
 }
