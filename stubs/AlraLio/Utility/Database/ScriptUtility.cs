@@ -1,16 +1,17 @@
 // Replacement for the maker's AlraLio.Utility.Database.ScriptUtility, written from this program's calls.
 namespace AlraLio.Utility.Database
 {
-    public static class ScriptUtility
+    /// <summary>The database script helper handed to the archive model. With the data kept in
+    /// XML files there are no database scripts to run; the program asks nothing else of it.</summary>
+    public class ScriptUtility
     {
-        /// <summary>The script utility the archive model is given. The data store runs no SQL scripts, so it has nothing to do.</summary>
-        public static IScriptUtility CreateScriptUtility()
+        private ScriptUtility()
         {
-            return new NoScripts();
         }
 
-        private class NoScripts : IScriptUtility
+        public static ScriptUtility CreateScriptUtility()
         {
+            return new ScriptUtility();
         }
     }
 }

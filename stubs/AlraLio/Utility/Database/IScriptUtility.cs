@@ -1,7 +1,0 @@
-// Part of the replacement for the maker's AlraLio.Utility.Database: what ScriptUtility.CreateScriptUtility returns.
-namespace AlraLio.Utility.Database
-{
-    public interface IScriptUtility
-    {
-    }
-}
