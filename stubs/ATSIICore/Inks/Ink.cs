@@ -21,6 +21,16 @@ namespace ATSIICore.Inks
         private readonly EStandardType m_eStandardType;
         private readonly List<ColorData> m_colorDataList;
 
+        /// <summary>The ink of a target colour.</summary>
+        public Ink(TargetColor targetColor)
+        {
+            m_strColorName = targetColor.ColorName;
+            m_strColorGroupName = targetColor.ColorGroupName;
+            m_colorDataList = new List<ColorData>(targetColor.ColorDataList);
+            m_eDensityResponse = ColorLibIIIEx.DetermineDensityResponse(GetInkColor());
+            InkUniqueName = m_strColorName;
+        }
+
         public Ink(string strColorName, TemplateColorGroup colorGroup, int iInkIndex, string strInkUniqueName,
                    EDensityResponse eDensityResponse, IEnumerable<ColorData> colorDataList)
             : this(strColorName, colorGroup, iInkIndex, strInkUniqueName, eDensityResponse, colorDataList, EStandardType.UNKNOWN)
@@ -116,6 +126,12 @@ namespace ATSIICore.Inks
         public bool IsPantoneLiveExpired()
         {
             return false;
+        }
+
+        /// <summary>A copy of this ink (its colour data are shared: they do not change).</summary>
+        internal Ink Copy()
+        {
+            return (Ink)MemberwiseClone();
         }
 
         public override string ToString()

@@ -1,4 +1,5 @@
 // Replacement for the maker's ATSIICore.Inks.InkWellsInterface, written from this program's calls.
+using System;
 using System.Collections.Generic;
 
 namespace ATSIICore.Inks
@@ -8,7 +9,7 @@ namespace ATSIICore.Inks
     /// (the back side of a perfecting press starts after the front), each holding an ink or
     /// none, and which wells are selected for setting the OK sheet.
     /// </summary>
-    public class InkWellsInterface
+    public class InkWellsInterface : ICloneable
     {
         public const int MAX_INK_WELLS = 16;
 
@@ -206,6 +207,21 @@ namespace ATSIICore.Inks
         {
             bool bSelected;
             return m_selectedForMakeOK.TryGetValue(iInkWellNumber, out bSelected) ? bSelected : IsTurnOn(iInkWellNumber);
+        }
+
+        /// <summary>A copy of the wells to edit (each ink copied, so renaming a copy leaves the original).</summary>
+        public virtual object Clone()
+        {
+            InkWellsInterface copy = new InkWellsInterface(m_iStartLocation, m_iNumberOfInkWells);
+            foreach (KeyValuePair<int, Ink> entry in m_inks)
+            {
+                copy.m_inks[entry.Key] = entry.Value.Copy();
+            }
+            foreach (KeyValuePair<int, bool> entry in m_selectedForMakeOK)
+            {
+                copy.m_selectedForMakeOK[entry.Key] = entry.Value;
+            }
+            return copy;
         }
 
         private Ink[] GetInks(int iCount)

@@ -61,5 +61,11 @@ namespace ATSIICore.JobLoading
                                             bool bIsAppDensityOnlyMode, EApplicationType applicationType,
                                             IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType,
                                             PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile);
+
+        /// <summary>The paper a job gets when none is defined: the default paper in the system's illuminant/observer and density status.</summary>
+        protected TargetColor GetMockDefaultPaper()
+        {
+            return TargetColor.CreateDefaultPaper(ATSIIConstants.ILLUMOBS, ATSIIConstants.EDENSITYSTATUS);
+        }
     }
 }
