@@ -99,7 +99,7 @@ namespace ATSII.UI
             // Only a super-perfected press is refused here, and callers with one must use the
             // overload that takes back ink wells.
             if (press is PressInterface.PressSuperPerfected)
-                throw new ApplicationException(ATSIICore.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Invalid Press type for this operation.  Press must be non-perfected"));            
+                throw new ApplicationException(ResourceBundlePressTool.GetResourceBundlePressTool().GetString("Invalid Press type for this operation.  Press must be non-perfected"));            
 
             _pnlToolBarPressAndInks.FrontPressVisible = true;
             _pnlToolBarPressAndInks.BackPressVisible  = false;
