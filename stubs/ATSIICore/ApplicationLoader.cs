@@ -109,7 +109,7 @@ namespace ATSIICore
             {
                 return true;
             }
-            string strMessage = ResourceBundlePressTool.GetResourceBundlePressTool().GetString(
+            string strMessage = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString(
                 "This version measures in the XRGA calibration standard. Measurements will be compared with targets in XRGA. Do you want to continue?");
             DialogResult result = MessageBox.Show(m_appWindow, strMessage, m_strAppInstanceName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result != DialogResult.Yes)

@@ -31,7 +31,7 @@ namespace ATSIICore.Handheld
             }
             bool suppress = false;
             _shower.PopupWarningMessageBoxWithTitle(exception.Message,
-                ResourceBundlePressTool.GetResourceBundlePressTool().GetString("ATS2App.Handheld Init"), ref suppress);
+                AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("ATS2App.Handheld Init"), ref suppress);
             if (suppress)
             {
                 _ats2IniFile.INIReader.SetValue(Section, SuppressKey, "1");
