@@ -17,7 +17,7 @@ namespace ATSIICore
     public class ColorData
     {
         private readonly double[] m_darrRefls;
-        private readonly double[] m_darrPolarizedRefls;
+        private double[] m_darrPolarizedRefls;
         private bool m_bLabSet;
         private CIELABCOORD m_lab;
         private readonly bool m_bDensitySet;
@@ -241,6 +241,62 @@ namespace ATSIICore
         public virtual ECalSpaceType GetCalibrationSpaceType()
         {
             return m_eCalSpaceType;
+        }
+
+        /// <summary>Whether the Lab value was given (not computed from the reflectances); for storing.</summary>
+        internal bool IsLabGiven
+        {
+            get { return m_bLabSet && !IsReflsAvailable(); }
+        }
+
+        /// <summary>Whether densities were given (not computed from the reflectances); for storing.</summary>
+        internal bool IsDensityGiven
+        {
+            get { return m_bDensitySet; }
+        }
+
+        internal double[] PolarizedRefls
+        {
+            get { return CopyOf(m_darrPolarizedRefls); }
+        }
+
+        internal bool IsNull
+        {
+            get { return m_bIsNull; }
+        }
+
+        /// <summary>A colour data read back from the data store.</summary>
+        internal static ColorData Restore(double[] darrRefls, double[] darrPolarizedRefls, CIELABCOORD? lab, DENSITYSTRUCT_NS? density,
+                                          EIllumObs eIllumObs, EDensityStatus eDensityStatus, ECalSpaceType eCalSpaceType,
+                                          DeviceMeasurementCondition colorimetric, DeviceMeasurementCondition densitometric)
+        {
+            ColorData colorData;
+            if (darrRefls != null && density.HasValue)
+            {
+                DENSITYSTRUCT_NS d = density.Value;
+                colorData = new ColorData(darrRefls, d.v, d.c, d.m, d.y, eIllumObs, eDensityStatus, eCalSpaceType, colorimetric, densitometric);
+            }
+            else if (darrRefls != null)
+            {
+                colorData = new ColorData(darrRefls, eIllumObs, eDensityStatus, eCalSpaceType, colorimetric);
+            }
+            else if (lab.HasValue)
+            {
+                colorData = new ColorData(lab.Value, eIllumObs, eDensityStatus, eCalSpaceType);
+            }
+            else if (density.HasValue)
+            {
+                DENSITYSTRUCT_NS d = density.Value;
+                colorData = new ColorData(d.v, d.c, d.m, d.y, eDensityStatus, eCalSpaceType, densitometric);
+            }
+            else
+            {
+                return GetNull();
+            }
+            colorData.m_darrPolarizedRefls = CopyOf(darrPolarizedRefls);
+            colorData.ColorimetricMeasurementCondition = colorimetric;
+            colorData.DensitometricMeasurementCondition = densitometric;
+            return colorData;
         }
 
         public override bool Equals(object obj)

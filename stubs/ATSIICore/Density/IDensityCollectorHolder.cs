@@ -1,7 +1,12 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Density.IDensityCollectorHolder, written from this program's calls.
+using ColorBar;
+
 namespace ATSIICore.Density
 {
+    /// <summary>The density collectors of a job, by patch signature.</summary>
     public interface IDensityCollectorHolder
     {
+        bool ContainsKey(TPatchSignature patchSignature);
+        DensityCollector this[TPatchSignature patchSignature] { get; }
     }
 }

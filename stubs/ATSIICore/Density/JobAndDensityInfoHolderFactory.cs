@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Density.JobAndDensityInfoHolderFactory, written from this program's calls.
 namespace ATSIICore.Density
 {
+    /// <summary>Makes the holders of job and density information the output file writers use.</summary>
     public class JobAndDensityInfoHolderFactory
     {
+        public JobAndDensityInfoHolderFactory()
+        {
+        }
     }
 }

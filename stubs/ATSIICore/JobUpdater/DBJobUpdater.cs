@@ -1,0 +1,198 @@
+// Part of the replacement for the maker's ATSIICore.JobUpdater: the job updater (IJobUpdater) on the XML data store, written from this program's calls.
+using System.Collections;
+using System.Collections.Generic;
+using ATSIICore.Database;
+using ATSIICore.Inks;
+using ATSIICore.Jobs;
+using ATSIICore.Sheets;
+using ColorBar;
+
+namespace ATSIICore.JobUpdater
+{
+    /// <summary>
+    /// Writes what changes on the open job into its record of the data store ("Jobs" table, id =
+    /// job id; side fields end in "Front" or "Back") and its sheets into the "Sheets" table.
+    /// </summary>
+    public class DBJobUpdater : IJobUpdater
+    {
+        public DBJobUpdater()
+        {
+        }
+
+        /// <summary>The names of the colour bars of each side and where they are.</summary>
+        public void UpdateColorBars(Job job)
+        {
+            Update(job.GetJobID(), record =>
+            {
+                WriteColorBars(record, "Front", job.GetColorBarDefinitions(true));
+                if (job.IsPerfecting())
+                {
+                    WriteColorBars(record, "Back", job.GetColorBarDefinitions(false));
+                }
+                record.Set("ColorbarLocationFront", job.GetFrontSideColorBarLocation());
+            });
+        }
+
+        /// <summary>Stores every sheet of the job again (both sides), numbered from 1.</summary>
+        public void UpdateSheets(Job job)
+        {
+            SheetsDataSource.DeleteSheetsOfJob(job.GetJobID());
+            SheetsDataSource sheetsDataSource = new SheetsDataSource();
+            SheetsModel sheetsModel = job.GetSheetsModelVisitor();
+            foreach (bool bFront in job.IsPerfecting() ? new[] { true, false } : new[] { true })
+            {
+                ArrayList sheets = sheetsModel.GetSheets(bFront);
+                SideOf side = new SideOf(job, bFront);
+                for (int i = 0; i < sheets.Count; i++)
+                {
+                    Sheet sheet = (Sheet)sheets[i];
+                    if (!sheet.IsEmpty())
+                    {
+                        sheetsDataSource.AddSheet(job, side, sheet, i + 1);
+                    }
+                }
+            }
+        }
+
+        /// <summary>Stores the inks of each side (already set on the job) and which wells changed.</summary>
+        public void UpdatePressAndInks(Job job, ArrayList alInkWellChangeInstructionsFront, ArrayList alInkWellChangeInstructionsBack,
+                                       ICollection coHandheldTargetColors)
+        {
+            Update(job.GetJobID(), record =>
+            {
+                StoreRecords.WriteInks(record.GetList("InksFront"), job.GetInkWellsInterface(true));
+                WriteChangedWells(record, "Front", alInkWellChangeInstructionsFront);
+                if (job.IsPerfecting())
+                {
+                    StoreRecords.WriteInks(record.GetList("InksBack"), job.GetInkWellsInterface(false));
+                    WriteChangedWells(record, "Back", alInkWellChangeInstructionsBack);
+                }
+                record.Set("HandheldColorsAdded", coHandheldTargetColors == null ? 0 : coHandheldTargetColors.Count);
+            });
+        }
+
+        public void UpdateSheetLength(IJobInfo jobInfo, double dSheetLength)
+        {
+            Update(jobInfo.GetJobID(), record => record.Set("SheetLength", dSheetLength));
+        }
+
+        public void UpdateIsActualMode(IJobInfo jobInfo, bool bIsActualMode)
+        {
+            Update(jobInfo.GetJobID(), record => record.Set("IsActualMode", bIsActualMode));
+        }
+
+        public void UpdateLockPatch(IJobInfo jobInfo, IJobSheetSide jobSheetSide, int iLockPatchIndex, double dLockPatchXPos,
+                                    double dLockPatchYPos, bool bIsBottomBar)
+        {
+            string strSide = Side(jobSheetSide) + (bIsBottomBar ? "Bottom" : "Top");
+            Update(jobInfo.GetJobID(), record =>
+            {
+                record.Set("LockPatchIndex" + strSide, iLockPatchIndex);
+                record.Set("LockPatchXPos" + strSide, dLockPatchXPos);
+                record.Set("LockPatchYPos" + strSide, dLockPatchYPos);
+            });
+        }
+
+        /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key]).</summary>
+        public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, bool[][] arrInkKeyOnOffStatus)
+        {
+            string strList = "InkKeys" + Side(jobSheetSide);
+            Update(jobInfo.GetJobID(), record =>
+            {
+                List<Record> rows = record.GetList(strList);
+                rows.Clear();
+                for (int i = 0; i < arrInkKeyOnOffStatus.Length; i++)
+                {
+                    Record row = new Record(i.ToString());
+                    List<double> keys = new List<double>();
+                    foreach (bool bOn in arrInkKeyOnOffStatus[i])
+                    {
+                        keys.Add(bOn ? 1 : 0);
+                    }
+                    row.SetDoubles("Keys", keys);
+                    rows.Add(row);
+                }
+            });
+        }
+
+        public void UpdateWideToleranceFactor(Job job)
+        {
+            Update(job.GetJobID(), record => record.Set("WideToleranceFactor" + (job.IsSheetFront() ? "Front" : "Back"),
+                                                        job.GetWideToleranceFactor().GetWideTolerance()));
+        }
+
+        private delegate void RecordChange(Record record);
+
+        private static void Update(int iJobID, RecordChange change)
+        {
+            RecordTable jobs = DataStore.Current.GetTable(JobDataSource.JOBS_TABLE);
+            change(jobs.GetOrAdd(iJobID.ToString()));
+            jobs.Save();
+        }
+
+        private static string Side(IJobSheetSide jobSheetSide)
+        {
+            return jobSheetSide == null || jobSheetSide.IsSheetFront() ? "Front" : "Back";
+        }
+
+        private static void WriteColorBars(Record record, string strSide, ColorBarDefinition[] colorBars)
+        {
+            List<Record> names = record.GetList("ColorBars" + strSide);
+            names.Clear();
+            if (colorBars == null)
+            {
+                return;
+            }
+            for (int i = 0; i < colorBars.Length; i++)
+            {
+                if (colorBars[i] != null)
+                {
+                    Record bar = new Record(i.ToString());
+                    bar.Set("Tier", i);
+                    bar.Set("Name", colorBars[i].Name);
+                    names.Add(bar);
+                }
+            }
+        }
+
+        private static void WriteChangedWells(Record record, string strSide, ArrayList instructions)
+        {
+            List<double> wells = new List<double>();
+            if (instructions != null)
+            {
+                foreach (InkWellChangeInstructionGenerator.InkWellChangeInstruction instruction in instructions)
+                {
+                    wells.Add(instruction.InkWellNumber);
+                }
+            }
+            record.SetDoubles("ChangedWells" + strSide, wells);
+        }
+
+        /// <summary>One side of a job, for storing its sheets.</summary>
+        private class SideOf : IJobSheetSide
+        {
+            private readonly Job m_job;
+            private readonly bool m_bFront;
+
+            public SideOf(Job job, bool bFront)
+            {
+                m_job = job;
+                m_bFront = bFront;
+            }
+
+            public bool IsPerfecting()
+            {
+                return m_job.IsPerfecting();
+            }
+
+            public bool IsSheetFront()
+            {
+                return m_bFront;
+            }
+
+            public void ToggleSheetFrontBack()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,110 @@
+// Part of the replacement for the maker's ATSIICore.JobUpdater: the job data source (IJobDataSource) on the XML data store, written from this program's calls.
+using System;
+using ATSIICore.Database;
+using ATSIICore.Jobs;
+using ATSIICore.Sheets;
+
+namespace ATSIICore.JobUpdater
+{
+    /// <summary>
+    /// The job records of the data store ("Jobs" table, id = job id, fields "Project" and
+    /// "Name"): the lock a station takes on the job it has open, the scorecard server's lock,
+    /// renaming and deleting.
+    /// </summary>
+    public class JobDataSource : IJobDataSource
+    {
+        public const string JOBS_TABLE = "Jobs";
+        private const string FIELD_LOCKED_BY = "LockedBy";
+        private const string FIELD_SCS_LOCK = "ScorecardServerLock";
+
+        public JobDataSource()
+        {
+        }
+
+        /// <summary>Takes the job for this station; throws when another station has it open.</summary>
+        public void LockJob(int jobID)
+        {
+            RecordTable jobs = Jobs;
+            Record job = jobs.GetOrAdd(jobID.ToString());
+            string strLockedBy = job.GetString(FIELD_LOCKED_BY);
+            if (!string.IsNullOrEmpty(strLockedBy) && !string.Equals(strLockedBy, Environment.MachineName, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new ApplicationException(string.Format("The job is open on {0}.", strLockedBy));
+            }
+            job.Set(FIELD_LOCKED_BY, Environment.MachineName);
+            jobs.Save();
+        }
+
+        public void LockJob(Job job)
+        {
+            LockJob(job.GetJobID());
+        }
+
+        public void UnlockJob(int jobID)
+        {
+            RecordTable jobs = Jobs;
+            Record job = jobs.Get(jobID.ToString());
+            if (job != null && job.Has(FIELD_LOCKED_BY))
+            {
+                job[FIELD_LOCKED_BY] = null;
+                jobs.Save();
+            }
+        }
+
+        public void UnlockJob(Job job)
+        {
+            UnlockJob(job.GetJobID());
+        }
+
+        public bool GetScorecardServerLock(int jobID)
+        {
+            Record job = Jobs.Get(jobID.ToString());
+            return job != null && job.GetBool(FIELD_SCS_LOCK, false);
+        }
+
+        public void SetScorecardServerLock(int jobID, bool bLocked)
+        {
+            RecordTable jobs = Jobs;
+            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCS_LOCK, bLocked);
+            jobs.Save();
+        }
+
+        /// <summary>Removes the job and its sheets.</summary>
+        public void DeleteJob(int jobID)
+        {
+            RecordTable jobs = Jobs;
+            if (jobs.Remove(jobID.ToString()))
+            {
+                jobs.Save();
+            }
+            SheetsDataSource.DeleteSheetsOfJob(jobID);
+        }
+
+        public void RenameJob(int jobID, string newJobName)
+        {
+            RecordTable jobs = Jobs;
+            Record job = jobs.Get(jobID.ToString());
+            if (job != null)
+            {
+                job.Set("Name", newJobName);
+                jobs.Save();
+            }
+        }
+
+        /// <summary>Moves every job of a project to the new project name.</summary>
+        public void RenameProject(string projectName, string newProjectName)
+        {
+            RecordTable jobs = Jobs;
+            foreach (Record job in jobs.FindAll(r => string.Equals(r.GetString("Project"), projectName, StringComparison.OrdinalIgnoreCase)))
+            {
+                job.Set("Project", newProjectName);
+            }
+            jobs.Save();
+        }
+
+        private static RecordTable Jobs
+        {
+            get { return DataStore.Current.GetTable(JOBS_TABLE); }
+        }
+    }
+}
