@@ -1,7 +1,10 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Inks.IRecognitionInformation, written from this program's calls.
 namespace ATSIICore.Inks
 {
+    /// <summary>What the pattern recognition found on the colour bar: the patch it locked on, which can be forgotten.</summary>
     public interface IRecognitionInformation
     {
+        uint LockPatchIndex { get; }
+        void ClearColorbarRecognitionInformation();
     }
 }

@@ -1,7 +1,11 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Inks.InkDefinition, written from this program's calls.
 namespace ATSIICore.Inks
 {
+    /// <summary>The definition of an ink in a colour library (what a library stores for an ink by name).</summary>
     public class InkDefinition
     {
+        public InkDefinition()
+        {
+        }
     }
 }
