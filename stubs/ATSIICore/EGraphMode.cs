@@ -1,4 +1,4 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.EGraphMode, written from this program's calls.
 namespace ATSIICore
 {
     public enum EGraphMode
