@@ -28,7 +28,7 @@ namespace ATSIICore
         private readonly ATS2IniFile m_ats2IniFile;
         private readonly FileLocationHelper m_fileLocationHelper;
         private Form m_appWindow;
-        private Shower m_shower;
+        private ShowerWaitDialog m_shower;
 
         public ApplicationLoader(string strAppInstanceName, INIFileFactory iniFileFactory, ATS2IniFile ats2IniFile,
                                  FileLocationHelper fileLocationHelper)
@@ -44,22 +44,28 @@ namespace ATSIICore
             get { return m_appWindow; }
         }
 
-        public Shower Shower
+        /// <summary>Shows messages and the wait (hourglass) dialog over the application window.</summary>
+        public ShowerWaitDialog Shower
         {
             get
             {
                 if (m_shower == null)
                 {
-                    m_shower = new Shower(m_appWindow);
+                    m_shower = new ShowerWaitDialog(m_appWindow);
                 }
                 return m_shower;
             }
         }
 
+        Shower IShowerHolder.Shower
+        {
+            get { return Shower; }
+        }
+
         public void SetForm(Form appWindow)
         {
             m_appWindow = appWindow;
-            m_shower = new Shower(appWindow);
+            m_shower = new ShowerWaitDialog(appWindow);
         }
 
         /// <summary>
