@@ -388,6 +388,7 @@ namespace ATSIICore.Jobs
         public virtual EStandardType CurrentSideStandardType
         {
             get { return CurrentSide.StandardType; }
+            set { CurrentSide.StandardType = value; }
         }
 
         public virtual EStandardType[] GetSheetSideStandardTypes()

@@ -1,7 +1,11 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.Targets.AttributeTrackerMock, written from this program's calls: the tracker
+// the program's tests and its mock job build jobs with, which shows every attribute a target allows.
 namespace ATSIICore.Targets
 {
-    public class AttributeTrackerMock
+    public class AttributeTrackerMock : AttributeTracker
     {
+        public AttributeTrackerMock()
+        {
+        }
     }
 }
