@@ -10,6 +10,9 @@ namespace ATSIICore
 
         public string Name { get; set; }
 
+        /// <summary>The PantoneLIVE palette the group comes from; null for a group of the program's own.</summary>
+        public string PLPaletteOID { get; set; }
+
         public override string ToString()
         {
             return Name;
