@@ -81,6 +81,14 @@ namespace ATSIICore.Targets
         }
 
         /// <summary>
+        /// Every colour and attribute the target holds a target for, with it.
+        /// </summary>
+        internal IEnumerable<KeyValuePair<KeyValuePair<TargetColor, EAttributeType>, TarTolData>> GetAllTarTolData()
+        {
+            return m_tarTols;
+        }
+
+        /// <summary>
         /// The dot print contrast is scored on, where the target has one (ink targets).
         /// </summary>
         internal IValidPrintContrast ValidPrintContrast { get; set; }
