@@ -8,6 +8,7 @@ using ATSIICore;
 using ATSIICore.Jobs;
 using ATSIICore.Inks;
 using AlraLio.Utility.IniFile;
+using TargetTolerance = ATSIICore.TargetTolerance;
 
 namespace ATSII
 {

@@ -1,5 +1,6 @@
 using System;
 using ATSIICore;
+using TargetTolerance = ATSIICore.TargetTolerance;
 
 namespace ATSII.Graphs
 {

@@ -3,6 +3,7 @@ using AlraLio.ColorEnumerations;
 using ATSIICore;
 using AlraLio.Localization;
 using AlraLio.Utility;
+using TargetTolerance = ATSIICore.TargetTolerance;
 
 namespace ATSII.Graphs.UI
 {
