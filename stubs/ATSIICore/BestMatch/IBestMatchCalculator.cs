@@ -1,7 +1,10 @@
-// P4: a replacement for the maker's type, written from this program's calls (skeleton; P4 fills it in).
+// Replacement for the maker's ATSIICore.BestMatch.IBestMatchCalculator, written from this program's calls.
+using AlraLio.ColorEnumerations.ColorStructs;
+
 namespace ATSIICore.BestMatch
 {
     public interface IBestMatchCalculator
     {
+        IBestMatchResult Calculate(ColorData paper, CIELABCOORD targetLab, ColorData inkOnPaper);
     }
 }
