@@ -234,13 +234,13 @@ namespace ATSIICore.TargetTolerance
             return m_sides[bFront ? 0 : 1];
         }
 
+        /// <summary>
+        /// The tolerance of the colour's attribute, or null when the side holds none (HasTarTol).
+        /// </summary>
         private static TarTol GetTarTol(Side side, string strColorName, EAttributeType eAttr)
         {
             TarTol tarTol;
-            if (!side.TarTols.TryGetValue(new Key(strColorName, eAttr), out tarTol))
-            {
-                throw new ApplicationException("No target for " + strColorName + ", " + eAttr);
-            }
+            side.TarTols.TryGetValue(new Key(strColorName, eAttr), out tarTol);
             return tarTol;
         }
 
