@@ -3,9 +3,18 @@ namespace ATSIICore.OutputGenerator
 {
     /// <summary>
     /// The settings of the CLC output that follows a measurement (implemented by the program's
-    /// CLCOptionsFromIniFile).
+    /// CLCOptionsFromIniFile). (Members added by P4: the job's file writer and CLCProcess read
+    /// them; P5 owns this type.)
     /// </summary>
     public interface ICLCOutputOptions
     {
+        /// <summary>Whether the CLC file is written after a measurement.</summary>
+        bool ProduceCLCFile { get; }
+
+        /// <summary>Where the CLC file is written.</summary>
+        string CLCFile { get; }
+
+        /// <summary>The program run on the CLC file.</summary>
+        string CLCExecutablePath { get; }
     }
 }
