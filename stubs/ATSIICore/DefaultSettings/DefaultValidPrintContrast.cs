@@ -1,7 +1,17 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.DefaultSettings.DefaultValidPrintContrast, written from this program's calls.
+using ATSIICore.Jobs;
+using ATSIICore.Targets;
+
 namespace ATSIICore.DefaultSettings
 {
-    public class DefaultValidPrintContrast
+    /// <summary>
+    /// The print contrast dot of a target made without a job: the program's default (75 %).
+    /// </summary>
+    public class DefaultValidPrintContrast : IValidPrintContrast
     {
+        public int GetValidPrintContrast()
+        {
+            return JobSideValidPrintContrast.DEFAULT_PRINT_CONTRAST;
+        }
     }
 }
