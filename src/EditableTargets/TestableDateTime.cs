@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using System;
+
 namespace ATSII.EditableTargets
 {
+    /// <summary>
+    /// The clock, behind a virtual member so tests can set the time.
+    /// </summary>
     public class TestableDateTime
     {
+        public virtual DateTime Now
+        {
+            get { return DateTime.Now; }
+        }
     }
 }
