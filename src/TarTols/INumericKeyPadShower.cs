@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.TarTols
 {
+    /// <summary>
+    /// Asks the user for a number on the numeric key pad, starting from the text given.
+    /// </summary>
     public interface INumericKeyPadShower
     {
+        NumbericKeyPadShowerResult ShowDialog(string initialValue);
     }
 }
