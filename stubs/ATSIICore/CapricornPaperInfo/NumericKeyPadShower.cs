@@ -21,7 +21,8 @@ namespace ATSIICore.CapricornPaperInfo
             using (var keyPad = new DlgNumericKeyPad(start))
             {
                 keyPad.StartPosition = FormStartPosition.CenterScreen;
-                keyPad.EnterButtonClicked += value => result = NumbericKeyPadShowerResult.CreateValidResult(value);
+                // The key pad gives a float: through decimal it keeps the digits typed (1.45, not 1.4500000476837158).
+                keyPad.EnterButtonClicked += value => result = NumbericKeyPadShowerResult.CreateValidResult((double)(decimal)value);
                 keyPad.ShowDialog();
             }
             return result;
