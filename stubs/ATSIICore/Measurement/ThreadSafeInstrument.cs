@@ -55,7 +55,7 @@ namespace ATSIICore.Measurement
                     return false;
                 }
                 bool polarized = _instrumentOptions != null && _instrumentOptions.IsPolarizedSystem();
-                _instrument = new ScanningInstrumentStandIn(Path.GetFullPath(settingsFile), polarized);
+                _instrument = new ScanningInstrumentStandIn(Path.GetFullPath(settingsFile), polarized) { IsCapricorn = IsCapricornInstrument };
                 _connectionName = name;
                 returnCode = 0;
                 return true;
@@ -113,6 +113,9 @@ namespace ATSIICore.Measurement
                 _instrument = null;
             }
         }
+
+        /// <summary>Set by the Capricorn connection: the instrument is a Capricorn (its measurements have their own layout).</summary>
+        internal bool IsCapricornInstrument { get; set; }
 
         public virtual bool IsConnected()
         {

@@ -25,6 +25,7 @@ namespace ATSIICore.Connection.Instrument
         public CapricornInstrumentConnectionWrapper(ThreadSafeInstrument instrument, InstrumentOptions instrumentOptions, KeepAliveTimer keepAliveTimer)
         {
             _instrument = instrument;
+            _instrument.IsCapricornInstrument = true;
             _instrumentOptions = instrumentOptions;
             _keepAliveTimer = keepAliveTimer;
             _keepAliveTimer.SetInstrument(instrument);
