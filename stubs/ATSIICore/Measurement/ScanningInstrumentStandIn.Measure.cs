@@ -242,7 +242,7 @@ namespace ATSIICore.Measurement
         }
 
         /// <summary>
-        /// A patch's reflectances (0-1) under each condition. A condition the file does not give is
+        /// A patch's reflectances (percent, as the colour maths takes them) under each condition. A condition the file does not give is
         /// taken from the nearest one it does: M0 and M1 (they differ only in the UV), M2 from M1,
         /// M3 (polarized) from M0.
         /// </summary>
@@ -264,7 +264,7 @@ namespace ATSIICore.Measurement
                             "The scan file {0} gives patch {1} of strip {2} as Lab only; the instrument measures spectra.",
                             path, row.Patch, row.Strip));
                     }
-                    bySet[row.Set] = row.Spectrum.Select(r => r / 100.0).ToArray();
+                    bySet[row.Set] = (double[])row.Spectrum.Clone();
                 }
                 var spectra = new Spectra
                 {

@@ -16,7 +16,7 @@ namespace ATSIICore.SpotMeasurement
     {
         public const int ReflectanceCount = 31;
 
-        /// <summary>400-700 nm in 10 nm steps, 0-1.</summary>
+        /// <summary>400-700 nm in 10 nm steps, percent.</summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = ReflectanceCount)]
         public double[] Reflectances;
 

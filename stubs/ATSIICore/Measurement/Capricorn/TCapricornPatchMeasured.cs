@@ -34,7 +34,7 @@ namespace ATSIICore.Measurement.Capricorn
         /// <summary>Non-zero when the patch counts for the job.</summary>
         public uint Enabled;
 
-        /// <summary>400-700 nm in 10 nm steps, 0-1.</summary>
+        /// <summary>400-700 nm in 10 nm steps, percent.</summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = ReflectanceCount)]
         public double[] Reflectances;
 
