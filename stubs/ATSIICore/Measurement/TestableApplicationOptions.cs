@@ -1,7 +1,44 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.TestableApplicationOptions, written from this program's calls:
+// the static ApplicationOptions behind virtual properties, so tests can mock them.
+using AlraLio.Utility.Application;
+
 namespace ATSIICore.Measurement
 {
     public class TestableApplicationOptions
     {
+        public virtual EApplicationType ApplicationType
+        {
+            get { return ApplicationOptions.ApplicationType; }
+        }
+
+        public virtual bool IsBelrero
+        {
+            get { return ApplicationOptions.IsBelrero(); }
+        }
+
+        public virtual bool IsCapricorn
+        {
+            get { return ApplicationOptions.IsCapricorn(); }
+        }
+
+        public virtual bool IsDensityOnly
+        {
+            get { return ApplicationOptions.IsDensityOnly(); }
+        }
+
+        /// <summary>
+        /// Profiles are measured with the scanning instrument's spectral data: not on the Capricorn
+        /// or ZoneControl instruments, and not in density-only mode.
+        /// </summary>
+        public virtual bool IsProfilingEnabled
+        {
+            get { return !ApplicationOptions.IsCapricorn() && !ApplicationOptions.IsZoneControl() && !ApplicationOptions.IsDensityOnly(); }
+        }
+
+        /// <summary>Whether the profiling controls may be used; they may wherever profiling is enabled.</summary>
+        public virtual bool IsProfilingAUIEnabled
+        {
+            get { return IsProfilingEnabled; }
+        }
     }
 }

@@ -1,7 +1,18 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.Measurement.IntelliTrax.IntelliTraxLEDController, written from this program's
+// calls: the status light of the scanning instrument, which the instrument sets itself (Instrument4400 resets it after
+// each scan), so there is nothing for the program to switch.
+using ATSIICore.Sheets;
+
 namespace ATSIICore.Measurement.IntelliTrax
 {
-    public class IntelliTraxLEDController
+    public class IntelliTraxLEDController : ILEDController
     {
+        public void SetDefaultState()
+        {
+        }
+
+        public void SetMeasurementErrorState()
+        {
+        }
     }
 }
