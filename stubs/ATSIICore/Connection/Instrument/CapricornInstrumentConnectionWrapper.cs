@@ -1,8 +1,6 @@
-// Replacement for the maker's ATSIICore.Connection.Instrument.CapricornInstrumentConnectionWrapper, written from this
-// program's calls: the Capricorn instrument's connection over ThreadSafeInstrument (whose instrument is a stand-in).
+// Replacement for the maker's ATSIICore.Connection.Instrument.CapricornInstrumentConnectionWrapper, written from this program's calls.
 using System;
 using System.Threading;
-using AlraLio.Utility.Logging;
 using ATSII.Driver.Enumerations;
 using ATSIICore.Measurement;
 using ATSIICore.Measurement.Capricorn;
@@ -11,35 +9,35 @@ using ATSIICore.Util;
 namespace ATSIICore.Connection.Instrument
 {
     /// <summary>
-    /// Connect opens the instrument and starts its keep-alive; a keep-alive that goes unanswered,
-    /// or a communication failure the error receiver reports, marks it disconnected and tells the
-    /// disconnect listeners. Commands go one at a time; a reply comes back whole in a SimpleResult.
+    /// The connection to the Capricorn instrument: commands go through the instrument connection
+    /// one at a time, a keep-alive runs while connected, and the listeners hear when the connection
+    /// is lost (the keep-alive got no answer, or the instrument reported a communication failure).
     /// </summary>
     public class CapricornInstrumentConnectionWrapper : ICapricornInstrumentConnectionWrapper, IInstrumentDisconnect, IKeepAliveStopper
     {
         private readonly ThreadSafeInstrument _instrument;
-        private readonly InstrumentOptions _instrumentOptions;
         private readonly KeepAliveTimer _keepAliveTimer;
-        private event InstrumentDisconnectDelegate InstrumentDisconnected;
+        private event InstrumentDisconnectDelegate _disconnectListeners;
 
-        public CapricornInstrumentConnectionWrapper(ThreadSafeInstrument instrument, InstrumentOptions instrumentOptions, KeepAliveTimer keepAliveTimer)
+        public CapricornInstrumentConnectionWrapper(ThreadSafeInstrument instrument, IInstrumentOptions instrumentOptions,
+            KeepAliveTimer keepAliveTimer)
         {
             _instrument = instrument;
-            _instrument.IsCapricornInstrument = true;
-            _instrumentOptions = instrumentOptions;
             _keepAliveTimer = keepAliveTimer;
-            _keepAliveTimer.SetInstrument(instrument);
-            _keepAliveTimer.InstrumentDisconnectEvent += stopped => FireDisconnected();
+            _instrument.IsCapricornInstrument = true;
+            _keepAliveTimer.SetInstrument(_instrument);
+            _keepAliveTimer.InstrumentDisconnectEvent += value => NotifyDisconnected();
         }
 
-        /// <summary>Opens the connection to the named instrument; false when it does not answer.</summary>
-        public bool Connect(string name, uint port)
+        /// <summary>
+        /// Connects to the named instrument and starts the keep-alive.
+        /// </summary>
+        public virtual bool Connect(string name, uint port)
         {
-            _keepAliveTimer.StopTimer();
-            _instrument.DestroyConnection();
             int returnCode = 0;
-            if (!_instrument.CreateXdsEthernetConnectionEx(name, port, EProtocol.AP_PROTOCOL_SNA, _instrumentOptions.GetAtsiiInst(), ref returnCode)
-                || !_instrument.Connect())
+            // No settings file is named: the instrument connection takes the instrument settings it was made with.
+            if (!_instrument.CreateXdsEthernetConnectionEx(name, port, EProtocol.AP_PROTOCOL_SNA, null, ref returnCode) ||
+                !_instrument.Connect())
             {
                 return false;
             }
@@ -47,73 +45,66 @@ namespace ATSIICore.Connection.Instrument
             return true;
         }
 
-        public void Disconnect()
+        public virtual void Disconnect()
         {
             _keepAliveTimer.StopTimer();
             _instrument.Disconnect();
         }
 
-        public bool IsConnected()
+        public virtual bool IsConnected()
         {
             return _instrument.IsConnected();
         }
 
-        public SimpleResult SendAndReceive(byte[] command, int receiveBufferLength, int timeoutMs)
+        /// <summary>
+        /// Sends a command and waits for the reply (at most receiveBufferLength bytes).
+        /// </summary>
+        public virtual SimpleResult SendAndReceive(byte[] command, int receiveBufferLength, int timeoutMs)
         {
-            var buffer = new byte[Math.Max(0, receiveBufferLength)];
-            uint received = 0;
-            uint status = 0;
-            bool success = _instrument.SendAndReceive(command, buffer, (uint)Math.Max(0, timeoutMs), ref received, ref status, true);
-            var response = new byte[received];
-            Array.Copy(buffer, response, (int)received);
-            return new SimpleResult(success, status, response);
+            var buffer = new byte[Math.Max(receiveBufferLength, 0)];
+            uint receivedBytes = 0;
+            uint statusCode = 0;
+            bool success = _instrument.SendAndReceive(command, buffer, (uint)Math.Max(timeoutMs, 0), ref receivedBytes,
+                ref statusCode, true);
+            var response = new byte[Math.Min(receivedBytes, (uint)buffer.Length)];
+            Array.Copy(buffer, response, response.Length);
+            return new SimpleResult(success, statusCode, response);
         }
 
-        /// <summary>Sends without waiting: a cancel reaches the instrument while a measurement holds the connection.</summary>
-        public void SendAsync(byte[] command)
+        /// <summary>
+        /// Sends a command without waiting for it; its reply reaches the instrument's listeners.
+        /// </summary>
+        public virtual void SendAsync(byte[] command)
         {
-            if (ATSIICore.Driver.Commands.ATSIIDriverBase.ReadCommandName(command) == CapricornCommandFactory.CancelMeasurementCommand)
-            {
-                _instrument.CancelMeasurement();
-                return;
-            }
-            ThreadPool.QueueUserWorkItem(state =>
-            {
-                try
-                {
-                    _instrument.SendAndReceiveDoNotCareAboutResponse(command, false);
-                }
-                catch (Exception ex)
-                {
-                    ATSIIScanLogger.LogException("A command sent without waiting failed.", ex);
-                }
-            });
+            ThreadPool.QueueUserWorkItem(state => _instrument.SendAndReceiveDoNotCareAboutResponse(command, true));
         }
 
-        public void AddInstrumentDisconnectListener(InstrumentDisconnectDelegate del)
+        /// <summary>
+        /// The instrument reported a communication failure: the connection is taken as lost.
+        /// </summary>
+        public virtual void OnCommunicationFailure()
         {
-            InstrumentDisconnected += del;
+            _keepAliveTimer.StopTimer();
+            _instrument.SetIsConnected(false);
+            NotifyDisconnected();
         }
 
-        public bool StopKeepAlive()
+        public virtual bool StopKeepAlive()
         {
             return _keepAliveTimer.Stop();
         }
 
-        /// <summary>The error receiver reports that the instrument can't be reached.</summary>
-        public void OnCommunicationFailure()
+        public virtual void AddInstrumentDisconnectListener(InstrumentDisconnectDelegate del)
         {
-            _keepAliveTimer.StopTimer();
-            _instrument.SetIsConnected(false);
-            FireDisconnected();
+            _disconnectListeners += del;
         }
 
-        private void FireDisconnected()
+        private void NotifyDisconnected()
         {
-            InstrumentDisconnectDelegate handler = InstrumentDisconnected;
-            if (handler != null)
+            InstrumentDisconnectDelegate listeners = _disconnectListeners;
+            if (listeners != null)
             {
-                handler();
+                listeners();
             }
         }
     }
