@@ -1,7 +1,15 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.UI.PnlPaperEditor, written from this program's calls: the editor of the paper's targets.
+using System.Collections.Generic;
+using AlraLio.ColorEnumerations;
+using ATSIICore.Targets;
+using ATSIICore.UI.Targets;
 namespace ATSIICore.UI
 {
-    public class PnlPaperEditor : System.Windows.Forms.Panel
+    public class PnlPaperEditor : TargetEditorPanel
     {
+        public void SetTargetInk(TargetPaper target, IList<DeviceMeasurementCondition> supportedMeasurementConditions)
+        {
+            ShowTarget(target, supportedMeasurementConditions);
+        }
     }
 }

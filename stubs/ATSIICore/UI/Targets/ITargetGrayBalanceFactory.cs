@@ -1,4 +1,5 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Replacement for the maker's ATSIICore.UI.Targets.ITargetGrayBalanceFactory, written from this program's calls: the factory of an editor
+// dialog, which the program's own factory implements.
 namespace ATSIICore.UI.Targets
 {
     public interface ITargetGrayBalanceFactory
