@@ -1,10 +1,8 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.BestMatch
 {
     /// <summary>
     /// The best match of one colour in one zone: its delta E, how much of the dot is paper, and
-    /// the patch values before and after. (Written by P4 for FileWriterVisitor, which writes it to
-    /// the CLC file; P8 owns this type.)
+    /// the patch values before and after. FileWriterVisitor writes it to the CLC file.
     /// </summary>
     public class BestMatchDataForZone
     {
