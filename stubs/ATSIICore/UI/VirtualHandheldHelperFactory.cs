@@ -1,7 +1,116 @@
-// P6: a replacement for the maker's type, written from this program's calls (skeleton; P6 fills it in).
+// Stand-in for the maker's ATSIICore.UI.VirtualHandheldHelperFactory (the virtual handheld), written from this
+// program's calls: F9 in a window that listens to the handheld measures the next spot scan file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using AlraLio.ColorEnumerations;
+using AlraLio.UI.Scalable.Form;
+using ATSIICore.Connection;
+using Handheld;
+
 namespace ATSIICore.UI
 {
+    /// <summary>
+    /// Lets a window measure with the virtual handheld: F9 in the window takes the next scan file
+    /// (the format of ScanFile) of the folder "handheld" in the program's scan file folder (vsf),
+    /// in name order and round again, and hands the first patch of its first strip to the
+    /// handheld device manager as one reading per measurement condition (the row's Set) in the
+    /// system's calibration space. A missing or broken file is a handheld error.
+    /// </summary>
     public class VirtualHandheldHelperFactory
     {
+        private const System.Windows.Forms.Keys MeasureKey = System.Windows.Forms.Keys.F9;
+        private const string HandheldFolder = "handheld";
+
+        private static readonly object s_lock = new object();
+        private static readonly HashSet<IKeyCallThrough> s_views = new HashSet<IKeyCallThrough>();
+        private static int s_iNextFile;
+
+        public virtual void CreateVirtualHandheldHelper(HandheldDeviceManager deviceManager, IKeyCallThrough view,
+            ICurrentSystemCalSpaceType currentSystemCalSpaceType)
+        {
+            lock (s_lock)
+            {
+                // One helper per window, however often the window starts listening.
+                if (!s_views.Add(view))
+                {
+                    return;
+                }
+            }
+            view.KeyPreview = true;
+            view.KeyDown += (sender, e) =>
+            {
+                if (e.KeyCode == MeasureKey)
+                {
+                    e.Handled = true;
+                    Measure(deviceManager, currentSystemCalSpaceType);
+                }
+            };
+        }
+
+        private static void Measure(HandheldDeviceManager deviceManager, ICurrentSystemCalSpaceType currentSystemCalSpaceType)
+        {
+            List<HandheldData> readings;
+            try
+            {
+                readings = ReadNextSpot(currentSystemCalSpaceType == null ? ECalSpaceType.XRGA : currentSystemCalSpaceType.CurrentCalSpace);
+            }
+            catch (Exception ex)
+            {
+                deviceManager.OnHandheldError(ex);
+                return;
+            }
+            deviceManager.OnHandheldMeasurement(readings);
+        }
+
+        private static List<HandheldData> ReadNextSpot(ECalSpaceType calSpaceType)
+        {
+            string folder = Path.Combine(ScanFile.ResolveFolder(ScanFile.DefaultFolder), HandheldFolder);
+            string[] files = ScanFile.ListScanFiles(folder);
+            if (files.Length == 0)
+            {
+                throw new FileNotFoundException("The virtual handheld has no scan file in " + folder);
+            }
+            string path;
+            lock (s_lock)
+            {
+                path = files[s_iNextFile % files.Length];
+                s_iNextFile++;
+            }
+
+            ScanFile scanFile = ScanFile.Load(path);
+            IList<int> strips = scanFile.GetStrips();
+            var readings = new List<HandheldData>();
+            if (strips.Count == 0)
+            {
+                throw new ScanFileException("The scan file " + path + " holds no patch.");
+            }
+            int iFirstPatch = -1;
+            foreach (ScanFilePatch patch in scanFile.GetStrip(strips[0]))
+            {
+                if (iFirstPatch == -1)
+                {
+                    iFirstPatch = patch.Patch;
+                }
+                if (patch.Patch != iFirstPatch)
+                {
+                    continue;
+                }
+                if (patch.Spectrum == null)
+                {
+                    throw new ScanFileException("The scan file " + path + " holds no spectrum for the handheld.");
+                }
+                DeviceMeasurementCondition condition = ToMeasurementCondition(patch.Set);
+                readings.Add(new HandheldData((double[])patch.Spectrum.Clone(), calSpaceType, condition, condition));
+            }
+            return readings;
+        }
+
+        private static DeviceMeasurementCondition ToMeasurementCondition(string strSet)
+        {
+            DeviceMeasurementCondition condition;
+            return Enum.TryParse(strSet, true, out condition) ? condition : DeviceMeasurementCondition.M1;
+        }
     }
 }
