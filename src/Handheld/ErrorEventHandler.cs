@@ -1,5 +1,9 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using System;
+
 namespace Handheld
 {
-    public delegate void ErrorEventHandler();
+    /// <summary>
+    /// Receives an error the handheld reported instead of a measurement.
+    /// </summary>
+    public delegate void ErrorEventHandler(Exception handheldError);
 }

@@ -1,12 +1,13 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
+using AlraLio.ColorMath;
 
 namespace Handheld
 {
     /// <summary>
-    /// One handheld reading: its reflectances, the calibration space they are in and the
-    /// measurement conditions they were read under. (Members added by P4 for
-    /// TargetColorUtility; P8 owns this type.)
+    /// One handheld reading: its reflectances, the density the device reads from them (the
+    /// device's default density status, relative to perfect white), the calibration space they
+    /// are in and the measurement conditions they were read under.
     /// </summary>
     public class HandheldData
     {
@@ -19,6 +20,10 @@ namespace Handheld
             CalSpaceType = calSpaceType;
             ColorimetricMeasurementCondition = colorimetricMeasurementCondition;
             DensitometricMeasurementCondition = densitometricMeasurementCondition;
+            if (darrRefls != null)
+            {
+                MeasuredDensity = ColorLib.ReflToDensities(darrRefls, null, EDensityStatus.DEFAULT);
+            }
         }
 
         public ECalSpaceType CalSpaceType { get; private set; }
@@ -26,6 +31,8 @@ namespace Handheld
         public DeviceMeasurementCondition ColorimetricMeasurementCondition { get; private set; }
 
         public DeviceMeasurementCondition DensitometricMeasurementCondition { get; private set; }
+
+        public DENSITYSTRUCT MeasuredDensity { get; private set; }
 
         public double[] GetReflectanceArray()
         {

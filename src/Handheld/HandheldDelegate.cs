@@ -1,5 +1,7 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace Handheld
 {
-    public delegate void HandheldDelegate();
+    /// <summary>
+    /// Receives the readings of one handheld measurement. Returns whether the listener used them.
+    /// </summary>
+    public delegate bool HandheldDelegate(EventHandheld e);
 }

@@ -1,7 +1,13 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace Handheld
 {
+    /// <summary>
+    /// Hands out the handheld device manager, so that users can be given another one.
+    /// </summary>
     public class HandheldDeviceManagerInstanceGetter
     {
+        public virtual HandheldDeviceManager GetInstance()
+        {
+            return HandheldDeviceManager.GetInstance();
+        }
     }
 }

@@ -1,7 +1,12 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace Handheld
 {
+    /// <summary>
+    /// Whether a spot measurement device (handheld) is connected, and whether it measures
+    /// density only.
+    /// </summary>
     public interface IHandheldConnectionStatus
     {
+        bool IsDeviceConnected { get; }
+        bool IsDensityOnlyDevice { get; }
     }
 }
