@@ -24,12 +24,17 @@ namespace ATSIICore.Measurement
     /// TPatchMeasuredV2 (M0, M1 and M3 spectra), the Capricorn instrument as a
     /// TCapricornPatchMeasured. The Capricorn's solid colour bar measurement answers with readings
     /// along the bar (SamplesPerPatch per patch); its paper and spot measurements read the scan
-    /// file's first patch (or the patch a PaperPatch / SpotPatch setting names).
+    /// file's first patch (or the patch a PaperPatch / SpotPatch setting names). A profile chart
+    /// ("Profile") is read row by row from the strips.
     /// </summary>
     internal partial class ScanningInstrumentStandIn
     {
         public const string ColorbarRecognitionCommand = "ColorbarRecognition";
         public const string SolidColorbarMeasurementCommand = "SolidColorbarMeasurement";
+        public const string ProfileCommand = "Profile";
+
+        /// <summary>The status of a profile scan the user cancelled (MeasureProfile reads it so).</summary>
+        private const uint ProfileCancelledStatus = 5;
 
         /// <summary>The id of the event that ends a colour bar measurement (ReceiverCBRFinished).</summary>
         public const uint CbrFinishedEventId = 1112;
@@ -50,6 +55,8 @@ namespace ATSIICore.Measurement
                     return MeasureColorbar();
                 case SolidColorbarMeasurementCommand:
                     return MeasureSolidColorbar();
+                case ProfileCommand:
+                    return MeasureProfile();
                 case CapricornCommandFactory.GetOpticsTypeCommand:
                     return InstrumentReply.Ok(new[] { (byte)(IsPolarized() ? EOpticsType.FULL : EOpticsType.ONLY_SCATTERED_LIGHT) });
                 case CapricornCommandFactory.MeasurePaperCommand:
@@ -102,6 +109,45 @@ namespace ATSIICore.Measurement
             events.Add(new UserEvent(EventFilter.USER_CBR_MEASUREMENT_COMPLETE, 0, "Colour bar tier complete", "ScanningInstrumentStandIn", 0));
             events.Add(new UserEvent(CbrFinishedEventId, 0, "Colour bar measurement finished", "ScanningInstrumentStandIn", 0));
             return InstrumentReply.Ok(new byte[0], events);
+        }
+
+        /// <summary>
+        /// A profile chart: each strip of the scan file is a row (tier) of the chart. The reply is
+        /// the tier count, then for each tier its patch count and each patch's M0, M1 and M3
+        /// spectra (31 doubles each), as the program's ProfileInputStream reads it.
+        /// </summary>
+        private InstrumentReply MeasureProfile()
+        {
+            ScanFile scan;
+            try
+            {
+                scan = LoadNextScan();
+            }
+            catch (Exception ex)
+            {
+                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+            }
+            var reply = new List<byte>();
+            IList<int> strips = scan.GetStrips();
+            reply.AddRange(BitConverter.GetBytes((uint)strips.Count));
+            foreach (int strip in strips)
+            {
+                List<IGrouping<int, ScanFilePatch>> patches = scan.GetStrip(strip).GroupBy(p => p.Patch).ToList();
+                reply.AddRange(BitConverter.GetBytes((uint)patches.Count));
+                foreach (IGrouping<int, ScanFilePatch> patch in patches)
+                {
+                    if (CancelRequested)
+                    {
+                        return new InstrumentReply(true, ProfileCancelledStatus, new byte[0], null);
+                    }
+                    Spectra spectra = Spectra.Of(patch, scan.Path);
+                    foreach (double value in spectra.M0.Concat(spectra.M1).Concat(spectra.M3))
+                    {
+                        reply.AddRange(BitConverter.GetBytes(value));
+                    }
+                }
+            }
+            return InstrumentReply.Ok(reply.ToArray());
         }
 
         /// <summary>The solid bar is read SamplesPerPatch times across each patch of the first strip.</summary>
