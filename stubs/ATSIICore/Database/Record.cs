@@ -13,10 +13,15 @@ namespace ATSIICore.Database
     /// lists of numbers are written in the invariant culture) and lists of nested records (the
     /// inks of a job, the patches of a colour bar ...). In the file:
     /// <code>&lt;Record id="7"&gt;&lt;Field name="Name"&gt;Job 7&lt;/Field&gt;&lt;List name="Inks"&gt;&lt;Record id="1"&gt;...&lt;/Record&gt;&lt;/List&gt;&lt;/Record&gt;</code>
+    /// A record keeps the time of its last change in the field "Modified" (set when a field is set
+    /// or a nested list is asked for, unless "Modified" itself is set); auto-archive goes by it.
     /// </summary>
     public class Record
     {
         internal const string RecordElement = "Record";
+
+        /// <summary>The field that holds the time of the record's last change.</summary>
+        public const string ModifiedField = "Modified";
         private const string FieldElement = "Field";
         private const string ListElement = "List";
         private static readonly CultureInfo s_invariant = CultureInfo.InvariantCulture;
@@ -31,6 +36,7 @@ namespace ATSIICore.Database
                 throw new ArgumentNullException("id");
             }
             Id = id;
+            Touch();
         }
 
         public string Id { get; private set; }
@@ -45,23 +51,38 @@ namespace ATSIICore.Database
             }
             set
             {
-                int index = IndexOfField(field);
-                if (value == null)
+                SetField(field, value);
+                if (!string.Equals(field, ModifiedField, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (index >= 0)
-                    {
-                        _fields.RemoveAt(index);
-                    }
-                }
-                else if (index >= 0)
-                {
-                    _fields[index] = new KeyValuePair<string, string>(_fields[index].Key, value);
-                }
-                else
-                {
-                    _fields.Add(new KeyValuePair<string, string>(field, value));
+                    Touch();
                 }
             }
+        }
+
+        private void SetField(string field, string value)
+        {
+            int index = IndexOfField(field);
+            if (value == null)
+            {
+                if (index >= 0)
+                {
+                    _fields.RemoveAt(index);
+                }
+            }
+            else if (index >= 0)
+            {
+                _fields[index] = new KeyValuePair<string, string>(_fields[index].Key, value);
+            }
+            else
+            {
+                _fields.Add(new KeyValuePair<string, string>(field, value));
+            }
+        }
+
+        /// <summary>Records now as the time of the last change.</summary>
+        private void Touch()
+        {
+            SetField(ModifiedField, DateTime.Now.ToString("o", s_invariant));
         }
 
         public IList<string> FieldNames
@@ -157,17 +178,23 @@ namespace ATSIICore.Database
             {
                 if (string.Equals(list.Key, name, StringComparison.OrdinalIgnoreCase))
                 {
+                    // The caller may change the list's records.
+                    Touch();
                     return list.Value;
                 }
             }
             var records = new List<Record>();
             _lists.Add(new KeyValuePair<string, List<Record>>(name, records));
+            Touch();
             return records;
         }
 
         public void RemoveList(string name)
         {
-            _lists.RemoveAll(l => string.Equals(l.Key, name, StringComparison.OrdinalIgnoreCase));
+            if (_lists.RemoveAll(l => string.Equals(l.Key, name, StringComparison.OrdinalIgnoreCase)) > 0)
+            {
+                Touch();
+            }
         }
 
         /// <summary>A deep copy, under the same id or a new one.</summary>
@@ -212,11 +239,11 @@ namespace ATSIICore.Database
                 }
                 if (child.Name.LocalName == FieldElement)
                 {
-                    record[name.Value] = child.Value;
+                    record.SetField(name.Value, child.Value);
                 }
                 else if (child.Name.LocalName == ListElement)
                 {
-                    record.GetList(name.Value).AddRange(child.Elements(RecordElement).Select(FromXml));
+                    record._lists.Add(new KeyValuePair<string, List<Record>>(name.Value, child.Elements(RecordElement).Select(FromXml).ToList()));
                 }
             }
             return record;

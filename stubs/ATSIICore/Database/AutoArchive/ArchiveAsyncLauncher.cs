@@ -57,7 +57,8 @@ namespace ATSIICore.Database.AutoArchive
                     ATSIIScanLogger.LogWarning("Auto archive skipped: the data store can't be written.");
                     return;
                 }
-                IDictionary<string, int> moved = _archiveModel.Archive(_commandBuilder.GetTableNames(), _commandBuilder.GetCutoffDate(now));
+                IDictionary<string, int> moved = _archiveModel.Archive(_commandBuilder.GetTableNames(), _commandBuilder.GetDependentTables(),
+                    _commandBuilder.GetCutoffDate(now));
                 foreach (KeyValuePair<string, int> table in moved)
                 {
                     ATSIIScanLogger.LogEvent(string.Format("Auto archive moved {0} records of {1}.", table.Value, table.Key));

@@ -13,8 +13,9 @@ namespace ATSIICore.Database.AutoArchive
     /// <summary>
     /// AutoArchive.ini, section [AutoArchive]: Enabled (default true), ArchiveAfterDays (records
     /// not changed for this many days are archived, default 365), IntervalDays (days between two
-    /// runs, default 7), Tables (comma separated, default Jobs,Sheets) and LastArchive (the date of
-    /// the last run, written by the launcher).
+    /// runs, default 7), Tables (comma separated, default Jobs), DependentTables (Table:Field, comma
+    /// separated: records of the table whose field names an archived record go with it; default
+    /// Sheets:JobID) and LastArchive (the date of the last run, written by the launcher).
     /// </summary>
     public class ArchiveCommandBuilder
     {
@@ -60,7 +61,7 @@ namespace ATSIICore.Database.AutoArchive
         public virtual IList<string> GetTableNames()
         {
             var names = new List<string>();
-            foreach (string name in GetIniFile().GetString(Section, "Tables", "Jobs,Sheets").Split(','))
+            foreach (string name in GetIniFile().GetString(Section, "Tables", "Jobs").Split(','))
             {
                 if (name.Trim().Length > 0)
                 {
@@ -68,6 +69,20 @@ namespace ATSIICore.Database.AutoArchive
                 }
             }
             return names;
+        }
+
+        public virtual IList<KeyValuePair<string, string>> GetDependentTables()
+        {
+            var dependents = new List<KeyValuePair<string, string>>();
+            foreach (string entry in GetIniFile().GetString(Section, "DependentTables", "Sheets:JobID").Split(','))
+            {
+                string[] parts = entry.Split(':');
+                if (parts.Length == 2 && parts[0].Trim().Length > 0 && parts[1].Trim().Length > 0)
+                {
+                    dependents.Add(new KeyValuePair<string, string>(parts[0].Trim(), parts[1].Trim()));
+                }
+            }
+            return dependents;
         }
 
         public virtual DateTime? GetLastArchiveDate()

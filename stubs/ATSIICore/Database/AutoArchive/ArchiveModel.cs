@@ -34,16 +34,18 @@ namespace ATSIICore.Database.AutoArchive
 
         /// <summary>
         /// Brings the store to the current version, then moves the records of the tables that were
-        /// last changed before the cutoff into their archive tables; returns how many moved per table.
+        /// last changed before the cutoff, and the records of the dependent tables (table, field
+        /// naming the record) that belong to them, into their archive tables; returns how many
+        /// moved per table.
         /// </summary>
-        public virtual IDictionary<string, int> Archive(IEnumerable<string> tableNames, DateTime cutoff)
+        public virtual IDictionary<string, int> Archive(IEnumerable<string> tableNames, IEnumerable<KeyValuePair<string, string>> dependentTables, DateTime cutoff)
         {
             if (_store == null)
             {
                 throw new InvalidOperationException("The archive model has no data store.");
             }
             _versionUpdater.UpdateVersion(_store);
-            return _dataSource.ArchiveRecordsModifiedBefore(_store, tableNames, cutoff);
+            return _dataSource.ArchiveRecordsModifiedBefore(_store, tableNames, dependentTables, cutoff);
         }
     }
 }
