@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using ATSII.ColorBars.Logic;
 using ATSII.View.JobSetup.Colorbars;
-using ColorBar.UI.ColorBarViewsControl;
+using static ColorBar.UI.ColorBarViewsControl;
 using GenericGUI;
 using AlraLio.Utility;
 using ATSIICore;
