@@ -17,5 +17,22 @@ namespace AlraLio.UI.Scalable.Control.ColorRegion
             m_iLockPatchIndex = iLockPatchIndex;
             m_emptySpace = emptySpace;
         }
+
+        /// <summary>
+        /// The measured regions moved iShift places on along the bar (back when negative), as many
+        /// as before; the places they leave hold the empty-space region. (Added by P7 for shift to
+        /// expected.)
+        /// </summary>
+        public ColorRegionWeightedObjectArrayList Shift(int iShift)
+        {
+            var source = m_measuredRegions.GetArrayList();
+            var shifted = new ColorRegionWeightedObjectArrayList();
+            for (int i = 0; i < source.Count; i++)
+            {
+                int from = i - iShift;
+                shifted.GetArrayList().Add(from >= 0 && from < source.Count ? source[from] : m_emptySpace);
+            }
+            return shifted;
+        }
     }
 }
