@@ -1,7 +1,12 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Sheets.IDeleteSheetModel, written from this program's calls.
 namespace ATSIICore.Sheets
 {
+    /// <summary>
+    /// Deletes the job's sheets. (DeleteLastSheet added by P7 for shift to expected; P3 owns this
+    /// type.)
+    /// </summary>
     public interface IDeleteSheetModel
     {
+        void DeleteLastSheet();
     }
 }
