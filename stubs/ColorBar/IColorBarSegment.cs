@@ -6,5 +6,11 @@ namespace ColorBar
     /// </summary>
     public interface IColorBarSegment
     {
+        int Count { get; }
+
+        /// <summary>The patch at a 0-based index, or null (a gap, or outside the segment).</summary>
+        Patch GetPatch(int iIndex);
+
+        double FirstPatchWidth { get; }
     }
 }

@@ -1,7 +1,19 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorRegionViewer.DoNothingColorDudFinderModel, written from this program's calls.
 namespace ColorRegionViewer
 {
-    public class DoNothingColorDudFinderModel
+    /// <summary>
+    /// The dud finder of viewers that only show a bar: it looks for none.
+    /// </summary>
+    public class DoNothingColorDudFinderModel : IDudFinderModel
     {
+        public bool FindsDuds
+        {
+            get { return false; }
+        }
+
+        public int FindNextDud(IColorRegionViewerModel model, int iMeasuredCount, int iAfterIndex)
+        {
+            return -1;
+        }
     }
 }

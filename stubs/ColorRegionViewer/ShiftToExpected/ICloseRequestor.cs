@@ -1,7 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorRegionViewer.ShiftToExpected.ICloseRequestor, written from this program's calls.
 namespace ColorRegionViewer.ShiftToExpected
 {
+    /// <summary>
+    /// What closes the view that shift to expected was done in.
+    /// </summary>
     public interface ICloseRequestor
     {
+        void RequestClose();
     }
 }

@@ -1,7 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ColorRegionViewer.ShiftToExpected.IShiftToExpectedUpdater, written from this program's calls.
 namespace ColorRegionViewer.ShiftToExpected
 {
+    /// <summary>
+    /// Told when a shift to expected was saved, so the job can reset what the shifted scan set.
+    /// </summary>
     public interface IShiftToExpectedUpdater
     {
+        void OnShiftToExpectedSaved();
     }
 }
