@@ -20,7 +20,7 @@ namespace ATSII.View.SheetInformation
     /// <summary>
     /// Summary description for FrmScanMeasurementView.
     /// </summary>
-    public class FrmScanMeasurementView : AlraLio.UI.TigerStudio.FrmTemplate, IMeasurementDiagnosticViewView
+    public class FrmScanMeasurementView : AlraLio.UI.TigerStudio.FrmTemplate, IMeasurementDiagnosticViewView, IColorRegionViewerView, IShiftToExpectedView
     {
         #region Events
         public event Action CloseViewEvent;
