@@ -1,16 +1,10 @@
-// P3: a replacement for the maker's type, written from this program's calls (skeleton; P3 fills it in).
+// Replacement for the maker's ATSIICore.Sheets.ILEDController, written from this program's calls.
 namespace ATSIICore.Sheets
 {
+    /// <summary>The instrument's status light.</summary>
     public interface ILEDController
     {
-        /// <summary>
-        /// Lights the error state of the instrument's light.
-        /// </summary>
-        void SetMeasurementErrorState();
-
-        /// <summary>
-        /// Back to the light's normal state.
-        /// </summary>
         void SetDefaultState();
+        void SetMeasurementErrorState();
     }
 }

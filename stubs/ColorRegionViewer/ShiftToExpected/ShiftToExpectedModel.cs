@@ -63,7 +63,7 @@ namespace ColorRegionViewer.ShiftToExpected
             m_iShift = iExpectedIndex - iMeasuredIndex;
             Action<ColorRegionWeightedObjectArrayList> shifted = eMeasuredShifted;
             if (shifted != null)
-                shifted(m_regionModifier.Shift(m_iShift));
+                shifted(m_regionModifier.MoveLockPatchTo(m_regionModifier.LockPatchIndex + m_iShift));
             Raise(eSavable, m_iShift != 0);
         }
 
