@@ -52,7 +52,7 @@ namespace ColorRegionViewer
         public ColorRegionWeightedObject CreateColorRegionWeightedObject(ColorData colorData, double dWidth)
         {
             Color color = colorData == null ? Color.Empty : m_colorUtility.GetDisplayColor(colorData);
-            return new ColorRegionWeightedObject(color, dWidth);
+            return new ColorRegionWeightedObject(color, dWidth, colorData);
         }
     }
 }

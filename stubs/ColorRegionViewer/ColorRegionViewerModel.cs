@@ -103,7 +103,7 @@ namespace ColorRegionViewer
         {
             var list = new ColorRegionWeightedObjectArrayList();
             foreach (ColorRegionWeightedObject region in regions)
-                list.GetArrayList().Add(region);
+                list.Add(region);
             return list;
         }
 
