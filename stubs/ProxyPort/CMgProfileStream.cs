@@ -1,7 +1,11 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ProxyPort.CMgProfileStream, written from this program's calls.
 namespace ProxyPort
 {
+    /// <summary>
+    /// An ICC profile as it is written: its description (the profileDescriptionTag).
+    /// </summary>
     public class CMgProfileStream
     {
+        public string Description { get; set; }
     }
 }

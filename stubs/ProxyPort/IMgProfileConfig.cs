@@ -1,7 +1,13 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ProxyPort.IMgProfileConfig, written from this program's calls.
 namespace ProxyPort
 {
+    /// <summary>
+    /// The viewing conditions and rendering intent a profile is made for.
+    /// </summary>
     public interface IMgProfileConfig
     {
+        mgRenderingIntent RenderingIntent { get; set; }
+        mgIlluminant Illuminant { get; set; }
+        mgObserver Observer { get; set; }
     }
 }

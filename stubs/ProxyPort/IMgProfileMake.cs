@@ -1,7 +1,13 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ProxyPort.IMgProfileMake, written from this program's calls.
 namespace ProxyPort
 {
+    /// <summary>
+    /// Builds a profile from its measured chart and writes it as an ICC file.
+    /// </summary>
     public interface IMgProfileMake
     {
+        void Build();
+
+        void SaveAs(string strPath);
     }
 }

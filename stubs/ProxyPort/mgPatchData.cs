@@ -1,7 +1,12 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's ProxyPort.mgPatchData, written from this program's calls.
 namespace ProxyPort
 {
-    public class mgPatchData
+    /// <summary>
+    /// The measured (or computed) values of one patch, and what kind they are.
+    /// </summary>
+    public struct mgPatchData
     {
+        public mgPatchType type;
+        public mgPatchValues vals;
     }
 }
