@@ -110,18 +110,18 @@ namespace ATSII.Test
       // CreateTargetInk receives.
       _targetColorUtilityStub.CreateSolidResult = targToColor;
       Expect.Call(_job.GetDefaultDeltaECalculation()).Return(EDeltaECalculation.Eab76);
-      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast)).Return(expectedResult);
+      // The requested colour's supported measurement conditions go along to CreateTargetInk.
+      var measurementConditions = new List<DeviceMeasurementCondition> { DeviceMeasurementCondition.M0 };
+      Expect.Call(targToColor.GetSupportedMeasurementConditions()).Return(measurementConditions);
+      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast, measurementConditions)).Return(expectedResult);
 
       // A matching key plus equal name and colours sends the result down the job path:
       // FillTargetFromJob on the job. Paper defaults are not used.
       Expect.Call(targetColor.NameAndColorsEqual(targToColor)).Return(true);
-      Expect.Call(targToColor.ToString()).Repeat.AtLeastOnce().Return("name");
-      Expect.Call(targToColor.ColorType).Return(EPatchType.Image);
 
       // A void call on a strict mock recorded in record mode. It becomes an expectation that
       // GetTargetInk fills the result from the job with true.
       _targetUtility.FillTargetFromJob(_job, expectedResult, true);
-      Expect.Call(_targetUtility.CreateTargetInk(targToColor, new[] { 40 }, EDeltaECalculation.Eab76, job_validPrintContrast, new List<DeviceMeasurementCondition>() { DeviceMeasurementCondition.M0 })).Return(expectedResult);
 
       PrepareToPlay();
 
@@ -168,7 +168,10 @@ namespace ATSII.Test
 
       _targetColorUtilityStub.CreateSolidResult = targToColor;
       Expect.Call(_perfectingJob.GetDefaultDeltaECalculation()).Return(EDeltaECalculation.Eab76);
-      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast)).Return(expectedResult);
+      // The requested colour's supported measurement conditions go along to CreateTargetInk.
+      var measurementConditions = new List<DeviceMeasurementCondition> { DeviceMeasurementCondition.M0 };
+      Expect.Call(targToColor.GetSupportedMeasurementConditions()).Return(measurementConditions);
+      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast, measurementConditions)).Return(expectedResult);
       // As in the non-perfecting case, a match leads to FillTargetFromJob on the perfecting job.
       Expect.Call(solidTargetColor.NameAndColorsEqual(targToColor)).Return(true);
 
@@ -213,7 +216,10 @@ namespace ATSII.Test
 
       _targetColorUtilityStub.CreateSolidResult = targToColor;
       Expect.Call(_job.GetDefaultDeltaECalculation()).Return(EDeltaECalculation.Eab76);
-      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast)).Return(expectedResult);
+      // The requested colour's supported measurement conditions go along to CreateTargetInk.
+      var measurementConditions = new List<DeviceMeasurementCondition> { DeviceMeasurementCondition.M0 };
+      Expect.Call(targToColor.GetSupportedMeasurementConditions()).Return(measurementConditions);
+      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast, measurementConditions)).Return(expectedResult);
       // The fallback reads the paper colour for side true and uses it as the base for default
       // values and tolerances.
       Expect.Call(_job.GetPaper(true)).Return(targetColor);
@@ -262,8 +268,10 @@ namespace ATSII.Test
       Expect.Call(_job.GetValidPrintContrast()).Return(job_validPrintContrast);
       Expect.Call(_job.GetDefaultDeltaECalculation()).Return(EDeltaECalculation.Eab76);
 
-      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76,
-          job_validPrintContrast)).Return(expectedResult);
+      // The requested colour's supported measurement conditions go along to CreateTargetInk.
+      var measurementConditions = new List<DeviceMeasurementCondition> { DeviceMeasurementCondition.M0 };
+      Expect.Call(targToColor.GetSupportedMeasurementConditions()).Return(measurementConditions);
+      Expect.Call(_targetUtility.CreateTargetInk(targToColor, tarTolSignature, EDeltaECalculation.Eab76, job_validPrintContrast, measurementConditions)).Return(expectedResult);
 
       // The key is found but the colours differ. That must lead to the same paper fallback as a
       // missing key, never to FillTargetFromJob.
