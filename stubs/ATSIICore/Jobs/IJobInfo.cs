@@ -7,11 +7,10 @@ namespace ATSIICore.Jobs
     /// <summary>
     /// Names, id and side standard of the loaded job, as the top bar and the job dialogs read them.
     /// </summary>
-    public interface IJobInfo
+    public interface IJobInfo : IJobInfoDB
     {
         string GetJobName();
         string GetProjectName();
-        int GetJobID();
         EStandardType CurrentSideStandardType { get; }
         ECalSpaceType GetCalibrationSpaceType();
         bool IsPolarized { get; }
