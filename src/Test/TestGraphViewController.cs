@@ -79,14 +79,14 @@ namespace ATSII.Test
             // With all attributes, a paper patch and hue error on, the full 8-entry G7 list comes
             // back unchanged.
             Assert.AreEqual(8, actual.Length);
-            Assert.AreEqual(EGraphView.TrappingMore,actual[0]);
+            Assert.AreEqual(EGraphView.TrappingMore, actual[0]);
             Assert.AreEqual(EGraphView.HueError, actual[1]);
             Assert.AreEqual(EGraphView.Grayness, actual[2]);
             Assert.AreEqual(EGraphView.DeltaE, actual[3]);
             Assert.AreEqual(EGraphView.Paper, actual[4]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[5]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[6]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[7]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
+            Assert.AreEqual(EGraphView.CTV, actual[6]);
+            Assert.AreEqual(EGraphView.DotGain, actual[7]);
         }
 
         [Test]
@@ -106,9 +106,9 @@ namespace ATSII.Test
             Assert.AreEqual(EGraphView.Grayness, actual[1]);
             Assert.AreEqual(EGraphView.DeltaE, actual[2]);
             Assert.AreEqual(EGraphView.Paper, actual[3]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[4]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[6]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[4]);
+            Assert.AreEqual(EGraphView.CTV, actual[5]);
+            Assert.AreEqual(EGraphView.DotGain, actual[6]);
         }
 
         [Test]
@@ -128,21 +128,21 @@ namespace ATSII.Test
             Assert.AreEqual(EGraphView.HueError, actual[1]);
             Assert.AreEqual(EGraphView.Grayness, actual[2]);
             Assert.AreEqual(EGraphView.DeltaE, actual[3]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[4]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[6]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[4]);
+            Assert.AreEqual(EGraphView.CTV, actual[5]);
+            Assert.AreEqual(EGraphView.DotGain, actual[6]);
         }
 
         [Test]
         public void TestJobLoadedEventG7JobSomeAttributesFiltered()
         {
-            // This subset drops TrappingMore, GrayBalance and BestMatch from the G7 list and keeps
+            // This subset drops TrappingMore, CTV and DotGain from the G7 list and keeps
             // the other 5.
             EAttributeType[] attributeTypes =
             {
                 EAttributeType.AT_LIGHTNESS, EAttributeType.AT_TINT_RATIO, EAttributeType.AT_COLORNESS,
-                EAttributeType.AT_HUE, EAttributeType.AT_L_STAR, EAttributeType.AT_DENSITY_CYAN,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_BLACKNESS, EAttributeType.AT_LUMINANCE
+                EAttributeType.HueError, EAttributeType.Grayness, AttributeTracker.GetAttributeTypeForDeltaECalculation(EDeltaECalculation.DELTA_E_00),
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.PrintContrast
             };
             Expect_Constructor();
             Expect_UpdateGraphViews(1111, EStandardType.ST_TYPE_G7_4COLOR, attributeTypes, true, true);
@@ -166,8 +166,8 @@ namespace ATSII.Test
             EAttributeType[] attributeTypes =
             {
                 EAttributeType.AT_LIGHTNESS, EAttributeType.AT_TINT_RATIO, EAttributeType.AT_COLORNESS,
-                EAttributeType.AT_HUE, EAttributeType.AT_L_STAR, EAttributeType.AT_DENSITY_CYAN,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_BLACKNESS, EAttributeType.AT_LUMINANCE
+                EAttributeType.HueError, EAttributeType.Grayness, AttributeTracker.GetAttributeTypeForDeltaECalculation(EDeltaECalculation.DELTA_E_00),
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.PrintContrast
             };
             Expect_Constructor();
             Expect_UpdateGraphViews(1111, EStandardType.ST_TYPE_G7_4COLOR, attributeTypes, true, false);
@@ -191,8 +191,8 @@ namespace ATSII.Test
             EAttributeType[] attributeTypes =
             {
                 EAttributeType.AT_LIGHTNESS, EAttributeType.AT_TINT_RATIO, EAttributeType.AT_COLORNESS,
-                EAttributeType.AT_HUE, EAttributeType.AT_L_STAR, EAttributeType.AT_DENSITY_CYAN,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_BLACKNESS, EAttributeType.AT_LUMINANCE
+                EAttributeType.HueError, EAttributeType.Grayness, AttributeTracker.GetAttributeTypeForDeltaECalculation(EDeltaECalculation.DELTA_E_00),
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.PrintContrast
             };
             Expect_Constructor();
             Expect_UpdateGraphViews(1111, EStandardType.ST_TYPE_G7_4COLOR, attributeTypes, false, true);
@@ -223,13 +223,13 @@ namespace ATSII.Test
             var actual = instance.MoreViewCollection;
             // The basic standard gives the 7-entry default list with every input present.
             Assert.AreEqual(7, actual.Length);
-            Assert.AreEqual(EGraphView.HueError,actual[0]);
-            Assert.AreEqual(EGraphView.Grayness, actual[1]);
-            Assert.AreEqual(EGraphView.DeltaE, actual[2]);
-            Assert.AreEqual(EGraphView.Paper, actual[3]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[4]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[6]);
+            Assert.AreEqual(EGraphView.BestMatch, actual[0]);
+            Assert.AreEqual(EGraphView.HueError, actual[1]);
+            Assert.AreEqual(EGraphView.Grayness, actual[2]);
+            Assert.AreEqual(EGraphView.DeltaE, actual[3]);
+            Assert.AreEqual(EGraphView.Paper, actual[4]);
+            Assert.AreEqual(EGraphView.GrayBalance, actual[5]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[6]);
         }
 
         [Test]
@@ -244,12 +244,12 @@ namespace ATSII.Test
             jobLoadedEventRaiser.Raise();
             var actual = instance.MoreViewCollection;
             Assert.AreEqual(6, actual.Length);
-            Assert.AreEqual(EGraphView.Grayness, actual[0]);
-            Assert.AreEqual(EGraphView.DeltaE, actual[1]);
-            Assert.AreEqual(EGraphView.Paper, actual[2]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[3]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[4]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[5]);
+            Assert.AreEqual(EGraphView.BestMatch, actual[0]);
+            Assert.AreEqual(EGraphView.Grayness, actual[1]);
+            Assert.AreEqual(EGraphView.DeltaE, actual[2]);
+            Assert.AreEqual(EGraphView.Paper, actual[3]);
+            Assert.AreEqual(EGraphView.GrayBalance, actual[4]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
         }
 
         [Test]
@@ -264,12 +264,12 @@ namespace ATSII.Test
             jobLoadedEventRaiser.Raise();
             var actual = instance.MoreViewCollection;
             Assert.AreEqual(6, actual.Length);
-            Assert.AreEqual(EGraphView.HueError, actual[0]);
-            Assert.AreEqual(EGraphView.Grayness, actual[1]);
-            Assert.AreEqual(EGraphView.DeltaE, actual[2]);
-            Assert.AreEqual(EGraphView.GrayBalance, actual[3]);
-            Assert.AreEqual(EGraphView.PrintContrast, actual[4]);
-            Assert.AreEqual(EGraphView.BestMatch, actual[5]);
+            Assert.AreEqual(EGraphView.BestMatch, actual[0]);
+            Assert.AreEqual(EGraphView.HueError, actual[1]);
+            Assert.AreEqual(EGraphView.Grayness, actual[2]);
+            Assert.AreEqual(EGraphView.DeltaE, actual[3]);
+            Assert.AreEqual(EGraphView.GrayBalance, actual[4]);
+            Assert.AreEqual(EGraphView.PrintContrast, actual[5]);
         }
 
         [Test]
@@ -279,8 +279,8 @@ namespace ATSII.Test
             // stays because colorness is among the stubbed paper attributes.
             EAttributeType[] attributeTypes =
             {
-                EAttributeType.AT_COLORNESS, EAttributeType.AT_HUE,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_DENSITY_CYAN
+                EAttributeType.AT_COLORNESS, EAttributeType.HueError,
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.Grayness
             };
             
             Expect_Constructor();
@@ -302,8 +302,8 @@ namespace ATSII.Test
         {
             EAttributeType[] attributeTypes =
             {
-                EAttributeType.AT_COLORNESS, EAttributeType.AT_HUE,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_DENSITY_CYAN
+                EAttributeType.AT_COLORNESS, EAttributeType.HueError,
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.Grayness
             };
             Expect_Constructor();
             Expect_UpdateGraphViews(5678, EStandardType.ST_TYPE_BASIC, attributeTypes, true, false);
@@ -324,8 +324,8 @@ namespace ATSII.Test
         {
             EAttributeType[] attributeTypes =
             {
-                EAttributeType.AT_COLORNESS, EAttributeType.AT_HUE,
-                EAttributeType.AT_DENSITY_WHITE, EAttributeType.AT_DENSITY_CYAN
+                EAttributeType.AT_COLORNESS, EAttributeType.HueError,
+                EAttributeType.AT_DENSITY_WHITE, EAttributeType.Grayness
             };
             Expect_Constructor();
             Expect_UpdateGraphViews(5678, EStandardType.ST_TYPE_BASIC, attributeTypes, false, true);
@@ -412,13 +412,8 @@ namespace ATSII.Test
 
         private void InitializeAllEAttributeTypeArray()
         {
-            // Fills the array with the first 28 enum values, 0 to 27, which must cover every
-            // attribute any view checks.
-            allAttributeTypes = new EAttributeType[28];
-            for (var i = 0; i < allAttributeTypes.Length; i++)
-            {
-                allAttributeTypes[i] = (EAttributeType) i;                
-            }
+            // Every attribute type, so every attribute any view checks is there.
+            allAttributeTypes = (EAttributeType[])System.Enum.GetValues(typeof(EAttributeType));
         }
 
         private void CreateInstance()
@@ -439,14 +434,14 @@ namespace ATSII.Test
         private readonly EGraphView[] g7MoreList = 
             new[] {
             EGraphView.TrappingMore, EGraphView.HueError, EGraphView.Grayness, EGraphView.DeltaE,
-            EGraphView.Paper, EGraphView.GrayBalance, EGraphView.PrintContrast, EGraphView.BestMatch };
+            EGraphView.Paper, EGraphView.PrintContrast, EGraphView.CTV, EGraphView.DotGain };
 
         /// <summary>
-        /// Same as g7MoreList without TrappingMore: 7 entries against 8.
+        /// The default list: BestMatch first, no TrappingMore; 7 entries against 8.
         /// </summary>
         private readonly EGraphView[] defaultMoreList =
             new[] {
-            EGraphView.HueError, EGraphView.Grayness, EGraphView.DeltaE, EGraphView.Paper,
-            EGraphView.GrayBalance, EGraphView.PrintContrast, EGraphView.BestMatch };
+            EGraphView.BestMatch, EGraphView.HueError, EGraphView.Grayness, EGraphView.DeltaE, EGraphView.Paper,
+            EGraphView.GrayBalance, EGraphView.PrintContrast };
     }
 }
