@@ -11,6 +11,13 @@ namespace ATSII.InkWells.Test
 		private InkWellsSelectionModel target;
 		private EventCatcher           selectionCatcher;
 
+		[SetUp]
+		public void Setup()
+		{
+			target = new InkWellsSelectionModel();
+			selectionCatcher = EventCatcher.StartMonitoring(target, "SelectionChanged");
+		}
+
 		[TearDown]
 		public void Teardown()
 		{

@@ -30,7 +30,11 @@ namespace ATSII.Measurement.CustomChart
             // be simulated.
             _instrumentDisconnectRaiser = ExpectInternalListener(delegate { _instrumentDisconnectMock.AddInstrumentDisconnectListener(null); });
             
-            StoreConstructor(() => _model = new CustomChartOperationsAvailabilityModel(_targetList, _instrumentDisconnectMock));
+            StoreConstructor(() =>
+            {
+                _model = new CustomChartOperationsAvailabilityModel(_targetList, _instrumentDisconnectMock);
+                _availabilityCatcher = EventCatcher.StartMonitoring(_model, "UpdateAvailability");
+            });
         }
 
         [TearDown]
