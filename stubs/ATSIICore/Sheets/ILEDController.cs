@@ -4,13 +4,13 @@ namespace ATSIICore.Sheets
     public interface ILEDController
     {
         /// <summary>
-        /// Lights the error state of the instrument's light.
+        /// Lights the error state of the instrument's light; true when the light took it.
         /// </summary>
-        void SetMeasurementErrorState();
+        bool SetMeasurementErrorState();
 
         /// <summary>
-        /// Back to the light's normal state.
+        /// Back to the light's normal state; true when the light took it.
         /// </summary>
-        void SetDefaultState();
+        bool SetDefaultState();
     }
 }
