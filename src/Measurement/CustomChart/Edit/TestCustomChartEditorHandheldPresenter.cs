@@ -11,21 +11,26 @@ namespace ATSII.Measurement.CustomChart.Edit
   {
     private ICustomChartEditorHandheldModel model;
     private ICustomChartEditorHandheldView view;
+    private GenericGUI.IErrorShower shower;
     private IEventRaiser updateDensitiesRaiser;
 
     protected override void SetupImpl()
     {
       model = Mocks.CreateMock<ICustomChartEditorHandheldModel>();
       view = Mocks.CreateMock<ICustomChartEditorHandheldView>();
+      shower = Mocks.CreateMock<GenericGUI.IErrorShower>();
 
       // Subscribing a null handler while recording lets Rhino capture the event, and the next line
       // takes a raiser for it so a test can fire it.
       model.UpdateDensities += null;
       updateDensitiesRaiser = LastCall.IgnoreArguments().GetEventRaiser();
+      // The presenter also listens for handheld errors, which it shows through the shower.
+      model.HandheldError += null;
+      LastCall.IgnoreArguments();
       
       // The presenter is built only when the test replays, so expectations recorded in a test
       // apply to the constructor's calls too.
-      StoreConstructor(() => new CustomChartEditorHandlheldPresenter(model, view));
+      StoreConstructor(() => new CustomChartEditorHandlheldPresenter(model, view, shower));
     }
 
       [Test]
