@@ -36,12 +36,15 @@ namespace ATSII.Measurement.CustomChart.Edit
             calculator = Mocks.CreateMock<IProfileTargetCalculator>();
             // The target is created inside the stored constructor, so it is only assigned once
             // replay starts.
-            StoreConstructor(() => target = new CustomChartEditorValidatorModel(chartList, resources, fileValidator, shower, calculator));
+            StoreConstructor(() =>
+            {
+                target = new CustomChartEditorValidatorModel(chartList, fileValidator, calculator, shower, resources);
+                validationFailedCatcher = EventCatcher.StartMonitoring(target, "NameValidationFailed");
+            });
         }
 
         /// <summary>
-        /// No test subscribes the catcher, so it stays null; the count checks rely on how
-        /// AssertEventCount treats a null catcher.
+        /// No validation failure may be left uncounted.
         /// </summary>
         [TearDown]
         public void TearDown()
