@@ -1,5 +1,6 @@
 using ATSII.BottomToolBar.Data;
 using ATSIICore.Sheets;
+using ATSIICore.Util;
 using GenericGUI;
 using NUnit.Framework;
 using Rhino.Mocks;
@@ -21,6 +22,8 @@ namespace ATSII.ScannedSheetInfo
         IScannedSheetInfoModel modelMock;
         ISettableOKSheetModel settableOKSheetModelMock;
         Shower showerMock;
+        IPressToolOptions pressToolOptionsMock;
+        readonly string m_barcode = "";
         public IScannedSheetInfoUI viewMock;
         public int m_iSheetNumber = 55;
         public DateTime m_creationTime = new DateTime(2000, 1, 1, 1, 1, 1, DateTimeKind.Unspecified);
@@ -40,6 +43,7 @@ namespace ATSII.ScannedSheetInfo
             modelMock = mocks.CreateMock<IScannedSheetInfoModel>();
             showerMock = mocks.CreateMock<Shower>();
             viewMock = mocks.CreateMock<IScannedSheetInfoUI>();
+            pressToolOptionsMock = mocks.CreateMock<IPressToolOptions>();
         }
 
         [Test]
@@ -93,7 +97,7 @@ namespace ATSII.ScannedSheetInfo
             // No expectations are recorded, so the constructor must throw before touching any
             // mock. Any mock call would fail as unexpected.
             PrepareToPlay();
-            new ScannedSheetInfoController(null, modelMock, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock);
+            new ScannedSheetInfoController(null, modelMock, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock, pressToolOptionsMock, m_barcode);
         }
 
         [Test]
@@ -101,7 +105,7 @@ namespace ATSII.ScannedSheetInfo
         public void testConstructor_NullModel()
         {
             PrepareToPlay();
-            new ScannedSheetInfoController(viewMock, null, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock);
+            new ScannedSheetInfoController(viewMock, null, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock, pressToolOptionsMock, m_barcode);
         }
 
         [Test]
@@ -109,7 +113,7 @@ namespace ATSII.ScannedSheetInfo
         public void testConstructor_NullShower()
         {
             PrepareToPlay();
-            new ScannedSheetInfoController(viewMock, modelMock, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, null, settableOKSheetModelMock);
+            new ScannedSheetInfoController(viewMock, modelMock, m_eSheetState, m_iSheetNumber, m_creationTime, m_sheetMemo, null, settableOKSheetModelMock, pressToolOptionsMock, m_barcode);
         }
 
         [Test]
@@ -358,7 +362,7 @@ namespace ATSII.ScannedSheetInfo
             // The instance is always built after PrepareToPlay, so the subscriptions and view
             // setup done by the constructor are checked against expect_Constructor.
             m_instance = new ScannedSheetInfoController(viewMock, modelMock, sheetState,
-                m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock);
+                m_iSheetNumber, m_creationTime, m_sheetMemo, showerMock, settableOKSheetModelMock, pressToolOptionsMock, m_barcode);
         }
 
         private void PrepareToPlay()
@@ -378,16 +382,16 @@ namespace ATSII.ScannedSheetInfo
             // Subscribing with null in record mode records an expected subscription.
             // IgnoreArguments lets the controller's real handler match it, and GetEventRaiser
             // keeps a handle so a test can fire the event later.
-            viewMock.eSaveResultsEvent += null;
+            viewMock.SaveResultsEvent += null;
             viewSaveResultsEventListener = LastCall.IgnoreArguments().GetEventRaiser();
 
-            viewMock.eViewScannedColorBarEvent += null;
+            viewMock.ViewScannedColorBarEvent += null;
             viewViewScannedColorBarEventListener = LastCall.IgnoreArguments().GetEventRaiser();
 
-            viewMock.eSheetStatusSelectedEvent += null;
+            viewMock.SheetStatusSelectedEvent += null;
             viewSheetStatusSelectedEventListener = LastCall.IgnoreArguments().GetEventRaiser();
 
-            viewMock.eViewMemoTextModifiedEvent += null;
+            viewMock.ViewMemoTextModifiedEvent += null;
             viewMemoTextModifiedEventListener = LastCall.IgnoreArguments().GetEventRaiser();
 
             modelMock.eCloseRequest += null;
@@ -416,6 +420,14 @@ namespace ATSII.ScannedSheetInfo
             // The view is seeded with m_sheetMemo. Later tests compare the memo read back from the
             // view against this same value to decide whether Save stays disabled.
             viewMock.SheetMemo = m_sheetMemo;
+
+            viewMock.Barcode = m_barcode;
+            Expect.Call(modelMock.CanUserSetMakeReadyMode()).Return(false);
+            viewMock.MakeReadyButtonEnabled = false;
+            // Neither delete option is disabled, so the sheet can be deleted.
+            Expect.Call(pressToolOptionsMock.DisableDeleteBarcodedSheets).Return(false);
+            Expect.Call(pressToolOptionsMock.DisableDeleteSheetButton).Return(false);
+            viewMock.DeleteSheetVisible = true;
         }
 
         [TearDown]
