@@ -45,5 +45,11 @@ namespace AlraLio.Utility
             }
             return catcher.Count;
         }
+
+        /// <summary>The strings given, as an array.</summary>
+        public static string[] SArray(params string[] values)
+        {
+            return values;
+        }
     }
 }
