@@ -7,6 +7,7 @@ using AlraLio.Utility.Application;
 using AlraLio.Utility.IniFile;
 using AlraLio.XdsIII;
 using ATSII.Measurement;
+using ATSIICore.Database;
 using ATSIICore.UI;
 using ATSIICore.Util;
 using GenericGUI;
@@ -14,7 +15,8 @@ using GenericGUI;
 namespace ATSIICore
 {
     /// <summary>
-    /// Loads what the application needs before its main window (the settings folder), shows the
+    /// Loads what the application needs before its main window (the settings folder and the data
+    /// store in the data folder), shows the
     /// progress on the splash screen, owns the window and the shower that error pop-ups are
     /// shown with, and asks the XRGA question. It checks no licence: Load fails only when its own
     /// loading fails.
@@ -28,7 +30,7 @@ namespace ATSIICore
         private readonly ATS2IniFile m_ats2IniFile;
         private readonly FileLocationHelper m_fileLocationHelper;
         private Form m_appWindow;
-        private Shower m_shower;
+        private ShowerWaitDialog m_shower;
 
         public ApplicationLoader(string strAppInstanceName, INIFileFactory iniFileFactory, ATS2IniFile ats2IniFile,
                                  FileLocationHelper fileLocationHelper)
@@ -44,22 +46,28 @@ namespace ATSIICore
             get { return m_appWindow; }
         }
 
-        public Shower Shower
+        /// <summary>Shows messages and the wait (hourglass) dialog over the application window.</summary>
+        public ShowerWaitDialog Shower
         {
             get
             {
                 if (m_shower == null)
                 {
-                    m_shower = new Shower(m_appWindow);
+                    m_shower = new ShowerWaitDialog(m_appWindow);
                 }
                 return m_shower;
             }
         }
 
+        Shower IShowerHolder.Shower
+        {
+            get { return Shower; }
+        }
+
         public void SetForm(Form appWindow)
         {
             m_appWindow = appWindow;
-            m_shower = new Shower(appWindow);
+            m_shower = new ShowerWaitDialog(appWindow);
         }
 
         /// <summary>
@@ -78,6 +86,8 @@ namespace ATSIICore
                 }
                 // Reading one key proves the settings file can be read.
                 m_ats2IniFile.GetDisplayPrecision();
+                // The data sources keep their tables in the data folder.
+                DataStore.Current = new DataStore(m_fileLocationHelper.GetDataDirectory());
                 return true;
             }
             catch (Exception ex)
@@ -109,7 +119,7 @@ namespace ATSIICore
             {
                 return true;
             }
-            string strMessage = ResourceBundlePressTool.GetResourceBundlePressTool().GetString(
+            string strMessage = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool().GetString(
                 "This version measures in the XRGA calibration standard. Measurements will be compared with targets in XRGA. Do you want to continue?");
             DialogResult result = MessageBox.Show(m_appWindow, strMessage, m_strAppInstanceName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result != DialogResult.Yes)
