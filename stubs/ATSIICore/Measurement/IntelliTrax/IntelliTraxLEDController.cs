@@ -7,12 +7,16 @@ namespace ATSIICore.Measurement.IntelliTrax
 {
     public class IntelliTraxLEDController : ILEDController
     {
-        public void SetDefaultState()
+        /// <summary>The instrument keeps its light itself, so the state is as asked.</summary>
+        public bool SetDefaultState()
         {
+            return true;
         }
 
-        public void SetMeasurementErrorState()
+        /// <summary>The instrument keeps its light itself, so the state is as asked.</summary>
+        public bool SetMeasurementErrorState()
         {
+            return true;
         }
     }
 }
