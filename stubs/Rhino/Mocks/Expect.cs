@@ -9,7 +9,7 @@ namespace Rhino.Mocks
         /// <summary>Expect.Call(mock.Method(args)): the argument is the recorded call itself.</summary>
         public static IMethodOptions<T> Call<T>(T ignored)
         {
-            return new MethodOptions<T>(MockRepository.LastExpectation);
+            return new MethodOptions<T>(MockRepository.TakeLastExpectation());
         }
     }
 }

@@ -22,6 +22,7 @@ namespace Rhino.Mocks
         private static readonly ConditionalWeakTable<object, MockState> s_mocks = new ConditionalWeakTable<object, MockState>();
         private static readonly object s_lastLock = new object();
         private static Expectation s_lastExpectation;
+        private static bool s_lastTaken;
 
         private readonly object m_sync = new object();
         private readonly List<MockState> m_mocks = new List<MockState>();
@@ -124,6 +125,24 @@ namespace Rhino.Mocks
             }
         }
 
+        /// <summary>
+        /// The call just recorded, for Expect.Call and SetupResult.For, which take it once: a second
+        /// use means the call in between reached no mock (a member that is not virtual).
+        /// </summary>
+        internal static Expectation TakeLastExpectation()
+        {
+            lock (s_lastLock)
+            {
+                Expectation expectation = s_lastExpectation;
+                if (expectation == null || s_lastTaken)
+                    throw new InvalidOperationException("Invalid call, the last call has been used or no call has been made " +
+                        "(make sure that you are calling a virtual (C#) / Overridable (VB) method)." +
+                        (expectation == null ? "" : " The last call recorded was " + expectation.Describe()));
+                s_lastTaken = true;
+                return expectation;
+            }
+        }
+
         internal static MockState StateOf(object mockedInstance)
         {
             MockState state;
@@ -205,7 +224,10 @@ namespace Rhino.Mocks
                         m_items.Add(expectation);
                     mock.LastExpectation = expectation;
                     lock (s_lastLock)
+                    {
                         s_lastExpectation = expectation;
+                        s_lastTaken = false;
+                    }
                     return Expectation.DefaultOf(method.ReturnType);
                 }
                 matched = FindMatch(mock, method, args, ref violation);

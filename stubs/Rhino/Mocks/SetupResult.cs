@@ -8,7 +8,7 @@ namespace Rhino.Mocks
     {
         public static IMethodOptions<T> For<T>(T ignored)
         {
-            MethodOptions<T> options = new MethodOptions<T>(MockRepository.LastExpectation);
+            MethodOptions<T> options = new MethodOptions<T>(MockRepository.TakeLastExpectation());
             options.SetRepeat(0, Expectation.Unlimited);
             return options;
         }
