@@ -118,7 +118,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The whole measured colour bar, one segment per tier, its patches in zone order.</summary>
-        public MeasuredColorBarSegment[] GetAllZones()
+        public virtual MeasuredColorBarSegment[] GetAllZones()
         {
             int iTiers = 0;
             foreach (MeasuredColorBarSegment[] segments in m_zones.Values)
