@@ -65,6 +65,9 @@ namespace ATSII.Measurement.AlignmentDetection.Test
             
             Expect.Call(sheetsControllerMock.GetCurrentElement()).Return(sheetMock);
             Expect.Call(sheetMock.GetAllZones()).Return(colorbarSegments);
+            // The zone is sorted by patch number first; the order is not checked here.
+            colorbarSegmentMock.Sort(null);
+            LastCall.IgnoreArguments();
             // A zone with zero patches returns Ok before duds or the allowed percentage are read.
             Expect.Call(colorbarSegmentMock.Count).Return(0);
             
@@ -81,6 +84,9 @@ namespace ATSII.Measurement.AlignmentDetection.Test
             
             Expect.Call(sheetsControllerMock.GetCurrentElement()).Return(sheetMock);
             Expect.Call(sheetMock.GetAllZones()).Return(colorbarSegments);
+            // The zone is sorted by patch number first; the order is not checked here.
+            colorbarSegmentMock.Sort(null);
+            LastCall.IgnoreArguments();
             Expect.Call(colorbarSegmentMock.Count).Return(50);
             Expect.Call(colorbarSegmentMock.GetNumberOfDuds()).Return(0);
             // 0.5 allows up to half of the 50 patches, i.e. 25 duds.
@@ -99,6 +105,9 @@ namespace ATSII.Measurement.AlignmentDetection.Test
             
             Expect.Call(sheetsControllerMock.GetCurrentElement()).Return(sheetMock);
             Expect.Call(sheetMock.GetAllZones()).Return(colorbarSegments);
+            // The zone is sorted by patch number first; the order is not checked here.
+            colorbarSegmentMock.Sort(null);
+            LastCall.IgnoreArguments();
             Expect.Call(colorbarSegmentMock.Count).Return(50);
             Expect.Call(colorbarSegmentMock.GetNumberOfDuds()).Return(5);
             // 5 duds out of 50 is 10%, under the 50% limit, so the result stays Ok.
@@ -117,6 +126,9 @@ namespace ATSII.Measurement.AlignmentDetection.Test
             
             Expect.Call(sheetsControllerMock.GetCurrentElement()).Return(sheetMock);
             Expect.Call(sheetMock.GetAllZones()).Return(colorbarSegments);
+            // The zone is sorted by patch number first; the order is not checked here.
+            colorbarSegmentMock.Sort(null);
+            LastCall.IgnoreArguments();
             Expect.Call(colorbarSegmentMock.Count).Return(50);
             // 26 of 50 is 52%, just over the 50% limit; this is the smallest dud count at this
             // size that trips TooManyDuds.
