@@ -31,6 +31,14 @@ namespace Rhino.Mocks
         private readonly List<string> m_violations = new List<string>();
         private OrderedGroup m_currentGroup;
 
+        public MockRepository()
+        {
+            // A new repository starts with nothing recorded: a call recorded by an earlier one is
+            // no last call here.
+            lock (s_lastLock)
+                s_lastExpectation = null;
+        }
+
         public T CreateMock<T>(params object[] argumentsForConstructor) where T : class
         {
             return (T)Create(typeof(T), argumentsForConstructor, false);
