@@ -91,7 +91,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The first zone with a measured patch, or -1.</summary>
-        public int GetMinPrintedZone()
+        public virtual int GetMinPrintedZone()
         {
             foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in m_zones)
             {
@@ -104,7 +104,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The last zone with a measured patch, or -1.</summary>
-        public int GetMaxPrintedZone()
+        public virtual int GetMaxPrintedZone()
         {
             int iMax = -1;
             foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in m_zones)
