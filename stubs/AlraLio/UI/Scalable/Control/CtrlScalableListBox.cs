@@ -121,7 +121,8 @@ namespace AlraLio.UI.Scalable.Control
 
         #region Items
 
-        public void AddItem(object item, EListBoxItemType itemType)
+        /// <summary>Adds an item, shown as its text on one line unless the type says otherwise.</summary>
+        public void AddItem(object item, EListBoxItemType itemType = EListBoxItemType.SingleLine)
         {
             m_itemTypes.Add(itemType);
             m_list.Items.Add(item);
@@ -207,6 +208,15 @@ namespace AlraLio.UI.Scalable.Control
         }
 
         #endregion
+
+        /// <summary>Sizes the list box from its design size; its parts are laid out again.</summary>
+        public override void Scale()
+        {
+            ControlScaler.ScaleBounds(this);
+            m_lblTitle.Font = ScalableFontFactory.CreateFont(EFontType.Regular, EFontSize.Medium, EFontStyle.Bold);
+            m_list.Font = ScalableFontFactory.CreateFont(EFontType.Regular, EFontSize.Medium, EFontStyle.Regular);
+            LayoutParts();
+        }
 
         protected override void OnResize(EventArgs e)
         {
