@@ -1,18 +1,35 @@
 // Replacement for the maker's ATSIICore.OutputGenerator.MeasurementZoneValidator, written from this program's calls.
+using ATSIICore.Measurement.ZoneControl.ZonePositionHandler;
 using ATSIICore.Sheets;
 
 namespace ATSIICore.OutputGenerator
 {
     /// <summary>
-    /// Keeps the range of zones the last measurement found printed (-1, -1 when none is known):
-    /// from each measurement as it completes, or from the sheet shown.
+    /// Checks that a measurement finds the same printed zones as the sheets before it. The zones
+    /// to compare with come from the last sheet of the side (-1, -1: none known yet, then the
+    /// first measurement sets them). A measurement whose printed zones differ is reported to the
+    /// zone error handler (the colour bar may have been scanned shifted) and does not become the
+    /// reference.
     /// </summary>
     public class MeasurementZoneValidator
     {
         private readonly object _lock = new object();
+        private readonly MeasuredZoneErrorHandler _zoneErrorHandler;
         private IJobSheetInfo _jobSheetInfo;
         private int _minPrintedZone = -1;
         private int _maxPrintedZone = -1;
+
+        public MeasurementZoneValidator(MeasuredZoneErrorHandler zoneErrorHandler)
+        {
+            _zoneErrorHandler = zoneErrorHandler;
+        }
+
+        /// <summary>
+        /// For mocks only: a validator that reports to no handler.
+        /// </summary>
+        protected MeasurementZoneValidator()
+        {
+        }
 
         public virtual void SetJobSheetInfo(IJobSheetInfo jobSheetInfo)
         {
@@ -20,13 +37,33 @@ namespace ATSIICore.OutputGenerator
         }
 
         /// <summary>
-        /// Takes the printed zones of a measurement just completed.
+        /// The printed zones of a measurement just completed.
         /// </summary>
         public virtual void OnNewMeasurementPrintedZones(int iMinPrintedZone, int iMaxPrintedZone)
         {
-            ReInitPrintedZones(iMinPrintedZone, iMaxPrintedZone);
+            int referenceMin;
+            int referenceMax;
+            lock (_lock)
+            {
+                referenceMin = _minPrintedZone;
+                referenceMax = _maxPrintedZone;
+                bool known = referenceMin >= 0 && referenceMax >= 0;
+                if (!known || (referenceMin == iMinPrintedZone && referenceMax == iMaxPrintedZone))
+                {
+                    _minPrintedZone = iMinPrintedZone;
+                    _maxPrintedZone = iMaxPrintedZone;
+                    return;
+                }
+            }
+            if (_zoneErrorHandler != null)
+            {
+                _zoneErrorHandler.SetWarning(referenceMin, referenceMax, iMinPrintedZone, iMaxPrintedZone);
+            }
         }
 
+        /// <summary>
+        /// The printed zones to compare the next measurement with (-1, -1: none).
+        /// </summary>
         public virtual void ReInitPrintedZones(int iMinPrintedZone, int iMaxPrintedZone)
         {
             lock (_lock)
@@ -37,7 +74,8 @@ namespace ATSIICore.OutputGenerator
         }
 
         /// <summary>
-        /// Takes the printed zones of the sheet the job shows now (none when no sheet is shown).
+        /// Compares the next measurement with the sheet the job shows now (none when no sheet is
+        /// shown).
         /// </summary>
         public virtual void ReInitPrintedZones()
         {
