@@ -18,11 +18,11 @@ namespace ATSIICore.OutputGenerator
     /// change, measurement). Each write adds a block to the side's file; the first write after the
     /// side was reset starts the file anew. The file is
     /// "&lt;TVF folder&gt;/&lt;project&gt;_&lt;job&gt;_Front.tvf" (or _Back); the folder is
-    /// [Post Scan Files] TVFPath of ATS2.ini, else "TVF" beside the program.
+    /// [Post Scan] TVFPath of ATS2.ini, else "TVF" beside the program.
     /// </summary>
     public class TVFFileHandler : ITVFFileHandlerReset
     {
-        private const string PostScanFiles = "Post Scan Files";
+        private const string PostScan = "Post Scan";
         private const string TVFPathKey = "TVFPath";
         private const string DefaultFolder = "TVF";
 
@@ -181,7 +181,7 @@ namespace ATSIICore.OutputGenerator
             ATS2IniFile ats2IniFile = ATSIIAppsHelper.GetATS2IniFile();
             if (ats2IniFile != null)
             {
-                folder = ats2IniFile.INIReader.GetString(PostScanFiles, TVFPathKey, null);
+                folder = ats2IniFile.INIReader.GetString(PostScan, TVFPathKey, null);
             }
             if (string.IsNullOrEmpty(folder))
             {
