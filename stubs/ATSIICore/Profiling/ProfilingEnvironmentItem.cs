@@ -19,7 +19,8 @@ namespace ATSIICore.Profiling
             ProfileMeasuredDataFileName = "Profile";
             SaveProfileFile = true;
             SaveProfileMeasuredData = true;
-            FileFormat = (byte)(eProfilingFormat.Spectral | eProfilingFormat.Lab);
+            // Spectral and Lab columns (the eProfilingFormat bits 1 and 2).
+            FileFormat = 0x03;
             DensityRangeTolerance = 0.1;
         }
 
@@ -31,7 +32,7 @@ namespace ATSIICore.Profiling
         public bool SaveProfileMeasuredData { get; set; }
 
         /// <summary>
-        /// What the measured data file holds: eProfilingFormat flags; 0 saves no data file.
+        /// What the measured data file holds: eProfilingFormat flags (ProxyPort); 0 saves no data file.
         /// </summary>
         public byte FileFormat { get; set; }
 
