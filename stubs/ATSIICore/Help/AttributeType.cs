@@ -1,7 +1,22 @@
-// P5: a replacement for the maker's type, written from this program's calls (skeleton; P5 fills it in).
+// Replacement for the maker's ATSIICore.Help.AttributeType, written from this program's calls.
 namespace ATSIICore.Help
 {
-    public class AttributeType
+    /// <summary>
+    /// An attribute as a key of its localized name (ResourceBundleEAttributeType); made from the
+    /// attribute type.
+    /// </summary>
+    public sealed class AttributeType
     {
+        private AttributeType(EAttributeType value)
+        {
+            Value = value;
+        }
+
+        public EAttributeType Value { get; private set; }
+
+        public static implicit operator AttributeType(EAttributeType value)
+        {
+            return new AttributeType(value);
+        }
     }
 }
