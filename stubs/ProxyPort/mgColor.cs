@@ -16,5 +16,8 @@ namespace ProxyPort
         public mgColorType ColorType { get; private set; }
 
         public double[] Channels { get; private set; }
+
+        /// <summary>The name of a named (spot) colour; null for a plain device colour.</summary>
+        public string ClrName { get; set; }
     }
 }
