@@ -1,7 +1,10 @@
 // Replacement for the maker's ATSIICore.ESheetAlignment, written from this program's calls.
 namespace ATSIICore
 {
-    /// <summary>How the sheet lies on the press: centred, against the (drive side/left) edge, or at an offset.</summary>
+    /// <summary>
+    /// How the sheet lies on the press: centred, or aligned to the left (drive side) edge at an
+    /// offset from it (0 for against the edge), or to the right edge.
+    /// </summary>
     public enum ESheetAlignment
     {
         Undefined = 0,
@@ -14,8 +17,8 @@ namespace ATSIICore
         EDGE_ALIGNMENT_LEFT = 2,
         LeftLead = 2,
         DriveSide = 2,
-        Offset = 3,
-        eOffset = 3,
-        Right = 4,
+        Offset = 2,
+        eOffset = 2,
+        Right = 3,
     }
 }

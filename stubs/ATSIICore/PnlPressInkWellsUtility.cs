@@ -60,7 +60,7 @@ namespace ATSIICore
 
         private static IColorContainer[] GetColorContainers(InkWellsInterface inkWells)
         {
-            return inkWells == null ? new IColorContainer[0] : (IColorContainer[])inkWells.GetAllInks();
+            return inkWells == null ? new IColorContainer[0] : (IColorContainer[])inkWells.GetInkWellInks();
         }
     }
 }

@@ -143,8 +143,14 @@ namespace ATSIICore.Inks
             return iAdjustedInkWellNumber - (m_iStartLocation - 1);
         }
 
-        /// <summary>Every well of this side in order, null where a well is empty.</summary>
+        /// <summary>The 16 well positions from the first well of this side, null where a well is empty.</summary>
         public virtual Ink[] GetAllInks()
+        {
+            return GetInks(MAX_INK_WELLS);
+        }
+
+        /// <summary>The wells of this side (as many as it has), null where a well is empty.</summary>
+        internal Ink[] GetInkWellInks()
         {
             return GetInks(m_iNumberOfInkWells);
         }

@@ -14,7 +14,10 @@ namespace ATSIICore.Sheets
     {
         private readonly SortedDictionary<int, MeasuredColorBarSegment[]> m_zones = new SortedDictionary<int, MeasuredColorBarSegment[]>();
         private readonly ZoneAverages m_zoneAverages = new ZoneAverages();
+        private readonly DateTime m_creationTime;
         private ESheetState m_eState = ESheetState.eUNDEFINED;
+        private string m_strBarcode = string.Empty;
+        private string m_strSheetMemo = string.Empty;
 
         /// <summary>A new, empty sheet measured now.</summary>
         public Sheet()
@@ -24,39 +27,48 @@ namespace ATSIICore.Sheets
 
         public Sheet(DateTime creationTime)
         {
-            CreationTime = creationTime;
-            Barcode = string.Empty;
-            SheetMemo = string.Empty;
+            m_creationTime = creationTime;
         }
 
-        public DateTime CreationTime { get; private set; }
+        public virtual DateTime CreationTime
+        {
+            get { return m_creationTime; }
+        }
 
-        public string Barcode { get; set; }
+        public virtual string Barcode
+        {
+            get { return m_strBarcode; }
+            set { m_strBarcode = value; }
+        }
 
-        public string SheetMemo { get; set; }
+        public virtual string SheetMemo
+        {
+            get { return m_strSheetMemo; }
+            set { m_strSheetMemo = value; }
+        }
 
         /// <summary>The sheet's scores, as JSON.</summary>
-        public string JsonString { get; set; }
+        public virtual string JsonString { get; set; }
 
         /// <summary>The scores the user gave the sheet by eye, as JSON.</summary>
-        public string VisualScoresJson { get; set; }
+        public virtual string VisualScoresJson { get; set; }
 
-        public ZoneAverages ZoneAverages
+        public virtual ZoneAverages ZoneAverages
         {
             get { return m_zoneAverages; }
         }
 
-        public bool HasZoneAverages
+        public virtual bool HasZoneAverages
         {
             get { return !m_zoneAverages.IsEmpty; }
         }
 
-        public ESheetState GetState()
+        public virtual ESheetState GetState()
         {
             return m_eState;
         }
 
-        public void SetState(ESheetState eState)
+        public virtual void SetState(ESheetState eState)
         {
             m_eState = eState;
         }
@@ -91,7 +103,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The first zone with a measured patch, or -1.</summary>
-        public int GetMinPrintedZone()
+        public virtual int GetMinPrintedZone()
         {
             foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in m_zones)
             {
@@ -104,7 +116,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The last zone with a measured patch, or -1.</summary>
-        public int GetMaxPrintedZone()
+        public virtual int GetMaxPrintedZone()
         {
             int iMax = -1;
             foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in m_zones)
@@ -118,7 +130,7 @@ namespace ATSIICore.Sheets
         }
 
         /// <summary>The whole measured colour bar, one segment per tier, its patches in zone order.</summary>
-        public MeasuredColorBarSegment[] GetAllZones()
+        public virtual MeasuredColorBarSegment[] GetAllZones()
         {
             int iTiers = 0;
             foreach (MeasuredColorBarSegment[] segments in m_zones.Values)
