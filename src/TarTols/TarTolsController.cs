@@ -110,10 +110,10 @@ namespace ATSII.TarTols
 
         private void LoadInkWells()
         {
-            IList<UInt32> pressInkWells = m_model.GetInkWells(true);
+            var pressInkWells = m_model.GetInkWells(true);
             // The second ink-well list exists only for perfecting jobs; null tells the utility
             // there is no bottom row.
-            IList<UInt32> secondPressInkWells = m_model.IsPerfectingJob() ? m_model.GetInkWells(false) : null;
+            var secondPressInkWells = m_model.IsPerfectingJob() ? m_model.GetInkWells(false) : null;
             m_pressUtil.ParsePressAndInkWells(pressInkWells, secondPressInkWells);
 
             // Details stay disabled until a patch is selected, so nothing is edited before a
