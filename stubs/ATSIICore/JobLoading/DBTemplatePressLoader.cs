@@ -1,10 +1,19 @@
-// Replacement for the maker's ATSIICore.JobLoading.DBTemplatePressLoader, written from this program's calls (loading comes with the template press data source).
+// Replacement for the maker's ATSIICore.JobLoading.DBTemplatePressLoader, written from this program's calls.
+using PressInterface;
+using PressLibrary.Data;
+
 namespace ATSIICore.JobLoading
 {
-    public class DBTemplatePressLoader
+    /// <summary>Loads the press by name from the template presses of the data store.</summary>
+    public class DBTemplatePressLoader : PressLoader
     {
         public DBTemplatePressLoader()
         {
+        }
+
+        public override Press LoadPress(string strPressName)
+        {
+            return new PressDataSourceFactory().CreateTemplatePressDataSource().LoadPress(strPressName);
         }
     }
 }
