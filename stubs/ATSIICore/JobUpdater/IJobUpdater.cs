@@ -16,7 +16,7 @@ namespace ATSIICore.JobUpdater
         void UpdateIsActualMode(IJobInfo jobInfo, bool bIsActualMode);
         void UpdateLockPatch(IJobInfo jobInfo, IJobSheetSide jobSheetSide, int iLockPatchIndex, double dLockPatchXPos,
                              double dLockPatchYPos, bool bIsBottomBar);
-        void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, bool[][] arrInkKeyOnOffStatus);
+        void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus);
         void UpdateWideToleranceFactor(Job job);
     }
 }
