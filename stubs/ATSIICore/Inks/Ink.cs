@@ -134,6 +134,31 @@ namespace ATSIICore.Inks
             return (Ink)MemberwiseClone();
         }
 
+        /// <summary>Equal when name, library, unique name, density response and colour data are equal.</summary>
+        public override bool Equals(object obj)
+        {
+            Ink other = obj as Ink;
+            if (other == null || other.m_strColorName != m_strColorName || other.m_strColorGroupName != m_strColorGroupName ||
+                other.InkUniqueName != InkUniqueName || other.m_eDensityResponse != m_eDensityResponse ||
+                other.m_colorDataList.Count != m_colorDataList.Count)
+            {
+                return false;
+            }
+            for (int i = 0; i < m_colorDataList.Count; i++)
+            {
+                if (!Equals(m_colorDataList[i], other.m_colorDataList[i]))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            return (m_strColorName ?? string.Empty).GetHashCode() ^ (m_strColorGroupName ?? string.Empty).GetHashCode();
+        }
+
         public override string ToString()
         {
             return m_strColorName;

@@ -230,6 +230,30 @@ namespace ATSIICore.Inks
             return copy;
         }
 
+        /// <summary>Equal when the wells start and count alike and hold equal inks (a clone equals its original).</summary>
+        public override bool Equals(object obj)
+        {
+            InkWellsInterface other = obj as InkWellsInterface;
+            if (other == null || other.m_iStartLocation != m_iStartLocation || other.m_iNumberOfInkWells != m_iNumberOfInkWells ||
+                other.m_inks.Count != m_inks.Count)
+            {
+                return false;
+            }
+            foreach (KeyValuePair<int, Ink> entry in m_inks)
+            {
+                if (!Equals(entry.Value, other.GetInk(entry.Key)))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            return m_iStartLocation * 31 + m_iNumberOfInkWells * 7 + m_inks.Count;
+        }
+
         private Ink[] GetInks(int iCount)
         {
             Ink[] inks = new Ink[iCount];
