@@ -93,7 +93,7 @@ namespace ATSIICore.JobUpdater
             });
         }
 
-        /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key]), kept as the EPatchManagedStatus values.</summary>
+        /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key - 1]).</summary>
         public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus)
         {
             string strList = "InkKeys" + Side(jobSheetSide);
