@@ -4,7 +4,6 @@ using System.IO;
 using ATSIICore;
 using ATSIICore.CapricornPaperInfo;
 using ATSIICore.ColorCert;
-using ATSIICore.Job.ColorCert;
 using ATSIICore.JDF;
 using ATSIICore.JobList;
 using ATSIICore.JobLoading;

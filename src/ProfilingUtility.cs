@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using ATSII.Profile.Data;
 using ATSII.Profile.GenerateColorList;
-using ATSIICore.ATSIIConstants;
 using ATSIICore.ColorHandling;
 using ATSIICore.ColorLibrary;
 using ATSIICore.PLColorLibrary;

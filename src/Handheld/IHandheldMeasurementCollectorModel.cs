@@ -1,3 +1,4 @@
+using ATSIICore;
 using ATSIICore.Util;
 using Measurement;
 using System;

@@ -1,4 +1,3 @@
-using ATSIICore.Job;
 
 namespace ATSII.UI
 {

@@ -1,7 +1,6 @@
 using System;
 using ATSIICore;
 using ATSII.TopToolBar.UI;
-using ATSIICore.Job;
 using Handheld;
 using System.Windows.Forms;
 using AlraLio.UI;

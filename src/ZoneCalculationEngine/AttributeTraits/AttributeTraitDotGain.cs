@@ -1,4 +1,5 @@
 using System;
+using ATSIICore;
 using AlraLio.ColorEnumerations;
 using ColorBar;
 using AlraLio.ColorEnumerations.ColorStructs;
