@@ -143,8 +143,14 @@ namespace ATSIICore.Inks
             return iAdjustedInkWellNumber - (m_iStartLocation - 1);
         }
 
-        /// <summary>Every well of this side in order, null where a well is empty.</summary>
+        /// <summary>The 16 well positions from the first well of this side, null where a well is empty.</summary>
         public virtual Ink[] GetAllInks()
+        {
+            return GetInks(MAX_INK_WELLS);
+        }
+
+        /// <summary>The wells of this side (as many as it has), null where a well is empty.</summary>
+        internal Ink[] GetInkWellInks()
         {
             return GetInks(m_iNumberOfInkWells);
         }
@@ -222,6 +228,30 @@ namespace ATSIICore.Inks
                 copy.m_selectedForMakeOK[entry.Key] = entry.Value;
             }
             return copy;
+        }
+
+        /// <summary>Equal when the wells start and count alike and hold equal inks (a clone equals its original).</summary>
+        public override bool Equals(object obj)
+        {
+            InkWellsInterface other = obj as InkWellsInterface;
+            if (other == null || other.m_iStartLocation != m_iStartLocation || other.m_iNumberOfInkWells != m_iNumberOfInkWells ||
+                other.m_inks.Count != m_inks.Count)
+            {
+                return false;
+            }
+            foreach (KeyValuePair<int, Ink> entry in m_inks)
+            {
+                if (!Equals(entry.Value, other.GetInk(entry.Key)))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            return m_iStartLocation * 31 + m_iNumberOfInkWells * 7 + m_inks.Count;
         }
 
         private Ink[] GetInks(int iCount)

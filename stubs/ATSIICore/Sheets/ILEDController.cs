@@ -4,7 +4,10 @@ namespace ATSIICore.Sheets
     /// <summary>The instrument's status light.</summary>
     public interface ILEDController
     {
-        void SetDefaultState();
-        void SetMeasurementErrorState();
+        /// <summary>Back to the light's normal state; true when the light took it.</summary>
+        bool SetDefaultState();
+
+        /// <summary>Lights the error state of the instrument's light; true when the light took it.</summary>
+        bool SetMeasurementErrorState();
     }
 }
