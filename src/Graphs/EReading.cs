@@ -1,8 +1,11 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Graphs
 {
+    /// <summary>
+    /// Where a gray balance graph value keeps a reading: index 0 holds the range of the C, M, Y
+    /// density differences, the cyan difference follows it.
+    /// </summary>
     public enum EReading
     {
-        CYAN,
+        CYAN = 1,
     }
 }
