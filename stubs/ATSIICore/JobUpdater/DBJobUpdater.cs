@@ -121,6 +121,19 @@ namespace ATSIICore.JobUpdater
                                                         job.GetWideToleranceFactor().GetWideTolerance()));
         }
 
+        /// <summary>
+        /// Which ink wells of a side the user chose to make OK (the OK sheet retargets only those).
+        /// </summary>
+        public void UpdateInkWellsForMakeOK(IJobInfo jobInfo, InkWellsInterface inkWellsInterface, bool bIsFront)
+        {
+            List<double> wells = new List<double>();
+            foreach (bool bSelected in inkWellsInterface.GetSelectedMakeOKInkStatuses())
+            {
+                wells.Add(bSelected ? 1 : 0);
+            }
+            Update(jobInfo.GetJobID(), record => record.SetDoubles("MakeOKInkWells" + (bIsFront ? "Front" : "Back"), wells));
+        }
+
         private delegate void RecordChange(Record record);
 
         private static void Update(int iJobID, RecordChange change)

@@ -1,5 +1,6 @@
 // Replacement for the maker's ATSIICore.JobUpdater.IJobUpdater, written from this program's calls.
 using System.Collections;
+using ATSIICore.Inks;
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;
 
@@ -18,5 +19,6 @@ namespace ATSIICore.JobUpdater
                              double dLockPatchYPos, bool bIsBottomBar);
         void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus);
         void UpdateWideToleranceFactor(Job job);
+        void UpdateInkWellsForMakeOK(IJobInfo jobInfo, InkWellsInterface inkWellsInterface, bool bIsFront);
     }
 }
