@@ -16,6 +16,7 @@ namespace ATSIICore.JobUpdater
         public const string JOBS_TABLE = "Jobs";
         private const string FIELD_LOCKED_BY = "LockedBy";
         private const string FIELD_SCS_LOCK = "ScorecardServerLock";
+        private const string FIELD_POLARIZED = "Polarized";
 
         public JobDataSource()
         {
@@ -66,6 +67,14 @@ namespace ATSIICore.JobUpdater
         {
             RecordTable jobs = Jobs;
             jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCS_LOCK, bLocked);
+            jobs.Save();
+        }
+
+        /// <summary>Whether the job is measured polarized (set when its first scan is taken polarized).</summary>
+        public void SetPolarizedModeForAJob(int jobID, bool bIsPolarized)
+        {
+            RecordTable jobs = Jobs;
+            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_POLARIZED, bIsPolarized);
             jobs.Save();
         }
 

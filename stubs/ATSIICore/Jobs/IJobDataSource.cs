@@ -2,7 +2,7 @@
 namespace ATSIICore.Jobs
 {
     /// <summary>
-    /// Job records in the data store: locks, scorecard lock, rename and delete.
+    /// Job records in the data store: locks, scorecard lock, polarized mode, rename and delete.
     /// </summary>
     public interface IJobDataSource
     {
@@ -12,5 +12,6 @@ namespace ATSIICore.Jobs
         bool GetScorecardServerLock(int jobID);
         void RenameJob(int jobID, string newJobName);
         void RenameProject(string projectName, string newProjectName);
+        void SetPolarizedModeForAJob(int jobID, bool bIsPolarized);
     }
 }
