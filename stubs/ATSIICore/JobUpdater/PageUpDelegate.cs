@@ -1,6 +1,6 @@
 // Replacement for the maker's ATSIICore.JobUpdater.PageUpDelegate, written from this program's calls.
 namespace ATSIICore.JobUpdater
 {
-    /// <summary>Told when the user pages up.</summary>
-    public delegate void PageUpDelegate();
+    /// <summary>Told whether paging up is possible now (after it changed).</summary>
+    public delegate void PageUpDelegate(bool bCanPageUp);
 }
