@@ -174,6 +174,19 @@ namespace ATSIICore.Util
             return GetBool(MinusPaper, eAttributeType.ToString(), false);
         }
 
+        /// <summary>
+        /// Whether to warn before scanning a minus paper job that has no paper patch.
+        /// </summary>
+        public virtual bool GetShowMinusPaperWarning()
+        {
+            return GetBool(MinusPaper, "ShowWarning", true);
+        }
+
+        public virtual void SetShowMinusPaperSettingsWarning(bool bShow)
+        {
+            _iniFile.SetValue(MinusPaper, "ShowWarning", bShow ? "1" : "0");
+        }
+
         #endregion
 
         #region Vacuum
@@ -347,6 +360,23 @@ namespace ATSIICore.Util
         public virtual bool ManageKeysApplyToExistingScansDefaultValue
         {
             get { return GetBool(RunToNumbers, "ManageKeysApplyToExistingScans", false); }
+        }
+
+        /// <summary>
+        /// Whether the sides of a perfecting job are called face and back (instead of top and
+        /// bottom).
+        /// </summary>
+        public virtual bool IsFaceBackMode()
+        {
+            return GetBool(RunToNumbers, "FaceBackMode", false);
+        }
+
+        /// <summary>
+        /// Whether a sheet of a G7 job may be made the OK sheet.
+        /// </summary>
+        public virtual bool IsG7OKSheetEnabled()
+        {
+            return GetBool(RunToNumbers, "G7OKSheetEnabled", true);
         }
 
         #endregion
