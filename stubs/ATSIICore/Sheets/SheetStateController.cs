@@ -64,6 +64,21 @@ namespace ATSIICore.Sheets
             FireSheetStateChanged(iSheetIndex + 1, eSheetState);
         }
 
+        /// <summary>The index (0-based) of the OK sheet of the current side, -1 when it has none.</summary>
+        public virtual int GetOKSheetIndex()
+        {
+            int iNumberOfSheets = m_sheetsModel == null ? 0 : m_sheetsModel.GetNumOfElement();
+            for (int i = 0; i < iNumberOfSheets; i++)
+            {
+                Sheet sheet = m_sheetsModel.GetSheet(i);
+                if (sheet != null && sheet.GetState() == ESheetState.OkSheet)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
         /// <summary>A measured sheet was added: it is in the current mode.</summary>
         public virtual void OnNewSheetEvent(Sheet sheet)
         {
