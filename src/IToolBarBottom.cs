@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Windows.Forms;
 using AlraLio.Utility;
 using ATSIICore.Connection.Handheld;
 
@@ -9,7 +10,7 @@ namespace ATSII
 	/// The bottom toolbar as ToolBarBottomController drives it: the controller sets what the
 	/// buttons show and listens to their clicks. Each application type has its own panel.
 	/// </summary>
-	public interface IToolBarBottom
+	public interface IToolBarBottom : IWin32Window
 	{
 		#region Control
 
