@@ -5,5 +5,8 @@ namespace ATSIICore.Measurement.Capricorn
     {
         /// <summary>The command that stops a running measurement.</summary>
         byte[] CancelMeasurement { get; }
+
+        /// <summary>The command that puts the instrument's light into a state.</summary>
+        byte[] SetLEDState(byte state);
     }
 }
