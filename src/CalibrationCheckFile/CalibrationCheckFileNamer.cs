@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSII.Measurement;
+
 namespace ATSII.CalibrationCheckFile
 {
-    public class CalibrationCheckFileNamer
-    {
-    }
+	/// <summary>
+	/// Names the calibration check report files in the program's folders. The report generator
+	/// is given it and uses nothing of it yet.
+	/// </summary>
+	public class CalibrationCheckFileNamer
+	{
+		public CalibrationCheckFileNamer(FileLocationHelper fileLocationHelper)
+		{
+		}
+	}
 }

@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSIICore.CalibrationCheck;
+
 namespace ATSII.CalibrationCheckFile
 {
-    public class CalibrationCheckFileWriter
-    {
-    }
+	/// <summary>
+	/// Writes the calibration check file the generator makes. The report generator is given it
+	/// and uses nothing of it yet.
+	/// </summary>
+	public class CalibrationCheckFileWriter
+	{
+		public CalibrationCheckFileWriter(CalibrationCheckGenerator calibrationCheckGenerator)
+		{
+		}
+	}
 }
