@@ -1,7 +1,17 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using System.Drawing;
+using ATSIICore;
+using ColorRegionViewer;
+
 namespace ATSII.Util
 {
-    public class TestableColorUtility
-    {
-    }
+	/// <summary>
+	/// The colour utility as an object, so that a user can be given another one.
+	/// </summary>
+	public class TestableColorUtility : IDisplayColorUtility
+	{
+		public virtual Color GetDisplayColor(ColorData colorData)
+		{
+			return ColorUtility.GetDisplayColor(colorData);
+		}
+	}
 }
