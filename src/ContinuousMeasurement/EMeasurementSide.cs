@@ -1,8 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.ContinuousMeasurement
 {
-    public enum EMeasurementSide
-    {
-        FRONT_SIDE,
-    }
+  /// <summary>
+  /// The side of a perfecting sheet being measured.
+  /// </summary>
+  public enum EMeasurementSide
+  {
+    FRONT_SIDE,
+  }
 }

@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.Utility;
+
 namespace ATSII.ContinuousMeasurement
 {
-    public interface ICMModeState
-    {
-    }
+  /// <summary>
+  /// Whether continuous measurement mode is on, shared by its users; handlers hear when it
+  /// changes.
+  /// </summary>
+  public interface ICMModeState
+  {
+    bool CMModeEnabled { get; set; }
+
+    void AddCMModeChangeHandler(GenericEventHandler ev);
+  }
 }

@@ -1,8 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Driver.Enumerations
 {
-    public enum EProtocol
-    {
-        AP_PROTOCOL_SNA,
-    }
+	/// <summary>
+	/// The protocol of the instrument's Ethernet connection.
+	/// </summary>
+	public enum EProtocol
+	{
+		AP_PROTOCOL_SNA,
+	}
 }
