@@ -1,14 +1,17 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Handheld
 {
-    public enum EHandheldType
-    {
-        Exact,
-        MX,
-        Ripchip,
-        SpectroScan,
-        eHT_Exact2In,
-        eHT_ExactIn,
-        eHandheldColorimetric,
-    }
+	/// <summary>
+	/// The handheld the instrument options name. The eXact handheld goes by two names; the
+	/// eXact 2 connects its own way (ATS2App).
+	/// </summary>
+	public enum EHandheldType
+	{
+		Exact = 0,
+		eHT_ExactIn = Exact,
+		MX = 1,
+		SpectroScan = 2,
+		Ripchip = 3,
+		eHT_Exact2In = 4,
+		eHandheldColorimetric = 5,
+	}
 }

@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using System.Windows.Forms;
+
 namespace ATSII.Help
 {
-    public class HelpShower
-    {
-    }
+	/// <summary>
+	/// Shows the help of the edition that runs over the main window. The instrument connection
+	/// is given it and asks nothing of it yet.
+	/// </summary>
+	public class HelpShower
+	{
+		public HelpShower(IWin32Window owner, bool bIsBelrero)
+		{
+		}
+	}
 }

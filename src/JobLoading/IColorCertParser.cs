@@ -1,6 +1,8 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.JobLoading
 {
+    /// <summary>
+    /// A parsed colour-certification job file (the CCJ XML or the CGATS form).
+    /// </summary>
     public interface IColorCertParser
     {
     }

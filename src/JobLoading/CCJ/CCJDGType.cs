@@ -1,7 +1,12 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.JobLoading.CCJ
 {
-    public class CCJDGType
+    /// <summary>
+    /// How a colour-certification job works out dot gain: from densities, or as the spot colour
+    /// tone value from colour.
+    /// </summary>
+    public enum CCJDGType
     {
+        Density,
+        SpotColorToneValue,
     }
 }
