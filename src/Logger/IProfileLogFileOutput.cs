@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Logger
 {
+    /// <summary>
+    /// Where the log of a profile measurement is written.
+    /// </summary>
     public interface IProfileLogFileOutput
     {
+        void SetProfileLogFileOutputSpec(string strFileSpec);
     }
 }

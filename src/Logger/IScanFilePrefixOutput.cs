@@ -1,7 +1,11 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Logger
 {
+    /// <summary>
+    /// Where the prefix of a scan's log (the scan file) is written, when scan files are made.
+    /// </summary>
     public interface IScanFilePrefixOutput
     {
+        bool ShouldCreateScanFile();
+        void SetScanFilePrefixOutputSpec(string strFileSpec);
     }
 }
