@@ -5,13 +5,13 @@ using ATSIICore.Targets;
 namespace ATSIICore.Jobs
 {
     /// <summary>
-    /// Names, id and side standard of the loaded job, as the top bar and the job dialogs read them.
+    /// Names, id and side standard of the loaded job, as the top bar and the job dialogs read them
+    /// (the id through IJobInfoDB, which the callers also cast it to).
     /// </summary>
-    public interface IJobInfo
+    public interface IJobInfo : IJobInfoDB
     {
         string GetJobName();
         string GetProjectName();
-        int GetJobID();
         EStandardType CurrentSideStandardType { get; }
         ECalSpaceType GetCalibrationSpaceType();
         bool IsPolarized { get; }
