@@ -18,7 +18,7 @@ namespace ATSIICore.Targets
     /// </summary>
     public class TargetColor : IColorContainer
     {
-        private readonly string m_strColorName;
+        private string m_strColorName;
         private readonly string m_strColorGroupName;
         private readonly EPatchType m_eColorType;
         private readonly EDensityResponse m_eDensityResponse;
@@ -149,9 +149,13 @@ namespace ATSIICore.Targets
 
         #region What it is
 
+        /// <summary>
+        /// The colour's name; a job names its colours after their side and ink well.
+        /// </summary>
         public virtual string ColorName
         {
             get { return m_strColorName; }
+            set { m_strColorName = value; }
         }
 
         public virtual string ColorGroupName
