@@ -1,7 +1,24 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+// P8: the program's own type, written from this program's calls (the members the target shower calls).
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+using ATSIICore.Targets;
+
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
-    public interface ITargetInkEditorView
+    /// <summary>
+    /// The ink target editor dialog, as the target shower opens it.
+    /// </summary>
+    public interface ITargetInkEditorView : IDisposable
     {
+        void SetTargetInk(TargetInk targetInk, IList<DeviceMeasurementCondition> supportedMeasurementConditions);
+        void SetDensityVisibleControls(bool isDensityOnly);
+        void SetFilterEditable(bool isFilterEditable);
+        void SetSaveAndCreateAnotherVisible(bool visible);
+        void SetEditableTarTols(List<EAttributeType> editableTargetTypes,
+            List<EAttributeType> editableActionToleranceTypes, List<EAttributeType> editableControlToleranceTypes);
+        DialogResult ShowDialog();
     }
 }

@@ -1,7 +1,21 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+// P8: the program's own type, written from this program's calls (the members the target shower calls).
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+using ATSIICore.Targets;
+
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
-    public interface ITargetOverprintEditorView
+    /// <summary>
+    /// The two-colour overprint target editor dialog, as the target shower opens it.
+    /// </summary>
+    public interface ITargetOverprintEditorView : IDisposable
     {
+        void SetTargetOverprint(TargetOverprint targetOverprint, IList<DeviceMeasurementCondition> supportedMeasurementConditions);
+        void SetEditableTarTols(List<EAttributeType> editableTargetTypes,
+            List<EAttributeType> editableActionToleranceTypes, List<EAttributeType> editableControlToleranceTypes);
+        DialogResult ShowDialog();
     }
 }

@@ -1,7 +1,8 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+// P8: the program's own type, written from this program's calls (the members the target shower calls).
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
     public interface ITargetPaperEditorFactory
     {
+        ITargetPaperEditorView CreateDlgTargetPaperEditor();
     }
 }

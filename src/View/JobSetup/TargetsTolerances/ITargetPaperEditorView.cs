@@ -1,7 +1,23 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+// P8: the program's own type, written from this program's calls (the members the target shower calls).
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+using ATSIICore.Targets;
+
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
-    public interface ITargetPaperEditorView
+    /// <summary>
+    /// The paper target editor dialog, as the target shower opens it.
+    /// </summary>
+    public interface ITargetPaperEditorView : IDisposable
     {
+        void SetTargetPaper(TargetPaper targetPaper, IList<DeviceMeasurementCondition> supportedMeasurementConditions);
+        void SetFilterEditable(bool isFilterEditable);
+        void SetDensityVisibleControls(bool isDensityOnly);
+        void SetEditableTarTols(bool allowLabChange, List<EAttributeType> editableTargetTypes,
+            List<EAttributeType> editableActionToleranceTypes, List<EAttributeType> editableControlToleranceTypes);
+        DialogResult ShowDialog();
     }
 }
