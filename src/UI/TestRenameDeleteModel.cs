@@ -315,6 +315,8 @@ namespace ATSII.UI
         {
             // Set the expectations
             Expect.Call(_jobListMock.GetJobIDForJobName("job", "project")).Return(1);
+            // A job the scorecard server holds is refused; this one is free.
+            Expect.Call(_jobDataSource.GetScorecardServerLock(1)).Return(false);
             // Job delete is expected without any lock or unlock around it, unlike project delete.
             _jobDataSource.DeleteJob(1);
             _jobListMock.ReloadProjectsAndJobNames();
@@ -330,6 +332,7 @@ namespace ATSII.UI
         {
             // Set the expectations
             Expect.Call(_jobListMock.GetJobIDForJobName("job", "project")).Return(1);
+            Expect.Call(_jobDataSource.GetScorecardServerLock(1)).Return(false);
             _jobDataSource.RenameJob(1, "newJobName");
             _jobListMock.ReloadProjectsAndJobNames();
 
