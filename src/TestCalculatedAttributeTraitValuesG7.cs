@@ -55,20 +55,22 @@ namespace ATSII
 		[Test]
 		public void test_GetActualValues()
 		{
-			// AreEqual on arrays compares element by element, so a returned copy also passes.
-			Assert.AreEqual(actualValues, instance.GetActualValues());
+			// AreEqual on arrays compares element by element, so a returned copy also passes. The
+			// values class holds six slots; the one the five G7 values leave is unset (-1).
+			Assert.AreEqual(new[] { 1.1, 1.2, 1.3, 1.4, 1.5, -1.0 }, instance.GetActualValues());
 		}
 
 		[Test]
 		public void test_GetDifferenceValues()
 		{
-			Assert.AreEqual(differenceValues, instance.GetDifferenceValues());
+			Assert.AreEqual(new[] { 2.1, 2.2, 2.3, 2.4, 2.5, -1.0 }, instance.GetDifferenceValues());
 		}
 
 		[Test]
 		public void test_GetEToleranceStatuses()
 		{
-			Assert.AreEqual(toleranceStatuses, instance.GetEToleranceStatuses());
+			Assert.AreEqual(new[] { EToleranceStatus.IN, EToleranceStatus.OUT, (EToleranceStatus)(-1), EToleranceStatus.NoTolerance, EToleranceStatus.IN, (EToleranceStatus)(-1) },
+				instance.GetEToleranceStatuses());
 		}
 
 		private readonly double[] actualValues = new[] { 1.1, 1.2, 1.3, 1.4, 1.5 };
