@@ -38,7 +38,8 @@ namespace ATSII.Sheets
             // Sheets are non-empty by default; only the empty-sheet test changes this.
             isEmptyObjectMock.IsEmptyResult = false;
             m_sheetsController.GetCurrentElementResult = isEmptyObjectMock;
-            m_model = new DeleteSheetModel(m_sheetsController, m_sheetsTrackerMock, recognitionHolderMock);
+            // No ZoneControl measurement processor here, which the model allows.
+            m_model = new DeleteSheetModel(m_sheetsController, m_sheetsTrackerMock, recognitionHolderMock, null);
 
             m_beginCalled = 0;
             m_endCalled = 0;
