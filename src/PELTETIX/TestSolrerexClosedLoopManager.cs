@@ -98,7 +98,11 @@ namespace ATSII.PELTETIX
             m_solrerexOptions.SetClosedLoopEnabled(true);
             Expect.Call(m_directoryLister.NewestFile(@"the directory")).Return(null);
             m_fileSystemWatcherWrapper.Watch = true;
-            ReplayAndVerify(() => m_target.Start(statusChangeCatcher.Listener));
+            ReplayAndVerify(() =>
+            {
+                m_target.AddClosedLoopStatusChangeListener(statusChangeCatcher.Listener);
+                m_target.Start();
+            });
         }
         [Test]
         public void StartHandlesMostRecentlyCreatedExistingClosedLoopFile()
@@ -110,7 +114,11 @@ namespace ATSII.PELTETIX
             Expect.Call(m_directoryLister.NewestFile(@"the directory")).Return(@"a file");
             m_solrerexInboxHandler.HandleFile(@"a file");
             m_fileSystemWatcherWrapper.Watch = true;
-            ReplayAndVerify(() => m_target.Start(statusChangeCatcher.Listener));
+            ReplayAndVerify(() =>
+            {
+                m_target.AddClosedLoopStatusChangeListener(statusChangeCatcher.Listener);
+                m_target.Start();
+            });
         }
         [Test]
         public void StopSavesTheEnabledStateAndStopsWatching()
@@ -119,7 +127,11 @@ namespace ATSII.PELTETIX
             // Stopping saves the disabled state so it is kept, and then switches the watcher off.
             m_solrerexOptions.SetClosedLoopEnabled(false);
             m_fileSystemWatcherWrapper.Watch = false;
-            ReplayAndVerify(() => m_target.Stop(statusChangeCatcher.Listener));
+            ReplayAndVerify(() =>
+            {
+                m_target.AddClosedLoopStatusChangeListener(statusChangeCatcher.Listener);
+                m_target.Stop();
+            });
         }
         [Test]
         public void StopSavesTheEnabledStateAndStopsWatchingUsingMethodToAddListener()
@@ -127,7 +139,11 @@ namespace ATSII.PELTETIX
             EventCatcher statusChangeCatcher = new EventCatcher();
             m_solrerexOptions.SetClosedLoopEnabled(false);
             m_fileSystemWatcherWrapper.Watch = false;
-            ReplayAndVerify(() => m_target.Stop(statusChangeCatcher.Listener));
+            ReplayAndVerify(() =>
+            {
+                m_target.AddClosedLoopStatusChangeListener(statusChangeCatcher.Listener);
+                m_target.Stop();
+            });
         }
         [Test]
         public void ClosedLoopIsActiveIfSolrerexInstallAndEnabled()
