@@ -82,7 +82,7 @@ namespace ATSII.Test
         [Test]
         public void test_RunProcess_whenMeasurementFinished_eventReceived()
         {
-            var customProcesses = new[] { new CustomProcess("app0", "path0"), new CustomProcess("app1", "path1") };
+            var customProcesses = new System.Collections.Generic.List<CustomProcess> { new CustomProcess("app0", "path0"), new CustomProcess("app1", "path1") };
             Expect.Call(iniFile.GetCustomProcesses()).Return(customProcesses);
             var process0 = mocks.CreateMock<IProcess>();
             Expect.Call(processFactory.Create()).Return(process0);
