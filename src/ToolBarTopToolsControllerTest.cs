@@ -580,11 +580,11 @@ namespace ATSII
             public ArrayList m_PnlToolBarJobInfoSelected      = new ArrayList();
 
 
-            public event ColorBarsPanelClickedDelegate      ColorBarsPanelClicked;
-            public event JobInfoPanelClickedDelegate        JobInfoPanelClicked;
-            public event PressAndInksPanelClickedDelegate   PressAndInksPanelClicked;
-            public event SheetInfoPanelClickedDelegate      SheetInfoPanelClicked;
-            public event TargetsPanelClickedDelegate        TargetsPanelClicked;
+            public event System.Action      ColorBarsPanelClicked;
+            public event System.Action        JobInfoPanelClicked;
+            public event System.Action   PressAndInksPanelClicked;
+            public event System.Action      SheetInfoPanelClicked;
+            public event System.Action        TargetsPanelClicked;
             
             /// <summary>
             /// Raises the event only if the controller subscribed. If the controller stops
@@ -677,6 +677,19 @@ namespace ATSII
             public void OnMeasurementStarted()
             {
                 m_bOnMeasurementStarted = true;
+            }
+
+            public AlraLio.ColorEnumerations.DeviceMeasurementCondition m_JobColorimetricMeasurementCondition;
+            public AlraLio.ColorEnumerations.DeviceMeasurementCondition m_JobDensitometricMeasurementCondition;
+
+            public AlraLio.ColorEnumerations.DeviceMeasurementCondition JobColorimetricMeasurementCondition
+            {
+                set { m_JobColorimetricMeasurementCondition = value; }
+            }
+
+            public AlraLio.ColorEnumerations.DeviceMeasurementCondition JobDensitometricMeasurementCondition
+            {
+                set { m_JobDensitometricMeasurementCondition = value; }
             }
         }
 
@@ -854,6 +867,22 @@ namespace ATSII
             {
                 throw new NotImplementedException();
             }
+
+            public void ToggleVacuum()
+            {
+                throw new NotImplementedException();
+            }
+
+            public void ToggleFootPedalVacuum()
+            {
+                throw new NotImplementedException();
+            }
+
+            public event Action<bool> EndOfTierCompleted
+            {
+                add { throw new NotImplementedException(); }
+                remove { throw new NotImplementedException(); }
+            }
         }
 
         /// <summary>
@@ -940,6 +969,26 @@ namespace ATSII
             {
                 // Returns the enum's default value on every call.
                 get { return new EStandardType(); }
+            }
+
+            public AlraLio.ColorEnumerations.ECalSpaceType GetCalibrationSpaceType()
+            {
+                throw new NotImplementedException();
+            }
+
+            public bool IsG7SubstrateCompJob
+            {
+                get { throw new NotImplementedException(); }
+            }
+
+            public bool IsNetProfilerJob
+            {
+                get { throw new NotImplementedException(); }
+            }
+
+            public bool IsRealPantoneLiveJob
+            {
+                get { throw new NotImplementedException(); }
             }
         }
         #endregion
