@@ -3,7 +3,6 @@ using ATSII.Forms;
 using ATSIICore;
 using ATSIICore.Util;
 using DynamicG7;
-using Interop.Dymo;
 using PressTool;
 using System;
 using System.Collections.Generic;
