@@ -1,5 +1,7 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
+    /// <summary>
+    /// Receives an error instead of a result.
+    /// </summary>
     public delegate void GenericErrorEventHandler(System.Exception error);
 }

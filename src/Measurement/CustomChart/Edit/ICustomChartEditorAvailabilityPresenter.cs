@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
-    public interface ICustomChartEditorAvailabilityPresenter
-    {
-    }
+	/// <summary>
+	/// The presenter of the availability of the custom chart editor's commands; it works through the events it attaches to, so its users only keep
+	/// it.
+	/// </summary>
+	public interface ICustomChartEditorAvailabilityPresenter
+	{
+	}
 }
