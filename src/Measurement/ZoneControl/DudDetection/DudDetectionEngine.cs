@@ -106,12 +106,12 @@ namespace ATSII.Measurement.ZoneControl.DudDetection
         }
 
         /// <summary>
-        /// Any enabler response other than UseMeasurements excludes the patch from dud checking.
+        /// Any enabler response other than enabled excludes the patch from dud checking.
         /// </summary>
         private bool IsPatchManagedOut(PatchMeasured patchMeasured)
         {
             var enablerResponse = _patchEnabler.IsPatchEnabled(patchMeasured.Type, patchMeasured.GetInkwellsForPatch(), patchMeasured.ZoneNumber);
-            return (enablerResponse != EPatchEnablerResponse.UseMeasurements);
+            return (enablerResponse != EPatchManagedStatus.Enabled);
         }
 
         private void VerifyInitialization()
