@@ -1,8 +1,6 @@
 using ATSII;
-using ATSII.Forms;
 using ATSIICore;
 using ATSIICore.Util;
-using DynamicG7;
 using PressTool;
 using System;
 using System.Collections.Generic;
@@ -20,7 +18,6 @@ using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
 using AlraLio.UI.TigerStudio.Dialogs;
 using AlraLio.Utility;
-using static DynamicG7.G7Enums;
 using static AlraLio.PressTool.Messaging.XI3Messenger;
 
 namespace ATSII

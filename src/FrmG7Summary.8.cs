@@ -7,8 +7,6 @@ using AlraLio.UI;
 using Microsoft.Win32;
 using AlraLio.UI.TigerStudio;
 using AlraLio.ColorEnumerations;
-using Com.X_Rite.IntelliTrax.ProofStatus;
-using ATSII.Logic;
 using AlraLio.Help;
 using EFont = AlraLio.UI.EFont;
 

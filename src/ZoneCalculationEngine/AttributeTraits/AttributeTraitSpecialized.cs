@@ -1,6 +1,5 @@
 using System.Collections;
 using AlraLio.ColorEnumerations;
-using AlraLio.Resources;
 using AlraLio.Utility.Calculators;
 using ColorBar;
 using ATSIICore;
