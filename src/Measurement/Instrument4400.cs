@@ -30,7 +30,7 @@ namespace ATSII.Measurement
     using ATSIICore.Connection;
     using ATSII.Driver;
     using ATSII.Measurement.CustomChart;
-    using Handheld;
+    using global::Handheld;
     using Instrument;
     using AlraLio.Utility.Application;
     using AlraLio.Localization;
