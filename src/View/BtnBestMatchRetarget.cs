@@ -1,7 +1,12 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.UI.Scalable.Control;
+
 namespace ATSII.View
 {
-    public class BtnBestMatchRetarget : AlraLio.UI.Scalable.Control.ScalableButton
+    /// <summary>
+    /// The retarget button of the best match ink information panel. It has no pictures of its own, so
+    /// it is drawn as a flat face with its text.
+    /// </summary>
+    public class BtnBestMatchRetarget : ScalableButton
     {
     }
 }
