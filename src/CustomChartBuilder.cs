@@ -8,7 +8,6 @@ using ATSIICore.Profiling;
 using ATSIICore.UI;
 using ATSIICore.Util;
 using GenericGUI;
-using GenericGUI.Error;
 using Handheld;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;

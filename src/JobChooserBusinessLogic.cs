@@ -22,7 +22,6 @@ using AlraLio.Utility.IniFile;
 using SolraRa;
 using System.Collections.Generic;
 using ATSII.JobLoading;
-using ATSII.Utilities;
 using ATSII.UI;
 using AlraLio.Utility;
 using AlraLio.IntelliTraxBCP;

@@ -36,7 +36,6 @@ using AlraLio.ColorContainer;
 using ATSII.BestMatch;
 using ATSII.DeltaEInfo;
 using ATSII.JobLoading;
-using ATSII.JobReview.Clc;
 using ATSII.Measurement;
 using ATSII.Measurement.ZoneControl;
 using ATSII.Measurement.ZoneControl.PatternRecognition;

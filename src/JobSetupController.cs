@@ -1,7 +1,5 @@
-using ATSII.Capricorn;
 using ATSII.ColorBars;
 using ATSII.Handheld;
-using ATSII.Handheld.Connection;
 using ATSII.InkWells;
 using ATSII.JobLoading;
 using ATSII.Libraries;
@@ -13,7 +11,6 @@ using ATSII.TarTols.Data;
 using ATSII.UI;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
-using ATSII.View.JobSetup.MeasuredColors;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
 using ATSII.View.JobSetup.TargetsTolerances;

@@ -8,7 +8,6 @@ using AlraLio.ColorEnumerations;
 using AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.Localization;
 
-using PantoneLIVE.Utility;
 
 namespace ATSII.JobLoading
 {

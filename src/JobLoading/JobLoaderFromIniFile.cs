@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using ColorBar;
-using ColorBarPainter;
 using ATSIICore;
 using ATSIICore.Database;
 using ATSIICore.Inks;
@@ -16,9 +15,7 @@ using PressInterface;
 using ATSIICore.TargetTolerance;
 using AlraLio.ColorEnumerations;
 using AlraLio.IntelliTraxBCP;
-using AlraLio.Xml;
 using ATSIICore.JobLoading;
-using ATSIICore.Files;
 using ATSIICore.Measurement;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;

@@ -1,5 +1,4 @@
 using System;
-using ColorRegionViewer.DomainModel;
 using JobData;
 using AlraLio.UI;
 using AlraLio.Utility.Application;

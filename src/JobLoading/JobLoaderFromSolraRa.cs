@@ -1,5 +1,4 @@
 using System;
-using ColorRegionViewer.DomainModel;
 using JobData;
 using ATSIICore.Jobs;
 using ATSIICore.ColorLookUp;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ATSIICore;
-using ATSIICore.ATSIIXMLIO;
 using ATSIICore.Database;
 using ATSIICore.Inks;
 using ATSIICore.JobLoading;

@@ -7,7 +7,6 @@ using ATSIICore.Inks;
 using ATSIICore.UI.Keys;
 using GenericGUI;
 using AlraLio.UI.SeriesHolder;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 
 namespace ATSII.KeysOnOff

@@ -11,7 +11,6 @@ namespace ATSII.Measurement
     using ATSII.Driver.Commands;
     using ATSII.Driver.Enumerations;
     using ATSIICore.Driver.Commands;
-    using ATSIICore.Driver.Enumerations;
     using ATSII.Profile.Data;
     using ATSIICore.Errors;
     using AlraLio.XdsIII;

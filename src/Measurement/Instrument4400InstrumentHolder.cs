@@ -12,7 +12,6 @@ namespace ATSII.Measurement{
 	using ATSIICore.Profiling;
 	using AlraLio.Utility;
 	using ATSII.Driver.Commands; 
-	using ATSII.Driver.Responses;
 	using ATSIICore.Util;
 	using AlraLio.Utility.Threading;
 

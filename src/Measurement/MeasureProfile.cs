@@ -13,7 +13,6 @@ namespace ATSII.Measurement
 	using ATSIICore.Errors;
 	using ATSIICore.Measurement;
 	using ATSIICore.Profiling;
-	using ATSII.Driver.Responses;
 	using ATSIICore;
 	using AlraLio.Localization;
 	using ATSII.Profile.Data;

@@ -8,7 +8,6 @@ using ATSIICore.Sheets;
 using GenericGUI;
 using ColorRegionViewer.ShiftToExpected;
 using AlraLio.UI.Scalable.Control.ColorRegion;
-using ColorRegionViewer.Coloring.Calculators;
 using System.Windows.Forms;
 using ATSIICore.Jobs;
 using AlraLio.Utility.Logging;

@@ -17,7 +17,6 @@ using ATSIICore.Sheets;
 using ColorRegionViewer;
 using ColorRegionViewer.ShiftToExpected;
 using ATSIICore.Jobs;
-using ColorRegionViewer.Coloring.Calculators;
 
 namespace ATSII.MeasurementDiagnosticView
 {

@@ -17,7 +17,6 @@ using ATSIICore.Targets;
 using ATSIICore.Util;
 using GenericGUI;
 using AlraLio.ColorEnumerations;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using AlraLio.UI.SeriesHolder;
 using AlraLio.UI;

@@ -5,7 +5,6 @@ using NUnit.Framework;
 using PressInterface;
 using AlraLio.Utility.IniFile;
 using System.Text;
-using PressInterface.MultiColorantColor;
 using AlraLio.Utility;
 using AlraLio.ColorEnumerations;
 

@@ -1,7 +1,6 @@
 using System;
 using Handheld;
 using AlraLio.ColorEnumerations;
-using ATSII.Utilities;
 using ATSII;
 using ATSIICore;
 using ATSIICore.Jobs;

@@ -2,7 +2,6 @@ using ATSIICore;
 using ATSIICore.Inks;
 using ATSIICore.JobUpdater;
 using ATSIICore.Jobs;
-using ATSIICore.Prefs;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Targets;
 using ATSIICore.WideTolerance;

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ATSII.Calculations;
-using ATSII.ColorCert;
 using ATSII.ContinuousMeasurement;
 using ATSII.Graphs.UI;
 using ATSII.JobLoading.CCJ;

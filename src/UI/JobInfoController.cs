@@ -10,7 +10,6 @@ using GenericGUI;
 using NUnit.Framework;
 using NMock;
 using ATSIICore.Util;
-using PantoneLIVE.Utility;
 
 namespace ATSII.UI
 {

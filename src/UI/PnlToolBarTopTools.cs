@@ -1,4 +1,3 @@
-using ATSII.Utilities;
 using ATSIICore;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;

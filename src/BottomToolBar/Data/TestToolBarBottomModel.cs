@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using ATSII.BottomToolBar.Data;
-using ATSII.Jobs;
-using ATSII.Jobs.Profile;
 using ATSII.Measurement;
 using ATSII.Profile;
 using ATSII.Profile.Data;

@@ -1,16 +1,13 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using ATSII.Forms;
 using ATSIICore;
 using ATSIICore.Util;
 using ATSIIDisplayHelpers;
-using ATSII.Forms.Interfaces;
 using ATSII.Measurement;
 using ColorBar;
 using ColorRegionViewer;
 using ATSII.ContinuousMeasurement;
-using GenericGUI.Dialog;
 
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility;

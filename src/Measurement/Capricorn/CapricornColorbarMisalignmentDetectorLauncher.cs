@@ -9,8 +9,6 @@ using AlraLio.ColorEnumerations;
 using AlraLio.Localization;
 using AlraLio.Utility;
 using ColorBar;
-using ATSII.Forms;
-using GenericGUI.Dialog;
 using Util;
 
 namespace ATSII.Measurement.Capricorn

@@ -1,5 +1,4 @@
 using System.Text;
-using ATSII.Forms;
 using ATSII.Measurement.Capricorn;
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;

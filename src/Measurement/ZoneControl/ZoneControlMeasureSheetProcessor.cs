@@ -11,7 +11,6 @@ using ATSIICore.JobUpdater;
 using ATSIICore.OutputGenerator;
 using ATSII.Measurement.ZoneControl.PatternRecognition;
 using ATSII.Measurement.ZoneControl.TaskList;
-using ATSIICore.Zones;
 using GenericGUI;
 using System.Resources;
 using ColorBar;

@@ -19,7 +19,6 @@ using AlraLio.UI;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.Scalable.Form;
 using AlraLio.UI.SeriesHolder;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using AlraLio.Utility;
 

@@ -11,7 +11,6 @@ using ATSII.Measurement;
 using ATSII.PELTETIX;
 using ATSII.ScannedSheetInfo;
 using ATSII.UI;
-using ATSII.UI.Computers.ActiveScreen;
 using AlraLio.Localization;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using AlraLio.UI;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using ATSII.KeysOnOff.Logic;
 using ATSIICore.Inks;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using AlraLio.UI;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using ATSII;
 using ATSII.KeysOnOff.Logic;

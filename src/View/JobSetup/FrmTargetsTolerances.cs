@@ -14,7 +14,6 @@ using AlraLio.UI;
 using AlraLio.UI.Scalable;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.SeriesHolder;
-using AlraLio.UI.SeriesHolder.Data;
 using AlraLio.UI.SeriesHolder.UI;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;

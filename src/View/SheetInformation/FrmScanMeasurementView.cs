@@ -5,8 +5,6 @@ namespace ATSII.View.SheetInformation
 {
     using ATSII.MeasurementDiagnosticView;
     using ColorRegionViewer;
-    using ColorRegionViewer.Translator.SheetMeasurementToColorRegionTranslators;
-    using ColorRegionViewer.UI;
     using AlraLio.Localization;
     using AlraLio.Utility;
     using System.Windows.Forms;

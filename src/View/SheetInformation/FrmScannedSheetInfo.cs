@@ -12,7 +12,6 @@ using AlraLio.UI;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;
-using AlraLio.UI.TigerStudio.Colors;
 using BtnDelete = ATSII.View.JobSetup.PressInks.BtnDelete;
 using AlraLio.Utility;
 

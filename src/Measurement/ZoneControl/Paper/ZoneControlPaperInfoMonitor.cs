@@ -4,7 +4,6 @@ using ATSIICore.Connection;
 using ATSIICore.Connection.Exact;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;
-using PantoneLIVE.Utility;
 using System.Globalization;
 
 namespace ATSII.Measurement.ZoneControl.Paper

@@ -8,7 +8,6 @@ using ATSIICore.Help;
 using ATSIICore.Targets;
 using ATSIICore.UI.Targets;
 using AlraLio.ColorEnumerations;
-using AlraLio.ColorLibIII.WPF;
 using AlraLio.UI;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.TigerStudio.Buttons;

@@ -11,7 +11,6 @@ using ATSIICore.UI.Targets;
 using Handheld;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorLibIII;
-using AlraLio.ColorLibIII.WPF;
 using AlraLio.UI;
 using AlraLio.UI.Scalable.Form;
 using AlraLio.UI.TigerStudio;
