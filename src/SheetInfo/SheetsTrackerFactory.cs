@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSIICore.Sheets;
+
 namespace ATSII.SheetInfo
 {
+    /// <summary>
+    /// Makes the sheets tracker, on a data source of its own from the factory given.
+    /// </summary>
     public class SheetsTrackerFactory
     {
+        public virtual SheetsTracker CreateSheetsTracker(SheetsDataSourceFactory sheetsDataSourceFactory)
+        {
+            return new SheetsTracker(sheetsDataSourceFactory.CreateSheetsDataSource());
+        }
     }
 }
