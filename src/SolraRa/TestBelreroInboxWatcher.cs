@@ -400,7 +400,7 @@ namespace SolraRa
 
             ReplayAndVerify(delegate
             {
-                _target.eStatusChanged += delegate(bool status) { currentStatus = status; };
+                _target.eStatusChanged += delegate(bool newStatus) { currentStatus = newStatus; };
                 _target.StartWatching();
                 // Gives the watcher time to settle before the file is written.
                 Thread.Sleep(2000);
