@@ -44,7 +44,6 @@ using ATSII.ProfilingCreation;
 using ATSII.ShowError;
 using ATSII.Sheets;
 using ATSII.Startup;
-using ATSII.StationButtonsHandler;
 using ATSII.TopToolBar;
 using ATSII.TopToolBar.Data;
 using ATSII.View;
