@@ -1,7 +1,13 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.ColorContainer;
+using ATSII.TarTols.Data;
+
 namespace ATSII.TarTols
 {
-    public class TarTolDetailsControllerFactory
+    public class TarTolDetailsControllerFactory : ITarTolDetailsControllerFactory
     {
+        public virtual ITarTolDetailsController createTarTolDetailsController(ITabbedControl tarTolDataPanel)
+        {
+            return new TarTolDetailsController(tarTolDataPanel);
+        }
     }
 }

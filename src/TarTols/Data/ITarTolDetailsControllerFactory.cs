@@ -1,7 +1,13 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.ColorContainer;
+
 namespace ATSII.TarTols.Data
 {
+    /// <summary>
+    /// Makes the details controller of the targets and tolerances dialog on the dialog's details
+    /// panel.
+    /// </summary>
     public interface ITarTolDetailsControllerFactory
     {
+        ITarTolDetailsController createTarTolDetailsController(ITabbedControl tarTolDataPanel);
     }
 }
