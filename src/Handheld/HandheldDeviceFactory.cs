@@ -1,4 +1,3 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 using ATSIICore.Connection.Exact;
 
 namespace Handheld
