@@ -1,8 +1,10 @@
-// P8: the program's own type, written from this program's calls (the members the target shower calls).
 using GenericGUI;
 
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
+    /// <summary>
+    /// Makes the ink target editor dialog; the shower is for the messages of the dialog.
+    /// </summary>
     public interface ITargetInkEditorFactory
     {
         ITargetInkEditorView CreateDlgTargetInkEditor(Shower shower);

@@ -1,6 +1,8 @@
-// P8: the program's own type, written from this program's calls (the members the target shower calls).
 namespace ATSII.View.JobSetup.TargetsTolerances
 {
+    /// <summary>
+    /// Makes the paper target editor dialog.
+    /// </summary>
     public interface ITargetPaperEditorFactory
     {
         ITargetPaperEditorView CreateDlgTargetPaperEditor();
