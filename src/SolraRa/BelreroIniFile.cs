@@ -286,7 +286,7 @@ namespace SolraRa {
 
          [SetUp]
          public void SetUp() {
-           m_belreroIniFile = new BelreroIniFile (@"BelreroTestFiles\Belrero.job01");
+           m_belreroIniFile = new BelreroIniFile (@"BelreroTestFiles/Belrero.job01");
          }
 
          [Test]
@@ -336,7 +336,7 @@ namespace SolraRa {
          }
        [Test]
        public void test_GetProjectTemplateName() {
-          m_belreroIniFile = new BelreroIniFile(@"BelreroTestFiles\Belrero_projectTemplate.job01" );
+          m_belreroIniFile = new BelreroIniFile(@"BelreroTestFiles/Belrero_projectTemplate.job01" );
           Assert.AreEqual( "Example Template Name", m_belreroIniFile.GetProjectTemplateName() );
        }
 
@@ -429,7 +429,7 @@ namespace SolraRa {
 
          [Test]
          public void testGetBelreroColorbarLocation() {
-                m_belreroIniFile = new BelreroIniFile (@"BelreroTestFiles\Belrero.job02");
+                m_belreroIniFile = new BelreroIniFile (@"BelreroTestFiles/Belrero.job02");
                 Assert.AreEqual( EBelreroColorBarLocation.GRIPPER_FRONT, m_belreroIniFile.GetBelreroColorbarLocation( 1 ) );
                 Assert.AreEqual( EBelreroColorBarLocation.TRAILING_FRONT, m_belreroIniFile.GetBelreroColorbarLocation( 2 ) );
                 Assert.AreEqual( EBelreroColorBarLocation.TRAILING_BACK, m_belreroIniFile.GetBelreroColorbarLocation( 3 ) );
@@ -475,7 +475,7 @@ namespace SolraRa {
             [Test]
             public void testGetInkLAB()
             {
-                m_belreroIniFile = new BelreroIniFile( "BelreroTestFiles\\Belrero.job12" );
+                m_belreroIniFile = new BelreroIniFile( "BelreroTestFiles/Belrero.job12" );
                 Assert.AreEqual( "94.55", m_belreroIniFile.GetL( 5 ) );
                 Assert.AreEqual( "-6.81", m_belreroIniFile.GetA( 5 ) );
                 Assert.AreEqual( "53.19", m_belreroIniFile.GetB( 5 ) );
@@ -484,7 +484,7 @@ namespace SolraRa {
             [Test]
             public void testGetInkLABNoLAB()
             {
-                m_belreroIniFile = new BelreroIniFile( "BelreroTestFiles\\Belrero.job12" );
+                m_belreroIniFile = new BelreroIniFile( "BelreroTestFiles/Belrero.job12" );
 
                 try {
                     m_belreroIniFile.GetL( 4 );
