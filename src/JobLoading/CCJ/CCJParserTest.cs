@@ -16,7 +16,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_JobName()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(@"PantoneLIVE Demo",
                             parser.JobData.JobName);
         }
@@ -29,7 +29,7 @@ namespace ATSII.JobLoading.CCJ
             // the false assertion.
             try
             {
-                CCJParser parser = new CCJParser(@".\TestData\FullHouse_CC31b13.ccj");
+                CCJParser parser = new CCJParser(@"./TestData/FullHouse_CC31b13.ccj");
             }
             catch (CCJParseException)
             {
@@ -42,35 +42,35 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Illuminant()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual("D50", parser.JobData.Illuminant);
         }
 
         [Test]
         public void TestCCJParser_CurrentObserver()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual("TwoDegree", parser.JobData.ObserverAngle);
         }
 
         [Test]
         public void TestCCJParser_MeasurementCondition()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(DeviceMeasurementCondition.mtDensityUnfiltered, parser.JobData.MeasurementCondition);
         }
 
         [Test]
         public void TestCCJParser_NumberOfInks()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(6, parser.JobData.NumberOfInks);
         }
 
         [Test]
         public void TestCCJParser_Inks()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(6, parser.JobData.Inks.Count);
 
             Assert.AreEqual("DrupaBox_Cyan", parser.JobData.Inks[0].Name);
@@ -85,7 +85,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_SpotColors()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             // Index 4 is the first spot ink in this six-ink file, so this pins the order in which
             // inks are read.
             Assert.AreEqual("P368C LPGB", parser.JobData.Inks[4].Name);
@@ -98,7 +98,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Paper()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual("Substrate_DrupaBox", parser.JobData.Paper.Name);
             Assert.AreEqual(ECalSpaceType.tFullSpectralLab2DegD50, parser.JobData.Paper.CalSpaceType);
             Assert.AreEqual(93.27, parser.JobData.Paper.Lab.L, 0.01);    // L
@@ -109,7 +109,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Inks_Drupa()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(6, parser.JobData.Inks.Count);
 
             Assert.AreEqual("DrupaBox_Cyan", parser.JobData.Inks[0].Name);
@@ -127,7 +127,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Paper_Drupa()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Drupa Box Demo Tints - Copy.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Drupa Box Demo Tints - Copy.ccj");
             Assert.AreEqual(6, parser.JobData.Inks.Count);
             Assert.AreEqual("Substrate_DrupaBox", parser.JobData.Paper.Name);
             Assert.AreEqual(ECalSpaceType.tFullSpectralLab2DegD50, parser.JobData.Paper.CalSpaceType);
@@ -142,7 +142,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_GrayBalance_FullHouse()
         {
-            CCJParser parser = new CCJParser(@".\TestData\FullHouse_WholePercents.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/FullHouse_WholePercents.ccj");
             // This file holds 17 inks; overprints and gray balance patches are reached through
             // NonSolids, not Inks.
             Assert.AreEqual(17, parser.JobData.Inks.Count);
@@ -157,7 +157,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Overprint_FullHouse()
         {
-            CCJParser parser = new CCJParser(@".\TestData\FullHouse_WholePercents.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/FullHouse_WholePercents.ccj");
 
             // The Red overprint lists Magenta before Yellow at 100 percent each; the test relies
             // on that order.
@@ -171,7 +171,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Tintpercents()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Color_Basic_Job.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Color_Basic_Job.ccj");
             // Tint percents come from the job file; this sample uses 25, 50 and 75.
             Assert.AreEqual(25, parser.QuarterTintPercent);
             Assert.AreEqual(50, parser.HalfTintPercent);
@@ -181,7 +181,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Colorbar_Paper()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Color_Basic_Job.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Color_Basic_Job.ccj");
             IList<ColorCertPatch> colorBarData = parser.Patches;
             // The color bar begins with a paper patch, then a 50 percent tint, then a solid at 100
             // percent.
@@ -193,7 +193,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Colorbar_Solid()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Color_Basic_Job.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Color_Basic_Job.ccj");
             IList<ColorCertPatch> colorBarData = parser.Patches;
             Assert.AreEqual(ColorBar.EPatchType.Solid, colorBarData[2].PatchType);
             Assert.AreEqual(100, colorBarData[2].TintPercents[0]);
@@ -202,7 +202,7 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Colorbar_Tint()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Color_Basic_Job.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Color_Basic_Job.ccj");
             IList<ColorCertPatch> colorBarData = parser.Patches;
             Assert.AreEqual(ColorBar.EPatchType.Tint, colorBarData[1].PatchType);
             Assert.AreEqual(50, colorBarData[1].TintPercents[0]);
@@ -213,14 +213,14 @@ namespace ATSII.JobLoading.CCJ
         [Test]
         public void TestCCJParser_Colorbar_Name()
         {
-            CCJParser parser = new CCJParser(@".\TestData\Color_Basic_Job.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/Color_Basic_Job.ccj");
             Assert.AreEqual("untitled", parser.ColorbarName);
         }
 
         [Test]
         public void TestCCJParser_TarTol_Density()
         {
-            CCJParser parser = new CCJParser(@".\TestData\FullHouse_WholePercents.ccj");
+            CCJParser parser = new CCJParser(@"./TestData/FullHouse_WholePercents.ccj");
             // Tolerances are keyed by attribute type per ink; action and control values differ by
             // 0.01 in this file.
             CCJTarTol tarTol = parser.Inks[0].TarTols[EAttributeType.Density];
