@@ -72,6 +72,12 @@ namespace ProxyPort
                 m_dataSets[iSet].Values.Add(new KeyValuePair<mgPatchType, mgPatchData[]>(values[0].type, values));
         }
 
+        /// <summary>The device values (CMYK, RGB ...) of the patches of data set iSet.</summary>
+        internal mgColor[] GetDeviceColors(int iSet)
+        {
+            return m_dataSets[iSet].DeviceColors;
+        }
+
         public mgPatchType[] get_AvailableDstFormats(int iSet)
         {
             return m_dataSets[iSet].Values.Select(v => v.Key).ToArray();
