@@ -8,9 +8,10 @@ namespace ColorBar
     /// <summary>
     /// The patches of a colour bar in printing order (an entry may be null where the bar has a
     /// gap). A bar printed as several strips keeps all its patches here and notes the index at
-    /// which each strip after the first starts; GetColorBarSegments hands out the strips.
+    /// which each strip after the first starts; GetColorBarSegments hands out the strips. As a
+    /// collection it gives its patches (the views of a series show them).
     /// </summary>
-    public class ColorBarSegment : IColorBarSegment, ICloneable
+    public class ColorBarSegment : IColorBarSegment, ICloneable, ICollection
     {
         private ArrayList m_patches = new ArrayList();
         private List<int> m_stripStarts = new List<int>();
@@ -40,6 +41,26 @@ namespace ColorBar
         public virtual int PatchCount
         {
             get { return m_patches.Count; }
+        }
+
+        void ICollection.CopyTo(Array array, int index)
+        {
+            m_patches.CopyTo(array, index);
+        }
+
+        object ICollection.SyncRoot
+        {
+            get { return m_patches.SyncRoot; }
+        }
+
+        bool ICollection.IsSynchronized
+        {
+            get { return false; }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return m_patches.GetEnumerator();
         }
 
         /// <summary>
