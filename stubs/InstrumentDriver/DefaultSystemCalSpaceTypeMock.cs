@@ -1,7 +1,18 @@
-// P7: a replacement for the maker's type, written from this program's calls (skeleton; P7 fills it in).
+// Replacement for the maker's InstrumentDriver.DefaultSystemCalSpaceTypeMock, written from this program's calls.
+using AlraLio.ColorEnumerations;
+using ATSIICore;
+
 namespace InstrumentDriver
 {
-    public class DefaultSystemCalSpaceTypeMock
+    /// <summary>
+    /// The default calibration space where no instrument options are at hand (jobs built from a
+    /// data set): XRGA, the standard the program's instruments measure in when none is set.
+    /// </summary>
+    public class DefaultSystemCalSpaceTypeMock : IDefaultSystemCalSpaceType
     {
+        public ECalSpaceType GetDefaultSystemCalSpaceType()
+        {
+            return ECalSpaceType.XRGA;
+        }
     }
 }
