@@ -17,6 +17,7 @@ namespace ATSII.View.JobSetup.TargetsTolerances
         void SetDensityVisibleControls(bool isDensityOnly);
         void SetFilterEditable(bool isFilterEditable);
         void SetSaveAndCreateAnotherVisible(bool visible);
+        void UpdateTargetFromHandheldData(IList<global::Handheld.HandheldData> handheldDatas);
         void SetEditableTarTols(List<EAttributeType> editableTargetTypes,
             List<EAttributeType> editableActionToleranceTypes, List<EAttributeType> editableControlToleranceTypes);
         DialogResult ShowDialog();

@@ -16,6 +16,7 @@ namespace ATSII.View.JobSetup.TargetsTolerances
         void SetTargetPaper(TargetPaper targetPaper, IList<DeviceMeasurementCondition> supportedMeasurementConditions);
         void SetFilterEditable(bool isFilterEditable);
         void SetDensityVisibleControls(bool isDensityOnly);
+        void UpdateTargetFromHandheldData(IList<global::Handheld.HandheldData> handheldDatas);
         void SetEditableTarTols(bool allowLabChange, List<EAttributeType> editableTargetTypes,
             List<EAttributeType> editableActionToleranceTypes, List<EAttributeType> editableControlToleranceTypes);
         DialogResult ShowDialog();
