@@ -7,6 +7,7 @@ using ATSII.View.JobSetup.TargetsTolerances;
 using ATSIICore;
 using ATSIICore.Targets;
 using ATSIICore.UI.Targets;
+using AlraLio.UI.Scalable.Form;
 using ATSIICore.Util;
 using GenericGUI;
 using Handheld;
@@ -67,7 +68,7 @@ namespace TargetLibraryEditor
                 view.SetFilterEditable(bIsFilterEditable);
                 view.SetSaveAndCreateAnotherVisible(m_bSaveAndCreateAnotherVisible);
                 view.SetEditableTarTols(editableTargets, editableActionTolerances, editableControlTolerances);
-                return view.ShowDialog();
+                return ShowWithHandheld(view, view.ShowDialog, view.UpdateTargetFromHandheldData);
             }
         }
 
@@ -82,7 +83,7 @@ namespace TargetLibraryEditor
                 view.SetDensityVisibleControls(bIsDensityOnly);
                 view.SetFilterEditable(bIsFilterEditable);
                 view.SetEditableTarTols(true, editableTargets, editableActionTolerances, editableControlTolerances);
-                return view.ShowDialog();
+                return ShowWithHandheld(view, view.ShowDialog, view.UpdateTargetFromHandheldData);
             }
         }
 
@@ -127,6 +128,35 @@ namespace TargetLibraryEditor
         public void PopupErrorMessageBox(Exception ex)
         {
             m_shower.PopupErrorMessageBox(ex);
+        }
+
+        /// <summary>
+        /// Shows an ink or paper editor while the handheld measures into it: each measurement
+        /// becomes the colour the editor shows (a key in the editor measures with the virtual
+        /// handheld), errors are shown.
+        /// </summary>
+        private DialogResult ShowWithHandheld(object view, Func<DialogResult> showDialog, Action<IList<HandheldData>> updateFromHandheld)
+        {
+            if (m_handheldEventHelper == null)
+            {
+                return showDialog();
+            }
+            HandheldDelegate listener = e =>
+            {
+                updateFromHandheld(e.Data);
+                return true;
+            };
+            m_handheldEventHelper.ConfigureHandheldListener(listener, PopupErrorMessageBox, view as IWin32Window,
+                view as IKeyCallThrough, m_instrumentOptions, m_currentSystemCalSpaceType,
+                m_currentMeasurementConditionHolder, m_ats2IniFile);
+            try
+            {
+                return showDialog();
+            }
+            finally
+            {
+                m_handheldEventHelper.RemoveHandheldListener(listener);
+            }
         }
     }
 }
