@@ -11,7 +11,6 @@ namespace ATSII.Measurement
     using ATSII.Driver.Commands;
     using ATSII.Driver.Enumerations;
     using ATSIICore.Driver.Commands;
-    using ATSIICore.Driver.Enumerations;
     using ATSII.Profile.Data;
     using ATSIICore.Errors;
     using AlraLio.XdsIII;
@@ -30,7 +29,7 @@ namespace ATSII.Measurement
     using ATSIICore.Connection;
     using ATSII.Driver;
     using ATSII.Measurement.CustomChart;
-    using Handheld;
+    using global::Handheld;
     using Instrument;
     using AlraLio.Utility.Application;
     using AlraLio.Localization;
