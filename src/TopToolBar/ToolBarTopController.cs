@@ -1884,7 +1884,7 @@ namespace ATSII.TopToolBar
             // Substrate-compensated jobs with paper info cannot turn SCCA off.
             if (m_job.IsG7SubstrateCompJob == true && true == m_job.IsCapricornPaperInfoAvailable())
             {
-                m_shower.PopupErrorMessageBox(m_resources.GetString("SCCACannotBeTurnedOFF"), string.Empty);
+                m_shower.PopupErrorMessageBox(m_resources.GetString("SCCACannotBeTurnedOff"), string.Empty);
                 return;
             }
             if (ATSIIAppsHelper.GetATS2IniFile().GetSCCA())
