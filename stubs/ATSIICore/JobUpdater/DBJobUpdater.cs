@@ -93,8 +93,8 @@ namespace ATSIICore.JobUpdater
             });
         }
 
-        /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key]).</summary>
-        public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, bool[][] arrInkKeyOnOffStatus)
+        /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key - 1]).</summary>
+        public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus)
         {
             string strList = "InkKeys" + Side(jobSheetSide);
             Update(jobInfo.GetJobID(), record =>
@@ -105,9 +105,9 @@ namespace ATSIICore.JobUpdater
                 {
                     Record row = new Record(i.ToString());
                     List<double> keys = new List<double>();
-                    foreach (bool bOn in arrInkKeyOnOffStatus[i])
+                    foreach (EPatchManagedStatus status in arrInkKeyOnOffStatus[i])
                     {
-                        keys.Add(bOn ? 1 : 0);
+                        keys.Add((int)status);
                     }
                     row.SetDoubles("Keys", keys);
                     rows.Add(row);
@@ -119,6 +119,19 @@ namespace ATSIICore.JobUpdater
         {
             Update(job.GetJobID(), record => record.Set("WideToleranceFactor" + (job.IsSheetFront() ? "Front" : "Back"),
                                                         job.GetWideToleranceFactor().GetWideTolerance()));
+        }
+
+        /// <summary>
+        /// Which ink wells of a side the user chose to make OK (the OK sheet retargets only those).
+        /// </summary>
+        public void UpdateInkWellsForMakeOK(IJobInfo jobInfo, InkWellsInterface inkWellsInterface, bool bIsFront)
+        {
+            List<double> wells = new List<double>();
+            foreach (bool bSelected in inkWellsInterface.GetSelectedMakeOKInkStatuses())
+            {
+                wells.Add(bSelected ? 1 : 0);
+            }
+            Update(jobInfo.GetJobID(), record => record.SetDoubles("MakeOKInkWells" + (bIsFront ? "Front" : "Back"), wells));
         }
 
         private delegate void RecordChange(Record record);

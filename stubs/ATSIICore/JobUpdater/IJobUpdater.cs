@@ -1,5 +1,6 @@
 // Replacement for the maker's ATSIICore.JobUpdater.IJobUpdater, written from this program's calls.
 using System.Collections;
+using ATSIICore.Inks;
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;
 
@@ -16,7 +17,8 @@ namespace ATSIICore.JobUpdater
         void UpdateIsActualMode(IJobInfo jobInfo, bool bIsActualMode);
         void UpdateLockPatch(IJobInfo jobInfo, IJobSheetSide jobSheetSide, int iLockPatchIndex, double dLockPatchXPos,
                              double dLockPatchYPos, bool bIsBottomBar);
-        void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, bool[][] arrInkKeyOnOffStatus);
+        void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus);
         void UpdateWideToleranceFactor(Job job);
+        void UpdateInkWellsForMakeOK(IJobInfo jobInfo, InkWellsInterface inkWellsInterface, bool bIsFront);
     }
 }
