@@ -4,9 +4,9 @@ using AlraLio.Localization;
 namespace AlraLio.XdsIII
 {
     /// <summary>
-    /// Texts of the instrument connection's error ids, from the embedded resources
-    /// "AlraLio.XdsIII.XDSIIISubclassErrorsStrings". An id without text throws, and the callers fall back to
-    /// their own message; no text of these ids is known here, so every id falls back.
+    /// Texts of the instrument connection's error subclass ids, from ResourceBundleXDSIIISubclassErrors.resx beside this file.
+    /// An id without text throws, and the callers fall back to their own message. The table holds the
+    /// ids the connections here raise (0: EventManager's invalid sheet length).
     /// </summary>
     public static class ResourceBundleXDSIIISubclassErrors
     {
@@ -25,7 +25,7 @@ namespace AlraLio.XdsIII
         {
             protected override string GetResXStringLocation()
             {
-                return "AlraLio.XdsIII.XDSIIISubclassErrorsStrings";
+                return "AlraLio.XdsIII.ResourceBundleXDSIIISubclassErrors";
             }
 
             protected override bool ShouldThrowIfKeyNotFound()
