@@ -1,4 +1,6 @@
 using Alt;
+using ATSII.BottomToolBar;
+using ATSII.BottomToolBar.Data;
 using ATSII.CalibrationCheckFile;
 using ATSII.CLC;
 using ATSII.CLC.Controller;
@@ -34,26 +36,38 @@ using ATSII.Measurement.ZoneControl.TaskList;
 using ATSII.Measurement.ZoneControl.TaskVerification;
 using ATSII.Measurement.ZoneControl.TaskVerification.Detectors;
 using ATSII.Measurement.ZoneControl.ZoneDetection;
+using ATSII.PELTETIX;
 using ATSII.Profile;
 using ATSII.Profile.Converter;
 using ATSII.Profile.Data;
 using ATSII.Profile.GraphSetting;
 using ATSII.Profile.GraphSetting.Creator;
 using ATSII.Profile.ProfileViewer;
+using ATSII.Profiling;
 using ATSII.ProfilingCreation;
+using ATSII.Retarget;
+using ATSII.ScannedSheetInfo;
+using ATSII.SheetInfo;
 using ATSII.ShowError;
 using ATSII.Sheets;
+using ATSII.Standards;
 using ATSII.Startup;
 using ATSII.StationButtonsHandler;
+using ATSII.Threading;
 using ATSII.TopToolBar;
 using ATSII.TopToolBar.Data;
+using ATSII.UI;
 using ATSII.View;
+using ATSII.XYPosition;
 using ATSII.ZoneCalculationEngine;
 using ATSII.ZoneControl;
 using ATSIICore;
+using ATSIICore.Calculations;
 using ATSIICore.Calibration;
 using ATSIICore.CalibrationCheck;
 using ATSIICore.CapricornPaperInfo;
+using ATSIICore.ColorCert;
+using ATSIICore.ColorLibrary;
 using ATSIICore.Connection;
 using ATSIICore.Connection.Exact;
 using ATSIICore.Connection.Handheld;
@@ -61,24 +75,33 @@ using ATSIICore.Connection.Instrument;
 using ATSIICore.Database;
 using ATSIICore.Database.AutoArchive;
 using ATSIICore.Database.Version;
+using ATSIICore.DefaultSettings;
+using ATSIICore.Density;
 using ATSIICore.Driver.CalCommands;
 using ATSIICore.Driver.Commands;
 using ATSIICore.Errors;
 using ATSIICore.Exceptions;
 using ATSIICore.Handheld;
+using ATSIICore.Help;
 using ATSIICore.Icons;
+using ATSIICore.JDF;
+using ATSIICore.JobList;
 using ATSIICore.JobLoading;
 using ATSIICore.JobUpdater;
 using ATSIICore.Jobs;
+using ATSIICore.Jobs.Profile;
 using ATSIICore.Measurement;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.Measurement.Capricorn.ZoneMeasurement;
 using ATSIICore.Measurement.IntelliTrax;
 using ATSIICore.Measurement.ZoneControl;
 using ATSIICore.Measurement.ZoneControl.ZonePositionHandler;
+using ATSIICore.OutputGenerator;
 using ATSIICore.PatchColorDataCreator;
 using ATSIICore.Profiling;
+using ATSIICore.SheetReport;
 using ATSIICore.Sheets;
+using ATSIICore.Standards;
 using ATSIICore.TargetTolerance;
 using ATSIICore.UI;
 using ATSIICore.Util;
@@ -95,6 +118,9 @@ using Instrument.TargetTolerance.TargetLibrary;
 using PressInterface;
 using PressToolHelpers.Graphs;
 using PressToolMessaging;
+using JobData;
+using PressLibrary.Data;
+using SolraRa;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -104,6 +130,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using AlraLio.ColorBar;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
 using AlraLio.ComponentModels;
@@ -126,6 +153,7 @@ using AlraLio.Utility.FileIO;
 using AlraLio.Utility.IniFile;
 using AlraLio.Utility.Logging;
 using AlraLio.Utility.PowerMgt;
+using AlraLio.Utility.Printing;
 using AlraLio.Utility.SystemConfiguration;
 using AlraLio.Utility.Timers;
 using AlraLio.Utility.XML;
@@ -140,6 +168,8 @@ namespace ATSII
         private const int EndIndexColorbar = 5;
         private const string AppInstanceName = "Press Tool";
         private const int StartIndexColorbar = 0;
+        private const string PressToolDefaultsFileName = "PressToolDefaults.dat";
+        private const string MainHelpPage = "PT.htm";
         private readonly ApplicationLoader _appLoader;
         private readonly bool _isBelreroApplication;
         private readonly FrmSplashScreen _dlgSplashScreen;
@@ -361,6 +391,242 @@ namespace ATSII
             {
                 CleanUp();
             }
+        }
+
+        /// <summary>
+        /// The composition root. It builds the main window with its toolbars, the job container and
+        /// the controllers between them, joins them to the instrument built in InitInstrument and to
+        /// the handheld, and runs the message loop until the main window closes. The order matters:
+        /// the sheet controllers that the toolbar models take exist only once a job is loaded, so
+        /// the mock job is loaded first; it is loaded once more after the toolbars, graphs and
+        /// instrument listen, so each of them takes it up. On the first idle the Job Info dialog
+        /// opens (OnApplicationStartupIdle).
+        /// </summary>
+        private void RunApp()
+        {
+            var applicationType = ApplicationOptions.ApplicationType;
+            var isDensityOnly = ApplicationOptions.IsDensityOnly();
+            var applicationOptions = new TestableApplicationOptions();
+            _dlgSplashScreen.CurrentItemLoading = _resBundle.GetString("ATS2App.BuildingPressTool");
+
+            // The main form comes first: its job setup toolbar carries the targets and sheet info
+            // controllers the job container needs, and every dialog from here on is owned by it.
+            _virtualHandheldHelperFactory = new VirtualHandheldHelperFactory();
+            _frmMain = new FrmPressTool(applicationType, _virtualHandheldHelperFactory, isDensityOnly,
+                GetConnectionCreator(), _pressToolOptionsIniFile,
+                ShowWindowsTaskbar(_isBelreroApplication, _ats2IniFile), _isBelreroApplication);
+            _frmMain.Icon = _iconFactory.GetPressToolIcon();
+            _frmMain.Text = _resBundle.GetString("ATS2App.Press Tool");
+            _appLoader.SetForm(_frmMain);
+            var shower = _appLoader.Shower;
+            _pnlToolBarTopTools = _frmMain.JobToolsToolbar;
+
+            _dlgSplashScreen.CurrentItemLoading = _resBundle.GetString("ATS2App.Database");
+            var editableTargetsRules = new EditableTargetsRules(_pressToolOptionsIniFile, new Authenticator(_frmMain));
+            var zoneWarningHandler = new MeasuredZoneErrorHandler(shower);
+            var zoneValidator = new MeasurementZoneValidator(zoneWarningHandler);
+            var opticsType = CreateInstrumentOpticsType();
+            JobContainer.CreateJobContainer(_userErrorReceiver,
+                new PressToolDefaultsContainer(Path.Combine(_fileLocationHelper.GetIniFileDirectory(),
+                    PressToolDefaultsFileName)),
+                zoneValidator, isDensityOnly, _isBelreroApplication, _instrumentHolder.GetPolarizedState(),
+                new DefaultManualTrackingPositions(false,
+                    new IniBasedManualTrackingPositions(_pressToolOptionsIniFile),
+                    new IniBasedManualTrackingPositions(_pressToolOptionsIniFile)),
+                new FileWriterCLFFactory(), new JobAndDensityInfoHolderFactory(), new FileWriterCLFUtility(),
+                new SheetAverages(), _instrumentOptions.GetIsHandheldSpectroEye(), shower,
+                _pnlToolBarTopTools.GetToolBarTargetsController(), opticsType, _solidColorbarResultHandler,
+                _ats2IniFile, _pressToolOptionsIniFile, _fileLocationHelper, editableTargetsRules,
+                new SheetKeyUpdater(), _instrumentOptions, _zoneControlPatternRecognition,
+                _zoneControlMeasurementProcessor);
+            _jobContainer = JobContainer.GetInstance();
+            _jobContainer.SetShower(shower);
+            _jobContainer.EmptyJobLoadedEvent += _frmMain.OnEmptyJobLoaded;
+            _frmMain.SetJobInfo(_jobContainer);
+            _frmMain.SetCurrentCalSpace(_jobContainer);
+            DisableStationButtonUntilJobLoaded();
+            // No job is named at start: the mock job stands in until one is chosen in Job Info
+            // (test mode loads the named test job from there).
+            PopulateJobContainer(string.Empty, string.Empty);
+
+            _dlgSplashScreen.CurrentItemLoading = _resBundle.GetString("ATS2App.Panels and Graphs");
+            var job = _jobContainer.GetJobDefinition();
+            var measurementRequest = _instrumentHolder.GetMeasurementRequest();
+            var instrumentDisconnect = _instrumentHolder.GetInstrumentDisconnect();
+            var stationButtonEnabler = _jobContainer.GetStationButtonPushedReceiver();
+            var capricornMeasurementMode = _jobContainer.GetCapricornMeasurementMode();
+            _calMonitor = new CalibrationMonitor(_instrumentHolder.GetCalibrate());
+            _capricornPaperInfoModel = new MeasureCapricornPaperInfoModel(GetPaperMeasurer(),
+                () => _jobContainer.GetJobDefinition(), shower);
+            _deActionHandler = new DEActionHandler(_jobContainer.DeltaEInfoModel, stationButtonEnabler, _jobContainer,
+                _frmMain, shower, new ControlPrinter(), _pressToolOptionsIniFile);
+            _measurementCompleteErrorHandler = new MeasurementCompleteErrorHandler(shower,
+                _instrumentHolder.GetMeasurementAbort(), _jobContainer.SheetController, _userErrorReceiver);
+
+            var cmModeState = new CMModeState();
+            var cmModel = new CMModel(cmModeState);
+            var deleteSheetModel = new DeleteSheetModel(_jobContainer.SheetController, _jobContainer.SheetsTracker,
+                _jobContainer, _zoneControlMeasurementProcessor);
+            var cmScanDeleter = new CMScanDeleter(cmModel, deleteSheetModel, shower, _jobContainer,
+                _jobContainer.GetCLFFileWriterContainer());
+            var settableMakeReadyModel = new SettableMakeReadyModel(_pressToolOptionsIniFile);
+            var jobManager = new JobManager(_frmMain, _jobContainer,
+                new RenameDeleteModel(new JobListFromDB(), new JobDataSourceFactory().CreateJobDataSource(),
+                    _jobContainer));
+
+            // The bottom toolbar's model joins the job's sheets to the instrument and to the
+            // connection dialogs.
+            var vacuumHotKeyHelper = new VacuumHotKeyHelper(_frmMain, _instrumentHolder.GetVacuumMotorControl());
+            var toolBarBottomModel = new ToolBarBottomModel(deleteSheetModel, _jobContainer.SheetController,
+                _jobContainer.SheetStateController, _jobContainer.SheetsTracker, measurementRequest, _jobContainer,
+                _jobContainer.GetSheetLoadingController(), _jobContainer, _frmMain.ScalablePanelScroll, _jobContainer,
+                GetConnectionCreator(), _instrumentHolder.GetReconnectConnection(), _jobContainer,
+                CreateHandheldConnectionLauncher(),
+                CreateIntelliTraxConnectionLauncher(_capricornPaperInfoModel, capricornMeasurementMode),
+                CreateProfileBusinessLogic(vacuumHotKeyHelper), stationButtonEnabler, _jobContainer,
+                new ProfilingDensityGenerator(), _jobContainer.GetJobProfileInfo(), _jobContainer,
+                _jobContainer.JobUpdater, _jobContainer, _jobContainer, _instrumentHolder.GetPolarizedState(),
+                new JobDataSourceFactory().CreateJobDataSource(), _jobContainer, _pressToolOptionsIniFile, _ats2IniFile,
+                _configurationSettings, _pressToolOptionsIniFile.GetAlwaysUseJobPaperForCalculations(), _jobContainer,
+                _jobContainer, applicationOptions);
+            toolBarBottomModel.ExactConnection = _exactInstrumentConnection;
+            toolBarBottomModel.MeasurableDeviceValidator = CreateMeasurableDeviceValidator();
+            ((PnlToolbarBottom)_frmMain.BottomToolbar).Model = toolBarBottomModel;
+
+            // The application state models tell the idle executor when a dialog, a measurement or
+            // a profile is under way; closed-loop job loads wait for them.
+            _modalModel = new ModalModel(new ApplicationThreadModalRegistrar());
+            _measuringModel = new MeasuringModel(measurementRequest, cmModel, _jobContainer);
+            _profilingModel = new ProfilingModel(toolBarBottomModel);
+            var solrerexClosedLoopManager = CreateSolrerexClosedLoopManager(jobManager, shower);
+            var toolBarTopToolsModel = new ToolBarTopToolsModel(_pressToolOptionsIniFile.IsClosedLoopEnabled());
+            new ClosedLoopPresenter(solrerexClosedLoopManager, new ClosedLoopViewAdapter(_frmMain, toolBarTopToolsModel));
+
+            _toolBarTopModel = new ToolBarTopModel(_jobContainer.GraphManager, _jobContainer.SheetStateController,
+                _jobContainer.GetSheetLoadingController(), _jobContainer, _jobContainer, _jobContainer, _jobContainer,
+                measurementRequest, job, job, job.GetInkWellKeyStatusTracker(), _jobContainer,
+                _jobContainer.SheetController, _jobContainer.JobUpdater, job, _jobContainer.SheetsTracker, _jobContainer,
+                _clcOptions, stationButtonEnabler, cmModeState,
+                new GraphViewController(_jobContainer, _jobContainer, _frmMain.TopToolbar.PnlGraphViews, _jobContainer,
+                    _jobContainer, _jobContainer),
+                applicationOptions, measurementRequest, solrerexClosedLoopManager, settableMakeReadyModel,
+                _pressToolOptionsIniFile, new Authenticator(_frmMain), _instrument4400);
+
+            var retargetLauncher = new RetargetLauncher(new RetargetBuilder(
+                new RetargetModel(_jobContainer, _jobContainer.SheetController, _ats2IniFile)));
+            _toolBarBottomController = new ToolBarBottomController(_frmMain.BottomToolbar,
+                new FrmOkSheetAndSheetNavigation(), toolBarBottomModel, shower, new ProfileCancelBL(),
+                retargetLauncher, cmModel, instrumentDisconnect,
+                new SpotActivationModel(capricornMeasurementMode, _frmMain),
+                new JobStatus(_jobContainer, _jobContainer, _pressToolOptionsIniFile), applicationOptions,
+                _pressToolOptionsIniFile, new ScannedSheetInfoModelFactory(settableMakeReadyModel),
+                GetConnectionCreator(), _jobContainer);
+            _toolBarBottomController.PageUpClicked += _frmMain.ScalablePanelScroll.PageUp;
+            _toolBarBottomController.PageDownClicked += _frmMain.ScalablePanelScroll.PageDown;
+
+            var customChartBuilder = new CustomChartBuilder(_appLoader, _instrumentHolder, _jobContainer,
+                _measuredProfileDataHolder, _iniFileFactory, _instrumentOptions, _ats2IniFile, _jobContainer,
+                _fileLocationHelper, _pressToolOptionsIniFile, applicationType, _jobContainer);
+            customChartBuilder.BuildCustomChartClasses();
+            var toolBarTopController = new ToolBarTopController(_frmMain.TopToolbar, _toolBarTopModel, zoneValidator,
+                new Shower(_frmMain), HelpHelper.CreateHelpEvent(_frmMain.GetType(), _frmMain, MainHelpPage),
+                CreateAboutBox(), toolBarBottomModel, cmModel, deleteSheetModel, instrumentDisconnect,
+                new SheetReportOptionsShower(), customChartBuilder.CustomChartLauncher, stationButtonEnabler,
+                new VideoTutorialLauncher(), _jobContainer, new CLCProcess(_clcOptions), _pressToolOptionsIniFile);
+            toolBarTopController.eExitButtonClicked += OnUserWantsToExitApplication;
+            toolBarTopController.eGoToTopPage += _toolBarBottomController.GoToTopPage;
+            toolBarTopController.eGoToNextPage += _toolBarBottomController.GoToNextPage;
+            toolBarTopController.eControlToPrint += () => _frmMain.ScalablePanelScroll;
+
+            // The job setup bar opens Job Info, press and inks, colour bars, targets and sheet info.
+            var colorDataSourceFactory = new ColorDataSourceFactory();
+            var defaultSystemCalSpace = new DefaultSystemCalSpaceType(_pressToolOptionsIniFile, _instrumentOptions,
+                applicationType);
+            var jobList = new ATSIICore.JobList.JobList();
+            var projectAndJobNameValidator = new ProjectAndJobNameValidator(shower);
+            var ats2IniFileReader = new ATS2IniFileReader(_ats2IniFile);
+            _jobSetupController = new JobSetupController(_jobContainer, _frmMain, new JobUpdaterFactory(),
+                new JobLoaderFromDataSet(),
+                new JobLoaderFromJDFJob(colorDataSourceFactory.CreateTemplateColorDataSource(job.GetIllumOBS(),
+                    job.GetDensityStatus(), applicationType), isDensityOnly, applicationType, defaultSystemCalSpace),
+                new JobLoaderFromColorCertJob(colorDataSourceFactory, isDensityOnly, defaultSystemCalSpace),
+                CreateJobLoaderFromSolraRa(colorDataSourceFactory, job, defaultSystemCalSpace), jobList,
+                new JDFInbox(), new ColorCertInbox(_pressToolOptionsIniFile), new BelreroInboxMapper(),
+                colorDataSourceFactory, new ColorBarDataSourceFactory(),
+                _pnlToolBarTopTools.GetToolBarSheetInfoController(),
+                new IniBasedManualTrackingPositions(_pressToolOptionsIniFile),
+                new IniBasedManualTrackingPositions(_pressToolOptionsIniFile), isDensityOnly, _isBelreroApplication,
+                new ProjectChooserLauncher(new ProjectChooserBuilder()),
+                new ProjectChooserModel(jobList, projectAndJobNameValidator), new LibraryChooserModel(),
+                projectAndJobNameValidator, ats2IniFileReader, new TVFOutputHelper(_jobContainer, ats2IniFileReader),
+                _jobContainer.TarTolsLogic,
+                new RenameDeleteModel(new JobListFromDB(), new JobDataSourceFactory().CreateJobDataSource(),
+                    _jobContainer),
+                JobInfoUpdaterFactory.CreateJobInfoUpdater(_pressToolOptionsIniFile),
+                new JobSideStandardTypeUpdater(new SheetSideStandardTypeDeterminer()), GetPaperMeasurer(),
+                new CapricornColorDataHelper(), opticsType, _configurationSettings, opticsType, _iniFileFactory,
+                _pressToolOptionsIniFile, _ats2IniFile, _instrumentOptions, editableTargetsRules, _jobContainer,
+                _jobContainer, new List<string>());
+            WireUpJobManager(_jobSetupController, jobManager);
+
+            // Each application type adds its own checks around a measurement; the paper info
+            // monitor it gives back asks for the paper before a scan where the job needs it.
+            IPaperInfoMonitor paperInfoMonitor;
+            switch (applicationType)
+            {
+                case EApplicationType.eAT_Capricorn:
+                    paperInfoMonitor = InitializeEasyTraxSpecificScanItems(_capricornPaperInfoModel,
+                        zoneWarningHandler, cmScanDeleter);
+                    new CapricornCMPresenter(cmModel, shower, _jobContainer, measurementRequest, instrumentDisconnect,
+                        stationButtonEnabler, _jobContainer, _capricornPaperInfoModel, capricornMeasurementMode,
+                        _jobContainer, cmScanDeleter);
+                    break;
+                case EApplicationType.eAT_ZoneControl:
+                    paperInfoMonitor = InitializeZoneControlSpecificScanItems(zoneWarningHandler, cmScanDeleter,
+                        _capricornPaperInfoModel);
+                    new CMPresenter(cmModel, shower, _jobContainer, measurementRequest, instrumentDisconnect,
+                        stationButtonEnabler, _jobContainer, cmScanDeleter);
+                    break;
+                default:
+                    paperInfoMonitor = InitializeIntelliTraxSpecificScanItems(zoneWarningHandler);
+                    new CMPresenter(cmModel, shower, _jobContainer, measurementRequest, instrumentDisconnect,
+                        stationButtonEnabler, _jobContainer, cmScanDeleter);
+                    break;
+            }
+            _toolBarBottomController.PaperInfoMonitor = paperInfoMonitor;
+            new ToolBarTopToolsController(_pnlToolBarTopTools, _frmMain, _jobSetupController, measurementRequest,
+                stationButtonEnabler, capricornMeasurementMode, _jobContainer, _jobContainer, cmModel, deleteSheetModel,
+                instrumentDisconnect, GetConnectionCreator(), paperInfoMonitor, toolBarTopToolsModel);
+
+            AttachListenersToFormMainComponents(toolBarTopController, _pnlToolBarTopTools, _frmMain.ScalablePanelScroll,
+                _jobContainer.SheetController, _jobContainer.GraphManager);
+            _jobContainer.GraphManager.eGraphClickedAction += HandleGraphClickedActionEvent;
+            AttachErrorHandlers();
+            AttachListenersToInstrument();
+            measurementRequest.AddPreMeasurementStartedListener(OnMeasurementPreStartedEvent);
+            _instrumentHolder.GetProfileRequest()?.AddProfilingMeasurementStartedListener(OnProfilingMeasurementStarted);
+            if (_isBelreroApplication)
+            {
+                InitializeStationButtonListenerForBelreroLauncher();
+            }
+
+            // Everything listens now: the mock job is loaded once more so the toolbars, the graphs
+            // and the instrument take it up, then the form runs its job-loaded hooks.
+            JobContainer.Init(job);
+            _frmMain.JobLoaded();
+
+            // The handheld connects on a thread of its own; its readings open the handheld dialog.
+            _dlgSplashScreen.CurrentItemLoading = _resBundle.GetString("ATS2App.Handheld Init");
+            _handheldThread = new Thread(InitHandheldDevice) { IsBackground = true };
+            _handheldThread.Start();
+
+            _modalModel.StartMonitor();
+            _measuringModel.StartMonitor();
+            _profilingModel.StartMonitor();
+            solrerexClosedLoopManager.Run();
+            Application.Idle += OnApplicationStartupIdle;
+            _dlgSplashScreen.CloseSplashScreen();
+            Application.Run(_frmMain);
         }
 
         /// <summary>
@@ -1641,6 +1907,94 @@ namespace ATSII
                     _appLoader.Shower));
         }
 
+        /// <summary>
+        /// Capricorn measures with its own optics; the other instruments say from the instrument
+        /// options whether they measure polarized.
+        /// </summary>
+        private IInstrumentOpticsType CreateInstrumentOpticsType()
+        {
+            if (ApplicationOptions.IsCapricorn())
+            {
+                return _capConnectionCreator;
+            }
+            return new SheetInfoBusinessLogic.OpticsType(_instrumentOptions.IsPolarizedSystem());
+        }
+
+        /// <summary>
+        /// Closed loop: a job request dropped into the inbox folder is parsed and loaded when the
+        /// program is idle, so a load never starts inside a dialog, a measurement or a profile.
+        /// </summary>
+        private SolrerexClosedLoopManager CreateSolrerexClosedLoopManager(IJobManager jobManager, ShowerWaitDialog shower)
+        {
+            var applicationTypeSettings = new TestableApplicationOptions();
+            var colorDataSourceFactory = new ColorDataSourceFactory();
+            var defaultSystemCalSpace = new DefaultSystemCalSpaceType(_pressToolOptionsIniFile, _instrumentOptions,
+                ApplicationOptions.ApplicationType);
+            var jobLoaderFromSolrerexFile = new JobLoaderFromSolrerexFile(new ProjectDataSourceFactory(),
+                applicationTypeSettings, new JobNameUtility(),
+                new SolrerexJobCustomizer(new ProjectDataSourceFactory(), new PressDataSourceFactory(),
+                    new ForgivingProjectInkUpdater(new ColorNameValidator(colorDataSourceFactory)), _configurationSettings,
+                    _pressToolOptionsIniFile, _ats2IniFile, colorDataSourceFactory, defaultSystemCalSpace),
+                colorDataSourceFactory, new DefaultSettingsDataSourceFactory().CreateDefaultSettingsDataSource(),
+                defaultSystemCalSpace);
+            var jobLoadTaskDeterminer = new SolrerexJobLoadTaskDeterminer(new JobLoadTaskFactory(),
+                new SolrerexActions(jobManager, jobLoaderFromSolrerexFile, new JobLoaderFromSolrerexFileAdapterFactory()),
+                jobManager, shower);
+            var fileUtility = new FileUtility();
+            var solrerexInboxHandler = new SolrerexInboxHandler(
+                new JobDefinitionBuilder(new RetryAttempter(), _iniFileFactory, new DictionaryJobDefinitionFactory(),
+                    new SolrerexJobDefinitionParser(new SolrerexJobDefinitionParserHelper(),
+                        new ExceptionThrowingIniFileFactory())),
+                jobLoadTaskDeterminer, fileUtility);
+            var applicationIdleExecutor = new ApplicationIdleExecutor(new StatefulBackgroundRunner(new BackgroundRunner()),
+                new[] { _modalModel, _measuringModel, _profilingModel }, shower);
+            var jobLoadTaskRunner = new JobLoadTaskRunner(shower, new SynchronizedInvoker(), _frmMain,
+                applicationIdleExecutor, CreateAutoArchiveAsyncLauncher());
+            solrerexInboxHandler.JobLoadEvent += jobLoadTaskRunner.OnJobLoadEvent;
+            return new SolrerexClosedLoopManager(_pressToolOptionsIniFile, fileUtility, new FileSystemWatcherWrapper(),
+                solrerexInboxHandler, new DirectoryLister());
+        }
+
+        /// <summary>
+        /// Jobs of the Belrero (PDCS) inbox name their inks by library: the standard, the user and
+        /// the other library, looked up in that order.
+        /// </summary>
+        private JobLoaderFromFile CreateJobLoaderFromSolraRa(ColorDataSourceFactory colorDataSourceFactory, Job job,
+            IDefaultSystemCalSpaceType defaultSystemCalSpace)
+        {
+            var colorDataSource = colorDataSourceFactory.CreateTemplateColorDataSource(job.GetIllumOBS(),
+                job.GetDensityStatus(), ApplicationOptions.ApplicationType);
+            return new JobLoaderFromSolraRa(
+                new BelreroInkWellValidator(new BelreroSearchLibraryDeterminer(BelreroSearchLibrary.STD_LIBRARY,
+                    BelreroSearchLibrary.USR_LIBRARY, BelreroSearchLibrary.OTHER_LIBRARY, colorDataSource)),
+                new FanDeckDataSourceFactory(), new JDFUtility(), new JDFJobParser(), ApplicationOptions.IsDensityOnly(),
+                new TestableApplicationOptions(), _pressToolOptionsIniFile, new JobNameUtility(),
+                ApplicationOptions.IsCapricorn(), colorDataSourceFactory, defaultSystemCalSpace);
+        }
+
+        /// <summary>
+        /// The Info button of the options bar shows the program's name and version.
+        /// </summary>
+        private ScalableForm CreateAboutBox()
+        {
+            var aboutBox = new ScalableForm
+            {
+                Text = _resBundle.GetString("ATS2App.Press Tool"),
+                FormBorderStyle = FormBorderStyle.FixedDialog,
+                StartPosition = FormStartPosition.CenterParent,
+                MaximizeBox = false,
+                MinimizeBox = false,
+                ClientSize = new System.Drawing.Size(400, 120)
+            };
+            aboutBox.Controls.Add(new Label
+            {
+                Dock = DockStyle.Fill,
+                TextAlign = System.Drawing.ContentAlignment.MiddleCenter,
+                Text = string.Format("{0}\n{1}", _resBundle.GetString("ATS2App.Press Tool"),
+                    GetType().Assembly.GetName().Version)
+            });
+            return aboutBox;
+        }
         #region panel and panelscroll
 
         protected void AttachListenersToFormMainComponents(ToolBarTopController toolBarTopController,
