@@ -1,10 +1,12 @@
 // Replacement for the maker's ATSIICore.Measurement.TestableApplicationOptions, written from this program's calls:
 // the static ApplicationOptions behind virtual properties, so tests can mock them.
 using AlraLio.Utility.Application;
+using ATSIICore.Inks;
+using PressInterface;
 
 namespace ATSIICore.Measurement
 {
-    public class TestableApplicationOptions
+    public class TestableApplicationOptions : IApplicationTypeSettings, IApplicationOptions
     {
         public virtual EApplicationType ApplicationType
         {
@@ -39,6 +41,14 @@ namespace ATSIICore.Measurement
         public virtual bool IsProfilingAUIEnabled
         {
             get { return IsProfilingEnabled; }
+        }
+
+        /// <summary>
+        /// Every press side takes as many ink wells as an ink well set holds, whatever the press.
+        /// </summary>
+        public virtual int MaximumNumberOfSupportedInkwells(EPressType pressType)
+        {
+            return InkWellsInterface.MAX_INK_WELLS;
         }
     }
 }
