@@ -28,6 +28,9 @@ namespace AlraLio.Utility.Application
         eCapric = Capricorn,
         CTX = Capricorn,
         ePRESSFEED = Capricorn,
+        // The main form's edition switch lists ePressTool (no logo) beside eITX and
+        // eZonePositionControl: the Capricorn tool, which has no logo of its own there.
+        ePressTool = Capricorn,
 
         // The ZoneControl tool (the old main form shows the ZoneControl logo for
         // CapricornPressTool).
@@ -40,7 +43,6 @@ namespace AlraLio.Utility.Application
         PRINT2 = ZoneControl,
 
         // The maker's other applications.
-        ePressTool = 4,
         PDCSII = 5,
         PDC_SE = 6,
         ATS300 = 7,
