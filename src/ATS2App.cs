@@ -551,7 +551,9 @@ namespace ATSII
                     job.GetDensityStatus(), applicationType), isDensityOnly, applicationType, defaultSystemCalSpace),
                 new JobLoaderFromColorCertJob(colorDataSourceFactory, isDensityOnly, defaultSystemCalSpace),
                 CreateJobLoaderFromSolraRa(colorDataSourceFactory, job, defaultSystemCalSpace), jobList,
-                new JDFInbox(), new ColorCertInbox(_pressToolOptionsIniFile), new BelreroInboxMapper(),
+                new JDFInbox(), new ColorCertInbox(_pressToolOptionsIniFile),
+                new BelreroInboxMapper(new BelreroInboxFactory().CreateBelreroInbox(
+                    _pressToolOptionsIniFile.GetBelreroInboxDirectory()), new BelreroIniFileFactory()),
                 colorDataSourceFactory, new ColorBarDataSourceFactory(),
                 _pnlToolBarTopTools.GetToolBarSheetInfoController(),
                 new IniBasedManualTrackingPositions(_pressToolOptionsIniFile),
