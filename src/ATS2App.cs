@@ -602,7 +602,7 @@ namespace ATSII
 
             AttachListenersToFormMainComponents(toolBarTopController, _pnlToolBarTopTools, _frmMain.ScalablePanelScroll,
                 _jobContainer.SheetController, _jobContainer.GraphManager);
-            _jobContainer.GraphManager.eGraphClickedAction += HandleGraphClickedActionEvent;
+            _jobContainer.GraphManager.eGraphZoneFired += HandleGraphClickedActionEvent;
             AttachErrorHandlers();
             AttachListenersToInstrument();
             measurementRequest.AddPreMeasurementStartedListener(OnMeasurementPreStartedEvent);
