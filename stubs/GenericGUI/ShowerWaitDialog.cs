@@ -9,7 +9,7 @@ namespace GenericGUI
     /// <summary>
     /// A Shower that can also run a long task behind a wait dialog.
     /// </summary>
-    public class ShowerWaitDialog : Shower
+    public class ShowerWaitDialog : Shower, ATSIICore.Database.AutoArchive.IShowerWait
     {
         public ShowerWaitDialog(IWin32Window owner)
             : base(owner)
