@@ -11,7 +11,7 @@ namespace AlraLio.UI.Scalable.Form
     /// A plain form whose AdjustFormToUsersResolution scales it and its controls from the design size
     /// (its size at the first call) to the screen (ScreenResolution).
     /// </summary>
-    public class ScalableForm : WinForm
+    public class ScalableForm : WinForm, IKeyCallThrough
     {
         private Size m_szDesign;
 
