@@ -3,8 +3,8 @@ namespace AlraLio.Utility
 {
     public static class GenericEventHandlerHelper
     {
-        /// <summary>Raises the event; an event nobody listens to (null) is left alone.</summary>
-        public static void FireEvent(GenericEventHandler handler)
+        /// <summary>Raises the event (also as handler.FireEvent()); an event nobody listens to (null) is left alone.</summary>
+        public static void FireEvent(this GenericEventHandler handler)
         {
             if (handler != null)
             {
