@@ -1,11 +1,13 @@
-// P8: the program's own type, written from this program's calls: the display names of the density
-// statuses, from ResourceBundleEDensityStatus.resx beside this file. It stands in namespace ATSII, the
-// one namespace both callers see (ATS2App in ATSII, DlgCustomChartEditor in ATSII.Measurement.*).
 using AlraLio.ColorEnumerations;
 using AlraLio.Localization;
 
 namespace ATSII
 {
+    /// <summary>
+    /// The display names of the density statuses, from ResourceBundleEDensityStatus.resx beside
+    /// this file (one entry for every spelling of a status). It stands in namespace ATSII, the one
+    /// namespace both callers see (ATS2App in ATSII, DlgCustomChartEditor in ATSII.Measurement.*).
+    /// </summary>
     public static class ResourceBundleEDensityStatus
     {
         private static Bundle s_bundle;
