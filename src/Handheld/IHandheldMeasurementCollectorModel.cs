@@ -1,6 +1,5 @@
 using ATSIICore;
 using ATSIICore.Util;
-using Measurement;
 using System;
 using AlraLio.ColorEnumerations;
 

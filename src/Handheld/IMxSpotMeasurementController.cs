@@ -1,5 +1,4 @@
 using AlraLio.ColorEnumerations;
-using Measurement;
 using System.Windows.Forms;
 using AlraLio.Utility;
 using ATSIICore;
