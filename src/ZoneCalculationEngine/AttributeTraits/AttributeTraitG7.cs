@@ -139,11 +139,11 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
 
             // The neutral difference uses the tarTol passed in, while the other three densities
             // use the tolerances held by this trait. The delta L target is read under the
-            // colorimetric condition, not m_MeasCond.
-            attributeValueDifferences[NEUTRAL_DENSITY_INDEX] = darrValues[NEUTRAL_DENSITY_INDEX] - tarTol.GetTarget(iZoneNum, m_MeasCond);
-            attributeValueDifferences[CYAN_DENSITY_INDEX] = darrValues[CYAN_DENSITY_INDEX] - _cmyDensityTarTol1.GetTarget(iZoneNum, m_MeasCond);
-            attributeValueDifferences[MAGENTA_DENSITY_INDEX] = darrValues[MAGENTA_DENSITY_INDEX] - _cmyDensityTarTol2.GetTarget(iZoneNum, m_MeasCond);
-            attributeValueDifferences[YELLOW_DENSITY_INDEX] = darrValues[YELLOW_DENSITY_INDEX] - _cmyDensityTarTol3.GetTarget(iZoneNum, m_MeasCond);
+            // colorimetric condition, not m_measCondition.
+            attributeValueDifferences[NEUTRAL_DENSITY_INDEX] = darrValues[NEUTRAL_DENSITY_INDEX] - tarTol.GetTarget(iZoneNum, m_measCondition);
+            attributeValueDifferences[CYAN_DENSITY_INDEX] = darrValues[CYAN_DENSITY_INDEX] - _cmyDensityTarTol1.GetTarget(iZoneNum, m_measCondition);
+            attributeValueDifferences[MAGENTA_DENSITY_INDEX] = darrValues[MAGENTA_DENSITY_INDEX] - _cmyDensityTarTol2.GetTarget(iZoneNum, m_measCondition);
+            attributeValueDifferences[YELLOW_DENSITY_INDEX] = darrValues[YELLOW_DENSITY_INDEX] - _cmyDensityTarTol3.GetTarget(iZoneNum, m_measCondition);
             attributeValueDifferences[DELTA_L] = darrValues[DELTA_L] - _tarTolDeltaEab.GetTarget(iZoneNum, _colorimetricMeasCond);
             return attributeValueDifferences;
         }
@@ -154,25 +154,25 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
         {
             // One status per value, in the same index order as Calculate.
             var toleranceStatuses= new[] {  EvaluateToleranceStatus(dDiffVal[NEUTRAL_DENSITY_INDEX],
-                                             tarTol.GetControlToleranceMax(m_MeasCond),
-                                             tarTol.GetControlToleranceMin(m_MeasCond),
-                                             tarTol.GetActionToleranceMax(m_MeasCond),
-                                             tarTol.GetActionToleranceMin(m_MeasCond)), 
+                                             tarTol.GetControlToleranceMax(m_measCondition),
+                                             tarTol.GetControlToleranceMin(m_measCondition),
+                                             tarTol.GetActionToleranceMax(m_measCondition),
+                                             tarTol.GetActionToleranceMin(m_measCondition)), 
                                             EvaluateToleranceStatus(dDiffVal[CYAN_DENSITY_INDEX],
-                                             _cmyDensityTarTol1.GetControlToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol1.GetControlToleranceMin(m_MeasCond),
-                                             _cmyDensityTarTol1.GetActionToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol1.GetActionToleranceMin(m_MeasCond)),
+                                             _cmyDensityTarTol1.GetControlToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol1.GetControlToleranceMin(m_measCondition),
+                                             _cmyDensityTarTol1.GetActionToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol1.GetActionToleranceMin(m_measCondition)),
                                              EvaluateToleranceStatus(dDiffVal[MAGENTA_DENSITY_INDEX],
-                                             _cmyDensityTarTol2.GetControlToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol2.GetControlToleranceMin(m_MeasCond),
-                                             _cmyDensityTarTol2.GetActionToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol2.GetActionToleranceMin(m_MeasCond)),
+                                             _cmyDensityTarTol2.GetControlToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol2.GetControlToleranceMin(m_measCondition),
+                                             _cmyDensityTarTol2.GetActionToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol2.GetActionToleranceMin(m_measCondition)),
                                              EvaluateToleranceStatus(dDiffVal[YELLOW_DENSITY_INDEX],
-                                             _cmyDensityTarTol3.GetControlToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol3.GetControlToleranceMin(m_MeasCond),
-                                             _cmyDensityTarTol3.GetActionToleranceMax(m_MeasCond),
-                                             _cmyDensityTarTol3.GetActionToleranceMin(m_MeasCond)),
+                                             _cmyDensityTarTol3.GetControlToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol3.GetControlToleranceMin(m_measCondition),
+                                             _cmyDensityTarTol3.GetActionToleranceMax(m_measCondition),
+                                             _cmyDensityTarTol3.GetActionToleranceMin(m_measCondition)),
                                              EvaluateToleranceStatus(dDiffVal[DELTA_L],
                                              _tarTolDeltaEab.GetControlToleranceMax(_colorimetricMeasCond),
                                              _tarTolDeltaEab.GetControlToleranceMin(_colorimetricMeasCond),
