@@ -1,8 +1,8 @@
-// Keeps the namespace ATSII.Localization and the type the alias in View/PnlJobSetupColorbars.cs
-// names alive; nothing uses either. Delete it with that alias and the using lines of the
-// namespace at the end.
 namespace ATSII.Localization
 {
+    /// <summary>
+    /// Named by an alias in View/PnlJobSetupColorbars.cs, which nothing there uses.
+    /// </summary>
     public class EnumDescription
     {
     }
