@@ -6,7 +6,7 @@ namespace ATSII.Measurement.CustomChart.Edit
 	/// Copies the availability flags into the view each time the model raises AvailabilityUpdate;
 	/// it does nothing before the first update.
 	/// </summary>
-	public class CustomChartEditorAvailabilityPresenter
+	public class CustomChartEditorAvailabilityPresenter : ICustomChartEditorAvailabilityPresenter
 	{
 		private readonly ICustomChartEditorAvailabilityModel model;
 		private readonly ICustomChartEditorAvailabilityView view;

@@ -8,7 +8,7 @@ namespace ATSII.Measurement.CustomChart.Edit
 	/// Links editor model events and view events; the model starts and cancels sessions and the
 	/// view only forwards requests.
 	/// </summary>
-	public class CustomChartEditorPresenter
+	public class CustomChartEditorPresenter : ICustomChartEditorPresenter
 	{
 		private readonly ICustomChartEditorModel _model;
 		private readonly ICustomChartEditorView _view;

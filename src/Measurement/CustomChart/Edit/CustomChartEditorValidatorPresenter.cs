@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace ATSII.Measurement.CustomChart.Edit
 {
-	public class CustomChartEditorValidatorPresenter
+	public class CustomChartEditorValidatorPresenter : ICustomChartEditorValidatorPresenter
 	{
 		private readonly ICustomChartEditorValidatorModel _model;
 		private readonly ICustomChartEditorValidatorView _view;

@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
-    public interface ICustomChartEditorAvailabilityPresenter
-    {
-    }
+	/// <summary>
+	/// Enables the editor dialog's fields and its save button from the availability model
+	/// (CustomChartEditorAvailabilityPresenter); nothing is called on it.
+	/// </summary>
+	public interface ICustomChartEditorAvailabilityPresenter
+	{
+	}
 }

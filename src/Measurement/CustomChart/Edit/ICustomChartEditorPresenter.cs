@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
-    public interface ICustomChartEditorPresenter
-    {
-    }
+	/// <summary>
+	/// Links the chart editor model and its dialog (CustomChartEditorPresenter). It is kept only as the
+	/// object that wires them; nothing is called on it.
+	/// </summary>
+	public interface ICustomChartEditorPresenter
+	{
+	}
 }

@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
-    public interface ICustomChartEditorValidatorPresenter
-    {
-    }
+	/// <summary>
+	/// Checks a chart name the user enters in the editor dialog and restores the last accepted one
+	/// when it is refused (CustomChartEditorValidatorPresenter); nothing is called on it.
+	/// </summary>
+	public interface ICustomChartEditorValidatorPresenter
+	{
+	}
 }

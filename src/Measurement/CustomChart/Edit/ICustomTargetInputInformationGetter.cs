@@ -1,7 +1,9 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Measurement.CustomChart.Edit
 {
-    public interface ICustomTargetInputInformationGetter
-    {
-    }
+	/// <summary>
+	/// Lists the stored custom charts and reads one back (CustomChartInputInformationGetter).
+	/// </summary>
+	public interface ICustomTargetInputInformationGetter : ICustomChartInputInformationGetter
+	{
+	}
 }
