@@ -56,6 +56,7 @@ namespace ATSII.Measurement.CustomChart
             Expect.Call(_fileUtility.CombinePath(directoryPath, "chartName.txt")).Return("fullPath");
             var mockPath = Mocks.CreateMock<INIFile>();
             Expect.Call(_iniFileFactory.CreateINIFileWithSpecifiedDirectory("", "fullPath")).Return(mockPath);
+            mockPath.Clear();
             
             var profileParams = new TProfileParameters(1.1, 2.2, 3.3, 4.4, EIllumObs.eD65_2, EDensityStatus.eStatusT, 5.5f, 6.6f, ECalSpaceType.eSpectral);
             Expect.Call(info.ProfileParams).Return(profileParams);
