@@ -39,6 +39,28 @@ namespace ATSII.Measurement.CustomChart
         private ICustomTargetInputInformation _newData;
         private IDefaultSystemCalSpaceType _defaultSystemCalSpaceType;
 
+        protected override void SetupImpl()
+        {
+            _dataMock = Mocks.CreateMock<ICustomChartData>();
+            _getterMock = Mocks.CreateMock<ICustomTargetInputInformationGetter>();
+            _writerMock = Mocks.CreateMock<ICustomChartInputInformationWriter>();
+            _listManagerMock = Mocks.CreateMock<IListManagerModel<string>>();
+            _availabilityMock = Mocks.CreateMock<ICustomChartOperationsAvailabilityModel>();
+            _chartFactoryMock = Mocks.CreateMock<ICustomChartFactory>();
+            _longTaskFactory = Mocks.CreateMock<ILongTaskFactory>();
+            _fileUtilityMock = Mocks.CreateMock<IFileUtility>();
+            _resourcesMock = Mocks.CreateMock<IResourceBundle>();
+            _editorShowerMock = Mocks.CreateMock<ICustomChartEditorShower>();
+            _showerMock = Mocks.CreateMock<ShowerWaitDialog>();
+            _defaultSystemCalSpaceType = Mocks.CreateMock<IDefaultSystemCalSpaceType>();
+            _chartData = Mocks.CreateMock<ICustomTargetInputInformation>();
+            _newData = Mocks.CreateMock<ICustomTargetInputInformation>();
+            _target = new CustomChartModel(_dataMock, _getterMock, _writerMock, _listManagerMock, _availabilityMock,
+                _chartFactoryMock, _longTaskFactory, _fileUtilityMock, _resourcesMock, _editorShowerMock, _showerMock,
+                _defaultSystemCalSpaceType);
+            _endSelectionCatcher = new EventCatcher(_target, "EndSelection");
+        }
+
         [TearDown]
         public void TearDown()
         {
