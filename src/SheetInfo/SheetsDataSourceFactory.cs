@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSIICore.Sheets;
+
 namespace ATSII.SheetInfo
 {
-    public class SheetsDataSourceFactory
-    {
-    }
+	/// <summary>
+	/// Makes the data source the job's sheets are stored in.
+	/// </summary>
+	public class SheetsDataSourceFactory
+	{
+		public virtual ISheetsDataSource CreateSheetsDataSource()
+		{
+			return new SheetsDataSource();
+		}
+	}
 }

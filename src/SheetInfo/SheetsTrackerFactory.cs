@@ -1,7 +1,15 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSIICore.Sheets;
+
 namespace ATSII.SheetInfo
 {
-    public class SheetsTrackerFactory
-    {
-    }
+	/// <summary>
+	/// Makes the sheets tracker over a data source of the given factory.
+	/// </summary>
+	public class SheetsTrackerFactory
+	{
+		public virtual SheetsTracker CreateSheetsTracker(SheetsDataSourceFactory sheetsDataSourceFactory)
+		{
+			return new SheetsTracker(sheetsDataSourceFactory.CreateSheetsDataSource());
+		}
+	}
 }

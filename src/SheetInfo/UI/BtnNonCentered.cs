@@ -1,7 +1,0 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
-namespace ATSII.SheetInfo.UI
-{
-    public class BtnNonCentered : AlraLio.UI.Scalable.Control.ScalableButton
-    {
-    }
-}
