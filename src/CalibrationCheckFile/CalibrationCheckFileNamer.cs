@@ -1,7 +1,18 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSII.Measurement;
+
 namespace ATSII.CalibrationCheckFile
 {
-    public class CalibrationCheckFileNamer
+  /// <summary>
+  /// Names the files of the calibration check report, in the folders the file location helper
+  /// gives. The program only hands it to the CalibrationCheckReportGenerator.
+  /// </summary>
+  public class CalibrationCheckFileNamer
+  {
+    private readonly FileLocationHelper m_fileLocationHelper;
+
+    public CalibrationCheckFileNamer(FileLocationHelper fileLocationHelper)
     {
+      m_fileLocationHelper = fileLocationHelper;
     }
+  }
 }

@@ -1,7 +1,18 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSIICore.CalibrationCheck;
+
 namespace ATSII.CalibrationCheckFile
 {
-    public class CalibrationCheckFileWriter
+  /// <summary>
+  /// Writes the calibration check file that the generator makes. The program only hands it to
+  /// the CalibrationCheckReportGenerator.
+  /// </summary>
+  public class CalibrationCheckFileWriter
+  {
+    private readonly CalibrationCheckGenerator m_calibrationCheckGenerator;
+
+    public CalibrationCheckFileWriter(CalibrationCheckGenerator calibrationCheckGenerator)
     {
+      m_calibrationCheckGenerator = calibrationCheckGenerator;
     }
+  }
 }

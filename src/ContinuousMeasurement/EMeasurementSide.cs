@@ -1,6 +1,9 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.ContinuousMeasurement
 {
+    /// <summary>
+    /// The side of the sheet a measurement is of. Only the older misalignment detector test, which
+    /// stays out of the build, names it.
+    /// </summary>
     public enum EMeasurementSide
     {
         FRONT_SIDE,

@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Localization
 {
-    public class EnumDescription
-    {
-    }
+	/// <summary>
+	/// The text that describes an enum value to the user. PnlJobSetupColorbars names it in a
+	/// using alias only; nothing calls it.
+	/// </summary>
+	public class EnumDescription
+	{
+	}
 }

@@ -1,7 +1,16 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.Localization;
+
 namespace ATSII.Localization
 {
-    public static class ResourceBundlePressTool
-    {
-    }
+	/// <summary>
+	/// The press tool's text under the name the older screens use: the same shared bundle as
+	/// ATSII.ResourceBundlePressTool.
+	/// </summary>
+	public static class ResourceBundlePressTool
+	{
+		public static ResourceBundle GetResourceBundlePressTool()
+		{
+			return ATSII.ResourceBundlePressTool.GetResourceBundlePressTool();
+		}
+	}
 }

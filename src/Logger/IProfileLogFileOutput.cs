@@ -1,7 +1,10 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Logger
 {
-    public interface IProfileLogFileOutput
-    {
-    }
+	public interface IProfileLogFileOutput
+	{
+		/// <summary>
+		/// Sets the file the instrument logs the next profile chart scan to.
+		/// </summary>
+		void SetProfileLogFileOutputSpec(string strFileSpec);
+	}
 }

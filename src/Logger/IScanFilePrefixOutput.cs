@@ -1,7 +1,16 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.Logger
 {
-    public interface IScanFilePrefixOutput
-    {
-    }
+	public interface IScanFilePrefixOutput
+	{
+		/// <summary>
+		/// True when the scans are to be logged to scan files.
+		/// </summary>
+		bool ShouldCreateScanFile();
+
+		/// <summary>
+		/// Sets the start of the names of the files the next scan is logged to; the output adds its
+		/// own suffix.
+		/// </summary>
+		void SetScanFilePrefixOutputSpec(string strFileSpecPrefix);
+	}
 }

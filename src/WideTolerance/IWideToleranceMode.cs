@@ -1,9 +1,8 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 namespace ATSII.WideTolerance
 {
     /// <summary>
-    /// Switches a side's tolerances between normal and wide. (Member added by P4: the job's
-    /// ToleranceFactor implements it; P8 owns this type.)
+    /// Switches a side's tolerances between normal and wide (the job's ToleranceFactor of that
+    /// side).
     /// </summary>
     public interface IWideToleranceMode
     {
