@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace ATSII.Profile
+namespace ATSII.Profile.Data
 {
 	public class ProfileTarget
 	{

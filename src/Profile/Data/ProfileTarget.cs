@@ -1,7 +1,0 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
-namespace ATSII.Profile.Data
-{
-    public class ProfileTarget
-    {
-    }
-}
