@@ -221,13 +221,21 @@ namespace ATSIICore.TargetTolerance
 
         internal TarTol Clone()
         {
-            var clone = new TarTol(m_data.Clone(), m_okSheetState, m_toleranceFactor);
+            TarTol clone = CreateClone(m_data.Clone(), m_okSheetState, m_toleranceFactor);
             clone.m_invalidTargets.AddRange(m_invalidTargets);
             if (m_okSheetTargets != null)
             {
                 clone.m_okSheetTargets = new Dictionary<int, double>(m_okSheetTargets);
             }
             return clone;
+        }
+
+        /// <summary>
+        /// A new tolerance of this kind over the data (the retarget kind keeps its key targets).
+        /// </summary>
+        internal virtual TarTol CreateClone(TarTolData data, OKSheetState okSheetState, ToleranceFactor toleranceFactor)
+        {
+            return new TarTol(data, okSheetState, toleranceFactor);
         }
 
         private double WideFactor
