@@ -254,7 +254,10 @@ namespace ATSIICore.TargetTolerance
             }
             else
             {
-                tarTol = new TarTol(data, side.OKSheetState, side.ToleranceFactor);
+                // The retarget attribute can also be given targets for single keys.
+                tarTol = eAttr == EAttributeType.CustomTint1
+                    ? new ATSII.TarTols.TarTolRetarget(data, side.OKSheetState, side.ToleranceFactor)
+                    : new TarTol(data, side.OKSheetState, side.ToleranceFactor);
                 side.TarTols.Add(key, tarTol);
             }
             return tarTol;
