@@ -1,7 +1,13 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using ATSII.TarTols.Data;
+using AlraLio.ColorContainer;
+
 namespace ATSII.TarTols
 {
-    public class TarTolDetailsControllerFactory
-    {
-    }
+	public class TarTolDetailsControllerFactory : ITarTolDetailsControllerFactory
+	{
+		public ITarTolDetailsController createTarTolDetailsController(ITabbedControl tabbedControl)
+		{
+			return new TarTolDetailsController(tabbedControl);
+		}
+	}
 }

@@ -1,7 +1,12 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
+using AlraLio.ColorContainer;
+
 namespace ATSII.TarTols.Data
 {
-    public interface ITarTolDetailsControllerFactory
-    {
-    }
+	public interface ITarTolDetailsControllerFactory
+	{
+		/// <summary>
+		/// A details controller that shows its pages in the tabbed panel given.
+		/// </summary>
+		ITarTolDetailsController createTarTolDetailsController(ITabbedControl tabbedControl);
+	}
 }
