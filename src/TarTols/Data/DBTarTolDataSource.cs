@@ -1,4 +1,3 @@
-// P8: the program's own type, written from this program's calls (skeleton; P8 fills it in).
 using System.Collections.Generic;
 using System.Globalization;
 using ATSIICore;
@@ -11,7 +10,6 @@ namespace ATSII.TarTols.Data
     /// The targets and tolerances of one job in the data store, table "TarTols": one record per
     /// job, colour, attribute and measurement condition, with the fields JobID, ColorName,
     /// ColorGroupName, Attribute, MeasurementCondition, Target, ActionTolerance, ControlTolerance.
-    /// (Written by P4 for TarTolsLogic and Job.FixTarTolsAfterInkReorder; P8 owns this type.)
     /// </summary>
     public class DBTarTolDataSource
     {

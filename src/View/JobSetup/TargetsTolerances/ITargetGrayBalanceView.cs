@@ -1,4 +1,3 @@
-// P8: the program's own type, written from this program's calls (the members the target shower calls).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
