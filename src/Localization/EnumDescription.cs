@@ -1,10 +1,9 @@
+// Keeps the namespace ATSII.Localization and the type the alias in View/PnlJobSetupColorbars.cs
+// names alive; nothing uses either. Delete it with that alias and the using lines of the
+// namespace at the end.
 namespace ATSII.Localization
 {
-	/// <summary>
-	/// The text that describes an enum value to the user. PnlJobSetupColorbars names it in a
-	/// using alias only; nothing calls it.
-	/// </summary>
-	public class EnumDescription
-	{
-	}
+    public class EnumDescription
+    {
+    }
 }

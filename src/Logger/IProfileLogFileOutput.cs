@@ -1,10 +1,10 @@
 namespace ATSII.Logger
 {
-	public interface IProfileLogFileOutput
-	{
-		/// <summary>
-		/// Sets the file the instrument logs the next profile chart scan to.
-		/// </summary>
-		void SetProfileLogFileOutputSpec(string strFileSpec);
-	}
+    /// <summary>
+    /// Where the log of a profile measurement is written.
+    /// </summary>
+    public interface IProfileLogFileOutput
+    {
+        void SetProfileLogFileOutputSpec(string strFileSpec);
+    }
 }

@@ -1,16 +1,11 @@
 namespace ATSII.Logger
 {
-	public interface IScanFilePrefixOutput
-	{
-		/// <summary>
-		/// True when the scans are to be logged to scan files.
-		/// </summary>
-		bool ShouldCreateScanFile();
-
-		/// <summary>
-		/// Sets the start of the names of the files the next scan is logged to; the output adds its
-		/// own suffix.
-		/// </summary>
-		void SetScanFilePrefixOutputSpec(string strFileSpecPrefix);
-	}
+    /// <summary>
+    /// Where the prefix of a scan's log (the scan file) is written, when scan files are made.
+    /// </summary>
+    public interface IScanFilePrefixOutput
+    {
+        bool ShouldCreateScanFile();
+        void SetScanFilePrefixOutputSpec(string strFileSpec);
+    }
 }

@@ -1,6 +1,4 @@
-using System;
 using System.Collections;
-using System.Drawing;
 using System.Windows.Forms;
 using ATSIICore;
 using GenericGUI;
@@ -9,100 +7,93 @@ using LibraryUI;
 namespace ATSII.SaveToLibrary
 {
     /// <summary>
-    /// Asks the user for the name of an item to save in a library: the name panel is shown in a
-    /// dialog until the user cancels or enters a name the model accepts; a name that is refused is
-    /// explained (already in the library, or not a valid name) and asked for again.
+    /// Asks for the name of an item to save in a dialog holding the name control, until the name
+    /// entered is good or the user cancels. A bad name is explained (already in the library, or
+    /// invalid) and the dialog is shown again with the name as entered.
     /// </summary>
     public class GoodItemNameInformationShower : IGoodItemNameInformationShower
     {
-        private readonly IGoodItemNameInfoModel _model;
+        private readonly IGoodItemNameInfoModel _goodItemNameModel;
         private readonly Shower _shower;
 
-        public GoodItemNameInformationShower(IGoodItemNameInfoModel model, Shower shower)
+        public GoodItemNameInformationShower(IGoodItemNameInfoModel goodItemNameModel, Shower shower)
         {
-            _model = model;
+            _goodItemNameModel = goodItemNameModel;
             _shower = shower;
         }
 
         /// <summary>
-        /// True when the user entered a good name (read from control.ItemName), false when the user
-        /// cancelled.
+        /// True when a good name was entered (control.ItemName), false when the user cancelled.
         /// </summary>
         public bool Show(INameUserControl control)
         {
-            Control panel = (Control)control;
-            using (Form dialog = new Form())
+            while (ShowNameDialog((Control)control) == DialogResult.OK)
             {
-                dialog.Text = _model.GetItemTypeName();
-                dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
-                dialog.MinimizeBox = false;
-                dialog.MaximizeBox = false;
-                dialog.ShowInTaskbar = false;
-                dialog.StartPosition = FormStartPosition.CenterParent;
-                dialog.ClientSize = panel.Size.IsEmpty ? new Size(420, 150) : panel.Size;
-                panel.Dock = DockStyle.Fill;
-                dialog.Controls.Add(panel);
-                try
+                string itemName = control.ItemName;
+                if (!_goodItemNameModel.IsInvalidItemName(itemName))
                 {
-                    while (_shower.PopupDialogAndBlock(dialog) == DialogResult.OK)
-                    {
-                        string itemName = control.ItemName;
-                        if (!_model.IsInvalidItemName(itemName))
-                        {
-                            return true;
-                        }
-                        ShowWhyNameIsRefused(itemName);
-                    }
-                    return false;
+                    return true;
                 }
-                finally
-                {
-                    // The panel belongs to the caller, which reads the name from it afterwards.
-                    dialog.Controls.Remove(panel);
-                }
+
+                var resourceBundle = ResourceBundlePressTool.GetResourceBundlePressTool();
+                string message = _goodItemNameModel.IsItemInLibrary(itemName)
+                    ? string.Format(resourceBundle.GetString("{0} [{1}] is already in the library. Please enter a different name."),
+                                    _goodItemNameModel.GetItemTypeName(), itemName.Trim())
+                    : resourceBundle.GetString("Invalid Name");
+                _shower.PopupMessageBoxWithTitle(message, resourceBundle.GetString("Invalid Name"));
             }
+            return false;
         }
 
         /// <summary>
-        /// The index of the name in the list, compared without the surrounding blanks and without
-        /// regard to case; -1 when the list does not hold it.
+        /// The index of the first name in the list that is the item name, ignoring case and the
+        /// spaces around either; -1 when there is none (or no list).
         /// </summary>
-        public static int GetIndexOfNameInListOfItems(string itemName, IList items)
+        public static int GetIndexOfNameInListOfItems(string itemName, ArrayList names)
         {
-            if (itemName == null || items == null)
+            if (itemName == null || names == null)
             {
                 return -1;
             }
-            string name = itemName.Trim();
-            for (int i = 0; i < items.Count; i++)
+
+            string trimmedName = itemName.Trim();
+            for (int index = 0; index < names.Count; index++)
             {
-                string item = items[i] as string;
-                if (item != null && string.Equals(item.Trim(), name, StringComparison.OrdinalIgnoreCase))
+                string name = names[index] as string;
+                if (name != null && string.Compare(name.Trim(), trimmedName, true) == 0)
                 {
-                    return i;
+                    return index;
                 }
             }
             return -1;
         }
 
-        private void ShowWhyNameIsRefused(string itemName)
+        /// <summary>
+        /// The control is taken out of the dialog again when it closes, so it can be shown once
+        /// more.
+        /// </summary>
+        private DialogResult ShowNameDialog(Control control)
         {
-            var resourceBundle = ResourceBundlePressTool.GetResourceBundlePressTool();
-            string itemTypeName = _model.GetItemTypeName();
-            string message;
-            if (string.IsNullOrEmpty(itemName))
+            using (Form dialog = new Form())
             {
-                message = string.Format(resourceBundle.GetString("Please enter a name for the {0}."), itemTypeName);
+                dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                dialog.ShowInTaskbar = false;
+                dialog.MinimizeBox = false;
+                dialog.MaximizeBox = false;
+                dialog.Text = _goodItemNameModel.GetItemTypeName();
+                dialog.ClientSize = control.Size;
+                control.Dock = DockStyle.Fill;
+                dialog.Controls.Add(control);
+                try
+                {
+                    return _shower.PopupDialogAndBlock(dialog);
+                }
+                finally
+                {
+                    dialog.Controls.Remove(control);
+                }
             }
-            else if (_model.IsItemInLibrary(itemName))
-            {
-                message = string.Format(resourceBundle.GetString("{0} [{1}] already exists in this library. Please enter a different name."), itemTypeName, itemName);
-            }
-            else
-            {
-                message = string.Format(resourceBundle.GetString("[{0}] is not a valid name. Please enter a different name."), itemName);
-            }
-            _shower.PopupMessageBoxWithTitle(message, resourceBundle.GetString("Invalid Name"));
         }
     }
 }

@@ -1,20 +1,17 @@
 namespace ATSII.SaveToLibrary
 {
     /// <summary>
-    /// Tells whether a name the user entered for an item to save is a good one.
+    /// What makes a name good for an item (a target or a paper) to be saved to a library: it is
+    /// not empty, not already in the library and a valid colour name.
     /// </summary>
     public interface IGoodItemNameInfoModel
     {
-        /// <summary>
-        /// True for an empty name, a name the library already holds or one that is not a valid
-        /// colour name.
-        /// </summary>
         bool IsInvalidItemName(string itemName);
 
         bool IsItemInLibrary(string itemName);
 
         /// <summary>
-        /// What the item is called to the user ("Target", "Paper" ...).
+        /// What the item is called to the user ("Target", "Paper").
         /// </summary>
         string GetItemTypeName();
     }

@@ -2,14 +2,14 @@ using ATSIICore.Sheets;
 
 namespace ATSII.SheetInfo
 {
-	/// <summary>
-	/// Makes the data source the job's sheets are stored in.
-	/// </summary>
-	public class SheetsDataSourceFactory
-	{
-		public virtual ISheetsDataSource CreateSheetsDataSource()
-		{
-			return new SheetsDataSource();
-		}
-	}
+    /// <summary>
+    /// Makes the data source of the jobs' measured sheets (the data store's sheets).
+    /// </summary>
+    public class SheetsDataSourceFactory
+    {
+        public virtual ISheetsDataSource CreateSheetsDataSource()
+        {
+            return new SheetsDataSource();
+        }
+    }
 }

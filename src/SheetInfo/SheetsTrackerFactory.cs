@@ -2,14 +2,14 @@ using ATSIICore.Sheets;
 
 namespace ATSII.SheetInfo
 {
-	/// <summary>
-	/// Makes the sheets tracker over a data source of the given factory.
-	/// </summary>
-	public class SheetsTrackerFactory
-	{
-		public virtual SheetsTracker CreateSheetsTracker(SheetsDataSourceFactory sheetsDataSourceFactory)
-		{
-			return new SheetsTracker(sheetsDataSourceFactory.CreateSheetsDataSource());
-		}
-	}
+    /// <summary>
+    /// Makes the sheets tracker, on a data source of its own from the factory given.
+    /// </summary>
+    public class SheetsTrackerFactory
+    {
+        public virtual SheetsTracker CreateSheetsTracker(SheetsDataSourceFactory sheetsDataSourceFactory)
+        {
+            return new SheetsTracker(sheetsDataSourceFactory.CreateSheetsDataSource());
+        }
+    }
 }

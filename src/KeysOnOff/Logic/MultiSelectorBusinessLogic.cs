@@ -4,85 +4,76 @@ using ATSIICore.UI.Keys;
 namespace ATSII.KeysOnOff.Logic
 {
   /// <summary>
-  /// Selects ink wells out of NumberOfElements: either all of them or a single one. Select on an
-  /// element picks that element alone; Select on the element that is already the only one
-  /// selected selects all again. Nothing is selected until the first Select or SelectAll.
+  /// Any set of the elements can be selected: a touch selects an element or, when it is
+  /// selected, deselects it.
   /// </summary>
   public class MultiSelectorBusinessLogic : SelectorBusinessLogic
   {
-    private readonly bool[] m_barrSelected;
+    private readonly bool[] m_arrbSelected;
 
-    public MultiSelectorBusinessLogic( int iNumberOfElements )
+    public MultiSelectorBusinessLogic(int iNumberOfElements)
     {
-      m_barrSelected = new bool[Math.Max( 0, iNumberOfElements )];
+      m_arrbSelected = new bool[Math.Max(0, iNumberOfElements)];
     }
 
     public override int NumberOfElements
     {
-      get { return m_barrSelected.Length; }
+      get { return m_arrbSelected.Length; }
     }
 
     public override int GetStartSelection()
     {
-      return Array.IndexOf( m_barrSelected, true );
+      return Array.IndexOf(m_arrbSelected, true);
     }
 
     public override int GetEndSelection()
     {
-      return Array.LastIndexOf( m_barrSelected, true );
+      return Array.LastIndexOf(m_arrbSelected, true);
     }
 
-    public override bool IsSelected( int index )
+    public override void Select(int index)
     {
-      return index >= 0 && index < m_barrSelected.Length && m_barrSelected[index];
-    }
-
-    public override void Select( int index )
-    {
-      if( index < 0 || index >= m_barrSelected.Length )
+      if (index < 0 || index >= m_arrbSelected.Length)
       {
         return;
       }
-      if( GetNumOfSelectedElements() == 1 && m_barrSelected[index] )
-      {
-        SelectAll();
-        return;
-      }
-      for( int i = 0; i < m_barrSelected.Length; i++ )
-      {
-        m_barrSelected[i] = ( i == index );
-      }
+      m_arrbSelected[index] = !m_arrbSelected[index];
       FireSelectionChanged();
+    }
+
+    public override bool IsSelected(int index)
+    {
+      return index >= 0 && index < m_arrbSelected.Length && m_arrbSelected[index];
     }
 
     public void SelectAll()
     {
-      for( int i = 0; i < m_barrSelected.Length; i++ )
+      for (int i = 0; i < m_arrbSelected.Length; i++)
       {
-        m_barrSelected[i] = true;
+        m_arrbSelected[i] = true;
       }
       FireSelectionChanged();
     }
 
     public int GetNumOfSelectedElements()
     {
-      int iCount = 0;
-      foreach( bool bSelected in m_barrSelected )
+      int iSelected = 0;
+      foreach (bool bSelected in m_arrbSelected)
       {
-        if( bSelected )
+        if (bSelected)
         {
-          iCount++;
+          iSelected++;
         }
       }
-      return iCount;
+      return iSelected;
     }
 
     /// <summary>
-    /// A copy: one flag per element, true where it is selected.
+    /// Whether each element is selected; a copy.
     /// </summary>
     public bool[] GetSelectionArray()
     {
-      return (bool[])m_barrSelected.Clone();
+      return (bool[])m_arrbSelected.Clone();
     }
   }
 }

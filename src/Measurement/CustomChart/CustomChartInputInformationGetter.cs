@@ -2,251 +2,209 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using ATSII.Measurement.CustomChart.Edit;
 using AlraLio.ColorEnumerations;
 using AlraLio.Utility.IniFile;
 
 namespace ATSII.Measurement.CustomChart
 {
 	/// <summary>
-	/// Lists the chart definitions in the custom targets folder and reads one back as the
-	/// CustomChartInputInformationWriter wrote it. A chart is known by its file name without the
-	/// last extension; only names from the last listing can be read or located.
+	/// Reads the custom charts of the custom charts folder: one file "name.txt" per chart, as
+	/// CustomChartInputInformationWriter writes it. Section [CustomTarget] holds the chart's
+	/// size and patch count, the paper densities, illuminant (A, C, D50, D65, D75, F2, F7, F11,
+	/// F12) and observer (2 or 10), density status (T, E, A or I) and patch size; section
+	/// [Patches] may map each scanned patch (key 1, 2, ...) to a target patch: "target C M Y K",
+	/// tab or space separated, the colour part optional. Numbers use a decimal point.
 	/// </summary>
-	public class CustomChartInputInformationGetter : ICustomTargetInputInformationGetter
+	public class CustomChartInputInformationGetter : ICustomChartInputInformationGetter
 	{
-		#region Data members
-		private const string CUSTOM_TARGET_SECTION = "CustomTarget";
+		private const string SECTION = "CustomTarget";
 		private const string PATCHES_SECTION = "Patches";
+		private const string EXTENSION = ".txt";
 
-		private readonly string _directoryName;
-		private readonly INIFileFactory _iniFileFactory;
-		private readonly Dictionary<string, string> _registeredTargets = new Dictionary<string, string>();
-		#endregion
+		private readonly string m_strDirectory;
+		private readonly INIFileFactory m_iniFileFactory;
 
-		#region Constructors
 		/// <summary>
-		/// Reads the charts of the custom targets input folder that the file location helper names.
+		/// The charts of the folder the file location helper names.
 		/// </summary>
 		public CustomChartInputInformationGetter(INIFileFactory iniFileFactory)
-			: this(null, iniFileFactory)
+			: this(iniFileFactory.GetFileLocationHelper().GetCustomTargetsInputDirectory(), iniFileFactory)
 		{
 		}
 
-		public CustomChartInputInformationGetter(string directoryName, INIFileFactory iniFileFactory)
+		public CustomChartInputInformationGetter(string strDirectory, INIFileFactory iniFileFactory)
 		{
-			_directoryName = directoryName;
-			_iniFileFactory = iniFileFactory;
+			m_strDirectory = strDirectory;
+			m_iniFileFactory = iniFileFactory;
 		}
-		#endregion
 
-		#region ICustomChartInputInformationGetter
 		/// <summary>
-		/// The chart names in alphabetical order; an empty list when the folder does not exist.
+		/// The chart names (file names less their last extension) in name order; none when the
+		/// folder does not exist.
 		/// </summary>
 		public List<string> ListOfTargets
 		{
 			get
 			{
-				_registeredTargets.Clear();
-				List<string> names = new List<string>();
-				string directory = DirectoryName;
-				if (!Directory.Exists(directory))
+				var names = new List<string>();
+				if (Directory.Exists(m_strDirectory))
 				{
-					return names;
-				}
-				string[] files = Directory.GetFiles(directory);
-				Array.Sort(files, StringComparer.OrdinalIgnoreCase);
-				foreach (string file in files)
-				{
-					string name = Path.GetFileNameWithoutExtension(file);
-					if (!_registeredTargets.ContainsKey(name))
+					foreach (string strFile in Directory.GetFiles(m_strDirectory))
 					{
-						_registeredTargets.Add(name, file);
-						names.Add(name);
+						names.Add(Path.GetFileNameWithoutExtension(strFile));
 					}
 				}
+				names.Sort(StringComparer.OrdinalIgnoreCase);
 				return names;
 			}
 		}
 
 		/// <summary>
-		/// Throws for a name that the last listing did not hold.
+		/// The file of a chart the folder holds; throws for a name it does not.
 		/// </summary>
 		public string GetFullPathForName(string name)
 		{
-			string path;
-			if (name == null || !_registeredTargets.TryGetValue(name, out path))
+			foreach (string strFile in Directory.Exists(m_strDirectory) ? Directory.GetFiles(m_strDirectory) : new string[0])
 			{
-				throw new ArgumentException(string.Format("There is no custom chart [{0}]", name), "name");
+				if (Path.GetFileNameWithoutExtension(strFile) == name)
+				{
+					return strFile;
+				}
 			}
-			return path;
+			throw new ArgumentException(string.Format("There is no custom chart {0}.", name), "name");
 		}
 
 		/// <summary>
-		/// Reads the chart; a missing or malformed value throws, and reading stops at it.
-		/// Without a Patches section every patch keeps its place (scanned order = patch number).
+		/// Reads a chart; throws when its file holds a value it can't read.
 		/// </summary>
 		public ICustomTargetInputInformation GetCustomTargetInputInformation(string name)
 		{
-			IINIFile iniFile = _iniFileFactory.CreateINIFileWithSpecifiedDirectory("", GetFullPathForName(name));
+			string strPath = GetFullPathForName(name);
+			IINIFile iniFile = m_iniFileFactory.CreateINIFileWithSpecifiedDirectory("", strPath);
 
-			int numberOfPatches = int.Parse(Read(iniFile, "NumberOfPatches"), NumberStyles.Integer, CultureInfo.InvariantCulture);
-			double targetWidth = ParseDouble(Read(iniFile, "TargetWidth"));
-			double targetHeight = ParseDouble(Read(iniFile, "TargetHeight"));
-			bool outputSpectralData = bool.Parse(iniFile.GetString(CUSTOM_TARGET_SECTION, "OutputSpectralData", "true"));
+			int iNumberOfPatches = (int)ReadNumber(iniFile, "NumberOfPatches");
+			double dTargetWidth = ReadNumber(iniFile, "TargetWidth");
+			double dTargetHeight = ReadNumber(iniFile, "TargetHeight");
+			bool bOutputSpectralData = ReadBool(iniFile.GetString(SECTION, "OutputSpectralData", "true"));
+			EIllumObs illumObs = ReadIllumObs(iniFile.GetString(SECTION, "Illuminant", null),
+				iniFile.GetString(SECTION, "Observer", null));
+			EDensityStatus densityStatus = ReadDensityStatus(iniFile.GetString(SECTION, "DensityStatus", null));
+			double dVisual = ReadNumber(iniFile, "PaperDensity_V");
+			double dCyan = ReadNumber(iniFile, "PaperDensity_C");
+			double dMagenta = ReadNumber(iniFile, "PaperDensity_M");
+			double dYellow = ReadNumber(iniFile, "PaperDensity_Y");
+			float fPatchHeight = (float)ReadNumber(iniFile, "PatchHeight");
+			float fPatchWidth = (float)ReadNumber(iniFile, "PatchWidth");
 
-			string illuminant = Read(iniFile, "Illuminant");
-			string observer = Read(iniFile, "Observer");
-			EIllumObs illumObs = ParseIllumObs(illuminant, observer);
-			EDensityStatus densityStatus = ParseDensityStatus(Read(iniFile, "DensityStatus"));
+			var profileParams = new TProfileParameters(dVisual, dCyan, dMagenta, dYellow, illumObs, densityStatus,
+				fPatchHeight, fPatchWidth, ECalSpaceType.NoType);
 
-			double densityVisualPaper = ParseDouble(Read(iniFile, "PaperDensity_V"));
-			double densityCyanPaper = ParseDouble(Read(iniFile, "PaperDensity_C"));
-			double densityMagentaPaper = ParseDouble(Read(iniFile, "PaperDensity_M"));
-			double densityYellowPaper = ParseDouble(Read(iniFile, "PaperDensity_Y"));
-			float patchHeight = (float)ParseDouble(Read(iniFile, "PatchHeight"));
-			float patchWidth = (float)ParseDouble(Read(iniFile, "PatchWidth"));
-
-			// The calibration space is not stored in the chart file: the chart reads as the default.
-			TProfileParameters profileParams = new TProfileParameters(densityVisualPaper, densityCyanPaper,
-				densityMagentaPaper, densityYellowPaper, illumObs, densityStatus, patchHeight, patchWidth,
-				ECalSpaceType.DEFAULT);
-
-			bool hasCustomMapping;
-			Dictionary<int, CustomTargetPatch> patches = ReadPatches(iniFile, numberOfPatches, out hasCustomMapping);
-
-			return new CustomTargetInputInformation(name, profileParams, numberOfPatches, targetWidth, targetHeight,
-				hasCustomMapping, patches, outputSpectralData);
-		}
-		#endregion
-
-		#region Private
-		private string DirectoryName
-		{
-			get
-			{
-				return _directoryName ?? _iniFileFactory.GetFileLocationHelper().GetCustomTargetsInputDirectory();
-			}
-		}
-
-		private static string Read(IINIFile iniFile, string key)
-		{
-			string value = iniFile.GetString(CUSTOM_TARGET_SECTION, key, null);
-			if (value == null)
-			{
-				throw new FormatException(string.Format("The custom chart has no value for [{0}]", key));
-			}
-			return value;
-		}
-
-		private static double ParseDouble(string value)
-		{
-			return double.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
+			bool bHasCustomMapping;
+			Dictionary<int, CustomTargetPatch> patches = ReadPatches(iniFile, iNumberOfPatches, out bHasCustomMapping);
+			return new CustomTargetInputInformation(name, profileParams, iNumberOfPatches, dTargetWidth, dTargetHeight,
+				bHasCustomMapping, patches, bOutputSpectralData);
 		}
 
 		/// <summary>
-		/// Each line of the Patches section is keyed by the scan position (1, 2, 3 ...) and holds
-		/// the patch number in the chart, optionally followed by its C, M, Y and K. The patches are
-		/// keyed by their number in the chart.
+		/// Without a [Patches] section every patch is scanned where it stands on the chart.
 		/// </summary>
-		private static Dictionary<int, CustomTargetPatch> ReadPatches(IINIFile iniFile, int numberOfPatches, out bool hasCustomMapping)
+		private static Dictionary<int, CustomTargetPatch> ReadPatches(IINIFile iniFile, int iNumberOfPatches, out bool bHasCustomMapping)
 		{
-			Dictionary<int, CustomTargetPatch> patches = new Dictionary<int, CustomTargetPatch>();
-			hasCustomMapping = false;
-			for (int scannedOrder = 1; scannedOrder <= numberOfPatches; scannedOrder++)
+			var patches = new Dictionary<int, CustomTargetPatch>();
+			bHasCustomMapping = false;
+			for (int iScanned = 1; iScanned <= iNumberOfPatches; iScanned++)
 			{
-				string line = iniFile.GetString(PATCHES_SECTION, scannedOrder.ToString(CultureInfo.InvariantCulture), null);
-				if (line == null)
+				string strEntry = iniFile.GetString(PATCHES_SECTION, iScanned.ToString(CultureInfo.InvariantCulture), null);
+				if (strEntry == null)
 				{
-					if (scannedOrder == 1)
+					if (iScanned == 1)
 					{
 						break;
 					}
-					throw new FormatException(string.Format("The custom chart has no patch {0}", scannedOrder));
+					throw new FormatException(string.Format("Patch {0} of the custom chart is not mapped.", iScanned));
 				}
-				hasCustomMapping = true;
-				string[] fields = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-				int targetPatchNumber = int.Parse(fields[0], NumberStyles.Integer, CultureInfo.InvariantCulture);
+				bHasCustomMapping = true;
+				string[] fields = strEntry.Split(new[] { '\t', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				int iTarget = (int)ToNumber(fields[0], "Patches");
 				CustomTargetPatch patch = fields.Length >= 5
-					? new CustomTargetPatch(scannedOrder, targetPatchNumber, ParseDouble(fields[1]), ParseDouble(fields[2]),
-						ParseDouble(fields[3]), ParseDouble(fields[4]))
-					: new CustomTargetPatch(scannedOrder, targetPatchNumber);
-				patches.Add(targetPatchNumber, patch);
+					? new CustomTargetPatch(iScanned, iTarget, ToNumber(fields[1], "C"), ToNumber(fields[2], "M"),
+						ToNumber(fields[3], "Y"), ToNumber(fields[4], "K"))
+					: new CustomTargetPatch(iScanned, iTarget);
+				patches[iTarget] = patch;
 			}
 
-			if (!hasCustomMapping)
+			if (!bHasCustomMapping)
 			{
-				for (int patchNumber = 1; patchNumber <= numberOfPatches; patchNumber++)
+				for (int iPatch = 1; iPatch <= iNumberOfPatches; iPatch++)
 				{
-					patches.Add(patchNumber, new CustomTargetPatch(patchNumber, patchNumber));
+					patches[iPatch] = new CustomTargetPatch(iPatch, iPatch);
 				}
 			}
 			return patches;
 		}
 
-		/// <summary>
-		/// The illuminant ("A", "C", "D50", "D65", "D75", "F2", "F7", "F11", "F12") and observer
-		/// ("2" or "10") as IllumObsFormatter writes them.
-		/// </summary>
-		private static EIllumObs ParseIllumObs(string illuminant, string observer)
+		private static double ReadNumber(IINIFile iniFile, string strKey)
 		{
-			bool tenDegrees;
-			switch (observer.Trim())
+			return ToNumber(iniFile.GetString(SECTION, strKey, null), strKey);
+		}
+
+		private static double ToNumber(string strValue, string strKey)
+		{
+			double dValue;
+			if (strValue == null ||
+				!double.TryParse(strValue.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
+			{
+				throw new FormatException(string.Format("{0} of the custom chart is not a number: {1}", strKey, strValue));
+			}
+			return dValue;
+		}
+
+		private static bool ReadBool(string strValue)
+		{
+			return strValue != null && (strValue.Trim() == "1" || strValue.Trim().Equals("true", StringComparison.OrdinalIgnoreCase));
+		}
+
+		private static EIllumObs ReadIllumObs(string strIlluminant, string strObserver)
+		{
+			bool b10Degrees;
+			switch ((strObserver ?? string.Empty).Trim())
 			{
 				case "2":
-					tenDegrees = false;
+					b10Degrees = false;
 					break;
 				case "10":
-					tenDegrees = true;
+					b10Degrees = true;
 					break;
 				default:
-					throw new FormatException(string.Format("Unknown observer [{0}]", observer));
+					throw new FormatException(string.Format("The observer of the custom chart is neither 2 nor 10: {0}", strObserver));
 			}
-			switch (illuminant.Trim().ToUpperInvariant())
+			switch ((strIlluminant ?? string.Empty).Trim().ToUpperInvariant())
 			{
-				case "A":
-					return tenDegrees ? EIllumObs.A_10 : EIllumObs.A_2;
-				case "C":
-					return tenDegrees ? EIllumObs.IO_C_10 : EIllumObs.IO_C_2;
-				case "D50":
-					return tenDegrees ? EIllumObs.D50_10 : EIllumObs.D50_2;
-				case "D65":
-					return tenDegrees ? EIllumObs.IO_D65_10 : EIllumObs.D65_2;
-				case "D75":
-					return tenDegrees ? EIllumObs.IO_D75_10 : EIllumObs.IO_D75_2;
-				case "F2":
-					return tenDegrees ? EIllumObs.IO_F2_10 : EIllumObs.IO_F2_2;
-				case "F7":
-					return tenDegrees ? EIllumObs.IO_F7_10 : EIllumObs.IO_F7_2;
-				case "F11":
-					return tenDegrees ? EIllumObs.IO_F11_10 : EIllumObs.IO_F11_2;
-				case "F12":
-					return tenDegrees ? EIllumObs.IO_F12_10 : EIllumObs.IO_F12_2;
+				case "A": return b10Degrees ? EIllumObs.A_10 : EIllumObs.A_2;
+				case "C": return b10Degrees ? EIllumObs.IO_C_10 : EIllumObs.IO_C_2;
+				case "D50": return b10Degrees ? EIllumObs.D50_10 : EIllumObs.D50_2;
+				case "D65": return b10Degrees ? EIllumObs.IO_D65_10 : EIllumObs.D65_2;
+				case "D75": return b10Degrees ? EIllumObs.IO_D75_10 : EIllumObs.IO_D75_2;
+				case "F2": return b10Degrees ? EIllumObs.IO_F2_10 : EIllumObs.IO_F2_2;
+				case "F7": return b10Degrees ? EIllumObs.IO_F7_10 : EIllumObs.IO_F7_2;
+				case "F11": return b10Degrees ? EIllumObs.IO_F11_10 : EIllumObs.IO_F11_2;
+				case "F12": return b10Degrees ? EIllumObs.IO_F12_10 : EIllumObs.IO_F12_2;
 				default:
-					throw new FormatException(string.Format("Unknown illuminant [{0}]", illuminant));
+					throw new FormatException(string.Format("The illuminant of the custom chart is not known: {0}", strIlluminant));
 			}
 		}
 
-		/// <summary>
-		/// The density status as DensityStatusFormatter writes it ("T", "E", "A", "I").
-		/// </summary>
-		private static EDensityStatus ParseDensityStatus(string status)
+		private static EDensityStatus ReadDensityStatus(string strStatus)
 		{
-			switch (status.Trim().ToUpperInvariant())
+			switch ((strStatus ?? string.Empty).Trim().ToUpperInvariant())
 			{
-				case "T":
-					return EDensityStatus.StatusT;
-				case "E":
-					return EDensityStatus.StatusE;
-				case "A":
-					return EDensityStatus.Status_A;
-				case "I":
-					return EDensityStatus.eDensityStatus_DIN16536;
+				case "T": return EDensityStatus.T;
+				case "E": return EDensityStatus.StatusE;
+				case "A": return EDensityStatus.Status_A;
+				case "I": return EDensityStatus.eDensityStatus_DIN16536;
 				default:
-					throw new FormatException(string.Format("Unknown density status [{0}]", status));
+					throw new FormatException(string.Format("The density status of the custom chart is not known: {0}", strStatus));
 			}
 		}
-		#endregion
 	}
 }

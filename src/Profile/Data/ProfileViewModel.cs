@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using ATSII.Profile.ProfileViewer;
 using ATSIICore;
-using AlraLio.ColorEnumerations;
-using AlraLio.ColorMath;
 using AlraLio.UI.Scalable.Control.ColorRegion;
 using ColorRegionViewer;
 using Handheld;
@@ -12,26 +9,23 @@ using Handheld;
 namespace ATSII.Profile.Data
 {
 	/// <summary>
-	/// One tier (row) of a profile chart at a time: the patches expected (the reference colours
-	/// the chart was printed from) against the patches measured, for the profile viewer. A patch
-	/// of the current tier can be measured again with the handheld. Tiers are numbered from 1.
+	/// One tier of the profile chart at a time, its expected patches (display colours only, so
+	/// they carry no colour data) against the patches measured for it. Tiers are numbered from 1;
+	/// a handheld reading replaces a measured patch of a tier and clears its dud mark.
 	/// </summary>
 	public class ProfileViewModel : IProfileViewModel, IColorRegionViewerModel
 	{
-		#region Data members
 		private readonly ProfileTarget m_expectedProfile;
 		private readonly MeasuredProfile m_measuredProfile;
-		private int m_iCurrentTier = 1;
-		private ProfilePatch[] m_expectedPatches = new ProfilePatch[0];
-		private MeasuredProfilePatch[] m_measuredPatches = new MeasuredProfilePatch[0];
-		private readonly List<ColorData> m_measuredColorData = new List<ColorData>();
+		private int m_iCurrentTier;
+
+		private ProfilePatch[] m_arrExpectedPatches = new ProfilePatch[0];
+		private MeasuredProfilePatch[] m_arrMeasuredPatches = new MeasuredProfilePatch[0];
 		private ColorRegionWeightedObjectArrayList m_expectedColors = new ColorRegionWeightedObjectArrayList();
 		private ColorRegionWeightedObjectArrayList m_measuredColors = new ColorRegionWeightedObjectArrayList();
-		#endregion
 
 		public event Action eLoaded;
 
-		#region Constructor
 		public ProfileViewModel(ProfileTarget expectedProfile, MeasuredProfile measuredProfile)
 		{
 			if (expectedProfile == null)
@@ -44,10 +38,11 @@ namespace ATSII.Profile.Data
 			}
 			m_expectedProfile = expectedProfile;
 			m_measuredProfile = measuredProfile;
+			m_iCurrentTier = 1;
 		}
-		#endregion
 
-		#region IProfileViewModel
+		public bool IsLoaded { get; private set; }
+
 		public int CurrentTier
 		{
 			get { return m_iCurrentTier; }
@@ -64,35 +59,31 @@ namespace ATSII.Profile.Data
 		}
 
 		/// <summary>
-		/// Shows the tier: its expected patches and, when it was measured, its measured ones.
-		/// Throws for a tier the chart does not have.
+		/// A tier the chart does not have throws ArgumentException and leaves the current tier as
+		/// it was. A tier that has not been measured shows no measured patches.
 		/// </summary>
 		public void LoadTier(int iTier)
 		{
 			ProfilePatch[] expectedPatches = m_expectedProfile.GetTier(iTier);
-			MeasuredProfilePatch[] measuredPatches = m_measuredProfile.HasTier(iTier) ? m_measuredProfile.GetTier(iTier) : null;
+			MeasuredProfilePatch[] measuredPatches = m_measuredProfile.HasTier(iTier)
+				? m_measuredProfile.GetTier(iTier) ?? new MeasuredProfilePatch[0]
+				: new MeasuredProfilePatch[0];
 
 			m_iCurrentTier = iTier;
-			m_expectedPatches = expectedPatches ?? new ProfilePatch[0];
-			m_measuredPatches = measuredPatches ?? new MeasuredProfilePatch[0];
+			m_arrExpectedPatches = expectedPatches;
+			m_arrMeasuredPatches = measuredPatches;
 
 			m_expectedColors = new ColorRegionWeightedObjectArrayList();
-			foreach (ProfilePatch patch in m_expectedPatches)
+			foreach (ProfilePatch patch in m_arrExpectedPatches)
 			{
-				m_expectedColors.Add(new ColorRegionWeightedObject(patch.TargetColor, m_expectedProfile.ProfilePatchWidth, patch));
+				m_expectedColors.Add(new ColorRegionWeightedObject(patch.TargetColor, m_expectedProfile.ProfilePatchWidth, null));
 			}
 
-			m_measuredColorData.Clear();
 			m_measuredColors = new ColorRegionWeightedObjectArrayList();
-			foreach (MeasuredProfilePatch patch in m_measuredPatches)
+			for (int index = 0; index < m_arrMeasuredPatches.Length; index++)
 			{
-				// A dud has no reading: it shows as a gap.
-				ColorData colorData = patch.IsDud ? null : new ColorData(patch.M0Refls, m_measuredProfile.IluminantObserver,
-					EDensityStatus.DEFAULT, ECalSpaceType.DEFAULT);
-				m_measuredColorData.Add(colorData);
-				Color color = colorData == null ? Color.Empty
-					: ColorBar.PatchUtility.LabToDisplayColor(ColorLib.ReflToCIELab(patch.M0Refls, m_measuredProfile.IluminantObserver));
-				m_measuredColors.Add(new ColorRegionWeightedObject(color, m_measuredProfile.ProfilePatchWidth, colorData));
+				ColorData colorData = GetMeasuredColorData(index);
+				m_measuredColors.Add(new ColorRegionWeightedObject(ColorUtility.GetDisplayColor(colorData), m_measuredProfile.ProfilePatchWidth, colorData));
 			}
 
 			IsLoaded = true;
@@ -104,21 +95,19 @@ namespace ATSII.Profile.Data
 		}
 
 		/// <summary>
-		/// Takes a handheld reading as the measurement of a patch of a tier (it is no longer a dud)
-		/// and shows the tier again when it is the current one.
+		/// Replaces the measured patch at iColorRegionIndex of the tier with the reading's
+		/// reflectances; the current tier is shown again when it is the one changed.
 		/// </summary>
 		public void UpdateColorRegionWithData(int iTier, int iColorRegionIndex, HandheldData data)
 		{
-			if (data == null || data.GetReflectanceArray() == null)
+			MeasuredProfilePatch[] tierPatches = m_measuredProfile.GetTier(iTier);
+			if (iColorRegionIndex < 0 || iColorRegionIndex >= tierPatches.Length)
 			{
-				throw new ArgumentException("The handheld reading has no spectral data for the current measurement condition", "data");
+				throw new ArgumentOutOfRangeException("iColorRegionIndex");
 			}
-			MeasuredProfilePatch[] patches = m_measuredProfile.GetTier(iTier);
-			if (iColorRegionIndex < 0 || iColorRegionIndex >= patches.Length)
-			{
-				throw new ArgumentOutOfRangeException("iColorRegionIndex", iColorRegionIndex, "No measured patch is selected");
-			}
-			patches[iColorRegionIndex].UpdateMeasuredProfilePatch((double[])data.GetReflectanceArray().Clone());
+
+			tierPatches[iColorRegionIndex].UpdateMeasuredProfilePatch(data.GetReflectanceArray());
+
 			if (iTier == m_iCurrentTier)
 			{
 				LoadTier(iTier);
@@ -129,10 +118,6 @@ namespace ATSII.Profile.Data
 		{
 			return m_measuredProfile.HasDuds();
 		}
-		#endregion
-
-		#region IColorRegionViewerModel
-		public bool IsLoaded { get; private set; }
 
 		public ColorRegionWeightedObjectArrayList GetExpectedColors()
 		{
@@ -145,8 +130,7 @@ namespace ATSII.Profile.Data
 		}
 
 		/// <summary>
-		/// The chart holds the screen colours of the expected patches only: there is no colour
-		/// data to show for them.
+		/// The chart's patches are display colours, so there is no expected colour data.
 		/// </summary>
 		public ColorData GetExpectedColorData(int iIndex)
 		{
@@ -155,23 +139,27 @@ namespace ATSII.Profile.Data
 
 		public ColorData GetMeasuredColorData(int iIndex)
 		{
-			return iIndex >= 0 && iIndex < m_measuredColorData.Count ? m_measuredColorData[iIndex] : null;
+			if (iIndex < 0 || iIndex >= m_arrMeasuredPatches.Length)
+			{
+				return null;
+			}
+			return new ColorData(m_arrMeasuredPatches[iIndex].M0Refls, m_measuredProfile.IluminantObserver,
+			                     ATSIIConstants.EDENSITYSTATUS, AlraLio.ColorEnumerations.ECalSpaceType.NoType);
 		}
 
 		public int GetExpectedPatchNumber(int iIndex)
 		{
-			return iIndex >= 0 && iIndex < m_expectedPatches.Length ? m_expectedPatches[iIndex].ProfilePatchNumber : -1;
+			return iIndex >= 0 && iIndex < m_arrExpectedPatches.Length ? m_arrExpectedPatches[iIndex].ProfilePatchNumber : -1;
 		}
 
 		public int GetMeasuredPatchNumber(int iIndex)
 		{
-			return iIndex >= 0 && iIndex < m_measuredPatches.Length ? m_measuredPatches[iIndex].ProfilePatchNumber : -1;
+			return iIndex >= 0 && iIndex < m_arrMeasuredPatches.Length ? m_arrMeasuredPatches[iIndex].ProfilePatchNumber : -1;
 		}
 
 		public bool IsMeasuredDud(int iIndex)
 		{
-			return iIndex >= 0 && iIndex < m_measuredPatches.Length && m_measuredPatches[iIndex].IsDud;
+			return iIndex >= 0 && iIndex < m_arrMeasuredPatches.Length && m_arrMeasuredPatches[iIndex].IsDud;
 		}
-		#endregion
 	}
 }

@@ -4,33 +4,30 @@ using ProxyPort;
 namespace ATSII.Profile.GenerateColorList
 {
 	/// <summary>
-	/// Works out the device colours of the patches of a profiling chart (the reference colours the
-	/// chart is printed from). The chart is laid out as the profile maker lays it out for the same
-	/// target type, ink limit and scrambling, so the reference colours and the chart the profile
-	/// is built from agree.
+	/// The device colours of a profiling chart, for showing the chart before it is measured. The
+	/// chart is laid out by the profiling library's own CalcPatches (CMgOutputProfile), so the
+	/// reference colours are the patches the profile is later built from: same steps, ink limit
+	/// and scrambled order. Gray, RGB, CMY and CMYK charts are supported; the colour type of
+	/// 5 to 8 colorants does not say how many colorants there are, so it is refused.
 	/// </summary>
 	public class CMgOutputPatchesGenerator
 	{
-		private readonly mgColorType m_colorType;
+		private readonly mgColorSpace m_colorSpace;
 		private mgColor[] m_patches = new mgColor[0];
 
 		public CMgOutputPatchesGenerator(mgColorType colorType)
 		{
-			m_colorType = colorType;
+			m_colorSpace = ColorTypeToColorSpace(colorType);
+			Scrambled = false;
+			PreInkLimit = new CMgInkLimit(CMgColorTools.GetNumOfColorants(m_colorSpace));
 		}
 
-		/// <summary>
-		/// Whether the patches are put in a shuffled order.
-		/// </summary>
 		public bool Scrambled { get; set; }
 
-		/// <summary>
-		/// Patches carrying more ink than this are left out.
-		/// </summary>
 		public CMgInkLimit PreInkLimit { get; set; }
 
 		/// <summary>
-		/// The device colours CalcPatches worked out, in chart order.
+		/// The patches of the last CalcPatches, in chart order; empty before.
 		/// </summary>
 		public mgColor[] Patches
 		{
@@ -39,24 +36,22 @@ namespace ATSII.Profile.GenerateColorList
 
 		public void CalcPatches(mgOutputTargetType targetType, mgOutputTargetSubtype targetSubtype)
 		{
-			using (CMgOutputProfile profile = new CMgOutputProfile(GetColorSpace(m_colorType), mgPatchType.mgPatchType_Color))
+			using (CMgOutputProfile profile = new CMgOutputProfile(m_colorSpace, mgPatchType.mgPatchType_Color))
 			{
 				profile.Scrambled = Scrambled;
-				if (PreInkLimit != null)
-				{
-					profile.PreInkLimit = PreInkLimit;
-				}
+				profile.PreInkLimit = PreInkLimit;
 				profile.CalcPatches(targetType, targetSubtype);
-				CMgOutputPatch[] patches = profile.Patches;
-				m_patches = new mgColor[patches.Length];
-				for (int i = 0; i < patches.Length; i++)
+
+				CMgOutputPatch[] outputPatches = profile.Patches;
+				m_patches = new mgColor[outputPatches.Length];
+				for (int i = 0; i < outputPatches.Length; i++)
 				{
-					m_patches[i] = patches[i].SrcData;
+					m_patches[i] = outputPatches[i].SrcData;
 				}
 			}
 		}
 
-		private static mgColorSpace GetColorSpace(mgColorType colorType)
+		private static mgColorSpace ColorTypeToColorSpace(mgColorType colorType)
 		{
 			switch (colorType)
 			{
@@ -69,8 +64,7 @@ namespace ATSII.Profile.GenerateColorList
 				case mgColorType.MG_COLORTYPE_CMYK:
 					return mgColorSpace.MG_CS_CMYK;
 				default:
-					// A chart of more colorants does not say how many it has.
-					throw new NotSupportedException("Profiling charts of " + colorType + " colours are not supported");
+					throw new ArgumentException("No profiling chart for colour type " + colorType, "colorType");
 			}
 		}
 	}

@@ -4,25 +4,37 @@ using System.Runtime.InteropServices;
 namespace ATSII.Profile.GraphSetting
 {
     /// <summary>
-    /// Keeps the press side screen on while the program runs: Windows is told that the display
-    /// and the system are needed until the program ends. Elsewhere there is nothing to tell.
+    /// Keeps the press side machine awake while the program runs: the monitor is not turned off
+    /// and the system does not sleep, however long the operator leaves the screen alone. The
+    /// setting lasts until the program's thread that made it ends.
     /// </summary>
     public class MachinePowerSettings
     {
+        private const uint ES_CONTINUOUS = 0x80000000;
         private const uint ES_SYSTEM_REQUIRED = 0x00000001;
         private const uint ES_DISPLAY_REQUIRED = 0x00000002;
-        private const uint ES_CONTINUOUS = 0x80000000;
 
-        [DllImport("kernel32.dll")]
+        /// <summary>
+        /// Windows API
+        /// </summary>
+        [DllImport("kernel32.dll", SetLastError = true)]
         private static extern uint SetThreadExecutionState(uint esFlags);
 
-        public void KeepMonitorAlive()
+        /// <summary>
+        /// Where there is no such Windows call (the program run elsewhere), nothing is changed.
+        /// </summary>
+        public virtual void KeepMonitorAlive()
         {
-            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            try
             {
-                return;
+                SetThreadExecutionState(ES_CONTINUOUS | ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED);
             }
-            SetThreadExecutionState(ES_CONTINUOUS | ES_DISPLAY_REQUIRED | ES_SYSTEM_REQUIRED);
+            catch (DllNotFoundException)
+            {
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
         }
     }
 }

@@ -1,8 +1,8 @@
 namespace ATSII.Measurement.CustomChart.Edit
 {
 	/// <summary>
-	/// Enables the editor dialog's fields and its save button from the availability model
-	/// (CustomChartEditorAvailabilityPresenter); nothing is called on it.
+	/// The presenter of the availability of the custom chart editor's commands; it works through the events it attaches to, so its users only keep
+	/// it.
 	/// </summary>
 	public interface ICustomChartEditorAvailabilityPresenter
 	{

@@ -1,8 +1,8 @@
 namespace ATSII.Measurement.CustomChart.Edit
 {
 	/// <summary>
-	/// Links the chart editor model and its dialog (CustomChartEditorPresenter). It is kept only as the
-	/// object that wires them; nothing is called on it.
+	/// The presenter of the custom chart editor; it works through the events it attaches to, so its users only keep
+	/// it.
 	/// </summary>
 	public interface ICustomChartEditorPresenter
 	{

@@ -1,8 +1,8 @@
 namespace ATSII.Measurement.CustomChart.Edit
 {
 	/// <summary>
-	/// Checks a chart name the user enters in the editor dialog and restores the last accepted one
-	/// when it is refused (CustomChartEditorValidatorPresenter); nothing is called on it.
+	/// The presenter of the checks of the custom chart editor; it works through the events it attaches to, so its users only keep
+	/// it.
 	/// </summary>
 	public interface ICustomChartEditorValidatorPresenter
 	{

@@ -1,7 +1,7 @@
 namespace ATSII.Measurement.CustomChart.Edit
 {
 	/// <summary>
-	/// Lists the stored custom charts and reads one back (CustomChartInputInformationGetter).
+	/// Reads the custom charts for their editor.
 	/// </summary>
 	public interface ICustomTargetInputInformationGetter : ICustomChartInputInformationGetter
 	{
