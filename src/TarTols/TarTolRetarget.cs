@@ -42,7 +42,7 @@ namespace ATSII.TarTols
 			return dMax;
 		}
 
-		public void SetSpecificKeyTarget(int iKey, double dTarget)
+		public virtual void SetSpecificKeyTarget(int iKey, double dTarget)
 		{
 			m_keyTargets[iKey] = dTarget;
 		}
@@ -50,7 +50,7 @@ namespace ATSII.TarTols
 		/// <summary>
 		/// Every key gets the colour's target again.
 		/// </summary>
-		public void ClearSpecificKeyTargets()
+		public virtual void ClearSpecificKeyTargets()
 		{
 			m_keyTargets.Clear();
 		}
