@@ -4,76 +4,88 @@ using ATSIICore.UI.Keys;
 namespace ATSII.KeysOnOff.Logic
 {
   /// <summary>
-  /// Any set of the elements can be selected: a touch selects an element or, when it is
-  /// selected, deselects it.
+  /// Selects ink wells out of NumberOfElements: either all of them or a single one. Select on an
+  /// element picks that element alone; Select on the element that is already the only one
+  /// selected selects all again. Nothing is selected until the first Select or SelectAll. This is
+  /// what the keys on/off dialog shows: one ink well highlighted (DlgKeysOnOff.SelectInkWell
+  /// clears the others) or all of them, and the controller selects ink well 1 twice on opening,
+  /// which leaves all selected.
   /// </summary>
   public class MultiSelectorBusinessLogic : SelectorBusinessLogic
   {
-    private readonly bool[] m_arrbSelected;
+    private readonly bool[] m_barrSelected;
 
-    public MultiSelectorBusinessLogic(int iNumberOfElements)
+    public MultiSelectorBusinessLogic( int iNumberOfElements )
     {
-      m_arrbSelected = new bool[Math.Max(0, iNumberOfElements)];
+      m_barrSelected = new bool[Math.Max( 0, iNumberOfElements )];
     }
 
     public override int NumberOfElements
     {
-      get { return m_arrbSelected.Length; }
+      get { return m_barrSelected.Length; }
     }
 
     public override int GetStartSelection()
     {
-      return Array.IndexOf(m_arrbSelected, true);
+      return Array.IndexOf( m_barrSelected, true );
     }
 
     public override int GetEndSelection()
     {
-      return Array.LastIndexOf(m_arrbSelected, true);
+      return Array.LastIndexOf( m_barrSelected, true );
     }
 
-    public override void Select(int index)
+    public override bool IsSelected( int index )
     {
-      if (index < 0 || index >= m_arrbSelected.Length)
+      return index >= 0 && index < m_barrSelected.Length && m_barrSelected[index];
+    }
+
+    public override void Select( int index )
+    {
+      if( index < 0 || index >= m_barrSelected.Length )
       {
         return;
       }
-      m_arrbSelected[index] = !m_arrbSelected[index];
+      if( GetNumOfSelectedElements() == 1 && m_barrSelected[index] )
+      {
+        SelectAll();
+        return;
+      }
+      for( int i = 0; i < m_barrSelected.Length; i++ )
+      {
+        m_barrSelected[i] = ( i == index );
+      }
       FireSelectionChanged();
-    }
-
-    public override bool IsSelected(int index)
-    {
-      return index >= 0 && index < m_arrbSelected.Length && m_arrbSelected[index];
     }
 
     public void SelectAll()
     {
-      for (int i = 0; i < m_arrbSelected.Length; i++)
+      for( int i = 0; i < m_barrSelected.Length; i++ )
       {
-        m_arrbSelected[i] = true;
+        m_barrSelected[i] = true;
       }
       FireSelectionChanged();
     }
 
     public int GetNumOfSelectedElements()
     {
-      int iSelected = 0;
-      foreach (bool bSelected in m_arrbSelected)
+      int iCount = 0;
+      foreach( bool bSelected in m_barrSelected )
       {
-        if (bSelected)
+        if( bSelected )
         {
-          iSelected++;
+          iCount++;
         }
       }
-      return iSelected;
+      return iCount;
     }
 
     /// <summary>
-    /// Whether each element is selected; a copy.
+    /// A copy: one flag per element, true where it is selected.
     /// </summary>
     public bool[] GetSelectionArray()
     {
-      return (bool[])m_arrbSelected.Clone();
+      return (bool[])m_barrSelected.Clone();
     }
   }
 }
