@@ -11,11 +11,15 @@ namespace ATSIICore.JobLoading
     {
         protected const string PROJECTS_TABLE = "Projects";
 
-        /// <summary>Whether the project's jobs control by density only during make-ready (default false).</summary>
+        /// <summary>
+        /// Whether the project's jobs control by density only during make-ready (default true, as
+        /// the INI job loader assumes for every job and TestJobLoaderFromSolrerexFile expects for a
+        /// project without a record).
+        /// </summary>
         protected virtual bool LoadUseDensityOnlyDuringMakeReady(string strProject)
         {
             Record project = FindProject(strProject);
-            return project != null && project.GetBool("UseDensityOnlyDuringMakeReady", false);
+            return project == null || project.GetBool("UseDensityOnlyDuringMakeReady", true);
         }
 
         /// <summary>Whether the paper is measured before the first patch of the colour bar (default true).</summary>
