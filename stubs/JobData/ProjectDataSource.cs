@@ -6,8 +6,16 @@ using ATSIICore;
 using ATSIICore.ColorLibrary;
 using ATSIICore.Database;
 using ATSIICore.Jobs;
+using ATSIICore.Inks;
+using ATSIICore.JobLoading;
+using ATSIICore.Measurement.Capricorn;
+using ATSIICore.Profiling;
+using ATSIICore.Targets;
+using ATSIICore.TargetTolerance;
 using ATSIICore.Util;
+using AlraLio.Utility.Application;
 using ColorBar;
+using PressInterface;
 
 namespace JobData
 {
@@ -86,6 +94,199 @@ namespace JobData
             project.CalSpaceType = record.GetEnum("CalSpaceType", ECalSpaceType.DEFAULT);
             project.JobOriginType = record.GetEnum("JobOriginType", EJobOriginType.Normal);
             return project;
+        }
+
+        /// <summary>
+        /// A new job from the project template of that name (see the other overload).
+        /// </summary>
+        public virtual Job CreateJobFromProject(string strProjectName, string strNewProjectName, PressLoader pressLoader,
+                                                bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
+        {
+            return CreateJobFromProject(LoadProject(strProjectName), strNewProjectName, pressLoader, bUseDensityOnlyDuringMakeReady,
+                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType);
+        }
+
+        /// <summary>
+        /// A new job made from a project: the press the project names (through pressLoader), the
+        /// inks of each side and the papers from the colour libraries, the project's colour bars
+        /// from the colour bar templates, and a target colour for every kind of patch the bars
+        /// print. A perfected press gives a two-sided job. With ink bump, each bar is shifted to the
+        /// side's ink wells as the colour bar dialog shifts it.
+        /// </summary>
+        public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
+                                                bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
+        {
+            if (project == null)
+                throw new ArgumentNullException("project");
+
+            Press press = pressLoader.LoadPress(project.StrPress);
+            ColorDataSource colors = m_colorDataSourceFactory.CreateTemplateColorDataSource(project.EIllObs, project.EDensityStatus, applicationType);
+            var colorBars = new AlraLio.ColorBar.ColorBarDataSourceFactory().CreateTemplateColorBarDataSource();
+            ECalSpaceType calSpaceType = project.CalSpaceType != ECalSpaceType.DEFAULT || m_defaultSystemCalSpaceType == null
+                ? project.CalSpaceType
+                : m_defaultSystemCalSpaceType.GetDefaultSystemCalSpaceType();
+
+            Record record = string.IsNullOrEmpty(project.StrName) ? null : m_store.GetTable(PROJECTS_TABLE).FindBy("Name", project.StrName);
+            bool bAssumePaperBeforeColorBar = record == null || record.GetBool("AssumePaperBeforeColorBar", true);
+
+            InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true);
+            ColorBarDefinition barFront = LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
+            ColorBarDefinition barFrontTop = LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
+            TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project);
+            var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, barFront, barFrontTop);
+            var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
+            var attributes = new AttributeTracker(new PressToolGraphOptions(m_pressToolIniFile));
+            var pressSheet = new PressSheet(project.eSheetAlignment, project.DSheetLength, project.dAlignmentOffsetMM);
+
+            Job job;
+            if (!Press.IsPerfectedPress(press.GetPressType()))
+            {
+                job = new Job(0, strNewProjectName, attributes, inkWellsFront, press, project.DSheetLength, project.EDensityStatus,
+                    project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(), bUseDensityOnlyDuringMakeReady, bAssumePaperBeforeColorBar, false,
+                    barFront, barFrontTop, trackerFront, paperFront,
+                    m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
+                    m_pressToolIniFile.GetKLValueForDeltaECIE94(), m_pressToolIniFile.GetKCValueForDeltaECIE94(),
+                    m_pressToolIniFile.GetKLValueForDeltaECIE2000(), m_pressToolIniFile.GetKCValueForDeltaECIE2000(),
+                    m_pressToolIniFile.GetKHValueForDeltaECIE2000(),
+                    EVerbalColorType.CONVENTIONAL, 1.0, pressSheet, mapFront, 0, new ToleranceFactor(1.0),
+                    new ProfilingTargetItem(), new ProfilingEnvironmentItem(), new ProfilingOptionsItem(),
+                    bIsAppDensityOnlyMode, EStandardType.UNKNOWN,
+                    m_pressToolIniFile.GetVerifyColorbarAlignmetInProductionMode(), m_pressToolIniFile.GetVerifyColorbarAlignmetInMakeReadyMode(),
+                    m_ats2IniFile, calSpaceType, false, false, project.JobOriginType,
+                    m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition(),
+                    false, string.Empty);
+            }
+            else
+            {
+                InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false);
+                ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
+                ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
+                TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project);
+                job = new JobPerfecting(0, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
+                    project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
+                    bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
+                    trackerFront, new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack), paperFront, paperBack,
+                    m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
+                    m_pressToolIniFile.GetKLValueForDeltaECIE94(), m_pressToolIniFile.GetKCValueForDeltaECIE94(),
+                    m_pressToolIniFile.GetKLValueForDeltaECIE2000(), m_pressToolIniFile.GetKCValueForDeltaECIE2000(),
+                    m_pressToolIniFile.GetKHValueForDeltaECIE2000(),
+                    EVerbalColorType.CONVENTIONAL, 1.0, pressSheet, mapFront,
+                    CreateTargetColorMap(inkWellsBack, paperBack, barBack, barBackTop), 0, 0,
+                    new ToleranceFactor(1.0), new ToleranceFactor(1.0),
+                    new ProfilingTargetItem(), new ProfilingEnvironmentItem(), new ProfilingOptionsItem(),
+                    bIsAppDensityOnlyMode, EStandardType.UNKNOWN, EStandardType.UNKNOWN,
+                    m_pressToolIniFile.GetVerifyColorbarAlignmetInProductionMode(), m_pressToolIniFile.GetVerifyColorbarAlignmetInMakeReadyMode(),
+                    m_ats2IniFile, calSpaceType, false, false, project.JobOriginType,
+                    m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
+            }
+            return job;
+        }
+
+        /// <summary>
+        /// The side's inks from the colour libraries, in ink wells 1 on; a colour a job file gave
+        /// (the colour mapper) replaces the library's colour data.
+        /// </summary>
+        private InkWellsInterface LoadInkWells(ColorDataSource colors, string[] names, string[] libraries, bool bFront)
+        {
+            int count = names == null ? 0 : names.Length;
+            var inkWells = new InkWellsInterface(1, Math.Max(count, 1));
+            for (int i = 0; i < count; i++)
+            {
+                if (string.IsNullOrEmpty(names[i]))
+                    continue;
+                string library = libraries != null && i < libraries.Length ? libraries[i] : null;
+                Ink ink = colors.LoadInk(library, names[i]);
+                ColorData given = m_colorMapper == null ? null
+                    : m_colorMapper.Find(new TColorKeyAndLocation(new ColorKey(names[i], library), bFront, i + 1));
+                if (given != null)
+                {
+                    var group = new TemplateColorGroup { Name = library };
+                    ink = new Ink(names[i], group, i + 1, ink.InkUniqueName, colors.LoadTargetColor(names[i], library).DensityResponse,
+                                  new List<ColorData> { given });
+                }
+                inkWells.FillInk(ink, i + 1);
+            }
+            return inkWells;
+        }
+
+        private static ColorBarDefinition LoadColorBar(ATSII.ColorBars.ColorBarDataSource colorBars, string strName, Press press,
+                                                       bool bInkBumpEnabled, InkWellsInterface inkWells)
+        {
+            if (string.IsNullOrEmpty(strName))
+                return null;
+            ColorBarDefinition colorBar = colorBars.LoadColorBarDefinition(strName);
+            GeneratePatchDefinitionsIfSolidColorbar(press.ZoneCount, press.ZoneWidth, colorBar);
+            if (colorBar != null && bInkBumpEnabled)
+            {
+                new AlraLio.ColorBar.ColorBarShifterLogic(new AlraLio.ColorBar.ColorBarShifter(), new TPatchSignatureUtility(),
+                                                          new AlraLio.ColorBar.ColorBarModifierFactory())
+                    .ShiftColorBar(colorBar, inkWells, press.GetInkUnits());
+            }
+            return colorBar;
+        }
+
+        private static TargetColor LoadPaper(ColorDataSource colors, string strName, string strLibrary, Project project)
+        {
+            return string.IsNullOrEmpty(strName)
+                ? TargetColor.CreateDefaultPaper(project.EIllObs, project.EDensityStatus)
+                : colors.LoadTargetColor(strName, strLibrary);
+        }
+
+        /// <summary>
+        /// A target colour for every patch signature of the bars: the paper, the solids and tints of
+        /// the inks, their overprints and grey balances, made from the inks' colour data. A patch
+        /// whose ink wells hold no ink has no target.
+        /// </summary>
+        private static Dictionary<TPatchSignature, TargetColor> CreateTargetColorMap(InkWellsInterface inkWells, TargetColor paper,
+                                                                                      params ColorBarDefinition[] colorBars)
+        {
+            var map = new Dictionary<TPatchSignature, TargetColor>();
+            foreach (ColorBarDefinition colorBar in colorBars)
+            {
+                if (colorBar == null)
+                    continue;
+                foreach (Patch patch in colorBar.ColorBarSegment.Patches)
+                {
+                    if (patch == null || map.ContainsKey(patch.GetTPatchSignature()))
+                        continue;
+                    TargetColor target = CreateTargetColor(patch.GetTPatchSignature(), inkWells, paper);
+                    if (target != null)
+                        map.Add(patch.GetTPatchSignature(), target);
+                }
+            }
+            return map;
+        }
+
+        private static TargetColor CreateTargetColor(TPatchSignature tps, InkWellsInterface inkWells, TargetColor paper)
+        {
+            if (tps.PatchType == EPatchType.Paper)
+                return paper;
+            Ink ink1 = tps.IInkWell1 < 0 ? null : inkWells.GetInk(tps.IInkWell1);
+            Ink ink2 = tps.IInkWell2 < 0 ? null : inkWells.GetInk(tps.IInkWell2);
+            Ink ink3 = tps.IInkWell3 < 0 ? null : inkWells.GetInk(tps.IInkWell3);
+            if (ink1 == null || (tps.IInkWell2 >= 0 && ink2 == null) || (tps.IInkWell3 >= 0 && ink3 == null))
+                return null;
+
+            switch (tps.PatchType)
+            {
+                case EPatchType.Solid:
+                    return TargetColor.CreateSolid(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor());
+                case EPatchType.Tint:
+                    return TargetColor.CreateTint(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1);
+                case EPatchType.Overprint:
+                    return TargetColor.CreateOverprint(ink1.GetColorName() + "/" + ink2.GetColorName(),
+                        ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(),
+                        ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor());
+                case EPatchType.GrayBalance:
+                    return TargetColor.CreateGrayBalance(ink1.GetColorName() + "/" + ink2.GetColorName() + "/" + ink3.GetColorName(),
+                        ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1,
+                        ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor(), tps.ITintPercent2,
+                        ink3.GetColorName(), ink3.GetColorGroupName(), ink3.GetInkColor(), tps.ITintPercent3);
+                default:
+                    return null;
+            }
         }
 
         /// <summary>
