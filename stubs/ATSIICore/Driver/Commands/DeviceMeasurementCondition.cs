@@ -1,6 +1,6 @@
-// Replacement for the maker's ATSIICore.Measurement.DeviceMeasurementCondition, written from this program's calls:
+// Replacement for the maker's ATSIICore.Driver.Commands.DeviceMeasurementCondition, written from this program's calls:
 // the measurement conditions that ask something of the instrument's optics.
-namespace ATSIICore.Measurement
+namespace ATSIICore.Driver.Commands
 {
     public static class DeviceMeasurementCondition
     {
