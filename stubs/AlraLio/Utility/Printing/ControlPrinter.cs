@@ -6,8 +6,11 @@ using System.Windows.Forms;
 
 namespace AlraLio.Utility.Printing
 {
-    /// <summary>Prints what a control shows, scaled to fit the page of the default printer.</summary>
-    public class ControlPrinter
+    /// <summary>
+    /// Prints what a control shows, scaled to fit the page of the default printer. A print keeps
+    /// its image and document only while it runs, so disposing the printer has nothing to free.
+    /// </summary>
+    public class ControlPrinter : IDisposable
     {
         /// <summary>Prints on a landscape page.</summary>
         public void PrintFitToPage(Control control)
@@ -33,6 +36,10 @@ namespace AlraLio.Utility.Printing
                 };
                 document.Print();
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 }
