@@ -1,221 +1,216 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using AlraLio.ColorContainer;
-using AlraLio.ColorEnumerations;
-using AlraLio.Localization;
-using AlraLio.UI.Scalable.Control;
-using AlraLio.Utility;
 using ATSII.TarTols.Data;
 using ATSIICore;
 using ATSIICore.Help;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;
+using AlraLio.ColorContainer;
+using AlraLio.ColorEnumerations;
+using AlraLio.UI.Scalable.Control;
+using AlraLio.Utility;
 
 namespace ATSII.TarTols
 {
-    /// <summary>
-    /// Shows the targets and tolerances of the selected target on the dialog's details panel, one
-    /// tab per colour of the target, one row per attribute and measurement condition (the job's
-    /// colorimetric one first, then its densitometric one when it differs). Target, action and
-    /// control tolerance can be changed in the rows; a value that is not a number is put back. Under
-    /// the rows, Modify opens the target editor and Import G7 takes the G7 tolerances.
-    /// </summary>
-    public class TarTolDetailsController : ITarTolDetailsController
-    {
-        private const int COLUMN_TARGET = 3;
-        private const int COLUMN_ACTION = 4;
-        private const int COLUMN_CONTROL = 5;
+	/// <summary>
+	/// Fills the details panel of the targets and tolerances dialog: one page per colour of the
+	/// selected target (an ink and its tints, an overprint ...), listing each attribute's target,
+	/// action and control tolerance under the measurement conditions in use. The values can be
+	/// edited in place; each change is made on the target shown and reported with
+	/// eModifiedSelectedTarget. Every page also offers to edit the target in its editor and to
+	/// take the G7 tolerances.
+	/// </summary>
+	public class TarTolDetailsController : ITarTolDetailsController
+	{
+		#region data members
+		private const int COLUMN_TARGET = 2;
+		private const int COLUMN_ACTION = 3;
+		private const int COLUMN_CONTROL = 4;
 
-        private readonly ITabbedControl m_tarTolDataPanel;
-        private Target m_target;
-        private bool m_bPuttingValueBack;
+		private readonly ITabbedControl m_tabbedControl;
+		private Target m_target;
+		#endregion
 
-        public event GenericEventHandler eModifyTarget;
-        public event GenericEventHandler eImportG7Tolerances;
-        public event GenericEventWithArgumentHandler<Target> eModifiedSelectedTarget;
+		public event GenericEventHandler eModifyTarget;
+		public event GenericEventHandler eImportG7Tolerances;
+		public event GenericEventWithArgumentHandler<Target> eModifiedSelectedTarget;
 
-        public TarTolDetailsController(ITabbedControl tarTolDataPanel)
-        {
-            m_tarTolDataPanel = tarTolDataPanel;
-        }
+		public TarTolDetailsController(ITabbedControl tabbedControl)
+		{
+			if (tabbedControl == null)
+			{
+				throw new ArgumentNullException("tabbedControl");
+			}
+			m_tabbedControl = tabbedControl;
+		}
 
-        public void LoadTarTolDetails(Target target, IValidPrintContrast validPrintContrast,
-                                      DeviceMeasurementCondition colorimetricMeasurementCondition,
-                                      DeviceMeasurementCondition densitometricMeasurementCondition)
-        {
-            m_target = target;
-            m_tarTolDataPanel.RemoveAllTabs();
+		public void LoadTarTolDetails(Target target, IValidPrintContrast validPrintContrast,
+			DeviceMeasurementCondition colorimetricMeasurementCondition, DeviceMeasurementCondition densitometricMeasurementCondition)
+		{
+			m_target = target;
+			Control tabbedControl = m_tabbedControl as Control;
+			if (tabbedControl != null && tabbedControl.InvokeRequired)
+			{
+				tabbedControl.Invoke(new MethodInvoker(delegate
+				{
+					LoadPages(target, colorimetricMeasurementCondition, densitometricMeasurementCondition);
+				}));
+				return;
+			}
+			LoadPages(target, colorimetricMeasurementCondition, densitometricMeasurementCondition);
+		}
 
-            ScalableTabbedPanel tabbedPanel = m_tarTolDataPanel as ScalableTabbedPanel;
-            if (target == null || tabbedPanel == null)
-            {
-                return;
-            }
+		#region pages
+		private void LoadPages(Target target, DeviceMeasurementCondition colorimetricMeasurementCondition,
+			DeviceMeasurementCondition densitometricMeasurementCondition)
+		{
+			m_tabbedControl.RemoveAllTabs();
+			ScalableTabbedPanel panel = m_tabbedControl as ScalableTabbedPanel;
+			if (target == null || panel == null)
+			{
+				return;
+			}
+			foreach (TargetColor targetColor in target.GetTargetColors())
+			{
+				panel.AddTabPage(CreatePage(target, targetColor, colorimetricMeasurementCondition, densitometricMeasurementCondition),
+					targetColor.ColorName);
+			}
+		}
 
-            List<DeviceMeasurementCondition> measurementConditions = new List<DeviceMeasurementCondition>();
-            measurementConditions.Add(colorimetricMeasurementCondition);
-            if (densitometricMeasurementCondition != colorimetricMeasurementCondition)
-            {
-                measurementConditions.Add(densitometricMeasurementCondition);
-            }
+		private Control CreatePage(Target target, TargetColor targetColor, DeviceMeasurementCondition colorimetricMeasurementCondition,
+			DeviceMeasurementCondition densitometricMeasurementCondition)
+		{
+			var resources = ResourceBundlePressTool.GetResourceBundlePressTool();
 
-            foreach (TargetColor targetColor in target.GetTargetColors())
-            {
-                tabbedPanel.AddTabPage(CreatePage(target, targetColor, validPrintContrast, measurementConditions), targetColor.GetColorName());
-            }
-        }
+			DataGridView grid = new DataGridView();
+			grid.Dock = DockStyle.Fill;
+			grid.AllowUserToAddRows = false;
+			grid.AllowUserToDeleteRows = false;
+			grid.RowHeadersVisible = false;
+			grid.SelectionMode = DataGridViewSelectionMode.CellSelect;
+			grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+			grid.Columns.Add("Attribute", resources.GetString("Attribute"));
+			grid.Columns.Add("MeasurementCondition", resources.GetString("Measurement Condition"));
+			grid.Columns.Add("Target", resources.GetString("Target"));
+			grid.Columns.Add("ActionTolerance", resources.GetString("Action Tolerance"));
+			grid.Columns.Add("ControlTolerance", resources.GetString("Control Tolerance"));
+			grid.Columns[0].ReadOnly = true;
+			grid.Columns[1].ReadOnly = true;
 
-        private Control CreatePage(Target target, TargetColor targetColor, IValidPrintContrast validPrintContrast,
-                                   List<DeviceMeasurementCondition> measurementConditions)
-        {
-            ResourceBundle bundle = ResourceBundlePressTool.GetResourceBundlePressTool();
+			foreach (KeyValuePair<KeyValuePair<TargetColor, EAttributeType>, TarTolData> entry in target.GetAllTarTolData())
+			{
+				if (!ReferenceEquals(entry.Key.Key, targetColor) || entry.Value == null)
+				{
+					continue;
+				}
+				List<TarTolData> shown = EntriesInUse(entry.Value, colorimetricMeasurementCondition, densitometricMeasurementCondition);
+				foreach (TarTolData data in shown)
+				{
+					int iRow = grid.Rows.Add(ResourceBundleEAttributeType.GetResourceBundle().GetString(entry.Key.Value),
+						data.MeasurementCondition.ToString(), Format(data.Target), Format(data.ActionTolerance), Format(data.ControlTolerance));
+					grid.Rows[iRow].Tag = data;
+				}
+			}
+			grid.CellValidating += OnCellValidating;
+			grid.CellEndEdit += OnCellEndEdit;
 
-            DataGridView grid = new DataGridView();
-            grid.Dock = DockStyle.Fill;
-            grid.AllowUserToAddRows = false;
-            grid.AllowUserToDeleteRows = false;
-            grid.RowHeadersVisible = false;
-            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            grid.Columns.Add("Attribute", bundle.GetString("Attribute"));
-            grid.Columns.Add("MeasurementCondition", string.Empty);
-            grid.Columns.Add("Tag", string.Empty);
-            grid.Columns.Add("Target", bundle.GetString("Target"));
-            grid.Columns.Add("Action", bundle.GetString("Action"));
-            grid.Columns.Add("Control", bundle.GetString("Control"));
-            grid.Columns[2].Visible = false;
-            grid.Columns[0].ReadOnly = true;
-            grid.Columns[1].ReadOnly = true;
+			FlowLayoutPanel buttons = new FlowLayoutPanel();
+			buttons.Dock = DockStyle.Bottom;
+			buttons.FlowDirection = FlowDirection.RightToLeft;
+			buttons.Height = 40;
+			Button modifyTarget = new Button();
+			modifyTarget.AutoSize = true;
+			modifyTarget.Text = resources.GetString("Modify Target");
+			modifyTarget.Click += delegate { GenericEventHandlerHelper.FireEvent(eModifyTarget); };
+			Button importG7Tolerances = new Button();
+			importG7Tolerances.AutoSize = true;
+			importG7Tolerances.Text = resources.GetString("Import G7 Tolerances");
+			importG7Tolerances.Click += delegate { GenericEventHandlerHelper.FireEvent(eImportG7Tolerances); };
+			buttons.Controls.Add(modifyTarget);
+			buttons.Controls.Add(importG7Tolerances);
 
-            foreach (EAttributeType eAttr in Enum.GetValues(typeof(EAttributeType)))
-            {
-                TarTolData tarTolData = target[targetColor, eAttr];
-                if (tarTolData == null)
-                {
-                    continue;
-                }
-                foreach (DeviceMeasurementCondition measCond in measurementConditions)
-                {
-                    TarTolData data = tarTolData.ForMeasCondition(measCond);
-                    if (data == null)
-                    {
-                        continue;
-                    }
-                    int row = grid.Rows.Add(GetAttributeName(eAttr, validPrintContrast), measCond.ToString(), null,
-                                            Format(data.Target), Format(data.ActionTolerance), Format(data.ControlTolerance));
-                    grid.Rows[row].Tag = data;
-                }
-            }
-            grid.CellValueChanged += OnCellValueChanged;
+			Panel page = new Panel();
+			page.BackColor = Color.White;
+			page.Controls.Add(grid);
+			page.Controls.Add(buttons);
+			return page;
+		}
 
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.AutoSize = true;
-            Button modify = new Button();
-            modify.Text = bundle.GetString("Modify");
-            modify.AutoSize = true;
-            modify.Click += delegate { Fire(eModifyTarget); };
-            Button importG7 = new Button();
-            importG7.Text = bundle.GetString("Import G7 Tolerances");
-            importG7.AutoSize = true;
-            importG7.Click += delegate { Fire(eImportG7Tolerances); };
-            buttons.Controls.Add(modify);
-            buttons.Controls.Add(importG7);
+		/// <summary>
+		/// The entries under the colorimetric and densitometric conditions in use; all of them when
+		/// the data holds none of those (a target under one condition answers for every one).
+		/// </summary>
+		private static List<TarTolData> EntriesInUse(TarTolData data, DeviceMeasurementCondition colorimetricMeasurementCondition,
+			DeviceMeasurementCondition densitometricMeasurementCondition)
+		{
+			List<TarTolData> all = data.PutIntoList();
+			List<TarTolData> inUse = all.FindAll(entry => entry.MeasurementCondition == colorimetricMeasurementCondition
+				|| entry.MeasurementCondition == densitometricMeasurementCondition);
+			return inUse.Count > 0 ? inUse : all;
+		}
+		#endregion
 
-            Panel page = new Panel();
-            page.Controls.Add(grid);
-            page.Controls.Add(buttons);
-            return page;
-        }
+		#region editing
+		private static void OnCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		{
+			if (e.ColumnIndex < COLUMN_TARGET)
+			{
+				return;
+			}
+			double dValue;
+			if (!TryParse(Convert.ToString(e.FormattedValue, CultureInfo.CurrentCulture), out dValue)
+				|| (e.ColumnIndex != COLUMN_TARGET && dValue < 0))
+			{
+				e.Cancel = true;
+			}
+		}
 
-        /// <summary>
-        /// Print contrast is named with the tint it is scored on.
-        /// </summary>
-        private static string GetAttributeName(EAttributeType eAttr, IValidPrintContrast validPrintContrast)
-        {
-            string name = ResourceBundleEAttributeType.GetResourceBundle().GetString(eAttr);
-            if (eAttr == EAttributeType.PrintContrast && validPrintContrast != null)
-            {
-                name += " (" + validPrintContrast.GetValidPrintContrast().ToString(CultureInfo.CurrentCulture) + "%)";
-            }
-            return name;
-        }
+		private void OnCellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			TarTolData data = grid.Rows[e.RowIndex].Tag as TarTolData;
+			double dValue;
+			if (data == null || !TryParse(Convert.ToString(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, CultureInfo.CurrentCulture), out dValue))
+			{
+				return;
+			}
+			switch (e.ColumnIndex)
+			{
+				case COLUMN_TARGET:
+					if (data.Target == dValue) return;
+					data.Target = dValue;
+					break;
+				case COLUMN_ACTION:
+					if (data.ActionTolerance == dValue) return;
+					data.ActionTolerance = dValue;
+					break;
+				case COLUMN_CONTROL:
+					if (data.ControlTolerance == dValue) return;
+					data.ControlTolerance = dValue;
+					break;
+				default:
+					return;
+			}
+			grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = Format(dValue);
+			GenericEventWithArgumentHandler<Target> handler = eModifiedSelectedTarget;
+			if (handler != null)
+			{
+				handler(m_target);
+			}
+		}
 
-        private void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
-        {
-            DataGridView grid = (DataGridView)sender;
-            if (m_bPuttingValueBack || e.RowIndex < 0 || e.ColumnIndex < COLUMN_TARGET)
-            {
-                return;
-            }
-            DataGridViewRow row = grid.Rows[e.RowIndex];
-            TarTolData data = (TarTolData)row.Tag;
-            DataGridViewCell cell = row.Cells[e.ColumnIndex];
+		private static bool TryParse(string text, out double dValue)
+		{
+			return double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out dValue);
+		}
 
-            double value;
-            if (!double.TryParse(Convert.ToString(cell.Value, CultureInfo.CurrentCulture), NumberStyles.Float, CultureInfo.CurrentCulture, out value))
-            {
-                m_bPuttingValueBack = true;
-                try
-                {
-                    cell.Value = Format(GetValue(data, e.ColumnIndex));
-                }
-                finally
-                {
-                    m_bPuttingValueBack = false;
-                }
-                return;
-            }
-            if (value == GetValue(data, e.ColumnIndex))
-            {
-                return;
-            }
-
-            switch (e.ColumnIndex)
-            {
-                case COLUMN_TARGET:
-                    data.Target = value;
-                    break;
-                case COLUMN_ACTION:
-                    data.ActionTolerance = value;
-                    break;
-                case COLUMN_CONTROL:
-                    data.ControlTolerance = value;
-                    break;
-            }
-
-            GenericEventWithArgumentHandler<Target> handler = eModifiedSelectedTarget;
-            if (handler != null)
-            {
-                handler(m_target);
-            }
-        }
-
-        private static double GetValue(TarTolData data, int iColumn)
-        {
-            switch (iColumn)
-            {
-                case COLUMN_TARGET:
-                    return data.Target;
-                case COLUMN_ACTION:
-                    return data.ActionTolerance;
-                default:
-                    return data.ControlTolerance;
-            }
-        }
-
-        private static string Format(double value)
-        {
-            return value.ToString("N" + ATSIIConstants.NUM_SIG_DIGITS, CultureInfo.CurrentCulture);
-        }
-
-        private static void Fire(GenericEventHandler handler)
-        {
-            if (handler != null)
-            {
-                handler();
-            }
-        }
-    }
+		private static string Format(double dValue)
+		{
+			return dValue.ToString("N" + ATSIIConstants.NUM_SIG_DIGITS, CultureInfo.CurrentCulture);
+		}
+		#endregion
+	}
 }

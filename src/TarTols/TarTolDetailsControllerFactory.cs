@@ -1,13 +1,13 @@
-using AlraLio.ColorContainer;
 using ATSII.TarTols.Data;
+using AlraLio.ColorContainer;
 
 namespace ATSII.TarTols
 {
-    public class TarTolDetailsControllerFactory : ITarTolDetailsControllerFactory
-    {
-        public virtual ITarTolDetailsController createTarTolDetailsController(ITabbedControl tarTolDataPanel)
-        {
-            return new TarTolDetailsController(tarTolDataPanel);
-        }
-    }
+	public class TarTolDetailsControllerFactory : ITarTolDetailsControllerFactory
+	{
+		public ITarTolDetailsController createTarTolDetailsController(ITabbedControl tabbedControl)
+		{
+			return new TarTolDetailsController(tabbedControl);
+		}
+	}
 }

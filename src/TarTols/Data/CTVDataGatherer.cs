@@ -1,44 +1,49 @@
 using System.Collections;
-using ATSIICore;
+using System.Collections.Generic;
 using ATSII.ZoneCalculationEngine;
+using ATSIICore;
 
 namespace ATSII.TarTols.Data
 {
-    /// <summary>
-    /// Collects the calculated CTV (colorimetric tone value) of every zone for the job file: one
-    /// row per CTV attribute and zone, { colour name, colour group name, zone, actual CTV,
-    /// difference from the target }. Zones holding only a NullAttribute had nothing calculated
-    /// and are left out.
-    /// </summary>
-    public static class CTVDataGatherer
-    {
-        public static ArrayList GatherCTVZoneData(ArrayList attributeGeneratorsTrackerCollection)
-        {
-            ArrayList ctvZoneData = new ArrayList();
-            foreach (AttributeGeneratorTrackerCollectionItem item in attributeGeneratorsTrackerCollection)
-            {
-                if (item.GetAttributeType() != EAttributeType.CTV)
-                {
-                    continue;
-                }
-
-                IAttributeGenerator attributeGenerator = item.GetAttributeGenerator();
-                string colorName = attributeGenerator.ColorContainer.GetColorName();
-                string colorGroupName = attributeGenerator.ColorContainer.GetColorGroupName();
-                foreach (NullAttribute attribute in attributeGenerator.Attributes.Values)
-                {
-                    CalculatedAttribute calculatedAttribute = attribute as CalculatedAttribute;
-                    if (calculatedAttribute == null || calculatedAttribute.ActualValues == null || calculatedAttribute.ActualValues.Length == 0)
-                    {
-                        continue;
-                    }
-                    double difference = calculatedAttribute.DifferenceValues != null && calculatedAttribute.DifferenceValues.Length > 0
-                        ? calculatedAttribute.DifferenceValues[0]
-                        : double.NaN;
-                    ctvZoneData.Add(new object[] { colorName, colorGroupName, calculatedAttribute.Zone, calculatedAttribute.ActualValues[0], difference });
-                }
-            }
-            return ctvZoneData;
-        }
-    }
+	/// <summary>
+	/// Gathers the tone values (CTV) the attribute generators calculated, zone by zone, for the
+	/// output files.
+	/// </summary>
+	public static class CTVDataGatherer
+	{
+		/// <summary>
+		/// One row per zone with a calculated tone value: colour name, colour group name, tint
+		/// percent, zone, tone value. Zones without a value (duds) are left out.
+		/// </summary>
+		public static List<object[]> GatherCTVZoneData(ArrayList attributeGeneratorsTrackerCollection)
+		{
+			List<object[]> ctvForZones = new List<object[]>();
+			if (attributeGeneratorsTrackerCollection == null)
+			{
+				return ctvForZones;
+			}
+			foreach (AttributeGeneratorTrackerCollectionItem item in attributeGeneratorsTrackerCollection)
+			{
+				EAttributeType eAttributeType = item.GetAttributeType();
+				if (eAttributeType != EAttributeType.CTV && eAttributeType != EAttributeType.CTV_G7)
+				{
+					continue;
+				}
+				IAttributeGenerator generator = item.GetAttributeGenerator();
+				string colorName = generator.ColorContainer.GetColorName();
+				string colorGroupName = generator.ColorContainer.GetColorGroupName();
+				int iTintPercent = generator.TPatchSignature.ITintPercent1;
+				foreach (object attribute in generator.Attributes.Values)
+				{
+					CalculatedAttribute calculatedAttribute = attribute as CalculatedAttribute;
+					if (calculatedAttribute == null || calculatedAttribute.ActualValues == null || calculatedAttribute.ActualValues.Length == 0)
+					{
+						continue;
+					}
+					ctvForZones.Add(new object[] { colorName, colorGroupName, iTintPercent, calculatedAttribute.Zone, calculatedAttribute.ActualValues[0] });
+				}
+			}
+			return ctvForZones;
+		}
+	}
 }

@@ -4,20 +4,29 @@ using ATSIICore.Targets;
 
 namespace ATSII.TarTols.Data
 {
-    /// <summary>
-    /// The details part of the targets and tolerances dialog: the targets and tolerances of the
-    /// selected target, under the job's colorimetric and densitometric measurement conditions.
-    /// eModifyTarget asks for the target editor, eImportG7Tolerances for the G7 tolerances, and
-    /// eModifiedSelectedTarget tells that a value was changed in place (with the changed target).
-    /// </summary>
-    public interface ITarTolDetailsController
-    {
-        event GenericEventHandler eModifyTarget;
-        event GenericEventHandler eImportG7Tolerances;
-        event GenericEventWithArgumentHandler<Target> eModifiedSelectedTarget;
+	/// <summary>
+	/// Shows the targets and tolerances of the selected target in the details panel of the
+	/// targets and tolerances dialog, and tells what the user does there.
+	/// </summary>
+	public interface ITarTolDetailsController
+	{
+		/// <summary>
+		/// The user asks to edit the selected target in its target editor.
+		/// </summary>
+		event GenericEventHandler eModifyTarget;
 
-        void LoadTarTolDetails(Target target, IValidPrintContrast validPrintContrast,
-                               DeviceMeasurementCondition colorimetricMeasurementCondition,
-                               DeviceMeasurementCondition densitometricMeasurementCondition);
-    }
+		/// <summary>
+		/// The user asks for the G7 tolerances.
+		/// </summary>
+		event GenericEventHandler eImportG7Tolerances;
+
+		/// <summary>
+		/// The user changed a target or tolerance of the target shown; it carries the target with
+		/// the change.
+		/// </summary>
+		event GenericEventWithArgumentHandler<Target> eModifiedSelectedTarget;
+
+		void LoadTarTolDetails(Target target, IValidPrintContrast validPrintContrast,
+			DeviceMeasurementCondition colorimetricMeasurementCondition, DeviceMeasurementCondition densitometricMeasurementCondition);
+	}
 }

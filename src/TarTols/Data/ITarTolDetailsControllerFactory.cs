@@ -2,12 +2,11 @@ using AlraLio.ColorContainer;
 
 namespace ATSII.TarTols.Data
 {
-    /// <summary>
-    /// Makes the details controller of the targets and tolerances dialog on the dialog's details
-    /// panel.
-    /// </summary>
-    public interface ITarTolDetailsControllerFactory
-    {
-        ITarTolDetailsController createTarTolDetailsController(ITabbedControl tarTolDataPanel);
-    }
+	public interface ITarTolDetailsControllerFactory
+	{
+		/// <summary>
+		/// A details controller that shows its pages in the tabbed panel given.
+		/// </summary>
+		ITarTolDetailsController createTarTolDetailsController(ITabbedControl tabbedControl);
+	}
 }
