@@ -35,7 +35,7 @@ namespace ATSII.BottomToolBar.Data
 	/// cancelling it), the connections and profiling. It holds no state of its own beyond the
 	/// density-only flag of the job it was made for; everything is asked of the job's parts.
 	/// </summary>
-	public class ToolBarBottomModel : IToolBarBottomModel, ISettableOKSheetModel
+	public class ToolBarBottomModel : IToolBarBottomModel, ISettableOKSheetModel, IPageInfo
 	{
 		#region Members
 
@@ -54,7 +54,7 @@ namespace ATSII.BottomToolBar.Data
 		private readonly IJobColorBarInformation m_jobColorBarInformation;
 		private readonly HandheldConnectionLauncher m_handheldConnectionLauncher;
 		private readonly IntelliTraxConnectionLauncher m_instrumentConnectionLauncher;
-		private readonly ProfileBusinessLogic m_profileBusinessLogic;
+		private readonly IProfileBusinessLogic m_profileBusinessLogic;
 		private readonly IStationButtonPushedEnabler m_stationButtonPushedEnabler;
 		private readonly ProfilingDensityGenerator m_profilingDensityGenerator;
 		private readonly IJobProfileInfo m_jobProfileInfo;
@@ -62,7 +62,7 @@ namespace ATSII.BottomToolBar.Data
 		private readonly IJobUpdater m_jobUpdater;
 		private readonly IJobInfo m_jobInfo;
 		private readonly ITVFHandlerContainer m_tvfHandlerContainer;
-		private readonly PolarizedState m_polarizedInstrumentState;
+		private readonly IPolarizedState m_polarizedInstrumentState;
 		private readonly IJobDataSource m_jobDataSource;
 		private readonly IJobMinusPaperInformation m_jobMinusPaperInformation;
 		private readonly PressToolOptionsFromIniFile m_pressToolOptions;
@@ -121,13 +121,13 @@ namespace ATSII.BottomToolBar.Data
 			IJobMeasurable jobMeasurable, IHandheldConnectionStatus handheldConnectionStatus,
 			IReconnectConnection reconnectConnection, IJobColorBarInformation jobColorBarInformation,
 			HandheldConnectionLauncher handheldConnectionLauncher, IntelliTraxConnectionLauncher instrumentConnectionLauncher,
-			ProfileBusinessLogic profileBusinessLogic, IStationButtonPushedEnabler stationButtonPushedEnabler,
+			IProfileBusinessLogic profileBusinessLogic, IStationButtonPushedEnabler stationButtonPushedEnabler,
 			IJobDensityInformation jobDensityInformation, ProfilingDensityGenerator profilingDensityGenerator,
 			IJobProfileInfo jobProfileInfo,
 			IJobInkWellsContainer jobInkWellsContainer,
 			IJobUpdater jobUpdater, IJobInfo jobInfo,
 			ITVFHandlerContainer tvfHandlerContainer,
-			PolarizedState polarizedInstrumentState, IJobDataSource jobDataSource,
+			IPolarizedState polarizedInstrumentState, IJobDataSource jobDataSource,
 			IJobMinusPaperInformation jobMinusPaperInformation,
 			PressToolOptionsFromIniFile pressToolOptions,
 			ATS2IniFile ats2IniFile,
@@ -708,8 +708,18 @@ namespace ATSII.BottomToolBar.Data
 			return validator.GetWarningMessage();
 		}
 
+		/// <summary>
+		/// Checks the scanning device against the job; the application sets it. Unset, one is made
+		/// from ExactConnection (an eXact validator, or the generic one without an eXact).
+		/// </summary>
+		public IMeasurableDeviceValidator MeasurableDeviceValidator { get; set; }
+
 		private IMeasurableDeviceValidator CreateMeasurableDeviceValidator()
 		{
+			if (MeasurableDeviceValidator != null)
+			{
+				return MeasurableDeviceValidator;
+			}
 			if (ExactConnection != null)
 			{
 				return new ExactMeasurableDeviceValidator(ExactConnection);
