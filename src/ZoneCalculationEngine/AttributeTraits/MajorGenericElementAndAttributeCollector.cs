@@ -1,11 +1,14 @@
 using System.Collections;
+using ATSIIContracts;
 
 namespace ATSII.ZoneCalculationEngine.AttributeTraits
 {
     /// <summary>
     /// Pairs the major elements (of any kind) of one calculation pass with the attributes made from
     /// them. The traits add them last to first; the attributes come back first to last. A major
-    /// with no attribute (null) was not processed and is left out of both lists.
+    /// with no attribute (null) was not processed and is left out of both lists. T is the kind of
+    /// element, or the value type of the calculated elements (MajorGenericCalculatedElement&lt;T&gt;)
+    /// that are added.
     /// </summary>
     public class MajorGenericElementAndAttributeCollector<T>
     {
@@ -19,6 +22,16 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
         }
 
         public void AddMajorElementAndAttribute(T majorElement, NullAttribute attribute)
+        {
+            Add(majorElement, attribute);
+        }
+
+        public void AddMajorElementAndAttribute(MajorGenericCalculatedElement<T> majorElement, NullAttribute attribute)
+        {
+            Add(majorElement, attribute);
+        }
+
+        private void Add(object majorElement, NullAttribute attribute)
         {
             if (attribute == null)
             {
