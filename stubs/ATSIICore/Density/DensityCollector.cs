@@ -52,15 +52,23 @@ namespace ATSIICore.Density
             return GetZoneList();
         }
 
+        private EDensityResponse? m_dominantResponse;
+
         /// <summary>
-        /// The filter the collected colour is read through: the one of cyan, magenta and yellow
-        /// in which it is densest, or visual when the three are close (a neutral colour) or
-        /// nothing was collected.
+        /// The filter the collected colour is read through: the one set (the attribute that
+        /// collects knows its ink's response), or else the one of cyan, magenta and yellow in which
+        /// it is densest, visual when the three are close (a neutral colour) or nothing was
+        /// collected.
         /// </summary>
         public virtual EDensityResponse DominantResponse
         {
+            set { m_dominantResponse = value; }
             get
             {
+                if (m_dominantResponse.HasValue)
+                {
+                    return m_dominantResponse.Value;
+                }
                 double c = 0, m = 0, y = 0;
                 foreach (Sum sum in m_zones.Values)
                 {
