@@ -12,8 +12,9 @@ namespace ATSII.Graphs.UI
 	/// (calculation, ink, targets and tolerances, average, status, expand arrow) and the data
 	/// graph of the zones on the right. The graph manager feeds it the values its attribute
 	/// generator calculates. Derived graphs create other panels through the Create methods.
+	/// Highlighting the graph (while its target is being changed) highlights its ink information.
 	/// </summary>
-	public class PnlGraph : ScalablePanel
+	public class PnlGraph : ScalablePanel, IHighlightable
 	{
 		public delegate void ExpandToggleClickedDelegate(PnlGraph pnlGraph);
 		public delegate void ZoneClickedDelegate(PnlGraph pnlGraph, int iZoneNumber, double graphValue);
@@ -431,5 +432,10 @@ namespace ATSII.Graphs.UI
 		}
 
 		#endregion
+
+		public bool Highlight
+		{
+			set { m_pnlInkInformation.Highlight = value; }
+		}
 	}
 }
