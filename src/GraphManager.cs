@@ -1356,6 +1356,14 @@ namespace ATSII
                     : true);
         }
 
+        /// <summary>
+        /// A paper graph has no ink to name.
+        /// </summary>
+        protected static bool IsInkNameVisible(EPatchType patchType)
+        {
+            return patchType != EPatchType.Paper;
+        }
+
         private void ZoneClickedEventFired(PnlGraph pnlGraph, int iZoneNumber, double graphValue)
         {
              TEAttributeTypeAndTPatchSignature attrTypeAndPS = (TEAttributeTypeAndTPatchSignature)m_hashPnlGraphToAttributeTypeAndPatchType[pnlGraph];
