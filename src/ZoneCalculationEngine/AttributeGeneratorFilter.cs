@@ -64,6 +64,15 @@ namespace ATSII.ZoneCalculationEngine
 
 
         /// <summary>
+        /// Overload without a diagnostic ink well (G7AttributeFilter): no item is left out as the
+        /// diagnostic view's.
+        /// </summary>
+        public static List<IAttributeGeneratorTrackerCollectionItem> FilterOnAttributeType(List<IAttributeGeneratorTrackerCollectionItem> attGeneratorsTracker, EAttributeType eAttributeType, bool bFilterSolidInksOnly, bool bDiagnostic)
+        {
+            return FilterOnAttributeType(attGeneratorsTracker, eAttributeType, bFilterSolidInksOnly, bDiagnostic, -1);
+        }
+
+        /// <summary>
         /// Overload for "old code" compatibility
         /// </summary>
         public static List<IAttributeGeneratorTrackerCollectionItem> FilterOnAttributeType(List<IAttributeGeneratorTrackerCollectionItem> attGeneratorsTracker, EAttributeType eAttributeType, bool bFilterSolidInksOnly, bool bDiagnostic, int iDiagnosticInkwell)
