@@ -30,6 +30,17 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
         private readonly TarTol                _grayBalanceNDTarTol;
         private readonly int                   _tintPercent;
         private readonly double                _paperL;
+        private DeviceMeasurementCondition?    _colorimetricMeasCondOfAverages;
+
+        /// <summary>
+        /// The colorimetric condition the zone averages were measured under (the last patch
+        /// calculated), which their targets and tolerances are read for; the trait's own condition
+        /// before any patch was calculated.
+        /// </summary>
+        private DeviceMeasurementCondition ColorimetricWithAverageWeighting
+        {
+            get { return _colorimetricMeasCondOfAverages ?? m_measCondition; }
+        }
 
         public AttributeTraitGrayBalance(EPatchType patchType, EDensityStatus densityStatus,
                                          System.Collections.Generic.IList<EDensityResponse> densityResponses,
@@ -93,6 +104,7 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             DeviceMeasurementCondition densCond = qualifiedPatch.MeasuredColorData.DensitometricMeasurementCondition;
             DeviceMeasurementCondition colorimetricMeasCond =
                 qualifiedPatch.MeasuredColorData.ColorimetricMeasurementCondition;
+            _colorimetricMeasCondOfAverages = colorimetricMeasCond;
             // An unpolarized density condition borrows the colorimetric condition, so targets are
             // looked up under the same condition as the Lab data.
             if (densCond == DeviceMeasurementCondition.Unpolarized)
