@@ -31,7 +31,8 @@ namespace ATSIICore.Jobs
     /// every side flag names its only side.
     /// </summary>
     public class Job : IJobSheetSide, ICurrentJobSheetSide, IJobInfo, IJobInfoDB, IJobMeasurable, IJobDensityInformation,
-        IJobInkWellsTracker, IJobPress, IJobSheetLength, IMeasurementAlignmentDetectionSettings, IPaperRefls, IJobProfileInfo
+        IJobInkWellsTracker, IJobPress, IJobSheetLength, IMeasurementAlignmentDetectionSettings, IPaperRefls, IJobProfileInfo,
+        ATSIICore.JobUpdater.IJobPerfectingType, AlraLio.ColorMath.IJobColorSettings, IDeltaEParameters
     {
         #region Fields
 
@@ -711,16 +712,19 @@ namespace ATSIICore.Jobs
         public virtual ProfilingTargetItem ProfilingTarget
         {
             get { return m_profilingTarget; }
+            set { m_profilingTarget = value; }
         }
 
         public virtual ProfilingEnvironmentItem ProfilingEnvironment
         {
             get { return m_profilingEnvironment; }
+            set { m_profilingEnvironment = value; }
         }
 
         public virtual ProfilingOptionsItem ProfilingOptions
         {
             get { return m_profilingOptions; }
+            set { m_profilingOptions = value; }
         }
 
         #endregion
