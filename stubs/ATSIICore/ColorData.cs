@@ -202,7 +202,23 @@ namespace ATSIICore
                 return m_density;
             }
             DENSITYSTRUCT d = ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
-            return new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
+            DENSITYSTRUCT_NS density = new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
+            density.dMaxWL = GetWavelengthOfLowestReflectance(m_darrRefls);
+            return density;
+        }
+
+        /// <summary>The reflectances run from 400 nm in 10 nm steps.</summary>
+        private static int GetWavelengthOfLowestReflectance(double[] darrRefls)
+        {
+            int iLowest = 0;
+            for (int i = 1; i < darrRefls.Length; i++)
+            {
+                if (darrRefls[i] < darrRefls[iLowest])
+                {
+                    iLowest = i;
+                }
+            }
+            return 400 + 10 * iLowest;
         }
 
         /// <summary>The density through the filter of one response.</summary>

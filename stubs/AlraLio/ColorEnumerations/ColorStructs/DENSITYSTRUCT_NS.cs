@@ -20,6 +20,9 @@ namespace AlraLio.ColorEnumerations.ColorStructs
         public double h2;
         public double o;
         public double vi;
+        /// <summary>The wavelength (nm) at which the spectral density is highest (the reflectance
+        /// lowest); 0 when the densities did not come from a spectrum.</summary>
+        public int dMaxWL;
 
         public DENSITYSTRUCT_NS(double c, double m, double y, double v, double r, double g, double b,
                                 double h1, double h2, double o, double vi)
@@ -35,6 +38,7 @@ namespace AlraLio.ColorEnumerations.ColorStructs
             this.h2 = h2;
             this.o = o;
             this.vi = vi;
+            dMaxWL = 0;
         }
     }
 }
