@@ -17,6 +17,7 @@ namespace ATSIICore.JobUpdater
         private const string FIELD_LOCKED_BY = "LockedBy";
         private const string FIELD_SCS_LOCK = "ScorecardServerLock";
         private const string FIELD_POLARIZED = "Polarized";
+        private const string FIELD_SCORES = "ScoresJson";
 
         public JobDataSource()
         {
@@ -87,6 +88,20 @@ namespace ATSIICore.JobUpdater
                 jobs.Save();
             }
             SheetsDataSource.DeleteSheetsOfJob(jobID);
+        }
+
+        /// <summary>The job's scores (ColorCert scorecard) as the JSON text stored with it; null when none.</summary>
+        public string GetJobScoresJson(int jobID)
+        {
+            Record job = Jobs.Get(jobID.ToString());
+            return job == null ? null : job.GetString(FIELD_SCORES);
+        }
+
+        public void UpdateJobScoreJson(int jobID, string scoresJson)
+        {
+            RecordTable jobs = Jobs;
+            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCORES, scoresJson);
+            jobs.Save();
         }
 
         public void RenameJob(int jobID, string newJobName)
