@@ -24,6 +24,9 @@ using AlraLio.Utility;
 
 namespace ATSII.SheetInfo
 {
+    // The panel of View.JobSetup.SheetInfo; ATSII's own PnlSheetInfoPaper would hide it.
+    using PnlSheetInfoPaper = ATSII.View.JobSetup.SheetInfo.PnlSheetInfoPaper;
+
     /// <summary>
     /// Summary description for SheetInfoController.
     /// </summary>

@@ -21,6 +21,9 @@ using ATSIICore.Targets;
 
 namespace ATSII.Test
 {
+    // The panel of View.JobSetup.SheetInfo; ATSII's own PnlSheetInfoPaper would hide it.
+    using PnlSheetInfoPaper = ATSII.View.JobSetup.SheetInfo.PnlSheetInfoPaper;
+
     [TestFixture]
     	public class SheetInfoControllerTest 
 	{
