@@ -340,6 +340,27 @@ namespace ATSIICore.Jobs
         public virtual string ColorCertMinimumEANScore { get; set; }
 
         /// <summary>
+        /// The content of the ColorCert rules file, kept with the job so that the file can be
+        /// written out again wherever the scoring needs it; null for a job without one.
+        /// </summary>
+        public virtual byte[] ColorCertFile { get; set; }
+
+        /// <summary>Whether the job's ColorCert rules score G7 dynamically.</summary>
+        public virtual bool ColorCertUseDynamicG7 { get; set; }
+
+        private bool m_bJobNewlyOpened = true;
+
+        /// <summary>
+        /// True from when the job is made or loaded until the first barcode has been scanned for
+        /// it (the instrument asks for one before the first measurement of a newly opened job).
+        /// </summary>
+        public virtual bool IsJobNewlyOpened
+        {
+            get { return m_bJobNewlyOpened; }
+            set { m_bJobNewlyOpened = value; }
+        }
+
+        /// <summary>
         /// Which ColorCert colour each ink of the job came from, as the job was imported.
         /// </summary>
         public virtual Dictionary<string, string> OriginalInkToCCMap { get; set; }
