@@ -11,9 +11,9 @@ namespace PressInterface
         private readonly string m_strName;
         private readonly string m_strDescription;
         private readonly EPressType m_ePressType;
-        private readonly double m_dZoneWidth;
+        private double m_dZoneWidth;
         private readonly double m_dAlleyZoneWidth;
-        private readonly int m_iZoneCount;
+        private int m_iZoneCount;
         private int m_iInkUnits;
         private bool m_bTopZoneAscending;
 
@@ -80,9 +80,14 @@ namespace PressInterface
             m_iInkUnits = iInkUnits;
         }
 
+        /// <summary>
+        /// Settable so that a job from an external system can take the press over with its own
+        /// zone count.
+        /// </summary>
         public virtual int ZoneCount
         {
             get { return m_iZoneCount; }
+            set { m_iZoneCount = value; }
         }
 
         /// <summary>
@@ -91,6 +96,7 @@ namespace PressInterface
         public virtual double ZoneWidth
         {
             get { return m_dZoneWidth; }
+            set { m_dZoneWidth = value; }
         }
 
         /// <summary>
