@@ -1,20 +1,12 @@
 // Replacement for the maker's AlraLio.XdsIII.IReceiverSpotMeasurementStationButtonPushed, written from this program's calls.
-using AlraLio.Utility;
-
 namespace AlraLio.XdsIII
 {
     /// <summary>Receives the instrument's station button in spot measurement mode and tells its
-    /// listeners.</summary>
-    public interface IReceiverSpotMeasurementStationButtonPushed
+    /// listeners (enabling the button, adding and removing listeners and passing user events on
+    /// are those of a simple station button enabler, which the custom chart presenter takes it
+    /// as).</summary>
+    public interface IReceiverSpotMeasurementStationButtonPushed : ATSIICore.ISimpleStationButtonPushedEnabler
     {
         bool SpotMeasurementModeEnabled { get; set; }
-
-        void SetEnableStationButtonPushedForMeasurement(bool enabled);
-
-        void AddStationButtonListener(GenericEventHandler listener);
-
-        void RemoveStationButtonListener(GenericEventHandler listener);
-
-        void UserListener(UserEvent userEvent);
     }
 }
