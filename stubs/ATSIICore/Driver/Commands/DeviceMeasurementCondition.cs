@@ -1,6 +1,8 @@
-// Replacement for the maker's ATSIICore.Measurement.DeviceMeasurementCondition, written from this program's calls:
-// the measurement conditions that ask something of the instrument's optics.
-namespace ATSIICore.Measurement
+// Replacement for the maker's DeviceMeasurementCondition of the instrument driver, written from this program's calls:
+// the measurement conditions that ask something of the instrument's optics. It stands in the driver's command
+// namespace (Instrument4400's only caller imports it) so that files importing both ATSIICore.Measurement and
+// AlraLio.ColorEnumerations see just the enum.
+namespace ATSIICore.Driver.Commands
 {
     public static class DeviceMeasurementCondition
     {
