@@ -16,5 +16,26 @@ namespace AlraLio.ColorEnumerations.ColorStructs
             this.a = a;
             this.b = b;
         }
+
+        /// <summary>Same coordinates (AttributeTraitCTV tests for the (-1, -1, -1) dud marker).</summary>
+        public static bool operator ==(CIELABCOORD x, CIELABCOORD y)
+        {
+            return x.L == y.L && x.a == y.a && x.b == y.b;
+        }
+
+        public static bool operator !=(CIELABCOORD x, CIELABCOORD y)
+        {
+            return !(x == y);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is CIELABCOORD && this == (CIELABCOORD)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return L.GetHashCode() ^ (a.GetHashCode() * 31) ^ (b.GetHashCode() * 961);
+        }
     }
 }
