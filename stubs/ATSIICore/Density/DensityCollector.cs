@@ -18,6 +18,7 @@ namespace ATSIICore.Density
         private const double NEUTRAL_SPREAD = 0.25;
 
         private readonly SortedDictionary<int, Sum> m_zones = new SortedDictionary<int, Sum>();
+        private EDensityResponse? m_setResponse;
 
         public DensityCollector()
         {
@@ -53,14 +54,19 @@ namespace ATSIICore.Density
         }
 
         /// <summary>
-        /// The filter the collected colour is read through: the one of cyan, magenta and yellow
-        /// in which it is densest, or visual when the three are close (a neutral colour) or
+        /// The filter the collected colour is read through: the one the owner set (the density
+        /// and grey balance traits set their job's response), else the one of cyan, magenta and
+        /// yellow in which it is densest, or visual when the three are close (a neutral colour) or
         /// nothing was collected.
         /// </summary>
         public virtual EDensityResponse DominantResponse
         {
             get
             {
+                if (m_setResponse.HasValue)
+                {
+                    return m_setResponse.Value;
+                }
                 double c = 0, m = 0, y = 0;
                 foreach (Sum sum in m_zones.Values)
                 {
@@ -81,6 +87,7 @@ namespace ATSIICore.Density
                 }
                 return max == m ? EDensityResponse.Magenta : EDensityResponse.Yellow;
             }
+            set { m_setResponse = value; }
         }
 
         internal void ClearValues()
