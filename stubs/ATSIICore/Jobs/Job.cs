@@ -1,10 +1,13 @@
 // Replacement for the maker's ATSIICore.Jobs.Job, written from this program's calls.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorMath;
 using AlraLio.Utility;
 using ATSIICore.CapricornPaperInfo;
 using ATSIICore.Inks;
+using ATSIICore.JobUpdater;
 using ATSIICore.Jobs.Profile;
 using ATSIICore.Profiling;
 using ATSIICore.Sheets;
@@ -31,7 +34,8 @@ namespace ATSIICore.Jobs
     /// every side flag names its only side.
     /// </summary>
     public class Job : IJobSheetSide, ICurrentJobSheetSide, IJobInfo, IJobInfoDB, IJobMeasurable, IJobDensityInformation,
-        IJobInkWellsTracker, IJobPress, IJobSheetLength, IMeasurementAlignmentDetectionSettings, IPaperRefls, IJobProfileInfo
+        IJobInkWellsTracker, IJobPress, IJobSheetLength, IMeasurementAlignmentDetectionSettings, IPaperRefls, IJobProfileInfo,
+        IJobPerfectingType, IJobColorSettings, IDeltaEParameters
     {
         #region Fields
 
@@ -72,6 +76,7 @@ namespace ATSIICore.Jobs
         private TarTolsWrapper m_tarTolsWrapper;
         private SheetsModel m_sheetsModel;
         private bool m_bIsPaperUpdateAllowed = true;
+        private byte[] m_colorCertFile;
 
         #endregion
 
@@ -91,6 +96,7 @@ namespace ATSIICore.Jobs
         private Job(int iSides)
         {
             m_sides = new SheetSide[iSides];
+            IsJobNewlyOpened = true;
             for (int i = 0; i < iSides; i++)
             {
                 m_sides[i] = new SheetSide();
@@ -280,6 +286,20 @@ namespace ATSIICore.Jobs
             return m_strProjectName;
         }
 
+        /// <summary>
+        /// The project the job belongs to (as GetProjectName).
+        /// </summary>
+        public virtual string Project
+        {
+            get { return m_strProjectName; }
+        }
+
+        /// <summary>
+        /// True from the time the job is loaded until the program clears it (after the first
+        /// barcode scan asked for on it).
+        /// </summary>
+        public virtual bool IsJobNewlyOpened { get; set; }
+
         public virtual EJobOriginType JobOriginType
         {
             get { return m_eJobOriginType; }
@@ -335,6 +355,28 @@ namespace ATSIICore.Jobs
         /// The ColorCert rules file the job is scored by; empty for a job without one.
         /// </summary>
         public virtual string ColorCertFilename { get; set; }
+
+        /// <summary>
+        /// The contents of the ColorCert rules file: what was set, else what the file that
+        /// ColorCertFilename names holds now (read once), else nothing.
+        /// </summary>
+        public virtual byte[] ColorCertFile
+        {
+            get
+            {
+                if (m_colorCertFile == null && !string.IsNullOrEmpty(ColorCertFilename) && File.Exists(ColorCertFilename))
+                {
+                    m_colorCertFile = File.ReadAllBytes(ColorCertFilename);
+                }
+                return m_colorCertFile ?? new byte[0];
+            }
+            set { m_colorCertFile = value; }
+        }
+
+        /// <summary>
+        /// Whether the ColorCert rules of the job score G7 dynamically.
+        /// </summary>
+        public virtual bool ColorCertUseDynamicG7 { get; set; }
 
         public virtual string ColorCertMinimumEANScore { get; set; }
 
@@ -711,16 +753,19 @@ namespace ATSIICore.Jobs
         public virtual ProfilingTargetItem ProfilingTarget
         {
             get { return m_profilingTarget; }
+            set { m_profilingTarget = value; }
         }
 
         public virtual ProfilingEnvironmentItem ProfilingEnvironment
         {
             get { return m_profilingEnvironment; }
+            set { m_profilingEnvironment = value; }
         }
 
         public virtual ProfilingOptionsItem ProfilingOptions
         {
             get { return m_profilingOptions; }
+            set { m_profilingOptions = value; }
         }
 
         #endregion

@@ -10,9 +10,9 @@ namespace ATSIICore.Jobs.Profile
     /// </summary>
     public interface IJobProfileInfo
     {
-        ProfilingTargetItem ProfilingTarget { get; }
-        ProfilingEnvironmentItem ProfilingEnvironment { get; }
-        ProfilingOptionsItem ProfilingOptions { get; }
+        ProfilingTargetItem ProfilingTarget { get; set; }
+        ProfilingEnvironmentItem ProfilingEnvironment { get; set; }
+        ProfilingOptionsItem ProfilingOptions { get; set; }
         EIllumObs GetIllumOBS();
     }
 }
