@@ -202,7 +202,18 @@ namespace ATSIICore
                 return m_density;
             }
             DENSITYSTRUCT d = ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
-            return new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
+            var density = new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
+            // The densest wavelength is where the reflectance is lowest (400 nm + 10 nm a band).
+            int iMin = 0;
+            for (int i = 1; i < m_darrRefls.Length; i++)
+            {
+                if (m_darrRefls[i] < m_darrRefls[iMin])
+                {
+                    iMin = i;
+                }
+            }
+            density.dMaxWL = 400 + 10 * iMin;
+            return density;
         }
 
         /// <summary>The density through the filter of one response.</summary>

@@ -4,7 +4,8 @@ namespace AlraLio.ColorEnumerations.ColorStructs
     /// <summary>
     /// Densities as the colour calculations pass them: cyan, magenta, yellow and visual first
     /// (the order AttributeTraitGrayBalance builds one in), then red, green, blue, the extra
-    /// channels h1 and h2, orange and violet.
+    /// channels h1 and h2, orange and violet; dMaxWL is the wavelength (nm) at which the colour is
+    /// densest (0 when not known, e.g. densities without a spectrum).
     /// </summary>
     [System.Serializable]
     public struct DENSITYSTRUCT_NS
@@ -20,6 +21,7 @@ namespace AlraLio.ColorEnumerations.ColorStructs
         public double h2;
         public double o;
         public double vi;
+        public int dMaxWL;
 
         public DENSITYSTRUCT_NS(double c, double m, double y, double v, double r, double g, double b,
                                 double h1, double h2, double o, double vi)
@@ -35,6 +37,7 @@ namespace AlraLio.ColorEnumerations.ColorStructs
             this.h2 = h2;
             this.o = o;
             this.vi = vi;
+            dMaxWL = 0;
         }
     }
 }
