@@ -17,6 +17,7 @@ namespace ATSIICore.JobUpdater
         private const string FIELD_LOCKED_BY = "LockedBy";
         private const string FIELD_SCS_LOCK = "ScorecardServerLock";
         private const string FIELD_POLARIZED = "Polarized";
+        private const string FIELD_SCORES_JSON = "JobScoresJson";
 
         public JobDataSource()
         {
@@ -75,6 +76,20 @@ namespace ATSIICore.JobUpdater
         {
             RecordTable jobs = Jobs;
             jobs.GetOrAdd(jobID.ToString()).Set(FIELD_POLARIZED, bIsPolarized);
+            jobs.Save();
+        }
+
+        /// <summary>The job's ColorCert scores (JSON) as last stored; empty when none.</summary>
+        public string GetJobScoresJson(int jobID)
+        {
+            Record job = Jobs.Get(jobID.ToString());
+            return job == null ? string.Empty : job.GetString(FIELD_SCORES_JSON) ?? string.Empty;
+        }
+
+        public void UpdateJobScoreJson(int jobID, string jobScoresJson)
+        {
+            RecordTable jobs = Jobs;
+            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCORES_JSON, jobScoresJson);
             jobs.Save();
         }
 
