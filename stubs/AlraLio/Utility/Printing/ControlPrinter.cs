@@ -6,9 +6,14 @@ using System.Windows.Forms;
 
 namespace AlraLio.Utility.Printing
 {
-    /// <summary>Prints what a control shows, scaled to fit the page of the default printer.</summary>
-    public class ControlPrinter
+    /// <summary>
+    /// Prints what a control shows, scaled to fit the page of the default printer. It holds the
+    /// print document (with the printer settings) until it is disposed.
+    /// </summary>
+    public class ControlPrinter : IDisposable
     {
+        private PrintDocument m_document;
+
         /// <summary>Prints on a landscape page.</summary>
         public void PrintFitToPage(Control control)
         {
@@ -17,12 +22,15 @@ namespace AlraLio.Utility.Printing
 
         public void PrintFitToPage(Control control, bool landscape)
         {
+            if (m_document == null)
+            {
+                m_document = new PrintDocument();
+            }
             using (Bitmap image = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
-            using (PrintDocument document = new PrintDocument())
             {
                 control.DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
-                document.DefaultPageSettings.Landscape = landscape;
-                document.PrintPage += (sender, e) =>
+                m_document.DefaultPageSettings.Landscape = landscape;
+                PrintPageEventHandler printPage = (sender, e) =>
                 {
                     Rectangle bounds = e.MarginBounds;
                     double scale = Math.Min((double)bounds.Width / image.Width, (double)bounds.Height / image.Height);
@@ -31,7 +39,24 @@ namespace AlraLio.Utility.Printing
                     e.Graphics.DrawImage(image, bounds.Left + (bounds.Width - width) / 2, bounds.Top + (bounds.Height - height) / 2, width, height);
                     e.HasMorePages = false;
                 };
-                document.Print();
+                m_document.PrintPage += printPage;
+                try
+                {
+                    m_document.Print();
+                }
+                finally
+                {
+                    m_document.PrintPage -= printPage;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (m_document != null)
+            {
+                m_document.Dispose();
+                m_document = null;
             }
         }
     }
