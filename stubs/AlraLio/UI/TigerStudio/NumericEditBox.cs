@@ -22,8 +22,8 @@ namespace AlraLio.UI.TigerStudio
 
         private readonly TextBox m_txtValue;
         private double m_dValue;
-        private float m_fMinValue = float.MinValue;
-        private float m_fMaxValue = float.MaxValue;
+        private double m_dMinValue = double.MinValue;
+        private double m_dMaxValue = double.MaxValue;
         private bool m_bDisplayValueAsInteger;
         private string m_strSuffix = string.Empty;
         private Color m_clrBorder = Color.FromArgb(170, 170, 170);
@@ -56,16 +56,16 @@ namespace AlraLio.UI.TigerStudio
             set { s_iDecimalPrecision = Math.Max(0, value); }
         }
 
-        public float MinValue
+        public double MinValue
         {
-            get { return m_fMinValue; }
-            set { m_fMinValue = value; }
+            get { return m_dMinValue; }
+            set { m_dMinValue = value; }
         }
 
-        public float MaxValue
+        public double MaxValue
         {
-            get { return m_fMaxValue; }
-            set { m_fMaxValue = value; }
+            get { return m_dMaxValue; }
+            set { m_dMaxValue = value; }
         }
 
         public bool DisplayValueAsInteger
@@ -225,7 +225,7 @@ namespace AlraLio.UI.TigerStudio
                 UpdateText();
                 return;
             }
-            dValue = Math.Max(m_fMinValue, Math.Min(m_fMaxValue, dValue));
+            dValue = Math.Max(m_dMinValue, Math.Min(m_dMaxValue, dValue));
             dValue = double.Parse(FormatValue(dValue), CultureInfo.CurrentCulture);
             bool changed = dValue != m_dValue;
             SetValue(dValue);
