@@ -1,20 +1,13 @@
 // Replacement for the maker's AlraLio.XdsIII.IReceiverSpotMeasurementStationButtonPushed, written from this program's calls.
-using AlraLio.Utility;
+using ATSIICore;
 
 namespace AlraLio.XdsIII
 {
     /// <summary>Receives the instrument's station button in spot measurement mode and tells its
-    /// listeners.</summary>
-    public interface IReceiverSpotMeasurementStationButtonPushed
+    /// listeners; it is enabled and listened to as any station button receiver (the custom chart
+    /// presenter takes it as one).</summary>
+    public interface IReceiverSpotMeasurementStationButtonPushed : ISimpleStationButtonPushedEnabler
     {
         bool SpotMeasurementModeEnabled { get; set; }
-
-        void SetEnableStationButtonPushedForMeasurement(bool enabled);
-
-        void AddStationButtonListener(GenericEventHandler listener);
-
-        void RemoveStationButtonListener(GenericEventHandler listener);
-
-        void UserListener(UserEvent userEvent);
     }
 }

@@ -18,7 +18,7 @@ namespace AlraLio.Utility.IniFile
     /// values (400 to 700 nm, as fractions). The spectra are those of the measurement condition
     /// (M1 or M3 spectra for M1, M2 and M3; M0 otherwise). Numbers are written with a '.'.
     /// </summary>
-    public class CustomTargetCgatsWriter
+    public class CustomTargetCgatsWriter : ICustomTargetCgatsWriter
     {
         private const int SPECTRAL_FIELDS = 31;
 
