@@ -44,6 +44,12 @@ namespace ATSIICore
             return m_list[iKey];
         }
 
+        /// <summary>The value held under that key (as Find).</summary>
+        public object this[int iKey]
+        {
+            get { return m_list[iKey]; }
+        }
+
         public void Remove(int iKey)
         {
             m_list.Remove(iKey);
