@@ -7,13 +7,11 @@ using System.Windows.Forms;
 namespace AlraLio.Utility.Printing
 {
     /// <summary>
-    /// Prints what a control shows, scaled to fit the page of the default printer. It holds the
-    /// print document (with the printer settings) until it is disposed.
+    /// Prints what a control shows, scaled to fit the page of the default printer. A print keeps
+    /// its image and document only while it runs, so disposing the printer has nothing to free.
     /// </summary>
     public class ControlPrinter : IDisposable
     {
-        private PrintDocument m_document;
-
         /// <summary>Prints on a landscape page.</summary>
         public void PrintFitToPage(Control control)
         {
@@ -22,15 +20,12 @@ namespace AlraLio.Utility.Printing
 
         public void PrintFitToPage(Control control, bool landscape)
         {
-            if (m_document == null)
-            {
-                m_document = new PrintDocument();
-            }
             using (Bitmap image = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
+            using (PrintDocument document = new PrintDocument())
             {
                 control.DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
-                m_document.DefaultPageSettings.Landscape = landscape;
-                PrintPageEventHandler printPage = (sender, e) =>
+                document.DefaultPageSettings.Landscape = landscape;
+                document.PrintPage += (sender, e) =>
                 {
                     Rectangle bounds = e.MarginBounds;
                     double scale = Math.Min((double)bounds.Width / image.Width, (double)bounds.Height / image.Height);
@@ -39,25 +34,12 @@ namespace AlraLio.Utility.Printing
                     e.Graphics.DrawImage(image, bounds.Left + (bounds.Width - width) / 2, bounds.Top + (bounds.Height - height) / 2, width, height);
                     e.HasMorePages = false;
                 };
-                m_document.PrintPage += printPage;
-                try
-                {
-                    m_document.Print();
-                }
-                finally
-                {
-                    m_document.PrintPage -= printPage;
-                }
+                document.Print();
             }
         }
 
         public void Dispose()
         {
-            if (m_document != null)
-            {
-                m_document.Dispose();
-                m_document = null;
-            }
         }
     }
 }
