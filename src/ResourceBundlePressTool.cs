@@ -11,7 +11,7 @@ namespace ATSII
         private static ResourceBundlePressTool m_resourceBundle;
         private const string RESX_LOCATION = "ATSII.PressToolStrings";
 
-        internal static ResourceBundle GetResourceBundlePressTool()
+        internal static ResourceBundlePressTool GetResourceBundlePressTool()
         {
             if (m_resourceBundle == null)
             {
