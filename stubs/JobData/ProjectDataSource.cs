@@ -219,10 +219,29 @@ namespace JobData
             ColorBarDefinition colorBar = colorBars.LoadColorBarDefinition(strName);
             GeneratePatchDefinitionsIfSolidColorbar(press.ZoneCount, press.ZoneWidth, colorBar);
             if (colorBar != null && bInkBumpEnabled)
+                colorBar = ShiftToInkWells(colorBar, inkWells, press.GetInkUnits());
+            return colorBar;
+        }
+
+        /// <summary>
+        /// With ink bump the bar follows the side's inks: a bar printing ink wells that hold no ink
+        /// is shifted unit by unit, as the colour bar dialog shifts it, until it prints only wells
+        /// that hold inks. A bar that fits as defined, or fits at no shift, stays as defined.
+        /// </summary>
+        private static ColorBarDefinition ShiftToInkWells(ColorBarDefinition colorBar, InkWellsInterface inkWells, int iInkUnits)
+        {
+            var signatures = new TPatchSignatureUtility();
+            var shifter = new AlraLio.ColorBar.ColorBarShifterLogic(new AlraLio.ColorBar.ColorBarShifter(), signatures,
+                                                                    new AlraLio.ColorBar.ColorBarModifierFactory());
+            int[] barInkWells = signatures.GetAllInkWells(colorBar);
+            int iUnits = barInkWells.Length == 0 ? 0 : Math.Max(iInkUnits, barInkWells[barInkWells.Length - 1]);
+            ColorBarDefinition shifted = colorBar;
+            for (int iShift = 0; iShift < iUnits; iShift++)
             {
-                new AlraLio.ColorBar.ColorBarShifterLogic(new AlraLio.ColorBar.ColorBarShifter(), new TPatchSignatureUtility(),
-                                                          new AlraLio.ColorBar.ColorBarModifierFactory())
-                    .ShiftColorBar(colorBar, inkWells, press.GetInkUnits());
+                if (Array.TrueForAll(signatures.GetAllInkWells(shifted), iInkWell => inkWells.GetInk(iInkWell) != null))
+                    return shifted;
+                shifted = (ColorBarDefinition)shifted.Clone();
+                shifter.ShiftColorBar(shifted, inkWells, iInkUnits);
             }
             return colorBar;
         }
