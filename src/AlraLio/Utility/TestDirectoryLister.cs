@@ -36,19 +36,19 @@ namespace AlraLio.Utility
         {
             // Names do not follow creation order. fileB is created last, so neither first nor last
             // alphabetical order yields the expected result.
-            FileInfo fileInfoC = new FileInfo(m_strDirPath + @"\fileA.ini");
+            FileInfo fileInfoC = new FileInfo(Path.Combine(m_strDirPath, "fileA.ini"));
             fileInfoC.Create().Close();
             
             // sleep for one tenth of second to ensure system clock resolution
             // allows distinctly timestamped writes
             Thread.Sleep(100);
-            FileInfo fileInfoB = new FileInfo(m_strDirPath + @"\fileC.ini");
+            FileInfo fileInfoB = new FileInfo(Path.Combine(m_strDirPath, "fileC.ini"));
             fileInfoB.Create().Close();
 
             // sleep for one tenth of second to ensure system clock resolution
             // allows distinctly timestamped writes
             Thread.Sleep(100);
-            FileInfo fileInfoA = new FileInfo(m_strDirPath + @"\fileB.ini");
+            FileInfo fileInfoA = new FileInfo(Path.Combine(m_strDirPath, "fileB.ini"));
             fileInfoA.Create().Close();
 
             Assert.AreEqual(Path.Combine(m_strDirPath, "fileB.ini"), m_target.NewestFile(m_strDirPath));
