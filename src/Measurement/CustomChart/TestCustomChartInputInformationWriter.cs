@@ -56,6 +56,8 @@ namespace ATSII.Measurement.CustomChart
             Expect.Call(_fileUtility.CombinePath(directoryPath, "chartName.txt")).Return("fullPath");
             var mockPath = Mocks.CreateMock<INIFile>();
             Expect.Call(_iniFileFactory.CreateINIFileWithSpecifiedDirectory("", "fullPath")).Return(mockPath);
+            // The file is emptied first, so keys of an earlier save of the chart do not linger.
+            mockPath.Clear();
             
             var profileParams = new TProfileParameters(1.1, 2.2, 3.3, 4.4, EIllumObs.eD65_2, EDensityStatus.eStatusT, 5.5f, 6.6f, ECalSpaceType.eSpectral);
             Expect.Call(info.ProfileParams).Return(profileParams);
