@@ -39,6 +39,33 @@ namespace ATSII.Measurement.CustomChart
         private ICustomTargetInputInformation _newData;
         private IDefaultSystemCalSpaceType _defaultSystemCalSpaceType;
 
+        /// <summary>
+        /// Every collaborator is a strict mock. The model is built at once: its constructor only
+        /// keeps what it is given, so it makes no calls to record.
+        /// </summary>
+        protected override void SetupImpl()
+        {
+            _getterMock = Mocks.CreateMock<ICustomTargetInputInformationGetter>();
+            _showerMock = Mocks.CreateMock<ShowerWaitDialog>();
+            _availabilityMock = Mocks.CreateMock<ICustomChartOperationsAvailabilityModel>();
+            _editorShowerMock = Mocks.CreateMock<ICustomChartEditorShower>();
+            _listManagerMock = Mocks.CreateMock<IListManagerModel<string>>();
+            _writerMock = Mocks.CreateMock<ICustomChartInputInformationWriter>();
+            _resourcesMock = Mocks.CreateMock<IResourceBundle>();
+            _fileUtilityMock = Mocks.CreateMock<IFileUtility>();
+            _chartFactoryMock = Mocks.CreateMock<ICustomChartFactory>();
+            _chartData = Mocks.CreateMock<ICustomTargetInputInformation>();
+            _longTaskFactory = Mocks.CreateMock<ILongTaskFactory>();
+            _dataMock = Mocks.CreateMock<ICustomChartData>();
+            _newData = Mocks.CreateMock<ICustomTargetInputInformation>();
+            _defaultSystemCalSpaceType = Mocks.CreateMock<IDefaultSystemCalSpaceType>();
+
+            _target = new CustomChartModel(_dataMock, _getterMock, _writerMock, _listManagerMock, _availabilityMock,
+                _chartFactoryMock, _longTaskFactory, _fileUtilityMock, _resourcesMock, _editorShowerMock, _showerMock,
+                _defaultSystemCalSpaceType);
+            _endSelectionCatcher = EventCatcher.StartMonitoring(_target, "EndSelection");
+        }
+
         [TearDown]
         public void TearDown()
         {
