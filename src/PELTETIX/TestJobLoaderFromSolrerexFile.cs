@@ -106,13 +106,13 @@ namespace ATSII.PELTETIX
 			/* Manage keys */
 			Expect.Call(job.GetInkWellKeyStatusTracker(true)).Return(key_status);
 			// Keys 2 to 10 are managed, so the tracker should see every key outside that range
-			// set, which is 1, 11 and 12 on a press with 12 keys.
+			// disabled, which is 1, 11 and 12 on a press with 12 keys.
 			Expect.Call(job_definition.GetManageKeyInformation()).Return(new SolrerexManageKeys(2, 10));
-			key_status.SetAllInksEnabled(1, EPatchManagedStatus.eManaged);
+			key_status.SetAllInksEnabled(1, EPatchManagedStatus.eManagedDisabled);
 			// Repeat.Any because the key count may be read once per key or only once.
 			Expect.Call(key_status.GetNumberOfKeys()).Return(12).Repeat.Any();
-			key_status.SetAllInksEnabled(11, EPatchManagedStatus.eManaged);
-			key_status.SetAllInksEnabled(12, EPatchManagedStatus.eManaged);
+			key_status.SetAllInksEnabled(11, EPatchManagedStatus.eManagedDisabled);
+			key_status.SetAllInksEnabled(12, EPatchManagedStatus.eManagedDisabled);
 
 			/* Populate target tols */
 			Expect.Call(job.IsPerfecting()).Return(false);
@@ -141,8 +141,10 @@ namespace ATSII.PELTETIX
 			// The tolerance name adds to the colour name a well number that is one higher on the
 			// front side, as with Color A in well 1 becoming "Color A(1.1)" and Color C in well 4
 			// becoming "Color C(1.4)". The last argument is the ink well.
-			target_tols.AddTarTol("Color A(1.1)", EAttributeType.eVisual, 1.3, 1, 2, EPatchType.eINK_PATCH, 1);
-			target_tols.AddTarTol("Color C(1.4)", EAttributeType.eVisual, 1.5, 1, 2, EPatchType.eINK_PATCH, 4);
+			// The ink density targets go on the front side under the default tolerance's
+			// measurement condition.
+			target_tols.AddTarTol("Color A(1.1)", EAttributeType.ATTR_TYPE_INK_DENSITY, 1.3, 1, 2, EPatchType.eGamutPatch, 1, true, 0);
+			target_tols.AddTarTol("Color C(1.4)", EAttributeType.ATTR_TYPE_INK_DENSITY, 1.5, 1, 2, EPatchType.eGamutPatch, 4, true, 0);
 
 			/* - Ink wells */
 			Expect.Call(job_definition.GetFrontInkInformation()).Return(front_inks);
@@ -156,7 +158,7 @@ namespace ATSII.PELTETIX
 			Expect.Call(job.DensitometricMeasurementCondition).Return(0);
 			// The default tolerance read here gives the 1 and 2 used in both AddTarTol calls
 			// above.
-			Expect.Call(_defaultSettingsDataSourceMock.LoadDefaultTargetTolerance(0, 0, 0))
+			Expect.Call(_defaultSettingsDataSourceMock.LoadDefaultTargetTolerance(EAttributeType.ATTR_TYPE_INK_DENSITY, EPatchType.eGamutPatch, 0))
 				.Return(new TarTolData(1, 2, 0, 0));
 
 			ReplayAndVerify(delegate
