@@ -986,6 +986,18 @@ namespace ATSII.BottomToolBar.Data
 
         public class MeasurementRequestMock : IMeasurementRequest, IIsConnected
         {
+            public void ToggleVacuum()
+            {
+                throw new NotImplementedException();
+            }
+
+            public void ToggleFootPedalVacuum()
+            {
+                throw new NotImplementedException();
+            }
+
+            public event Action<bool> EndOfTierCompleted;
+
             public bool IsMeasurementRequestAvailable
             {
                 get
@@ -1151,6 +1163,8 @@ namespace ATSII.BottomToolBar.Data
             }
 
             public event GenericEventHandler JobLoadedEvent;
+
+            public event GenericEventHandler EmptyJobLoadedEvent;
 
             public void FireJobLoadedEvent()
             {
@@ -1416,6 +1430,39 @@ namespace ATSII.BottomToolBar.Data
             {
                 get { return m_densityStatus; }
             }
+
+            public ECalSpaceType GetCalibrationSpaceType()
+            {
+                throw new NotImplementedException();
+            }
+
+            public bool IsCurrentSideColorbarMultiStrip()
+            {
+                throw new NotImplementedException();
+            }
+
+            public bool AreZonesSpecifiedForEachColorbarStripOnCurrentSide()
+            {
+                throw new NotImplementedException();
+            }
+
+            public System.Collections.Generic.IList<float> FrontStartingZones { get; set; }
+
+            public System.Collections.Generic.IList<float> BackStartingZones { get; set; }
+
+            public System.Collections.Generic.IList<float> CurrentSideStartingZones { get; set; }
+
+            public System.Collections.Generic.IList<bool> RotatedStrips { get; set; }
+
+            public int ZoneCount
+            {
+                get { throw new NotImplementedException(); }
+            }
+
+            public double PressWidth
+            {
+                get { throw new NotImplementedException(); }
+            }
         }
 
         public class ProfileBusinessLogicMock : ProfileBusinessLogic
@@ -1559,7 +1606,7 @@ namespace ATSII.BottomToolBar.Data
             }
 
             public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide,
-                                                bool[][] arrInkKeyOnOffStatus)
+                                                EPatchManagedStatus[][] arrInkKeyOnOffStatus)
             {
                 throw new NotImplementedException();
             }
@@ -1621,10 +1668,35 @@ namespace ATSII.BottomToolBar.Data
             {
                 return null;
             }
+
+            public ECalSpaceType GetCalibrationSpaceType()
+            {
+                throw new NotImplementedException();
+            }
+
+            public bool IsG7SubstrateCompJob
+            {
+                get { throw new NotImplementedException(); }
+            }
+
+            public bool IsNetProfilerJob
+            {
+                get { throw new NotImplementedException(); }
+            }
+
+            public bool IsRealPantoneLiveJob
+            {
+                get { throw new NotImplementedException(); }
+            }
         }
 
         public class JobDataSourceMock : IJobDataSource
         {
+            public bool GetScorecardServerLock(int jobID)
+            {
+                throw new NotImplementedException();
+            }
+
             public bool m_bCalledSetPolarizedModeForAJob;
 
             public void LockJob(IJobInfoDB job)
