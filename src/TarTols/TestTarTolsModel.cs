@@ -44,6 +44,8 @@ namespace ATSII.TarTols
         IWideToleranceFactor wideToleranceFactorMock2;
         IWideToleranceFactor wideToleranceFactorMock3;
         IToleranceFactorFactory toleranceFactoryFactoryMock;
+        IEditableTargetsRules editableTargetsRulesMock;
+        GenericGUI.Shower showerMock;
         ToleranceFactor toleranceFactorMock1;
         ToleranceFactor toleranceFactorMock2;
         Target modifiedTargetMock;
@@ -61,6 +63,8 @@ namespace ATSII.TarTols
             targetFactoryMock =  mocks.CreateMock<ITargetFactory>();
             wideToleranceMVPBuilderMock = mocks.CreateMock<IWideToleranceMVPBuilder>();
             toleranceFactoryFactoryMock = mocks.CreateMock<IToleranceFactorFactory>();
+            editableTargetsRulesMock = mocks.CreateMock<IEditableTargetsRules>();
+            showerMock = mocks.CreateMock<GenericGUI.Shower>();
             inkWellsInterfaceMock = mocks.CreateMock<InkWellsInterface>();
             targetColorMock1 = mocks.CreateMock<TargetColor>();
             targetColorMock2 = mocks.CreateMock<TargetColor>();
@@ -83,10 +87,10 @@ namespace ATSII.TarTols
             tarTolDataMock1 = mocks.CreateMock<TarTolData>();
             tarTolDataMock2 = mocks.CreateMock<TarTolData>();
             model = new TarTolsModel(jobMock, jobUpdaterMock, targetFactoryMock,
-                wideToleranceMVPBuilderMock,toleranceFactoryFactoryMock,tarTolsLogicMock);
+                wideToleranceMVPBuilderMock,toleranceFactoryFactoryMock,tarTolsLogicMock, editableTargetsRulesMock, showerMock);
 
             modelPerfecting = new TarTolsModel(jobPerfectingMock, jobUpdaterMock, targetFactoryMock,
-                wideToleranceMVPBuilderMock, toleranceFactoryFactoryMock, tarTolsLogicMock);
+                wideToleranceMVPBuilderMock, toleranceFactoryFactoryMock, tarTolsLogicMock, editableTargetsRulesMock, showerMock);
 		}
 
         /// <summary>
@@ -98,7 +102,7 @@ namespace ATSII.TarTols
         {
             PrepareToPlay();
             Assert.IsNotNull(new TarTolsModel(jobMock, jobUpdaterMock, targetFactoryMock,
-            wideToleranceMVPBuilderMock, toleranceFactoryFactoryMock, tarTolsLogicMock));
+            wideToleranceMVPBuilderMock, toleranceFactoryFactoryMock, tarTolsLogicMock, editableTargetsRulesMock, showerMock));
         }
 
         /// <summary>
