@@ -71,6 +71,15 @@ namespace GenericGUI
         }
 
         /// <summary>
+        /// The same error box over another window than the shower's own (the window in front when
+        /// the error happened).
+        /// </summary>
+        public virtual void PopupErrorMessageBox(string strErrorText, string strErrorDetail, IWin32Window owner)
+        {
+            Show(owner ?? m_owner, JoinText(strErrorText, strErrorDetail), ERROR_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
         /// Shows the error box without waiting for the user to close it.
         /// </summary>
         public virtual void PopupErrorMessageBoxAsync(Exception ex)
@@ -136,6 +145,16 @@ namespace GenericGUI
         public virtual bool PopupYesNoMessageBox(string strMessage, string strTitle)
         {
             return Show(m_owner, strMessage, strTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// A yes/no question; with bWarning it is asked as a warning (the question follows a
+        /// warning about what the user is about to do).
+        /// </summary>
+        public virtual bool PopupYesNoMessageBox(string strMessage, string strTitle, bool bWarning)
+        {
+            return Show(m_owner, strMessage, strTitle, MessageBoxButtons.YesNo,
+                        bWarning ? MessageBoxIcon.Warning : MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
         public virtual DialogResult PopupYesNoCancelMessageBox(string strMessage, string strTitle)
