@@ -11,9 +11,9 @@ namespace PressInterface
         private readonly string m_strName;
         private readonly string m_strDescription;
         private readonly EPressType m_ePressType;
-        private readonly double m_dZoneWidth;
+        private double m_dZoneWidth;
         private readonly double m_dAlleyZoneWidth;
-        private readonly int m_iZoneCount;
+        private int m_iZoneCount;
         private int m_iInkUnits;
         private bool m_bTopZoneAscending;
 
@@ -80,9 +80,13 @@ namespace PressInterface
             m_iInkUnits = iInkUnits;
         }
 
+        /// <summary>
+        /// The number of ink key zones; a job definition from the closed loop may set it.
+        /// </summary>
         public virtual int ZoneCount
         {
             get { return m_iZoneCount; }
+            set { m_iZoneCount = value; }
         }
 
         /// <summary>
@@ -91,6 +95,7 @@ namespace PressInterface
         public virtual double ZoneWidth
         {
             get { return m_dZoneWidth; }
+            set { m_dZoneWidth = value; }
         }
 
         /// <summary>
