@@ -13,7 +13,7 @@ using ListBoxItem = AlraLio.UI.TigerStudio.ListBox.ListBoxItem;
 
 namespace ATSII.Measurement.CustomChart
 {
-    public partial class DlgCustomChartSelection : FrmTemplate, ICustomChartView
+    public partial class DlgCustomChartSelection : FrmTemplate, ICustomChartView, ICustomChartOperationsAvailabilityView
     {
         /// <summary>
         /// Maps each chart name to its list item so Selection can find the selected name; names

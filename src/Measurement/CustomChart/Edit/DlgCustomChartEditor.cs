@@ -12,7 +12,7 @@ namespace ATSII.Measurement.CustomChart.Edit
     using AlraLio.UI.TigerStudio;
     using AlraLio.Utility;
 
-    public partial class DlgCustomChartEditor : FrmTemplate, ICustomChartEditorView
+    public partial class DlgCustomChartEditor : FrmTemplate, ICustomChartEditorView, ICustomChartEditorHandheldView, ICustomChartEditorAvailabilityView, ICustomChartEditorValidatorView
     {
         #region Private data members
 
