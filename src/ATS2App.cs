@@ -1,14 +1,8 @@
-using Alt;
 using ATSII.BottomToolBar;
 using ATSII.BottomToolBar.Data;
 using ATSII.CalibrationCheckFile;
 using ATSII.CLC;
 using ATSII.CLC.Controller;
-using ATSII.CLC.Model;
-using ATSII.CLC.Model.CLCFileWriter;
-using ATSII.ColorCert;
-using ATSII.ColorCert.DataAquisition;
-using ATSII.ColorCert.CCManager;
 using ATSII.ContinuousMeasurement;
 using ATSII.DeltaEInfo;
 using ATSII.Driver;
@@ -24,7 +18,6 @@ using ATSII.Measurement;
 using ATSII.Measurement.AlignmentDetection;
 using ATSII.Measurement.Capricorn;
 using ATSII.Measurement.Capricorn.AlignmentDetection;
-using ATSII.Measurement.Capricorn.ZoneMeasurement;
 using ATSII.Measurement.IntelliTrax;
 using ATSII.Measurement.ZoneControl;
 using ATSII.Measurement.ZoneControl.AlignmentDetection;
@@ -38,17 +31,14 @@ using ATSII.Measurement.ZoneControl.TaskVerification.Detectors;
 using ATSII.Measurement.ZoneControl.ZoneDetection;
 using ATSII.PELTETIX;
 using ATSII.Profile;
-using ATSII.Profile.Converter;
 using ATSII.Profile.Data;
 using ATSII.Profile.GraphSetting;
-using ATSII.Profile.GraphSetting.Creator;
 using ATSII.Profile.ProfileViewer;
 using ATSII.Profiling;
 using ATSII.ProfilingCreation;
 using ATSII.Retarget;
 using ATSII.ScannedSheetInfo;
 using ATSII.SheetInfo;
-using ATSII.ShowError;
 using ATSII.Sheets;
 using ATSII.Standards;
 using ATSII.Startup;
@@ -59,7 +49,6 @@ using ATSII.UI;
 using ATSII.View;
 using ATSII.XYPosition;
 using ATSII.ZoneCalculationEngine;
-using ATSII.ZoneControl;
 using ATSIICore;
 using ATSIICore.Calculations;
 using ATSIICore.Calibration;
@@ -76,7 +65,6 @@ using ATSIICore.Database.AutoArchive;
 using ATSIICore.Database.Version;
 using ATSIICore.DefaultSettings;
 using ATSIICore.Density;
-using ATSIICore.Driver.CalCommands;
 using ATSIICore.Driver.Commands;
 using ATSIICore.Errors;
 using ATSIICore.Exceptions;
@@ -91,7 +79,6 @@ using ATSIICore.Jobs;
 using ATSIICore.Jobs.Profile;
 using ATSIICore.Measurement;
 using ATSIICore.Measurement.Capricorn;
-using ATSIICore.Measurement.Capricorn.ZoneMeasurement;
 using ATSIICore.Measurement.IntelliTrax;
 using ATSIICore.Measurement.ZoneControl;
 using ATSIICore.Measurement.ZoneControl.ZonePositionHandler;
@@ -112,8 +99,6 @@ using Instrument.ColorSpaceManager;
 using Instrument.Connection;
 using Instrument.ExternalGraphing;
 using Instrument.ExternalGraphing.Profile;
-using Instrument.ExternalGraphing.Reports;
-using Instrument.TargetTolerance.TargetLibrary;
 using PressInterface;
 using PressToolHelpers.Graphs;
 using PressToolMessaging;
@@ -132,7 +117,6 @@ using System.Windows.Forms;
 using AlraLio.ColorBar;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
-using AlraLio.ComponentModels;
 using AlraLio.Help;
 using AlraLio.Help.UI;
 using AlraLio.IntelliTraxBCP;
@@ -141,21 +125,16 @@ using AlraLio.UI;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.Scalable;
 using AlraLio.UI.Scalable.Form;
-using AlraLio.UI.Scalable.Utilities;
 using AlraLio.Utility;
 using AlraLio.Utility.Application;
-using AlraLio.Utility.Config;
 using AlraLio.Utility.Database;
 using AlraLio.Utility.Diagnostics;
-using AlraLio.Utility.Error;
 using AlraLio.Utility.FileIO;
 using AlraLio.Utility.IniFile;
 using AlraLio.Utility.Logging;
-using AlraLio.Utility.PowerMgt;
 using AlraLio.Utility.Printing;
 using AlraLio.Utility.SystemConfiguration;
 using AlraLio.Utility.Timers;
-using AlraLio.Utility.XML;
 using AlraLio.XdsIII;
 using Path = System.IO.Path;
 
@@ -483,7 +462,8 @@ namespace ATSII
                 CreateHandheldConnectionLauncher(),
                 CreateIntelliTraxConnectionLauncher(_capricornPaperInfoModel, capricornMeasurementMode),
                 CreateProfileBusinessLogic(vacuumHotKeyHelper), stationButtonEnabler, _jobContainer,
-                new ProfilingDensityGenerator(), _jobContainer.GetJobProfileInfo(), _jobContainer,
+                new ProfilingDensityGenerator(_jobContainer.AttributeDensityCollectorMap, new ColorCalculator()),
+                _jobContainer.GetJobProfileInfo(), _jobContainer,
                 _jobContainer.JobUpdater, _jobContainer, _jobContainer, _instrumentHolder.GetPolarizedState(),
                 new JobDataSourceFactory().CreateJobDataSource(), _jobContainer, _pressToolOptionsIniFile, _ats2IniFile,
                 _configurationSettings, _pressToolOptionsIniFile.GetAlwaysUseJobPaperForCalculations(), _jobContainer,

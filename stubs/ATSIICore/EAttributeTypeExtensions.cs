@@ -3,7 +3,7 @@ namespace ATSIICore
 {
     public static class EAttributeTypeExtensions
     {
-        /// <summary>The same as AttributeTracker.IsDeltaEAttributeType, as an extension method.</summary>
+        /// <summary>True for the attributes that are a colour difference (ΔE of any formula).</summary>
         public static bool IsDeltaEAttributeType(this EAttributeType attributeType)
         {
             return AttributeTracker.IsDeltaEAttributeType(attributeType);

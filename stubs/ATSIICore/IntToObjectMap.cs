@@ -44,10 +44,10 @@ namespace ATSIICore
             return m_list[iKey];
         }
 
-        /// <summary>The value held under the key (null when there is none), as Find.</summary>
+        /// <summary>The value held under that key (as Find).</summary>
         public object this[int iKey]
         {
-            get { return Find(iKey); }
+            get { return m_list[iKey]; }
         }
 
         public void Remove(int iKey)

@@ -71,7 +71,8 @@ namespace GenericGUI
         }
 
         /// <summary>
-        /// The same error box over another window than the shower's owner.
+        /// The same error box over another window than the shower's own (the window in front when
+        /// the error happened).
         /// </summary>
         public virtual void PopupErrorMessageBox(string strErrorText, string strErrorDetail, IWin32Window owner)
         {
@@ -147,7 +148,8 @@ namespace GenericGUI
         }
 
         /// <summary>
-        /// A yes/no question that warns (warning icon) when bWarning is set.
+        /// A yes/no question; with bWarning it is asked as a warning (the question follows a
+        /// warning about what the user is about to do).
         /// </summary>
         public virtual bool PopupYesNoMessageBox(string strMessage, string strTitle, bool bWarning)
         {

@@ -81,8 +81,7 @@ namespace PressInterface
         }
 
         /// <summary>
-        /// Settable so that a job from an external system can take the press over with its own
-        /// zone count.
+        /// The number of ink key zones; a job definition from the closed loop may set it.
         /// </summary>
         public virtual int ZoneCount
         {

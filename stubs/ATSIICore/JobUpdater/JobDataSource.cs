@@ -17,7 +17,7 @@ namespace ATSIICore.JobUpdater
         private const string FIELD_LOCKED_BY = "LockedBy";
         private const string FIELD_SCS_LOCK = "ScorecardServerLock";
         private const string FIELD_POLARIZED = "Polarized";
-        private const string FIELD_SCORES = "ScoresJson";
+        private const string FIELD_SCORES_JSON = "JobScoresJson";
 
         public JobDataSource()
         {
@@ -79,6 +79,20 @@ namespace ATSIICore.JobUpdater
             jobs.Save();
         }
 
+        /// <summary>The job's ColorCert scores (JSON) as last stored; empty when none.</summary>
+        public string GetJobScoresJson(int jobID)
+        {
+            Record job = Jobs.Get(jobID.ToString());
+            return job == null ? string.Empty : job.GetString(FIELD_SCORES_JSON) ?? string.Empty;
+        }
+
+        public void UpdateJobScoreJson(int jobID, string jobScoresJson)
+        {
+            RecordTable jobs = Jobs;
+            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCORES_JSON, jobScoresJson);
+            jobs.Save();
+        }
+
         /// <summary>Removes the job and its sheets.</summary>
         public void DeleteJob(int jobID)
         {
@@ -88,20 +102,6 @@ namespace ATSIICore.JobUpdater
                 jobs.Save();
             }
             SheetsDataSource.DeleteSheetsOfJob(jobID);
-        }
-
-        /// <summary>The job's scores (ColorCert scorecard) as the JSON text stored with it; null when none.</summary>
-        public string GetJobScoresJson(int jobID)
-        {
-            Record job = Jobs.Get(jobID.ToString());
-            return job == null ? null : job.GetString(FIELD_SCORES);
-        }
-
-        public void UpdateJobScoreJson(int jobID, string scoresJson)
-        {
-            RecordTable jobs = Jobs;
-            jobs.GetOrAdd(jobID.ToString()).Set(FIELD_SCORES, scoresJson);
-            jobs.Save();
         }
 
         public void RenameJob(int jobID, string newJobName)

@@ -1,10 +1,13 @@
 // Replacement for the maker's ATSIICore.Jobs.Job, written from this program's calls.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorMath;
 using AlraLio.Utility;
 using ATSIICore.CapricornPaperInfo;
 using ATSIICore.Inks;
+using ATSIICore.JobUpdater;
 using ATSIICore.Jobs.Profile;
 using ATSIICore.Profiling;
 using ATSIICore.Sheets;
@@ -32,7 +35,7 @@ namespace ATSIICore.Jobs
     /// </summary>
     public class Job : IJobSheetSide, ICurrentJobSheetSide, IJobInfo, IJobInfoDB, IJobMeasurable, IJobDensityInformation,
         IJobInkWellsTracker, IJobPress, IJobSheetLength, IMeasurementAlignmentDetectionSettings, IPaperRefls, IJobProfileInfo,
-        ATSIICore.JobUpdater.IJobPerfectingType, AlraLio.ColorMath.IJobColorSettings, IDeltaEParameters
+        IJobPerfectingType, IJobColorSettings, IDeltaEParameters
     {
         #region Fields
 
@@ -73,6 +76,7 @@ namespace ATSIICore.Jobs
         private TarTolsWrapper m_tarTolsWrapper;
         private SheetsModel m_sheetsModel;
         private bool m_bIsPaperUpdateAllowed = true;
+        private byte[] m_colorCertFile;
 
         #endregion
 
@@ -92,6 +96,7 @@ namespace ATSIICore.Jobs
         private Job(int iSides)
         {
             m_sides = new SheetSide[iSides];
+            IsJobNewlyOpened = true;
             for (int i = 0; i < iSides; i++)
             {
                 m_sides[i] = new SheetSide();
@@ -281,6 +286,20 @@ namespace ATSIICore.Jobs
             return m_strProjectName;
         }
 
+        /// <summary>
+        /// The project the job belongs to (as GetProjectName).
+        /// </summary>
+        public virtual string Project
+        {
+            get { return m_strProjectName; }
+        }
+
+        /// <summary>
+        /// True from the time the job is loaded until the program clears it (after the first
+        /// barcode scan asked for on it).
+        /// </summary>
+        public virtual bool IsJobNewlyOpened { get; set; }
+
         public virtual EJobOriginType JobOriginType
         {
             get { return m_eJobOriginType; }
@@ -337,28 +356,29 @@ namespace ATSIICore.Jobs
         /// </summary>
         public virtual string ColorCertFilename { get; set; }
 
-        public virtual string ColorCertMinimumEANScore { get; set; }
+        /// <summary>
+        /// The contents of the ColorCert rules file: what was set, else what the file that
+        /// ColorCertFilename names holds now (read once), else nothing.
+        /// </summary>
+        public virtual byte[] ColorCertFile
+        {
+            get
+            {
+                if (m_colorCertFile == null && !string.IsNullOrEmpty(ColorCertFilename) && File.Exists(ColorCertFilename))
+                {
+                    m_colorCertFile = File.ReadAllBytes(ColorCertFilename);
+                }
+                return m_colorCertFile ?? new byte[0];
+            }
+            set { m_colorCertFile = value; }
+        }
 
         /// <summary>
-        /// The content of the ColorCert rules file, kept with the job so that the file can be
-        /// written out again wherever the scoring needs it; null for a job without one.
+        /// Whether the ColorCert rules of the job score G7 dynamically.
         /// </summary>
-        public virtual byte[] ColorCertFile { get; set; }
-
-        /// <summary>Whether the job's ColorCert rules score G7 dynamically.</summary>
         public virtual bool ColorCertUseDynamicG7 { get; set; }
 
-        private bool m_bJobNewlyOpened = true;
-
-        /// <summary>
-        /// True from when the job is made or loaded until the first barcode has been scanned for
-        /// it (the instrument asks for one before the first measurement of a newly opened job).
-        /// </summary>
-        public virtual bool IsJobNewlyOpened
-        {
-            get { return m_bJobNewlyOpened; }
-            set { m_bJobNewlyOpened = value; }
-        }
+        public virtual string ColorCertMinimumEANScore { get; set; }
 
         /// <summary>
         /// Which ColorCert colour each ink of the job came from, as the job was imported.

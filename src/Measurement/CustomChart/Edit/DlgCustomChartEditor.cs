@@ -12,8 +12,7 @@ namespace ATSII.Measurement.CustomChart.Edit
     using AlraLio.UI.TigerStudio;
     using AlraLio.Utility;
 
-    public partial class DlgCustomChartEditor : FrmTemplate, ICustomChartEditorView, ICustomChartEditorHandheldView,
-        ICustomChartEditorAvailabilityView, ICustomChartEditorValidatorView
+    public partial class DlgCustomChartEditor : FrmTemplate, ICustomChartEditorView, ICustomChartEditorHandheldView, ICustomChartEditorAvailabilityView, ICustomChartEditorValidatorView
     {
         #region Private data members
 

@@ -17,7 +17,7 @@ namespace AlraLio.ColorEnumerations.ColorStructs
             this.b = b;
         }
 
-        /// <summary>Equal when all three coordinates are (e.g. the (-1, -1, -1) marker of a dud).</summary>
+        /// <summary>Same coordinates (AttributeTraitCTV tests for the (-1, -1, -1) dud marker).</summary>
         public static bool operator ==(CIELABCOORD x, CIELABCOORD y)
         {
             return x.L == y.L && x.a == y.a && x.b == y.b;
@@ -35,7 +35,7 @@ namespace AlraLio.ColorEnumerations.ColorStructs
 
         public override int GetHashCode()
         {
-            return L.GetHashCode() ^ (a.GetHashCode() * 397) ^ (b.GetHashCode() * 7919);
+            return L.GetHashCode() ^ (a.GetHashCode() * 31) ^ (b.GetHashCode() * 961);
         }
     }
 }
