@@ -455,6 +455,7 @@ namespace ATSII
             // The bottom toolbar's model joins the job's sheets to the instrument and to the
             // connection dialogs.
             var vacuumHotKeyHelper = new VacuumHotKeyHelper(_frmMain, _instrumentHolder.GetVacuumMotorControl());
+            _instrumentHolder.GetVacuumHotKey().SetVacuumHotKey(vacuumHotKeyHelper);
             var toolBarBottomModel = new ToolBarBottomModel(deleteSheetModel, _jobContainer.SheetController,
                 _jobContainer.SheetStateController, _jobContainer.SheetsTracker, measurementRequest, _jobContainer,
                 _jobContainer.GetSheetLoadingController(), _jobContainer, _frmMain.ScalablePanelScroll, _jobContainer,
