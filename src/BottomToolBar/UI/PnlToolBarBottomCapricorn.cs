@@ -1268,6 +1268,15 @@ namespace ATSII.BottomToolBar.UI
         }
 
         /// <summary>
+        /// Test mode: measures as a click on the measure button does. This panel has no repeat
+        /// controls, so it measures once.
+        /// </summary>
+        public void StartAutomation()
+        {
+            OnMeasureButtonClicked(this, EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Fires the ProfileButtonClicked event.
         /// </summary>
         /// 
