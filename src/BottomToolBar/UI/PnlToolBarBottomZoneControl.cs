@@ -45,6 +45,7 @@ namespace ATSII.BottomToolBar.UI
         public event GenericEventHandler SpotMeasurementButtonClicked;
         public event PrintAllPagesDelegate ePrintAllPages;
         public event LaunchExternalApplicationDelegate LaunchExternalApplicationClicked;
+        public event LaunchExternalApplicationDelegate LaunchExternalApplicationClicked2;
 
 
         /// <summary>
@@ -83,6 +84,14 @@ namespace ATSII.BottomToolBar.UI
         public virtual bool HandheldConnected
         {
             // Assigned values are discarded here; a derived panel may override this.
+            set { }
+        }
+
+        /// <summary>
+        /// This panel has no laser button; a derived panel may override this.
+        /// </summary>
+        public virtual bool LaserVisible
+        {
             set { }
         }
 
@@ -415,6 +424,15 @@ namespace ATSII.BottomToolBar.UI
                 MeasureButtonClicked();
         }
 
+        /// <summary>
+        /// Test mode: measures as a click on the measure button does. This panel has no repeat
+        /// controls, so it measures once.
+        /// </summary>
+        public void StartAutomation()
+        {
+            OnMeasureButtonClicked(this, EventArgs.Empty);
+        }
+
         private void OnSpotMeasurementButtonClicked(object sender, EventArgs e)
         {
             if (SpotMeasurementButtonClicked != null)
@@ -467,6 +485,16 @@ namespace ATSII.BottomToolBar.UI
         public bool IsLaunchExternalApplicationButtonVisible { get; set; }
 
         public bool LaunchExternalApplicationEnabled { get; set; }
+
+        public bool IsLaunchExternalApplicationButtonVisible2 { get; set; }
+
+        public bool LaunchExternalApplicationEnabled2 { get; set; }
+
+        public string LaunchExternalApplicationLabel { get; set; }
+
+        public string LaunchExternalApplicationLabel2 { get; set; }
+
+        public bool ScanningDeviceConnectionVisible { get; set; }
       
         #endregion Events
 
