@@ -73,8 +73,8 @@ namespace ATSII
         public delegate void                DoneButtonClickedDelegate();
         public event DoneButtonClickedDelegate DoneButtonClicked;
 
-        public event GenericEventHandler    SaveTargetToLibraryButtonClicked;
-        public event GenericEventHandler    SelectedLibraryChanged;
+        public event Action                 SaveTargetToLibraryButtonClicked;
+        public event Action                 SelectedLibraryChanged;
 
         public string SelectedLibrary
         {
@@ -332,7 +332,7 @@ namespace ATSII
             }
             // SelectedLibraryChanged is raised even when LibrarySelected has no subscriber, and
             // always after it.
-            GenericEventHandlerHelper.FireEvent(SelectedLibraryChanged);
+            SelectedLibraryChanged?.Invoke();
         }
 
         private void OnColorSelected(object sender, System.EventArgs e)
@@ -743,7 +743,7 @@ namespace ATSII
         {
             try
             {
-                GenericEventHandlerHelper.FireEvent(SaveTargetToLibraryButtonClicked);
+                SaveTargetToLibraryButtonClicked?.Invoke();
             }
             finally
             {
