@@ -44,8 +44,8 @@ namespace ATSII.TarTols.UI
 
 		public event InkWellClickedDelegate eInkWellClicked;
 		public event PatchSelected ePatchSelected;
-        public event CloseButtonClickedDelegate CloseButtonClicked;
-        public event GenericEventHandler SaveButtonClicked;
+        public event Action CloseButtonClicked;
+        public event Action SaveButtonClicked;
 
         public DlgTarTols()
             : this(true)
@@ -140,7 +140,7 @@ namespace ATSII.TarTols.UI
             m_pnlPressInkWells.UnSelectAllInkWells();
         }
 
-        public virtual void LoadColorBar(ColorBar.ColorBarSegment CBSegment, InkWellsInterface inkWells, ColorData paperColor, EIllumObs illumOBS, EDensityStatus eDensityStatus)
+        public virtual void LoadColorBar(ColorBar.ColorBarSegment CBSegment, InkWellsInterface inkWells, ColorData paperColor, EIllumObs illumOBS, EDensityStatus eDensityStatus, ECalSpaceType calSpaceType)
         {
             // The old patch is cleared before the selector is replaced, so no selection refers to
             // the previous segment.
@@ -148,7 +148,7 @@ namespace ATSII.TarTols.UI
             // One step per shift across CBSegment.Count patches; UpdateButtons then enables
             // Previous and Next from it.
             m_selector = new OneStepSelectorBusinessLogic(CBSegment.Count, 1);
-            m_targetSelection.InitializeMembers(CBSegment, new ColorBar.UI.PainterPatch(inkWells, paperColor, illumOBS, eDensityStatus), new CustomSerieSelectorPainter(2, 2, Color.Red, 4), new TickPainterNone(), m_selector, 0, 8);
+            m_targetSelection.InitializeMembers(CBSegment, new ColorBar.UI.PainterPatch(inkWells, paperColor, illumOBS, eDensityStatus, calSpaceType), new CustomSerieSelectorPainter(2, 2, Color.Red, 4), new TickPainterNone(), m_selector, 0, 8);
             UpdateButtons();
         }
 
@@ -406,7 +406,7 @@ namespace ATSII.TarTols.UI
 
         private void OnSaveButtonClicked(object sender, EventArgs e)
         {
-            GenericEventHandler handler = SaveButtonClicked;
+            Action handler = SaveButtonClicked;
             if (handler != null)
             {
                 // The finally block clears the pressed look of Save even when a handler throws;
