@@ -22,12 +22,6 @@ namespace ColorBar.UI
         private readonly ECalSpaceType m_eCalSpaceType;
         private readonly Dictionary<Patch, Color?> m_colors = new Dictionary<Patch, Color?>();
 
-        public PainterPatch(InkWellsInterface inkWells, ColorData paperColor, EIllumObs illumObs, EDensityStatus densityStatus)
-            : this(inkWells, paperColor, illumObs, densityStatus,
-                   paperColor != null ? paperColor.GetCalibrationSpaceType() : ECalSpaceType.DEFAULT)
-        {
-        }
-
         public PainterPatch(InkWellsInterface inkWells, ColorData paperColor, EIllumObs illumObs, EDensityStatus densityStatus,
                             ECalSpaceType calSpaceType)
         {
