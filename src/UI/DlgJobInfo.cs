@@ -60,10 +60,10 @@ namespace ATSII.UI
 		public event ConinueJobButtonClicked	eContinueJobButtonClicked;
 		public event CancelButtonClickedDelegate CancelButtonClicked;
 
-		public event GenericEventHandler		eProjectRenameSelected;
-		public event GenericEventHandler		eProjectDeleteSelected;
-		public event GenericEventHandler		eJobRenameSelected;
-		public event GenericEventHandler		eJobDeleteSelected;
+		public event Action					ProjectRenameSelected;
+		public event Action					ProjectDeleteSelected;
+		public event Action					JobRenameSelected;
+		public event Action					JobDeleteSelected;
 		#endregion
 
 		#region Properties
@@ -659,55 +659,55 @@ namespace ATSII.UI
 			OnCancelButtonClicked();
 		}
 		/// <summary>
-		/// Calls eProjectRenameSelected event handler
+		/// Calls ProjectRenameSelected event handler
 		/// </summary>
 		/// <param name="sender"> Rename Project Button </param>
 		/// <param name="e">Generic Event Arguments</param>
 		/// <returns>void</returns>
 		private void OnRenameProjectClicked( object sender, EventArgs e )
 		{
-			if ( eProjectRenameSelected != null )
+			if ( ProjectRenameSelected != null )
 			{
-				eProjectRenameSelected();
+				ProjectRenameSelected();
 			}
 		}
 		/// <summary>
-		/// Calls eProjectDeleteSelected event handler
+		/// Calls ProjectDeleteSelected event handler
 		/// </summary>
 		/// <param name="sender"> Delete Project Button </param>
 		/// <param name="e">Generic Event Arguments</param>
 		/// <returns>void</returns>
 		private void OnDeleteProjectClicked( object sender, EventArgs e )
 		{
-			if ( eProjectDeleteSelected != null )
+			if ( ProjectDeleteSelected != null )
 			{
-				eProjectDeleteSelected();
+				ProjectDeleteSelected();
 			}
 		}
 		/// <summary>
-		/// Calls eJobRenameSelected event handler
+		/// Calls JobRenameSelected event handler
 		/// </summary>
 		/// <param name="sender"> Rename Job Button </param>
 		/// <param name="e">Generic Event Arguments</param>
 		/// <returns>void</returns>
 		private void OnRenameJobClicked( object sender, EventArgs e )
 		{
-			if ( eJobRenameSelected != null )
+			if ( JobRenameSelected != null )
 			{
-				eJobRenameSelected();
+				JobRenameSelected();
 			}
 		}
 		/// <summary>
-		/// Calls eJobDeleteSelected event handler
+		/// Calls JobDeleteSelected event handler
 		/// </summary>
 		/// <param name="sender"> Delete Job Button </param>
 		/// <param name="e">Generic Event Arguments</param>
 		/// <returns>void</returns>
 		private void OnDeleteJobClicked( object sender, EventArgs e )
 		{
-			if ( eJobDeleteSelected != null )
+			if ( JobDeleteSelected != null )
 			{
-				eJobDeleteSelected();
+				JobDeleteSelected();
 			}
 		}
 
