@@ -17,10 +17,12 @@ namespace PressInterface
         Perfecting = Perfected,
         EPressPerfecting = Perfected,
         SuperPerfected = 3,
+        // A perfector turns the sheet at its tumbler: the back is printed by the units from the
+        // tumbler on (FWU); a reverse perfector prints the front there (FU).
         Perfector = 4,
+        ePERFECTED_FWU = Perfector,
         PerfectorReverse = 5,
-        ePERFECTED_FU = 6,
-        ePERFECTED_FWU = 7,
+        ePERFECTED_FU = PerfectorReverse,
         Tandem = 8,
         e_SUBLIMATION = 9,
         EPT_Type1 = 10,

@@ -46,8 +46,6 @@ namespace PressInterface
                 case EPressType.SuperPerfected:
                 case EPressType.Perfector:
                 case EPressType.PerfectorReverse:
-                case EPressType.ePERFECTED_FU:
-                case EPressType.ePERFECTED_FWU:
                 case EPressType.Tandem:
                     return true;
                 default:
