@@ -31,8 +31,9 @@ namespace ATSIICore
         public static bool IsCapricorn()
         {
             EApplicationType type = ApplicationType;
+            // CapricornPressTool names the ZoneControl tool (EApplicationType), not this one.
             return type == EApplicationType.eAT_Capricorn || type == EApplicationType.Capricorn ||
-                   type == EApplicationType.eCapric || type == EApplicationType.CapricornPressTool;
+                   type == EApplicationType.eCapric;
         }
 
         public static bool IsZoneControl()
