@@ -45,7 +45,7 @@ namespace ATSIICore.CapricornPaperInfo
         }
 
         /// <summary>The job and inks are those of the container; the check is the same.</summary>
-        public bool CheckIfPaperInfoAvailable(Job job = null, Ink[] inks = null)
+        public bool CheckIfPaperInfoAvailable(Job job, Ink[] inks)
         {
             return CheckIfPaperInfoAvailable();
         }

@@ -9,9 +9,14 @@ namespace ATSIICore.Jobs
     public interface IPaperInfoMonitor
     {
         /// <summary>
-        /// Without a job, the monitor checks against the job it knows; with one, against that job
-        /// and the inks it uses.
+        /// Checks against the job the monitor knows (the ZoneControl and Capricorn monitors).
         /// </summary>
-        bool CheckIfPaperInfoAvailable(Job job = null, Ink[] inks = null);
+        bool CheckIfPaperInfoAvailable();
+
+        /// <summary>
+        /// Checks against that job and the inks it uses (the scanning instrument and the auto
+        /// scanner).
+        /// </summary>
+        bool CheckIfPaperInfoAvailable(Job job, Ink[] inks);
     }
 }
