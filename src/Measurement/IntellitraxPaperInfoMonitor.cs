@@ -50,6 +50,11 @@ namespace ATSII.Measurement
             _measurePaperModel = measurePaperModel;
         }
 
+        public virtual bool CheckIfPaperInfoAvailable()
+        {
+            return CheckIfPaperInfoAvailable(null, null);
+        }
+
         /// <summary>
         /// Returns true when no paper measurement is needed, when Capricorn paper info already
         /// exists, or after a successful measurement. Returns false after showing an error when
