@@ -12,7 +12,9 @@ namespace ATSIICore
     /// One measured or defined colour: spectral reflectances, a Lab value and/or densities, with
     /// the illuminant/observer, density status and calibration space they belong to. What is not
     /// given is computed from the reflectances (Lab with the held illuminant/observer, densities
-    /// with the held status).
+    /// with the held status). A colour given as Lab only (a library colour, a target) has the
+    /// densities of a smooth spectrum fitted to its Lab (ColorLibIIIEx.LabToRefl); that spectrum
+    /// serves the densities only and is not given out as reflectances.
     /// </summary>
     public class ColorData
     {
@@ -26,6 +28,8 @@ namespace ATSIICore
         private readonly EDensityStatus m_eDensityStatus;
         private readonly ECalSpaceType m_eCalSpaceType;
         private readonly bool m_bIsNull;
+        /// <summary>The spectrum the densities of a colour without reflectances come from (fitted to its Lab, or estimated).</summary>
+        private double[] m_darrSpectrumForDensities;
 
         /// <summary>The "no colour" value (e.g. no paper to subtract).</summary>
         protected ColorData()
@@ -169,7 +173,7 @@ namespace ATSIICore
 
         public virtual bool IsDensityAvailable()
         {
-            return m_bDensitySet || IsReflsAvailable();
+            return m_bDensitySet || IsLabAvailable();
         }
 
         public virtual double[] GetRefls()
@@ -192,28 +196,64 @@ namespace ATSIICore
         {
             m_lab = ColorLib.ReflToCIELab(darrRefls, eIllumObs);
             m_bLabSet = true;
+            m_darrSpectrumForDensities = null;
         }
 
-        /// <summary>The densities: as given, else computed from the reflectances with the held status.</summary>
+        /// <summary>
+        /// The densities: as given, else computed with the held status from the reflectances, or,
+        /// for a colour given as Lab only, from a smooth spectrum fitted to its Lab.
+        /// </summary>
         public virtual DENSITYSTRUCT_NS GetDensity()
         {
-            if (m_bDensitySet || !IsReflsAvailable())
+            double[] darrRefls = m_bDensitySet ? null : GetSpectrum();
+            if (darrRefls == null)
             {
                 return m_density;
             }
-            DENSITYSTRUCT d = ColorLib.ReflToDensities(m_darrRefls, null, m_eDensityStatus);
+            DENSITYSTRUCT d = ColorLib.ReflToDensities(darrRefls, null, m_eDensityStatus);
             var density = new DENSITYSTRUCT_NS(d.c, d.m, d.y, d.v, d.r, d.g, d.b, d.h1, d.h2, 0, 0);
             // The densest wavelength is where the reflectance is lowest (400 nm + 10 nm a band).
             int iMin = 0;
-            for (int i = 1; i < m_darrRefls.Length; i++)
+            for (int i = 1; i < darrRefls.Length; i++)
             {
-                if (m_darrRefls[i] < m_darrRefls[iMin])
+                if (darrRefls[i] < darrRefls[iMin])
                 {
                     iMin = i;
                 }
             }
             density.dMaxWL = 400 + 10 * iMin;
             return density;
+        }
+
+        /// <summary>
+        /// The reflectances, or for a colour without them the spectrum its densities come from (see
+        /// the class); null for a colour with neither reflectances nor Lab.
+        /// </summary>
+        internal double[] GetSpectrum()
+        {
+            if (IsReflsAvailable())
+            {
+                return m_darrRefls;
+            }
+            if (m_darrSpectrumForDensities == null && m_bLabSet && !m_bIsNull)
+            {
+                m_darrSpectrumForDensities = ColorLibIIIEx.LabToRefl(m_lab, m_eIllumObs);
+            }
+            return m_darrSpectrumForDensities;
+        }
+
+        /// <summary>
+        /// An estimated colour (a tint or an overprint a target is made of): the Lab of the
+        /// estimated spectrum, and its densities; the spectrum is not given out as reflectances.
+        /// </summary>
+        internal static ColorData CreateEstimate(double[] darrSpectrum, EIllumObs eIllumObs, EDensityStatus eDensityStatus,
+                                                 ECalSpaceType eCalSpaceType, DeviceMeasurementCondition measurementCondition)
+        {
+            var colorData = new ColorData(ColorLib.ReflToCIELab(darrSpectrum, eIllumObs), eIllumObs, eDensityStatus, eCalSpaceType);
+            colorData.m_darrSpectrumForDensities = CopyOf(darrSpectrum);
+            colorData.ColorimetricMeasurementCondition = measurementCondition;
+            colorData.DensitometricMeasurementCondition = measurementCondition;
+            return colorData;
         }
 
         /// <summary>The density through the filter of one response.</summary>

@@ -4,6 +4,7 @@ using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
 using CIELABCOORD = AlraLio.ColorEnumerations.ColorStructs.CIELABCOORD;
 using DENSITYSTRUCT_NS = AlraLio.ColorEnumerations.ColorStructs.DENSITYSTRUCT_NS;
+using XYZCOORD = AlraLio.ColorEnumerations.ColorStructs.XYZCOORD;
 
 namespace ATSIICore
 {
@@ -22,13 +23,123 @@ namespace ATSIICore
 
         /// <summary>
         /// A smooth reflectance curve (31 values, 400-700 nm in 10 nm steps, in percent) whose
-        /// Lab under the illuminant/observer is the one given. The curve is the logistic of a cubic
-        /// Bernstein blend over the spectrum (equal weights give a flat, neutral curve). Its four
-        /// weights are fitted by damped Gauss-Newton steps on the Lab error, with a small penalty
-        /// on the bend between neighbouring weights so the curve stays as smooth as the colour
-        /// allows.
+        /// Lab under the illuminant/observer is the one given: the smoothest curve of that colour,
+        /// the one whose values, taken through R = (tanh z + 1) / 2, change least from band to
+        /// band (sum of (z[i+1] - z[i])^2 least, with the colour's XYZ as constraints; solved by
+        /// Newton steps on the Lagrangian). Such a curve keeps the flat plateaus and single edges
+        /// of printing inks, so the densities read from it are those of a plausible ink. A colour
+        /// no reflectance curve can have (outside the object colours) gets the nearest curve of
+        /// the simpler kind FitBernsteinCurve makes.
         /// </summary>
         public static double[] LabToRefl(CIELABCOORD lab, EIllumObs eIllumObs)
+        {
+            return SmoothestCurve(lab, eIllumObs) ?? FitBernsteinCurve(lab, eIllumObs);
+        }
+
+        private static double[] SmoothestCurve(CIELABCOORD lab, EIllumObs eIllumObs)
+        {
+            const int N = NUM_WAVELENGTHS;
+            // The XYZ each band adds per unit of reflectance (0-1).
+            double[,] dWeights = new double[3, N];
+            for (int i = 0; i < N; i++)
+            {
+                double[] dUnit = new double[N];
+                dUnit[i] = 100.0;
+                double x, y, z;
+                AlraLio.ColorMath.ColorimetryTables.ReflToXYZ(dUnit, eIllumObs, out x, out y, out z);
+                dWeights[0, i] = x;
+                dWeights[1, i] = y;
+                dWeights[2, i] = z;
+            }
+            XYZCOORD xyz = ColorLib.LabToXYZ(ref lab, eIllumObs);
+            double[] dTarget = { xyz.X, xyz.Y, xyz.Z };
+
+            double[] dZ = new double[N];
+            double[] dLambda = new double[3];
+            for (int iIteration = 0; iIteration < MAX_ITERATIONS; iIteration++)
+            {
+                double[] dF = new double[N + 3];
+                double[,] dJ = new double[N + 3, N + 3];
+                double[] dRefl = new double[N];
+                double dWorst = 0;
+                for (int i = 0; i < N; i++)
+                {
+                    double dTanh = Math.Tanh(dZ[i]);
+                    double dSech2 = 1 - dTanh * dTanh;
+                    dRefl[i] = (dTanh + 1) / 2;
+                    double dSlope = dSech2 / 2;
+                    double dCurve = -dSech2 * dTanh;
+                    double dPull = 0;
+                    for (int k = 0; k < 3; k++)
+                    {
+                        dPull += dWeights[k, i] * dLambda[k];
+                        dJ[i, N + k] = dSlope * dWeights[k, i];
+                        dJ[N + k, i] = dSlope * dWeights[k, i];
+                    }
+                    dF[i] = (i > 0 ? 2 * (dZ[i] - dZ[i - 1]) : 0) + (i < N - 1 ? 2 * (dZ[i] - dZ[i + 1]) : 0) + dSlope * dPull;
+                    dJ[i, i] = (i > 0 ? 2 : 0) + (i < N - 1 ? 2 : 0) + dCurve * dPull;
+                    if (i > 0)
+                    {
+                        dJ[i, i - 1] = -2;
+                    }
+                    if (i < N - 1)
+                    {
+                        dJ[i, i + 1] = -2;
+                    }
+                    dWorst = Math.Max(dWorst, Math.Abs(dF[i]));
+                }
+                for (int k = 0; k < 3; k++)
+                {
+                    double dSum = 0;
+                    for (int i = 0; i < N; i++)
+                    {
+                        dSum += dWeights[k, i] * dRefl[i];
+                    }
+                    dF[N + k] = dSum - dTarget[k];
+                    dWorst = Math.Max(dWorst, Math.Abs(dF[N + k]));
+                }
+                if (dWorst < 1e-8)
+                {
+                    double[] dResult = new double[N];
+                    for (int i = 0; i < N; i++)
+                    {
+                        dResult[i] = 100.0 * dRefl[i];
+                    }
+                    return dResult;
+                }
+                for (int i = 0; i < N + 3; i++)
+                {
+                    dF[i] = -dF[i];
+                }
+                double[] dStep = Solve(dJ, dF);
+                if (dStep == null)
+                {
+                    return null;
+                }
+                for (int i = 0; i < N; i++)
+                {
+                    dZ[i] += dStep[i];
+                    if (double.IsNaN(dZ[i]) || Math.Abs(dZ[i]) > 50)
+                    {
+                        return null;
+                    }
+                }
+                for (int k = 0; k < 3; k++)
+                {
+                    dLambda[k] += dStep[N + k];
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A reflectance curve of the given Lab that is the logistic of a cubic Bernstein blend
+        /// over the spectrum (equal weights give a flat, neutral curve). Its four weights are
+        /// fitted by damped Gauss-Newton steps on the Lab error, with a small penalty on the bend
+        /// between neighbouring weights so the curve stays as smooth as the colour allows; a colour
+        /// out of reach gets the nearest curve found.
+        /// </summary>
+        private static double[] FitBernsteinCurve(CIELABCOORD lab, EIllumObs eIllumObs)
         {
             const int N = 4;
             const double SMOOTHING = 1e-3;
