@@ -4,18 +4,22 @@ using System.Collections.Generic;
 using AlraLio.ColorEnumerations;
 using ATSIICore.DefaultSettings;
 using ATSIICore.TargetTolerance;
+using ATSIICore.Util;
+using ColorBar;
 
 namespace ATSIICore.Targets
 {
     /// <summary>
     /// Gives a new target (a colour not yet in the job) its targets and tolerances: the targets
     /// that follow from the colour data are computed from it (densities, L*a*b*, dot gain from the
-    /// tint's density with the job's Yule-Nielsen factor, apparent trap), the others and all
-    /// tolerances come from the default settings.
+    /// tint's density with the job's Yule-Nielsen factor, print contrast, hue error, apparent
+    /// trap), the others and all tolerances come from the default settings. Tints and overprints
+    /// are taken as TargetColor.GetCombinedColor estimates them on the paper.
     /// </summary>
     public class TarTolTargetCalculator : ITarTolTargetCalculator
     {
         private readonly double m_dCompensationFactorForDotGain;
+        private readonly ColorCalculator m_colorCalculator = new ColorCalculator();
 
         public TarTolTargetCalculator(double dCompensationFactorForDotGain)
         {
@@ -32,9 +36,7 @@ namespace ATSIICore.Targets
                     TarTolData data = null;
                     foreach (DeviceMeasurementCondition measCond in targetColor.GetSupportedMeasurementConditions())
                     {
-                        TarTolData entry = defaults == null ? null : defaults.LoadDefaultTargetTolerance(eAttr, targetColor.ColorType, measCond);
-                        entry = new TarTolData(entry == null ? 0.0 : entry.ActionTolerance, entry == null ? 0.0 : entry.ControlTolerance,
-                            ComputeTarget(eAttr, targetColor, paper, measCond, entry == null ? 0.0 : entry.Target), measCond);
+                        TarTolData entry = CreateTarTolData(targetColor, eAttr, paper, measCond, defaults);
                         if (data == null)
                         {
                             data = entry;
@@ -52,6 +54,19 @@ namespace ATSIICore.Targets
             }
         }
 
+        /// <summary>
+        /// The target and tolerances of one attribute of a colour under a measurement condition:
+        /// the tolerances (and the targets that don't follow from the colour) from the default
+        /// settings, when there are some, the target computed where it follows from the colour.
+        /// </summary>
+        internal TarTolData CreateTarTolData(TargetColor targetColor, EAttributeType eAttr, TargetColor paper,
+            DeviceMeasurementCondition measCond, IDBDefaultSettingsDataSource defaults)
+        {
+            TarTolData entry = defaults == null ? null : defaults.LoadDefaultTargetTolerance(eAttr, targetColor.ColorType, measCond);
+            return new TarTolData(entry == null ? 0.0 : entry.ActionTolerance, entry == null ? 0.0 : entry.ControlTolerance,
+                ComputeTarget(eAttr, targetColor, paper, measCond, entry == null ? 0.0 : entry.Target), measCond);
+        }
+
         private double ComputeTarget(EAttributeType eAttr, TargetColor targetColor, TargetColor paper,
             DeviceMeasurementCondition measCond, double dDefaultTarget)
         {
@@ -61,6 +76,7 @@ namespace ATSIICore.Targets
             {
                 return dDefaultTarget;
             }
+            bool bTint = targetColor.ColorType == EPatchType.Tint && targetColor.Color1 != targetColor;
             if (eAttr == EAttributeType.Density)
             {
                 return color.GetDensity(targetColor.DensityResponse);
@@ -81,37 +97,33 @@ namespace ATSIICore.Targets
             {
                 return color.GetLab().b;
             }
-            if (eAttr == EAttributeType.DotGain && targetColor.ColorDataList.Count > 0 && paperColor != null)
+            if (eAttr == EAttributeType.HueError)
+            {
+                return m_colorCalculator.GetHueError(color, paperColor);
+            }
+            if (eAttr == EAttributeType.DotGain && bTint && paperColor != null)
             {
                 EDensityResponse response = targetColor.DensityResponse;
                 double dSolid = targetColor.Color1.ColorDataFor(measCond).GetDensity(response);
-                return DotArea(dSolid, color.GetDensity(response), paperColor.GetDensity(response)) - targetColor.TintPercent1;
+                double dDotArea = m_colorCalculator.GetDotArea(dSolid, color.GetDensity(response), paperColor.GetDensity(response),
+                    m_dCompensationFactorForDotGain);
+                return m_colorCalculator.GetDotGain(dDotArea, targetColor.TintPercent1);
+            }
+            if (eAttr == EAttributeType.PrintContrast && bTint)
+            {
+                EDensityResponse response = targetColor.DensityResponse;
+                return m_colorCalculator.GetPrintContrast(targetColor.Color1.ColorDataFor(measCond).GetDensity(response),
+                    color.GetDensity(response));
             }
             if (eAttr == EAttributeType.Trapping && targetColor.Color2 != null && paperColor != null)
             {
                 // Preucil apparent trap, read through the filter of the second-down ink.
                 EDensityResponse response = targetColor.Color2.DensityResponse;
-                double dPaper = paperColor.GetDensity(response);
-                double dOverprint = color.GetDensity(response) - dPaper;
-                double dFirst = targetColor.Color1.ColorDataFor(measCond).GetDensity(response) - dPaper;
-                double dSecond = targetColor.Color2.ColorDataFor(measCond).GetDensity(response) - dPaper;
-                return dSecond > 0.0 ? 100.0 * (dOverprint - dFirst) / dSecond : dDefaultTarget;
+                return m_colorCalculator.GetTrap(color.GetDensity(response),
+                    targetColor.Color1.ColorDataFor(measCond).GetDensity(response),
+                    targetColor.Color2.ColorDataFor(measCond).GetDensity(response), paperColor.GetDensity(response));
             }
             return dDefaultTarget;
-        }
-
-        /// <summary>
-        /// Dot area in percent (Yule-Nielsen; a factor of 1 is Murray-Davies).
-        /// </summary>
-        private double DotArea(double dSolid, double dTint, double dPaper)
-        {
-            double n = m_dCompensationFactorForDotGain > 0.0 ? m_dCompensationFactorForDotGain : 1.0;
-            double solid = 1.0 - Math.Pow(10.0, -(dSolid - dPaper) / n);
-            if (solid <= 0.0)
-            {
-                return 0.0;
-            }
-            return 100.0 * (1.0 - Math.Pow(10.0, -(dTint - dPaper) / n)) / solid;
         }
     }
 }

@@ -317,9 +317,14 @@ namespace ATSIICore.Targets
 
         /// <summary>
         /// The colour the patch should show on the paper given: its own colour data where it has
-        /// some; for a tint, the colour estimated between the solid and the paper at its dot; for
-        /// an overprint or a gray balance patch, the colours it is made of printed over one another
-        /// (reflectances multiplied, relative to the paper).
+        /// some; else the colour estimated from the spectra of its inks and of the paper (fitted to
+        /// their Lab where they have no reflectances): a tint as its ink printed at its dot on the
+        /// paper, seen through the Yule-Nielsen model (the light the paper scatters under the dot
+        /// makes a tint look darker than its dot: about 15 % more at a 50 % dot); an overprint or a
+        /// gray balance patch as its inks laid over one another, each filtering the light the
+        /// paper reflects (the reflectances inside the ink layer, without the light the surface
+        /// reflects, multiplied relative to the paper's; the second ink of a solid overprint takes
+        /// on the first at an 80 % trap).
         /// </summary>
         public virtual ColorData GetCombinedColor(TargetColor paper, DeviceMeasurementCondition measCond)
         {
@@ -329,16 +334,17 @@ namespace ATSIICore.Targets
             }
 
             ColorData paperData = paper == null ? null : paper.ColorDataFor(measCond);
+            double[] paperSpectrum = paperData == null ? null : paperData.GetSpectrum();
             if (m_color2 == null)
             {
                 ColorData solid = m_color1.GetCombinedColor(paper, measCond);
-                if (paperData == null || m_iTintPercent1 >= 100)
+                double[] solidSpectrum = solid == null ? null : solid.GetSpectrum();
+                if (paperSpectrum == null || solidSpectrum == null || m_iTintPercent1 >= 100)
                 {
                     return solid;
                 }
-                CIELABCOORD paperLab = paperData.GetLab();
-                CIELABCOORD tintLab = ColorLib.EstimateColor(1, new[] { solid.GetLab() }, new[] { m_iTintPercent1 }, ref paperLab);
-                return new ColorData(tintLab, solid.GetIllumObs(), solid.GetDensityStatus());
+                return ColorData.CreateEstimate(Tint(solidSpectrum, paperSpectrum, m_iTintPercent1), solid.GetIllumObs(),
+                    solid.GetDensityStatus(), solid.GetCalibrationSpaceType(), measCond);
             }
 
             var parts = new List<ColorData>();
@@ -349,31 +355,79 @@ namespace ATSIICore.Targets
                     parts.Add(part.GetCombinedColor(paper, measCond));
                 }
             }
-            return Overprint(parts, paperData);
+            return Overprint(parts, paperSpectrum, m_eColorType == EPatchType.Overprint ? TRAP : 1.0, measCond);
         }
 
-        private static ColorData Overprint(List<ColorData> parts, ColorData paper)
+        /// <summary>The Yule-Nielsen factor tints are estimated with (offset on coated paper).</summary>
+        private const double YULE_NIELSEN_FACTOR = 2.0;
+
+        /// <summary>
+        /// The spectrum of a tint: per wavelength R^(1/n) = (1 - a) Rpaper^(1/n) + a Rsolid^(1/n),
+        /// a the dot (0-1), n the Yule-Nielsen factor.
+        /// </summary>
+        private static double[] Tint(double[] solid, double[] paper, int iTintPercent)
         {
+            double dot = Math.Max(0, iTintPercent) / 100.0;
+            var tint = new double[Math.Min(solid.Length, paper.Length)];
+            for (int i = 0; i < tint.Length; i++)
+            {
+                double mixed = (1.0 - dot) * Math.Pow(Math.Max(paper[i], 0.0), 1.0 / YULE_NIELSEN_FACTOR) +
+                               dot * Math.Pow(Math.Max(solid[i], 0.0), 1.0 / YULE_NIELSEN_FACTOR);
+                tint[i] = Math.Pow(mixed, YULE_NIELSEN_FACTOR);
+            }
+            return tint;
+        }
+
+        /// <summary>
+        /// Inks printed over one another: inside the ink layer (Saunderson), the first part's
+        /// reflectance times each other part's relative to the paper's (the perfect white's when
+        /// there is no paper), raised to the trap. The first part when a part has no spectrum.
+        /// </summary>
+        private static ColorData Overprint(List<ColorData> parts, double[] paperSpectrum, double dTrap, DeviceMeasurementCondition measCond)
+        {
+            var spectra = new List<double[]>();
             foreach (ColorData part in parts)
             {
-                if (part == null || !part.IsReflsAvailable())
+                double[] spectrum = part == null ? null : part.GetSpectrum();
+                if (spectrum == null)
                 {
                     return parts[0];
                 }
+                spectra.Add(spectrum);
             }
-            double[] refls = (double[])parts[0].GetRefls().Clone();
-            double[] paperRefls = paper != null && paper.IsReflsAvailable() ? paper.GetRefls() : null;
-            for (int p = 1; p < parts.Count; p++)
+            var refls = new double[spectra[0].Length];
+            for (int i = 0; i < refls.Length; i++)
             {
-                double[] partRefls = parts[p].GetRefls();
-                for (int i = 0; i < refls.Length && i < partRefls.Length; i++)
+                double paperRefl = paperSpectrum != null && i < paperSpectrum.Length && paperSpectrum[i] > 0 ? paperSpectrum[i] : 100.0;
+                double inner = Internal(spectra[0][i]);
+                for (int p = 1; p < spectra.Count; p++)
                 {
-                    double paperRefl = paperRefls != null && i < paperRefls.Length && paperRefls[i] > 0 ? paperRefls[i] : 1.0;
-                    refls[i] = refls[i] * partRefls[i] / paperRefl;
+                    inner *= i < spectra[p].Length ? Math.Pow(Internal(spectra[p][i]) / Internal(paperRefl), dTrap) : 1.0;
                 }
+                refls[i] = External(inner);
             }
-            return new ColorData(refls, parts[0].GetIllumObs(), parts[0].GetDensityStatus(), parts[0].GetCalibrationSpaceType(),
-                parts[0].ColorimetricMeasurementCondition);
+            return ColorData.CreateEstimate(refls, parts[0].GetIllumObs(), parts[0].GetDensityStatus(),
+                parts[0].GetCalibrationSpaceType(), measCond);
+        }
+
+        /// <summary>Light reflected at the ink surface (Saunderson k1, 45/0) and back inside it (k2).</summary>
+        private const double SURFACE_REFLECTION = 0.04;
+        private const double INTERNAL_REFLECTION = 0.6;
+
+        /// <summary>How well the second ink of a solid overprint takes on the first (ink trap).</summary>
+        private const double TRAP = 0.8;
+
+        /// <summary>The reflectance (percent) inside the ink layer, without the surface's share (Saunderson).</summary>
+        private static double Internal(double dRefl)
+        {
+            double r = Math.Max(dRefl, 0.0) / 100.0;
+            return r / ((1 - SURFACE_REFLECTION) * (1 - INTERNAL_REFLECTION) + INTERNAL_REFLECTION * r);
+        }
+
+        /// <summary>The reflectance (percent) measured from the one inside the ink layer (Saunderson).</summary>
+        private static double External(double dInner)
+        {
+            return 100.0 * (1 - SURFACE_REFLECTION) * (1 - INTERNAL_REFLECTION) * dInner / (1 - INTERNAL_REFLECTION * dInner);
         }
 
         /// <summary>
