@@ -1,10 +1,12 @@
 // Replacement for the maker's JobData.ProjectDataSource, written from this program's calls.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using AlraLio.ColorEnumerations;
 using ATSIICore;
 using ATSIICore.ColorLibrary;
 using ATSIICore.Database;
+using ATSIICore.DefaultSettings;
 using ATSIICore.Jobs;
 using ATSIICore.Inks;
 using ATSIICore.JobLoading;
@@ -13,7 +15,10 @@ using ATSIICore.Profiling;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Util;
+using AlraLio.Utility;
 using AlraLio.Utility.Application;
+using ATSII.TarTols.Data;
+using Handheld;
 using ColorBar;
 using PressInterface;
 
@@ -110,9 +115,10 @@ namespace JobData
         /// <summary>
         /// A new job made from a project: the press the project names (through pressLoader), the
         /// inks of each side and the papers from the colour libraries, the project's colour bars
-        /// from the colour bar templates, and a target colour for every kind of patch the bars
-        /// print. A perfected press gives a two-sided job. With ink bump, each bar is shifted to the
-        /// side's ink wells as the colour bar dialog shifts it.
+        /// from the colour bar templates, a target colour for every kind of patch the bars print,
+        /// and the targets and tolerances of every target colour and of the papers (see
+        /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
+        /// shifted to the side's ink wells as the colour bar dialog shifts it.
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -134,8 +140,8 @@ namespace JobData
             InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true);
             ColorBarDefinition barFront = LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
             ColorBarDefinition barFrontTop = LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
-            TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project);
-            var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, barFront, barFrontTop);
+            TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true);
+            var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, true, barFront, barFrontTop);
             var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
             var attributes = new AttributeTracker(new PressToolGraphOptions(m_pressToolIniFile));
             var pressSheet = new PressSheet(project.eSheetAlignment, project.DSheetLength, project.dAlignmentOffsetMM);
@@ -163,7 +169,7 @@ namespace JobData
                 InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false);
                 ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
                 ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
-                TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project);
+                TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false);
                 job = new JobPerfecting(0, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
                     bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
@@ -173,7 +179,7 @@ namespace JobData
                     m_pressToolIniFile.GetKLValueForDeltaECIE2000(), m_pressToolIniFile.GetKCValueForDeltaECIE2000(),
                     m_pressToolIniFile.GetKHValueForDeltaECIE2000(),
                     EVerbalColorType.CONVENTIONAL, 1.0, pressSheet, mapFront,
-                    CreateTargetColorMap(inkWellsBack, paperBack, barBack, barBackTop), 0, 0,
+                    CreateTargetColorMap(inkWellsBack, paperBack, false, barBack, barBackTop), 0, 0,
                     new ToleranceFactor(1.0), new ToleranceFactor(1.0),
                     new ProfilingTargetItem(), new ProfilingEnvironmentItem(), new ProfilingOptionsItem(),
                     bIsAppDensityOnlyMode, EStandardType.UNKNOWN, EStandardType.UNKNOWN,
@@ -181,12 +187,83 @@ namespace JobData
                     m_ats2IniFile, calSpaceType, false, false, project.JobOriginType,
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
             }
+            job.SetTarTolsWrapper(CreateTarTols(job));
             return job;
         }
 
         /// <summary>
+        /// The targets and tolerances of the job, per side: for each target colour of the side and
+        /// for its paper, every attribute the colour can be scored on (TargetColor.
+        /// GetValidAttributeTypes, with the delta E of every formula), under the job's measurement
+        /// condition for that attribute. The tolerances, and the targets that don't follow from the
+        /// colour, are the default settings; the targets that follow from the colour (densities,
+        /// L*a*b*, dot gain, print contrast, hue error, trap) are computed from the colours
+        /// TargetColor estimates on the side's paper. Then the targets and tolerances stored for
+        /// the job (table TarTols, as the targets dialog stores them) replace those of the colours
+        /// the job has.
+        /// </summary>
+        private TarTolsWrapper CreateTarTols(Job job)
+        {
+            var tarTols = new TarTolsWrapper(job, job);
+            var calculator = new TarTolTargetCalculator(job.GetCompensationFactorForDotGain());
+            IDBDefaultSettingsDataSource defaults = new DefaultSettingsDataSourceFactory().CreateDefaultSettingsDataSource();
+            var colorsByName = new Dictionary<string, KeyValuePair<TargetColor, int>>[2];
+            EStandardType[] standardTypes = job.GetSheetSideStandardTypes();
+            for (int iSide = 0; iSide < (job.IsPerfecting() ? 2 : 1); iSide++)
+            {
+                bool bFront = iSide == 0;
+                TargetColor paper = job.GetPaper(bFront);
+                colorsByName[iSide] = new Dictionary<string, KeyValuePair<TargetColor, int>>();
+                if (paper != null)
+                {
+                    colorsByName[iSide][paper.ColorName] = new KeyValuePair<TargetColor, int>(paper, -1);
+                }
+                Dictionary<TPatchSignature, TargetColor> map = job is JobPerfecting
+                    ? ((JobPerfecting)job).GetTargetColorMap(bFront)
+                    : job.GetTargetColorMap();
+                foreach (KeyValuePair<TPatchSignature, TargetColor> entry in map)
+                {
+                    if (entry.Value != null && !colorsByName[iSide].ContainsKey(entry.Value.ColorName))
+                    {
+                        colorsByName[iSide][entry.Value.ColorName] = new KeyValuePair<TargetColor, int>(entry.Value, entry.Key.IInkWell1);
+                    }
+                }
+                IValidPrintContrast validPrintContrast = job.GetValidPrintContrast(bFront);
+                EStandardType standardType = standardTypes[Math.Min(iSide, standardTypes.Length - 1)];
+                foreach (KeyValuePair<TargetColor, int> color in colorsByName[iSide].Values)
+                {
+                    foreach (EAttributeType eAttr in color.Key.GetValidAttributeTypes(validPrintContrast, standardType))
+                    {
+                        DeviceMeasurementCondition measCond = MeasurementConditionUtility.GetMeasurementConditionForAttributeType(eAttr,
+                            job.ColorimetricMeasurementCondition, job.DensitometricMeasurementCondition);
+                        TarTolData data = calculator.CreateTarTolData(color.Key, eAttr, paper, measCond, defaults);
+                        tarTols.AddTarTol(color.Key.ColorName, eAttr, data.Target, data.ActionTolerance, data.ControlTolerance,
+                            color.Key.ColorType, color.Value, bFront, measCond);
+                    }
+                }
+            }
+
+            foreach (Record record in m_store.GetTable(DBTarTolDataSource.TABLE).FindAll(r => r.GetInt("JobID", -1) == job.GetJobID()))
+            {
+                string strColorName = record.GetString("ColorName");
+                for (int iSide = 0; iSide < colorsByName.Length && colorsByName[iSide] != null; iSide++)
+                {
+                    KeyValuePair<TargetColor, int> color;
+                    if (strColorName != null && colorsByName[iSide].TryGetValue(strColorName, out color))
+                    {
+                        tarTols.AddTarTol(strColorName, record.GetEnum("Attribute", EAttributeType.Unknown), record.GetDouble("Target"),
+                            record.GetDouble("ActionTolerance"), record.GetDouble("ControlTolerance"), color.Key.ColorType, color.Value,
+                            iSide == 0, record.GetEnum("MeasurementCondition", DeviceMeasurementCondition.M0));
+                    }
+                }
+            }
+            return tarTols;
+        }
+
+        /// <summary>
         /// The side's inks from the colour libraries, in ink wells 1 on; a colour a job file gave
-        /// (the colour mapper) replaces the library's colour data.
+        /// (the colour mapper) replaces the library's colour data. Each ink's unique name is its
+        /// colour name with the side and ink well, "Cyan(1.1)", as the ink dialog names them.
         /// </summary>
         private InkWellsInterface LoadInkWells(ColorDataSource colors, string[] names, string[] libraries, bool bFront)
         {
@@ -206,6 +283,7 @@ namespace JobData
                     ink = new Ink(names[i], group, i + 1, ink.InkUniqueName, colors.LoadTargetColor(names[i], library).DensityResponse,
                                   new List<ColorData> { given });
                 }
+                ink.InkUniqueName = TargetColorNamer.CreateSheetSideInkWellSolidColorName(names[i], bFront, i + 1);
                 inkWells.FillInk(ink, i + 1);
             }
             return inkWells;
@@ -246,22 +324,31 @@ namespace JobData
             return colorBar;
         }
 
-        private static TargetColor LoadPaper(ColorDataSource colors, string strName, string strLibrary, Project project)
+        /// <summary>
+        /// The paper of a side, named with the side, "Paper(1)", as the sheet info dialog names it.
+        /// </summary>
+        private static TargetColor LoadPaper(ColorDataSource colors, string strName, string strLibrary, Project project, bool bFront)
         {
-            return string.IsNullOrEmpty(strName)
+            TargetColor paper = string.IsNullOrEmpty(strName)
                 ? TargetColor.CreateDefaultPaper(project.EIllObs, project.EDensityStatus)
                 : colors.LoadTargetColor(strName, strLibrary);
+            paper.ColorName = TargetColorNamer.CreateSheetSidePaperColorName(paper.ColorName, bFront);
+            return paper;
         }
 
         /// <summary>
         /// A target colour for every patch signature of the bars: the paper, the solids and tints of
         /// the inks, their overprints and grey balances, made from the inks' colour data. A patch
-        /// whose ink wells hold no ink has no target.
+        /// whose ink wells hold no ink has no target. Each target colour has a name of its own (the
+        /// targets and tolerances are kept by name): what it is, with the side and the ink well of
+        /// its first ink, "Cyan(1.1)", "Cyan 50%(1.1)", "Cyan/Magenta(1.1)",
+        /// "Cyan 50%/Magenta 40%/Yellow 40%(1.1)"; the paper is named after its side.
         /// </summary>
-        private static Dictionary<TPatchSignature, TargetColor> CreateTargetColorMap(InkWellsInterface inkWells, TargetColor paper,
+        private static Dictionary<TPatchSignature, TargetColor> CreateTargetColorMap(InkWellsInterface inkWells, TargetColor paper, bool bFront,
                                                                                       params ColorBarDefinition[] colorBars)
         {
             var map = new Dictionary<TPatchSignature, TargetColor>();
+            var names = new List<string>();
             foreach (ColorBarDefinition colorBar in colorBars)
             {
                 if (colorBar == null)
@@ -270,7 +357,7 @@ namespace JobData
                 {
                     if (patch == null || map.ContainsKey(patch.GetTPatchSignature()))
                         continue;
-                    TargetColor target = CreateTargetColor(patch.GetTPatchSignature(), inkWells, paper);
+                    TargetColor target = CreateTargetColor(patch.GetTPatchSignature(), inkWells, paper, bFront, names);
                     if (target != null)
                         map.Add(patch.GetTPatchSignature(), target);
                 }
@@ -278,7 +365,8 @@ namespace JobData
             return map;
         }
 
-        private static TargetColor CreateTargetColor(TPatchSignature tps, InkWellsInterface inkWells, TargetColor paper)
+        private static TargetColor CreateTargetColor(TPatchSignature tps, InkWellsInterface inkWells, TargetColor paper, bool bFront,
+                                                     List<string> names)
         {
             if (tps.PatchType == EPatchType.Paper)
                 return paper;
@@ -291,21 +379,47 @@ namespace JobData
             switch (tps.PatchType)
             {
                 case EPatchType.Solid:
-                    return TargetColor.CreateSolid(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor());
+                    return Named(TargetColor.CreateSolid(ink1.GetColorName(), new TemplateColorGroup { Name = ink1.GetColorGroupName() }, 0, null,
+                                                         ink1.GetInkColorList()),
+                                 ink1.GetColorName(), bFront, tps.IInkWell1, names);
                 case EPatchType.Tint:
-                    return TargetColor.CreateTint(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1);
+                    return Named(TargetColor.CreateTint(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1),
+                                 Tint(ink1, tps.ITintPercent1), bFront, tps.IInkWell1, names);
                 case EPatchType.Overprint:
-                    return TargetColor.CreateOverprint(ink1.GetColorName() + "/" + ink2.GetColorName(),
-                        ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(),
-                        ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor());
+                    return Named(TargetColor.CreateOverprint(ink1.GetColorName() + "/" + ink2.GetColorName(),
+                                     ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(),
+                                     ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor()),
+                                 ink1.GetColorName() + "/" + ink2.GetColorName(), bFront, tps.IInkWell1, names);
                 case EPatchType.GrayBalance:
-                    return TargetColor.CreateGrayBalance(ink1.GetColorName() + "/" + ink2.GetColorName() + "/" + ink3.GetColorName(),
-                        ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1,
-                        ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor(), tps.ITintPercent2,
-                        ink3.GetColorName(), ink3.GetColorGroupName(), ink3.GetInkColor(), tps.ITintPercent3);
+                    string strGray = Tint(ink1, tps.ITintPercent1) + "/" + Tint(ink2, tps.ITintPercent2) + "/" + Tint(ink3, tps.ITintPercent3);
+                    return Named(TargetColor.CreateGrayBalance(strGray,
+                                     ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1,
+                                     ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor(), tps.ITintPercent2,
+                                     ink3.GetColorName(), ink3.GetColorGroupName(), ink3.GetInkColor(), tps.ITintPercent3),
+                                 strGray, bFront, tps.IInkWell1, names);
                 default:
                     return null;
             }
+        }
+
+        private static string Tint(Ink ink, int iTintPercent)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "{0} {1}%", ink.GetColorName(), iTintPercent);
+        }
+
+        /// <summary>
+        /// Gives the target colour its name: the description with the side and ink well; a number
+        /// is added to the description while another target of the side has that name (e.g. two
+        /// inks of one name in other wells).
+        /// </summary>
+        private static TargetColor Named(TargetColor targetColor, string strDescription, bool bFront, int iInkWell, List<string> names)
+        {
+            string strName = TargetColorNamer.CreateSheetSideInkWellSolidColorName(strDescription, bFront, iInkWell);
+            for (int i = 2; names.Contains(strName); i++)
+                strName = TargetColorNamer.CreateSheetSideInkWellSolidColorName(strDescription + " " + i, bFront, iInkWell);
+            names.Add(strName);
+            targetColor.ColorName = strName;
+            return targetColor;
         }
 
         /// <summary>
