@@ -16,6 +16,8 @@ namespace ATSIICore
         ATTRIBUTE_TYPE_DENSITY = 1,
         eATTRIBUTEMEAS_DENSITY = 1,
         ATTR_TYPE_INK_DENSITY = 1,
+        // The solid ink density as the ZoneControl alignment detectors read its target.
+        SolidTone = 1,
         DotGain = 2,
         EDotGain = 2,
         eATTRIBUTEMEAS_DOTGAIN = 2,
@@ -163,7 +165,6 @@ namespace ATSIICore
         Process = 106,
         PropSFG = 107,
         PropStyle = 108,
-        SolidTone = 109,
         Spot = 110,
         SubstrCorrectedGray = 111,
         VALUE_GRAY_BALANCE = 112,
