@@ -455,6 +455,7 @@ namespace ATSII
             // The bottom toolbar's model joins the job's sheets to the instrument and to the
             // connection dialogs.
             var vacuumHotKeyHelper = new VacuumHotKeyHelper(_frmMain, _instrumentHolder.GetVacuumMotorControl());
+            _instrumentHolder.GetVacuumHotKey().SetVacuumHotKey(vacuumHotKeyHelper);
             var toolBarBottomModel = new ToolBarBottomModel(deleteSheetModel, _jobContainer.SheetController,
                 _jobContainer.SheetStateController, _jobContainer.SheetsTracker, measurementRequest, _jobContainer,
                 _jobContainer.GetSheetLoadingController(), _jobContainer, _frmMain.ScalablePanelScroll, _jobContainer,
@@ -462,7 +463,8 @@ namespace ATSII
                 CreateHandheldConnectionLauncher(),
                 CreateIntelliTraxConnectionLauncher(_capricornPaperInfoModel, capricornMeasurementMode),
                 CreateProfileBusinessLogic(vacuumHotKeyHelper), stationButtonEnabler, _jobContainer,
-                new ProfilingDensityGenerator(), _jobContainer.GetJobProfileInfo(), _jobContainer,
+                new ProfilingDensityGenerator(_jobContainer.AttributeDensityCollectorMap, new ColorCalculator()),
+                _jobContainer.GetJobProfileInfo(), _jobContainer,
                 _jobContainer.JobUpdater, _jobContainer, _jobContainer, _instrumentHolder.GetPolarizedState(),
                 new JobDataSourceFactory().CreateJobDataSource(), _jobContainer, _pressToolOptionsIniFile, _ats2IniFile,
                 _configurationSettings, _pressToolOptionsIniFile.GetAlwaysUseJobPaperForCalculations(), _jobContainer,

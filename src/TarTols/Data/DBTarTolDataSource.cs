@@ -23,6 +23,13 @@ namespace ATSII.TarTols.Data
         }
 
         /// <summary>
+        /// For mocks.
+        /// </summary>
+        protected DBTarTolDataSource()
+        {
+        }
+
+        /// <summary>
         /// Stores each entry (one per measurement condition) under the colour and attribute,
         /// replacing what was stored for them.
         /// </summary>
