@@ -18,6 +18,11 @@ namespace ATSIICore
         ATTR_TYPE_INK_DENSITY = 1,
         // The solid ink density as the ZoneControl alignment detectors read its target.
         SolidTone = 1,
+        // The solid's density scored as its difference from target (JobContainer gives its
+        // generator the density collectors the density trait needs).
+        EATTRIBUTETYPE_DENSITY_DIFFERENCE = 1,
+        // The density the G7 summary reads the tolerance of papers, solids and overprints under.
+        DENSITY0 = 1,
         DotGain = 2,
         EDotGain = 2,
         eATTRIBUTEMEAS_DOTGAIN = 2,
@@ -66,6 +71,8 @@ namespace ATSIICore
         BestMatch = 14,
         eBestMatch = 14,
         EATTRIBUTETYPE_BEST_MATCH_COLOR = 14,
+        // The best match trait's own name (colour at the density the solid should have).
+        ColorAtEquivalentDensity = 14,
         NeutralTintDensity = 15,
         eNeutralTintDensity = 15,
         ColorTemperatureVariation = 16,
@@ -74,6 +81,8 @@ namespace ATSIICore
         GrayBalance = 17,
         eGrayBalanceDensity = 17,
         GRAY_BALANCE_DENSITIES = 17,
+        // JobContainer gives the gray balance generator its Lab and density tolerances under it.
+        EATTRIBUTETYPE_CIELCH_DIFFERENCE = 17,
         ATTRIBUTE_TYPE_CLOSED_LOOP = 18,
         ATTRIBUTE_TYPE_DENSITOMETER_SERIAL_NUM = 19,
         ATTRIBUTE_TYPE_LAB_RESULTS = 20,
@@ -106,13 +115,11 @@ namespace ATSIICore
         CIEDE2000_G7_Tint = 47,
         CMYBalanceA = 48,
         CTV_G7 = 49,
-        ColorAtEquivalentDensity = 50,
         ColorBarAttribute = 51,
         ColorBarGrayBalanceDeltaE = 52,
         ColorBarTrap = 53,
         CurveFit = 54,
         CustomTint1 = 55,
-        DENSITY0 = 56,
         DENSITY_ABSOLUTE = 57,
         DeltaD = 58,
         DeltaDCorrected = 59,
@@ -128,9 +135,7 @@ namespace ATSIICore
         Dot = 69,
         DotGainFullG7 = 70,
         EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE = 71,
-        EATTRIBUTETYPE_CIELCH_DIFFERENCE = 72,
         EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA = 73,
-        EATTRIBUTETYPE_DENSITY_DIFFERENCE = 74,
         EATTRIBUTETYPE_LAB_A_DIFF_NEEDED = 75,
         EATTRIBUTETYPE_LAB_B_DIFF_NEEDED = 76,
         EATTRIBUTETYPE_LAB_L_DIFF_NEEDED = 77,
