@@ -81,9 +81,17 @@ namespace ATSIICore.Targets
             {
                 return color.GetDensity(targetColor.DensityResponse);
             }
-            if (eAttr == EAttributeType.DENSITY0)
+            if (eAttr == EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED)
             {
-                return color.GetDensity(EDensityResponse.Visual);
+                return color.GetDensity(EDensityResponse.Cyan);
+            }
+            if (eAttr == EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED)
+            {
+                return color.GetDensity(EDensityResponse.Magenta);
+            }
+            if (eAttr == EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED)
+            {
+                return color.GetDensity(EDensityResponse.Yellow);
             }
             if (eAttr == EAttributeType.L || eAttr == EAttributeType.L_LIGHTNESS)
             {

@@ -472,23 +472,34 @@ namespace ATSIICore.Targets
         #region Attributes
 
         /// <summary>
-        /// What can be scored on a patch of this colour, with the delta E of the formula given.
+        /// What is scored on a patch of this colour (an attribute generator each), with the delta E
+        /// of the formula given. The L*, a*, b* targets (the delta E is scored against them), the
+        /// gray patch's density targets and the paper's lightness are kept as targets only.
         /// </summary>
         public virtual EAttributeType[] GetValidAttributeTypes(EDeltaECalculation deltaECalculation,
             IValidPrintContrast validPrintContrast, EStandardType standardType)
         {
-            return GetValidAttributeTypes(new[] { AttributeTracker.GetAttributeTypeForDeltaECalculation(deltaECalculation) },
-                validPrintContrast, standardType).ToArray();
+            List<EAttributeType> attributes = GetValidAttributeTypes(
+                new[] { AttributeTracker.GetAttributeTypeForDeltaECalculation(deltaECalculation) }, validPrintContrast, standardType);
+            attributes.RemoveAll(eAttr => Array.IndexOf(TargetOnlyAttributes, eAttr) >= 0);
+            return attributes.ToArray();
         }
 
         /// <summary>
-        /// What can be scored on a patch of this colour, with the delta E of every formula (the
-        /// targets and tolerances of a colour are kept for all of them).
+        /// The attributes a colour has targets and tolerances for, with the delta E of every
+        /// formula.
         /// </summary>
         public virtual EAttributeType[] GetValidAttributeTypes(IValidPrintContrast validPrintContrast, EStandardType standardType)
         {
             return GetValidAttributeTypes(AllDeltaEAttributes, validPrintContrast, standardType).ToArray();
         }
+
+        private static readonly EAttributeType[] TargetOnlyAttributes =
+        {
+            EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
+            EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
+            EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
+        };
 
         private static readonly EAttributeType[] AllDeltaEAttributes =
         {
@@ -510,7 +521,6 @@ namespace ATSIICore.Targets
                 attributes.Add(EAttributeType.Density);
                 attributes.Add(EAttributeType.EATTRIBUTETYPE_HUE_ERROR);
                 attributes.Add(EAttributeType.EATTRIBUTETYPE_BEST_MATCH_COLOR);
-                attributes.Add(EAttributeType.EATTRIBUTETYPE_DENSITY_DIFFERENCE);
             }
             else if (m_eColorType == EPatchType.Tint)
             {
@@ -533,6 +543,10 @@ namespace ATSIICore.Targets
             {
                 attributes.Add(EAttributeType.GrayBalance);
                 attributes.Add(EAttributeType.ColorTemperatureVariation);
+                // The cyan, magenta and yellow density targets the gray balance trait reads.
+                attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED);
+                attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED);
+                attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED);
                 if (bG7)
                 {
                     attributes.Add(EAttributeType.eG7GrayBalancePatches);
