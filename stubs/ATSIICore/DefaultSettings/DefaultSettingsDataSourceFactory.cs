@@ -79,7 +79,8 @@ namespace ATSIICore.DefaultSettings
                     action = 3.0;
                     control = 5.0;
                 }
-                else if (named("DENSIT") || named("DELTAD"))
+                // LAB_*_DIFF_NEEDED: a gray patch's cyan, magenta and yellow density targets.
+                else if (named("DENSIT") || named("DELTAD") || named("_NEEDED"))
                 {
                     action = 0.05;
                     control = 0.10;
