@@ -40,6 +40,17 @@ namespace ATSIICore.Help
             return s_instance;
         }
 
+        /// <summary>
+        /// The key of the attribute's name in ATSII.Strings (ATTRIBUTE_..._NAME). The attribute
+        /// types share values among their spellings, so the name of a value can't be read off the
+        /// enum; an attribute with no entry gets its type name with _NAME.
+        /// </summary>
+        public static string GetNameKey(EAttributeType eAttributeType)
+        {
+            string key;
+            return s_keys.TryGetValue(eAttributeType, out key) ? key : eAttributeType + "_NAME";
+        }
+
         public string GetString(AttributeType attributeType)
         {
             string key;
