@@ -135,7 +135,7 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
 
 		protected virtual string GetAttributeNameKey()
 		{
-			return this.m_Type.ToString() + "_NAME";
+			return ATSIICore.Help.ResourceBundleEAttributeType.GetNameKey(this.m_Type);
 		}
 
         /// <summary>
