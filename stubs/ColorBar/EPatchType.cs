@@ -37,6 +37,8 @@ namespace ColorBar
         EPATCHTYPE_1_COLOR_SOLID_INK = Tint,
         IsoPaperGray = Tint,
         TintBW = Tint,
+        // GraphManager's graphs show one tint percent for a LargeTint patch (a tint).
+        LargeTint = Tint,
         // Overprint of two solid inks
         Overprint = 2,
         OVERPRINT = Overprint,
@@ -71,14 +73,15 @@ namespace ColorBar
         EPATCHTYPE_6_COLOR_SOLID_INK = GrayBalance,
         Gray = GrayBalance,
         eTypeGray = GrayBalance,
+        // GraphManager's graphs show three tint percents for a Target patch and let Target
+        // patches ("ex: Gray patches") into the solid delta E graphs: the grey balance patch.
+        Target = GrayBalance,
         // Kinds with one spelling each
         Unknown = -1,
         AllPatches = 10,
         Black = 11,
         Image = 12,
         Managed = 13,
-        Target = 14,
-        LargeTint = 15,
         TAC = 16,
         TIP = 17,
         TVI = 18,
