@@ -222,9 +222,10 @@ namespace ATSIICore.Jobs
             m_eVerbalColorType = verbalColorType;
             m_dCompensationFactorForDotGain = dCompensationFactorForDotGain;
             m_pressSheet = pressSheet ?? new PressSheet();
-            m_profilingTarget = profilingTarget;
-            m_profilingEnvironment = profilingEnvironment;
-            m_profilingOptions = profilingOptions;
+            // A job made without profiling settings (the demonstration job) has the defaults.
+            m_profilingTarget = profilingTarget ?? new ProfilingTargetItem();
+            m_profilingEnvironment = profilingEnvironment ?? new ProfilingEnvironmentItem();
+            m_profilingOptions = profilingOptions ?? new ProfilingOptionsItem();
             m_bDensityOnlyJob = bDensityOnlyJob;
             VerifyAlignmentInProductionMode = bVerifyAlignmentInProductionMode;
             VerifyAlignmentInMakeReadyMode = bVerifyAlignmentInMakeReadyMode;
