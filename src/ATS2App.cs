@@ -464,7 +464,7 @@ namespace ATSII
                 CreateIntelliTraxConnectionLauncher(_capricornPaperInfoModel, capricornMeasurementMode),
                 CreateProfileBusinessLogic(vacuumHotKeyHelper), stationButtonEnabler, _jobContainer,
                 new ProfilingDensityGenerator(_jobContainer.AttributeDensityCollectorMap, new ColorCalculator()),
-                _jobContainer.GetJobProfileInfo(), _jobContainer,
+                _jobContainer, _jobContainer,
                 _jobContainer.JobUpdater, _jobContainer, _jobContainer, _instrumentHolder.GetPolarizedState(),
                 new JobDataSourceFactory().CreateJobDataSource(), _jobContainer, _pressToolOptionsIniFile, _ats2IniFile,
                 _configurationSettings, _pressToolOptionsIniFile.GetAlwaysUseJobPaperForCalculations(), _jobContainer,
