@@ -1866,7 +1866,7 @@ namespace ATSII
             {
                 return new CapricornProfileBusinessLogic();
             }
-            var profileGenerator = new ProfileGenerator(_jobContainer.GetJobProfileInfo(),
+            var profileGenerator = new ProfileGenerator(_jobContainer,
                 new ProfilingCreationFactory(), _pressToolOptionsIniFile);
             var profileViewBuilder = new ProfileViewBuilder(new ColorRegionViewer.ColorRegionViewerDudFinderModel(), new ColorRegionViewer.ColorRegionWeightedObjectArrayListHelper(), new ProfileViewChangeFilenameModel());
             var profileViewLauncher = new ProfileViewLauncher(
