@@ -10,6 +10,8 @@ namespace ATSIICore
     {
         Unknown = 0,
         Density = 1,
+        // The targets summary of the job bar shows each solid's density target under this name.
+        DENSITY_ABSOLUTE = Density,
         EDensity = 1,
         eDensity = 1,
         EAttributeType_Density = 1,
@@ -120,7 +122,6 @@ namespace ATSIICore
         ColorBarTrap = 53,
         CurveFit = 54,
         CustomTint1 = 55,
-        DENSITY_ABSOLUTE = 57,
         DeltaD = 58,
         DeltaDCorrected = 59,
         DeltaDIso1 = 60,
