@@ -1,8 +1,9 @@
 // Replacement for the maker's AlraLio.Utility.Collections.Iterator, written from this program's calls.
 namespace AlraLio.Utility.Collections
 {
-    /// <summary>Steps through the whole numbers from a start to an end (both included), counting
-    /// down when the end lies below the start.</summary>
+    /// <summary>Steps through the whole numbers from a start up to an end, the end not included
+    /// (ZoneGenerator broadcasts the zones from the one it was filling up to the zone a new patch
+    /// opened, which is still being filled), counting down when the end lies below the start.</summary>
     public class Iterator
     {
         private readonly int m_start;
@@ -34,10 +35,10 @@ namespace AlraLio.Utility.Collections
             m_value += m_step;
         }
 
-        /// <summary>True once every value has been visited.</summary>
+        /// <summary>True once every value before the end has been visited.</summary>
         public bool IsEnd()
         {
-            return m_step > 0 ? m_value > m_end : m_value < m_end;
+            return m_step > 0 ? m_value >= m_end : m_value <= m_end;
         }
 
         public int GetVal()
