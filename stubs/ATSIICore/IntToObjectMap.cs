@@ -5,9 +5,9 @@ using System.Collections;
 namespace ATSIICore
 {
     /// <summary>
-    /// A map from an int key (zone number) to an object, kept sorted by key. Add refuses a key
-    /// that is already there (remove it first, or use Insert/Update); Find answers null for a
-    /// key that is not there.
+    /// A map from an int key (zone number) to an object, kept sorted by key. Add and Update refuse
+    /// a key that is already there (remove it first, or use Insert); Find answers null for a key
+    /// that is not there.
     /// </summary>
     public class IntToObjectMap
     {
@@ -24,14 +24,18 @@ namespace ATSIICore
             m_list[iKey] = value;
         }
 
-        /// <summary>Replaces the value held under that key.</summary>
+        /// <summary>
+        /// Puts the value under a key that holds none yet; a key already there is refused
+        /// (AttributeGenerator stores each zone's attribute so and reports a refusal as a zone
+        /// added twice).
+        /// </summary>
         public void Update(int iKey, object value)
         {
-            if (!m_list.ContainsKey(iKey))
+            if (m_list.ContainsKey(iKey))
             {
-                throw new ArgumentException("No value for key " + iKey);
+                throw new ArgumentException("There is a value for key " + iKey + " already");
             }
-            m_list[iKey] = value;
+            m_list.Add(iKey, value);
         }
 
         public bool Contains(int iKey)
