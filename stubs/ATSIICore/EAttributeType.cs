@@ -8,23 +8,24 @@ namespace ATSIICore
     /// </summary>
     public enum EAttributeType
     {
-        Unknown = 0,
-        Density = 1,
+        // The density is the attribute type's default value: GraphSetTypeUIUtility's density view
+        // lists the default value (new EAttributeType[1]) as its attribute.
+        Density = 0,
         // The targets summary of the job bar shows each solid's density target under this name.
         DENSITY_ABSOLUTE = Density,
-        EDensity = 1,
-        eDensity = 1,
-        EAttributeType_Density = 1,
-        ATTRIBUTE_TYPE_DENSITY = 1,
-        eATTRIBUTEMEAS_DENSITY = 1,
-        ATTR_TYPE_INK_DENSITY = 1,
+        EDensity = Density,
+        eDensity = Density,
+        EAttributeType_Density = Density,
+        ATTRIBUTE_TYPE_DENSITY = Density,
+        eATTRIBUTEMEAS_DENSITY = Density,
+        ATTR_TYPE_INK_DENSITY = Density,
         // The solid ink density as the ZoneControl alignment detectors read its target.
-        SolidTone = 1,
+        SolidTone = Density,
         // The solid's density scored as its difference from target (JobContainer gives its
         // generator the density collectors the density trait needs).
-        EATTRIBUTETYPE_DENSITY_DIFFERENCE = 1,
+        EATTRIBUTETYPE_DENSITY_DIFFERENCE = Density,
         // The density the G7 summary reads the tolerance of papers, solids and overprints under.
-        DENSITY0 = 1,
+        DENSITY0 = Density,
         DotGain = 2,
         EDotGain = 2,
         eATTRIBUTEMEAS_DOTGAIN = 2,
@@ -186,5 +187,7 @@ namespace ATSIICore
         eTransKN = 122,
         eTransN = 123,
         eVisual = 124,
+        // No attribute.
+        Unknown = 125,
     }
 }
