@@ -2,10 +2,11 @@
 namespace PressToolMessaging
 {
     /// <summary>
-    /// The validity the instrument reports for a patch.
+    /// The validity the instrument reports for a patch, in the patch's valid flag (uiValid,
+    /// Valid): 0 when the patch could not be read (a dud), 1 when it was.
     /// </summary>
     public enum ECondition : uint
     {
-        CONDITION_FAILED = 1,
+        CONDITION_FAILED = 0,
     }
 }
