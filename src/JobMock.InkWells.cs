@@ -1,8 +1,9 @@
 using ATSIICore.Inks;
+using ATSIICore.Jobs;
 
 namespace ATSII
 {
-    public partial class JobMock
+    public partial class JobMock : Job
     {
         /// <summary>
         /// An empty job whose ink wells are the ones given; the default constructor gives it a

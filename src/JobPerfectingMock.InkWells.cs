@@ -1,8 +1,9 @@
 using ATSIICore.Inks;
+using ATSIICore.Jobs;
 
 namespace ATSII
 {
-    public partial class JobPerfectingMock
+    public partial class JobPerfectingMock : JobPerfecting
     {
         /// <summary>
         /// An empty perfecting job with the ink wells given for each side; the default constructor
