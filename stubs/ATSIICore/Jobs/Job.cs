@@ -1,6 +1,7 @@
 // Replacement for the maker's ATSIICore.Jobs.Job, written from this program's calls.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
@@ -246,9 +247,7 @@ namespace ATSIICore.Jobs
             ToleranceFactor wideToleranceFactor, EStandardType standardType)
         {
             side.InkWells = inkWells;
-            side.ColorBars = colorBarSecondTier == null
-                ? (colorBar == null ? new ColorBarDefinition[0] : new[] { colorBar })
-                : new[] { colorBar, colorBarSecondTier };
+            side.ColorBars = new[] { colorBar, colorBarSecondTier };
             side.InkWellKeyStatusTracker = inkWellKeyStatusTracker;
             side.Paper = paper;
             side.TargetColorMap = targetColorMap ?? new Dictionary<TPatchSignature, TargetColor>();
@@ -475,7 +474,8 @@ namespace ATSIICore.Jobs
         }
 
         /// <summary>
-        /// The colour bar tiers of the side shown now (one, or two for a two-tier bar).
+        /// The colour bar tiers of the side shown now: always two slots, { tier 1, tier 2 }, the
+        /// second null unless the bar has two tiers (the colour bar dialog reads both slots).
         /// </summary>
         public virtual ColorBarDefinition[] GetColorBarDefinitions()
         {
@@ -497,9 +497,12 @@ namespace ATSIICore.Jobs
             CurrentSide.ColorBars = colorBars;
         }
 
+        /// <summary>
+        /// The tiers that hold a colour bar.
+        /// </summary>
         public virtual int GetNumberOfColorbars()
         {
-            return GetColorBarDefinitions().Length;
+            return GetColorBarDefinitions().Count(colorBar => colorBar != null);
         }
 
         public virtual bool IsTwoTieredColorBar()
@@ -1101,7 +1104,7 @@ namespace ATSIICore.Jobs
         {
             public InkWellsInterface InkWells;
             public InkWellKeyStatusTracker InkWellKeyStatusTracker;
-            public ColorBarDefinition[] ColorBars = new ColorBarDefinition[0];
+            public ColorBarDefinition[] ColorBars = new ColorBarDefinition[2];
             public EColorbarLocation ColorbarLocation = EColorbarLocation.Gripper;
             public bool XYManualEnabled;
             public TargetColor Paper;

@@ -1,5 +1,6 @@
 // Replacement for the maker's ATSIICore.Jobs.JobPerfecting, written from this program's calls.
 using System.Collections.Generic;
+using System.Linq;
 using AlraLio.ColorEnumerations;
 using ATSIICore.Inks;
 using ATSIICore.Profiling;
@@ -80,7 +81,7 @@ namespace ATSIICore.Jobs
 
         public virtual bool IsTwoTieredColorBarBack()
         {
-            return GetColorBarDefinitions(false).Length > 1;
+            return GetColorBarDefinitions(false).Count(colorBar => colorBar != null) > 1;
         }
 
         public virtual EColorbarLocation GetColorbarLocation(bool bFront)
