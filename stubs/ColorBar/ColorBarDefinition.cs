@@ -133,6 +133,45 @@ namespace ColorBar
             return copy;
         }
 
+        /// <summary>
+        /// Equal by content: a copy made by Clone equals its original while neither is changed
+        /// (same name, kind, comments, sizes, tracking positions and patches, patch by patch).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            ColorBarDefinition other = obj as ColorBarDefinition;
+            if (other == null)
+                return false;
+            if (ReferenceEquals(this, other))
+                return true;
+            if (m_strName != other.m_strName || m_eColorbarType != other.m_eColorbarType
+                || m_strComments != other.m_strComments || Height != other.Height
+                || m_dStandardWidth != other.m_dStandardWidth
+                || X1Position != other.X1Position || X2Position != other.X2Position
+                || Y1Position != other.Y1Position || Y2Position != other.Y2Position
+                || PatchCount != other.PatchCount)
+                return false;
+            for (int i = 0; i < PatchCount; i++)
+            {
+                if (!SamePatch(GetPatch(i), other.GetPatch(i)))
+                    return false;
+            }
+            return true;
+        }
+
+        private static bool SamePatch(Patch a, Patch b)
+        {
+            if (a == null || b == null)
+                return a == b;
+            return a.GetTPatchSignature().Equals(b.GetTPatchSignature()) && a.WidthMM == b.WidthMM
+                && a.HeightMM == b.HeightMM && a.Enabled == b.Enabled && a.PatchNumber == b.PatchNumber;
+        }
+
+        public override int GetHashCode()
+        {
+            return (m_strName ?? string.Empty).GetHashCode() ^ PatchCount;
+        }
+
         public override string ToString()
         {
             return m_strName;
