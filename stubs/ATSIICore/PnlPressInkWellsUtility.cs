@@ -38,14 +38,17 @@ namespace ATSIICore
             return GetColorContainers(m_inkWellsBottom);
         }
 
+        /// <summary>
+        /// How many wells the side's panel shows: one ink container per well.
+        /// </summary>
         public virtual int GetPressInkWellAmountTop()
         {
-            return m_inkWellsTop == null ? 0 : m_inkWellsTop.NumberOfInkWells;
+            return GetPressIColorContainerTop().Length;
         }
 
         public virtual int GetPressInkWellAmountBottom()
         {
-            return m_inkWellsBottom == null ? 0 : m_inkWellsBottom.NumberOfInkWells;
+            return GetPressIColorContainerBottom().Length;
         }
 
         public virtual int GetPressStartInkWellNumTop()
