@@ -1,5 +1,7 @@
+using AlraLio.ColorEnumerations;
 using ATSIICore.Inks;
 using ATSIICore.Jobs;
+using ATSIICore.Targets;
 using ColorBar;
 
 namespace ATSII.ColorBars.Logic
@@ -9,8 +11,9 @@ namespace ATSII.ColorBars.Logic
         public partial class DlgColorBarsBusinessLogicTest
         {
             /// <summary>
-            /// An empty perfecting job with the ink wells given for each side; the tests put the
-            /// colour bars in themselves.
+            /// A perfecting job with the ink wells given for each side, a two-tier colour bar on
+            /// each side (a solid of the side's first well), a paper on each side and both bars
+            /// at the bottom of the sheet.
             /// </summary>
             public partial class JobPerfectingMock
             {
@@ -18,6 +21,18 @@ namespace ATSII.ColorBars.Logic
                 {
                     SetInkWellsInterface(inkWellsFront, true);
                     SetInkWellsInterface(inkWellsBack, false);
+                    SetColorBarDefinitions(new ColorBarDefinition[] { CreateColorBar("Front tier 1", inkWellsFront), CreateColorBar("Front tier 2", inkWellsFront) }, true);
+                    SetColorBarDefinitions(new ColorBarDefinition[] { CreateColorBar("Back tier 1", inkWellsBack), CreateColorBar("Back tier 2", inkWellsBack) }, false);
+                    SetPaper(TargetColor.CreateDefaultPaper(EIllumObs.D50_2, EDensityStatus.StatusT), true);
+                    SetPaper(TargetColor.CreateDefaultPaper(EIllumObs.D50_2, EDensityStatus.StatusT), false);
+                    SetFrontSideColorBarLocation(EColorbarLocation.Bottom);
+                    SetBackSideColorBarLocation(EColorbarLocation.Bottom);
+                }
+
+                private static ColorBarDefinition CreateColorBar(string strName, InkWellsInterface inkWells)
+                {
+                    ColorBarSegment segment = new ColorBarSegment(Patch.CreateSolid(inkWells.StartLocation, 5.0, 5.0, true, 1));
+                    return new ColorBarDefinitionMock(strName, EColorbarType.TWO_COLORS, "", 5, 5, segment);
                 }
 
                 /// <summary>
