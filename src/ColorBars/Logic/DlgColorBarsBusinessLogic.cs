@@ -1677,6 +1677,7 @@ namespace ATSII.ColorBars.Logic
                 else
                 {
                     SetupResult.For(_jobMock.GetXYManualEnabled()).Return(false);
+                    SetupResult.For(_jobMock.GetFrontSideColorBarLocation()).Return(EColorbarLocation.Bottom);
                     SetupResult.For(_jobMock.GetInkWellsInterface()).Return(_inkWellsFront);
                     StoreConstructor(()=> m_bl = new DlgColorBarsBusinessLogic(_jobMock, m_jobUpdaterMock,
                         m_pnlPressInkWellsUtilityMock, m_cbTemplateDataSourceMock, m_cbCurrentDataSourceMock, m_tPatchSignatureUtilityMock, m_cbsDriverMock, null, null, null, _jobSideStandardTypeUpdaterMock,
