@@ -74,7 +74,7 @@ namespace SolraRa
         /// </summary>
         private string RandomKMSFile
         {
-            get { return Path.Combine(_folderName, Path.GetRandomFileName() + ".Job02"); }
+            get { return Path.Combine(_folderName, Path.GetRandomFileName() + ".job02"); }
         }
 
 
