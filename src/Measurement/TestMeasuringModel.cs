@@ -118,7 +118,7 @@ namespace ATSII.Measurement
         [Test]
         public void RepeatedBusyCallsDoNothing()
         {
-            EventCatcher enterBusyStateCatcher = new EventCatcher();
+            EventCatcher enterBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "EnterBusyState");
 
             // setup
             ExpectStartMonitor();
@@ -150,8 +150,8 @@ namespace ATSII.Measurement
         [Test]
         public void CloseMeasurementWithoutStartDoesNothing()
         {
-            EventCatcher exitBusyStateCatcher = new EventCatcher(),
-                         measurementCompleteCatcher = new EventCatcher();
+            EventCatcher exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState"),
+                         measurementCompleteCatcher = EventCatcher.StartMonitoring(m_target, "MeasurementComplete");
 
             // setup
             ExpectStartMonitor();
@@ -179,8 +179,8 @@ namespace ATSII.Measurement
         [Test]
         public void StartAndEndMeasurementResultsAllSwitchedBackOn()
         {
-            EventCatcher exitBusyStateCatcher = new EventCatcher(),
-                         measurementCompleteCatcher = new EventCatcher();
+            EventCatcher exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState"),
+                         measurementCompleteCatcher = EventCatcher.StartMonitoring(m_target, "MeasurementComplete");
 
             // setup
             ExpectStartMonitor();
@@ -208,11 +208,16 @@ namespace ATSII.Measurement
         [Test]
         public void MeasurementRequestedState()
         {
-            EventCatcher exitBusyStateCatcher = new EventCatcher(),
-                            measurementCompleteCatcher = new EventCatcher();
+            EventCatcher exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState"),
+                            measurementCompleteCatcher = EventCatcher.StartMonitoring(m_target, "MeasurementComplete");
 
             // setup
             ExpectStartMonitor();
+            // A finish in continuous measurement mode while perfecting on the front leaves the
+            // model busy.
+            SetupResult.For(m_continuousMeasurementModel.CMModeEnabled).Return(true);
+            SetupResult.For(m_perfectingController.IsPerfecting()).Return(true);
+            SetupResult.For(m_perfectingController.IsSheetFront()).Return(true);
 
             // test
             ReplayAndVerify(delegate
@@ -238,11 +243,12 @@ namespace ATSII.Measurement
         [Test]
         public void StartAndEndMeasurementResultsAllSwitchedBackOnAbort()
         {
-            EventCatcher exitBusyStateCatcher = new EventCatcher(),
-                         measurementCompleteCatcher = new EventCatcher();
+            EventCatcher exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState"),
+                         measurementCompleteCatcher = EventCatcher.StartMonitoring(m_target, "MeasurementComplete");
 
             // setup
             ExpectStartMonitor();
+            SetupResult.For(m_continuousMeasurementModel.CMModeEnabled).Return(false);
 
             // test
             ReplayAndVerify(delegate
@@ -268,11 +274,12 @@ namespace ATSII.Measurement
         [Test]
         public void TwoMeasurementsOneSuccessOneAbort()
         {
-            EventCatcher exitBusyStateCatcher = new EventCatcher(),
-                         measurementCompleteCatcher = new EventCatcher();
+            EventCatcher exitBusyStateCatcher = EventCatcher.StartMonitoring(m_target, "ExitBusyState"),
+                         measurementCompleteCatcher = EventCatcher.StartMonitoring(m_target, "MeasurementComplete");
 
             // setup
             ExpectStartMonitor();
+            SetupResult.For(m_continuousMeasurementModel.CMModeEnabled).Return(false);
 
             // test
             ReplayAndVerify(delegate
