@@ -5,17 +5,14 @@ namespace ATSII.Measurement.CustomChart
 	/// <summary>
 	/// How a custom chart is measured: the paper's densities (visual, cyan, magenta, yellow),
 	/// the illuminant/observer, density status and calibration space, and the patch size (mm).
-	/// A default one holds zeros.
+	/// A default one holds zeros. A value: two with the same values are equal.
 	/// </summary>
-	public class TProfileParameters
+	public struct TProfileParameters
 	{
-		public TProfileParameters()
-		{
-		}
-
 		public TProfileParameters(double dDensityVisualPaper, double dDensityCyanPaper, double dDensityMagentaPaper,
 			double dDensityYellowPaper, EIllumObs illumObs, EDensityStatus densityStatus, float fPatchHeight,
 			float fPatchWidth, ECalSpaceType calibrationSpaceType)
+			: this()
 		{
 			DensityVisualPaper = dDensityVisualPaper;
 			DensityCyanPaper = dDensityCyanPaper;
