@@ -160,8 +160,8 @@ namespace ATSII.Test
 				_currentMeasurementConditionHolderMock,
 				m_ats2INIFile);
 
-			// Thirty-one equal readings; the same array is expected back in
-			// GeneratePaperTargetColorForHandHeldMeasurement, so its contents only need to match.
+			// Thirty-one equal readings; the event's readings are expected back in
+			// GeneratePaperTargetColorForHandHeldMeasurement.
 			double[] readingValue = new double[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 };
 			var handheldData = new List<HandheldData>();
 			handheldData.Add(new HandheldData(readingValue, ECalSpaceType.Lab, DeviceMeasurementCondition.UnknownCondition, DeviceMeasurementCondition.UnknownCondition));
@@ -177,9 +177,8 @@ namespace ATSII.Test
 			        _currentMeasurementConditionHolderMock.DensitometricMeasurementCondition);
 
 			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GeneratePaperTargetColorForHandHeldMeasurement", new IsTypeOf(typeof(TargetColor)),
-				readingValue, true, new IsTypeOf(typeof(string)), DeviceMeasurementCondition.UnknownCondition);
+				eventHandheld.Data, true, new IsTypeOf(typeof(string)));
 			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GetIsRenamingHandheldScanAllowed", false);
-			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GetJobColorimetricMeasurementCondition", DeviceMeasurementCondition.UnknownCondition);
 
 			//mocks for controller constructor
 			m_sheetInfoViewMock.ExpectAndReturn("InvokeRequired", false);
