@@ -2036,7 +2036,7 @@ namespace ATSII.UI
                 Assert.IsFalse(m_jobInfoController.m_bJobLoaded);
                 Assert.AreEqual(0, m_jobChooserbLogic.m_GetProjectTemplateForAvailableSolraRa_called);
                 Assert.AreEqual(1, m_showerMock.m_PopupErrorMessageBox_called);
-                Assert.AreEqual("KMS/KHS-AI Link Error", m_showerMock.m_PopupErrorMessageBox_text_in);
+                Assert.AreEqual("KMS System Error", m_showerMock.m_PopupErrorMessageBox_text_in);
                 Assert.AreEqual("System has detected more than one available KMS/KHS-AI link job. Please verify that there is no invalid data in the KMS/KHS-AI Status folder.", m_showerMock.m_PopupErrorMessageBox_detail_in);
                 Assert.AreEqual(JobInfoController.EJobCreationStatus.EmptyJob, m_jobInfoController.m_eJobStatus);
                 Assert.AreEqual(2, m_dlgJobInfoMock.m_ClearProjects_called);
