@@ -70,7 +70,7 @@ namespace ATSIICore.Sheets
         #region Sheets
 
         /// <summary>The sheets of a side, in order (a copy of the list).</summary>
-        public ArrayList GetSheets(bool bIsFront)
+        public virtual ArrayList GetSheets(bool bIsFront)
         {
             return new ArrayList(GetSide(bIsFront));
         }
