@@ -62,9 +62,11 @@ namespace ATSIICore.TargetTolerance
         }
 
         /// <summary>
-        /// This entry and those it carries, as a new list.
+        /// This entry and those it carries, as a new list. Not virtual: the tests call it on
+        /// TarTolData mocks while recording and use the list it gives (TestTarTolsLogic,
+        /// TestTarTolsModel).
         /// </summary>
-        public virtual List<TarTolData> PutIntoList()
+        public List<TarTolData> PutIntoList()
         {
             return new List<TarTolData>(m_entries);
         }
