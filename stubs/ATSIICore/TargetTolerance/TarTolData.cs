@@ -29,13 +29,70 @@ namespace ATSIICore.TargetTolerance
             MeasurementCondition = measurementCondition;
         }
 
-        public virtual double Target { get; set; }
+        private double m_dTarget;
+        private double m_dActionTolerance;
+        private double m_dControlTolerance;
+        private DeviceMeasurementCondition m_measurementCondition;
 
-        public virtual double ActionTolerance { get; set; }
+        public virtual double Target
+        {
+            get { return m_dTarget; }
+            set { m_dTarget = value; }
+        }
 
-        public virtual double ControlTolerance { get; set; }
+        public virtual double ActionTolerance
+        {
+            get { return m_dActionTolerance; }
+            set { m_dActionTolerance = value; }
+        }
 
-        public virtual DeviceMeasurementCondition MeasurementCondition { get; set; }
+        public virtual double ControlTolerance
+        {
+            get { return m_dControlTolerance; }
+            set { m_dControlTolerance = value; }
+        }
+
+        public virtual DeviceMeasurementCondition MeasurementCondition
+        {
+            get { return m_measurementCondition; }
+            set { m_measurementCondition = value; }
+        }
+
+        /// <summary>
+        /// Equal by value: the same target and tolerances under the same measurement condition,
+        /// entry by entry (a clone equals its original, TestTarTolsModel matches clones so).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            TarTolData other = obj as TarTolData;
+            if (other == null)
+            {
+                return false;
+            }
+            if (ReferenceEquals(this, other))
+            {
+                return true;
+            }
+            if (m_entries.Count != other.m_entries.Count)
+            {
+                return false;
+            }
+            for (int i = 0; i < m_entries.Count; i++)
+            {
+                TarTolData a = m_entries[i], b = other.m_entries[i];
+                if (a.m_dTarget != b.m_dTarget || a.m_dActionTolerance != b.m_dActionTolerance
+                    || a.m_dControlTolerance != b.m_dControlTolerance || a.m_measurementCondition != b.m_measurementCondition)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public override int GetHashCode()
+        {
+            return m_measurementCondition.GetHashCode();
+        }
 
         /// <summary>
         /// The entry at iIndex: 0 is this one, the others follow in the order they were added.
