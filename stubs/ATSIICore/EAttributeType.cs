@@ -6,9 +6,15 @@ namespace ATSIICore
     /// versions; spellings of one attribute share a value (e.g. Density/EDensity/eDensity, the
     /// L*, a*, b* and gray-balance families), so a tolerance stored under one is found under another.
     /// </summary>
+    /// <remarks>
+    /// 0 is an attribute (dE), as in the maker's numbering: the default of an attribute array is
+    /// dE (TestTarTolsModel), and the program marks "no attribute yet" with -1
+    /// (AttributeTraitDeltaE), which Unknown is.
+    /// </remarks>
     public enum EAttributeType
     {
-        Unknown = 0,
+        Unknown = -1,
+        dE = 0,
         Density = 1,
         EDensity = 1,
         eDensity = 1,
@@ -168,7 +174,6 @@ namespace ATSIICore
         SubstrCorrectedGray = 111,
         VALUE_GRAY_BALANCE = 112,
         dC = 113,
-        dE = 114,
         eAT_ProcessCyan = 115,
         eActionToleranceD = 116,
         eApparentDensity = 117,
