@@ -562,6 +562,11 @@ namespace ATSII.TarTols
             Expect.Call(targetColorMock2.ColorName).Return("Color 1");
             Expect.Call(targetColorMock2.ColorGroupName).Return("My Colors");
             tarTolsLogicMock.StoreTarTolAndUpdateJob("Color 1","My Colors",EAttributeType.dC,true,tarTolDataMock2);
+            // Then the key targets of the stored target's colour are cleared.
+            Expect.Call(modifiedTargetMock.TargetColor).Return(targetColorMock1).Repeat.Twice();
+            Expect.Call(targetColorMock1.ColorName).Return("Color 1");
+            Expect.Call(targetColorMock1.ColorGroupName).Return("My Colors");
+            tarTolsLogicMock.ClearSpecificKeyTargets("Color 1", "My Colors");
             // After the tarTols are saved, the toolbar, the TVF side, the graphs and the CLF file
             // are each refreshed once. Only the order of recording is shown here; these mocks do
             // not enforce call order.
