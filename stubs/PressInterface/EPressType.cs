@@ -17,10 +17,12 @@ namespace PressInterface
         Perfecting = Perfected,
         EPressPerfecting = Perfected,
         SuperPerfected = 3,
-        Perfector = 4,
-        PerfectorReverse = 5,
-        ePERFECTED_FU = 6,
-        ePERFECTED_FWU = 7,
+        // A perfector turning the sheet at its tumbler: the back units start at the tumbler
+        // (FWU), or, reversed, the front units do (FU).
+        ePERFECTED_FWU = 4,
+        Perfector = ePERFECTED_FWU,
+        ePERFECTED_FU = 5,
+        PerfectorReverse = ePERFECTED_FU,
         Tandem = 8,
         e_SUBLIMATION = 9,
         EPT_Type1 = 10,

@@ -44,8 +44,6 @@ namespace PressInterface
             {
                 case EPressType.Perfected:
                 case EPressType.SuperPerfected:
-                case EPressType.Perfector:
-                case EPressType.PerfectorReverse:
                 case EPressType.ePERFECTED_FU:
                 case EPressType.ePERFECTED_FWU:
                 case EPressType.Tandem:
