@@ -44,8 +44,8 @@ namespace PressInterface
             {
                 case EPressType.Perfected:
                 case EPressType.SuperPerfected:
-                case EPressType.ePERFECTED_FU:
-                case EPressType.ePERFECTED_FWU:
+                case EPressType.Perfector:
+                case EPressType.PerfectorReverse:
                 case EPressType.Tandem:
                     return true;
                 default:

@@ -5,7 +5,7 @@ namespace ATSII.Measurement.CustomChart
 	/// <summary>
 	/// How a custom chart is measured: the paper's densities (visual, cyan, magenta, yellow),
 	/// the illuminant/observer, density status and calibration space, and the patch size (mm).
-	/// A default one holds zeros. A value: two with the same values are equal.
+	/// A value: two with the same values are equal, and a default one holds zeros.
 	/// </summary>
 	public struct TProfileParameters
 	{
