@@ -6,19 +6,24 @@ namespace ATSIICore
     /// versions; spellings of one attribute share a value (e.g. Density/EDensity/eDensity, the
     /// L*, a*, b* and gray-balance families), so a tolerance stored under one is found under another.
     /// </summary>
+    /// <remarks>
+    /// 0 is an attribute (dE), as in the maker's numbering: the default of an attribute array is
+    /// dE (TestTarTolsModel), and the program marks "no attribute yet" with -1
+    /// (AttributeTraitDeltaE), which Unknown is.
+    /// </remarks>
     public enum EAttributeType
     {
-        // The density is the attribute type's default value: GraphSetTypeUIUtility's density view
-        // lists the default value (new EAttributeType[1]) as its attribute.
-        Density = 0,
+        Unknown = -1,
+        dE = 0,
+        Density = 1,
         // The targets summary of the job bar shows each solid's density target under this name.
         DENSITY_ABSOLUTE = Density,
-        EDensity = Density,
-        eDensity = Density,
-        EAttributeType_Density = Density,
-        ATTRIBUTE_TYPE_DENSITY = Density,
-        eATTRIBUTEMEAS_DENSITY = Density,
-        ATTR_TYPE_INK_DENSITY = Density,
+        EDensity = 1,
+        eDensity = 1,
+        EAttributeType_Density = 1,
+        ATTRIBUTE_TYPE_DENSITY = 1,
+        eATTRIBUTEMEAS_DENSITY = 1,
+        ATTR_TYPE_INK_DENSITY = 1,
         // The solid ink density as the ZoneControl alignment detectors read its target.
         SolidTone = Density,
         // The solid's density scored as its difference from target (JobContainer gives its
@@ -176,7 +181,6 @@ namespace ATSIICore
         SubstrCorrectedGray = 111,
         VALUE_GRAY_BALANCE = 112,
         dC = 113,
-        dE = 114,
         eAT_ProcessCyan = 115,
         eActionToleranceD = 116,
         eApparentDensity = 117,
@@ -187,7 +191,5 @@ namespace ATSIICore
         eTransKN = 122,
         eTransN = 123,
         eVisual = 124,
-        // No attribute.
-        Unknown = 125,
     }
 }
