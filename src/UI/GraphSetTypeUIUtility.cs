@@ -147,10 +147,7 @@ namespace ATSII.UI
 			switch (view)
 			{
 				case EGraphView.Density:
-					// This array holds one default-valued attribute type rather than a named one,
-					// so Density matches a job only if that value is among the job's attribute
-					// types.
-					attributes = new ATSIICore.EAttributeType[1];
+					attributes = new ATSIICore.EAttributeType[] { ATSIICore.EAttributeType.Density };
 					break;
 				case EGraphView.DotGain:
 					attributes = new ATSIICore.EAttributeType[] { ATSIICore.EAttributeType.DotGain };
