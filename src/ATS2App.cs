@@ -585,6 +585,9 @@ namespace ATSII
             _jobContainer.GraphManager.eGraphZoneFired += HandleGraphClickedActionEvent;
             AttachErrorHandlers();
             AttachListenersToInstrument();
+            // The tier-complete receiver holds back the end of a colour bar while errors are
+            // pending; it asks the collector of the instrument and user errors.
+            _jobContainer.GetReceiverCBRMeasurementOfTierComplete().SetErrorReporter(_errorBroadcaster);
             measurementRequest.AddPreMeasurementStartedListener(OnMeasurementPreStartedEvent);
             _instrumentHolder.GetProfileRequest()?.AddProfilingMeasurementStartedListener(OnProfilingMeasurementStarted);
             if (_isBelreroApplication)
