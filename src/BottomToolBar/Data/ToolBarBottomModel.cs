@@ -72,7 +72,7 @@ namespace ATSII.BottomToolBar.Data
 		private readonly IShiftToExpectedUpdater m_shiftToExpectedUpdater;
 		private readonly IRecognitionInformation m_recognitionInformation;
 		private readonly IApplicationTypeSettings m_applicationTypeSettings;
-		private readonly bool m_bDensityOnlyJob;
+		private readonly IJobDensityInformation m_jobDensityInformation;
 
 		/// <summary>
 		/// The colour bar shown and its definition are those of the side's first tier.
@@ -171,9 +171,8 @@ namespace ATSII.BottomToolBar.Data
 			m_recognitionInformation = recognitionInformation;
 			m_applicationTypeSettings = applicationTypeSettings;
 
-			// A job is density only or not for as long as it is loaded, and the toolbar gets a new
-			// model for each job.
-			m_bDensityOnlyJob = jobDensityInformation.DensityOnlyJob;
+			// Read on each use: the model lives as long as the main window, while jobs come and go.
+			m_jobDensityInformation = jobDensityInformation;
 		}
 
 		#endregion
@@ -192,7 +191,7 @@ namespace ATSII.BottomToolBar.Data
 
 		public bool DensityOnlyJob
 		{
-			get { return m_bDensityOnlyJob; }
+			get { return m_jobDensityInformation.DensityOnlyJob; }
 		}
 
 		public bool IsPerfectingJob
@@ -562,7 +561,7 @@ namespace ATSII.BottomToolBar.Data
 			{
 				return false;
 			}
-			if (m_bDensityOnlyJob)
+			if (DensityOnlyJob)
 			{
 				return true;
 			}
