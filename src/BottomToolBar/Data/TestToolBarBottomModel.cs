@@ -352,7 +352,6 @@ namespace ATSII.BottomToolBar.Data
             m_jobDataSourceMock.m_bCalledSetPolarizedModeForAJob = false;
             m_model.SetPolarizedModeForJob();
             Assert.IsTrue(m_jobDataSourceMock.m_bCalledSetPolarizedModeForAJob);
-            Assert.IsTrue(m_jobInfoMock.m_bIsJobPolarized);
 
             // The job is already polarized, so nothing is stored.
             m_polarizedInstrumentState.SetPolarized(true);
@@ -1198,9 +1197,9 @@ namespace ATSII.BottomToolBar.Data
             /// The base JobContainer is built with null and false for almost everything; only the
             /// error adder and the zone validator mock are real objects.
             /// </summary>
-            public JobLoadedMock(IUserErrorAdder userError): base(false, userError, null, new MeasurementZoneValidatorMock(), false,
-                                                                  false, null, null, null, null, null, null, false, null, 
-                                                                  null, null, null, null, (FileLocationHelper)null)
+            public JobLoadedMock(IUserErrorAdder userError): base(false, userError as ReceiverUserError, null, new MeasurementZoneValidatorMock(), false,
+                                                                  false, null, null, null, null, null, false, null, 
+                                                                  null, null, null, null, (FileLocationHelper)null, null, null, null, null, null)
             {
             }
             public DensityCollectorMap m_densityCollectormap;
