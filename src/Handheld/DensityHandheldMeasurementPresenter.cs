@@ -79,12 +79,11 @@ namespace Handheld
             _view.AreStandardControlsVisible = standardsVisible;
             if (standardsVisible)
             {
-                // All four density columns are given the same value, differenceData.Density.v.
                 _view.SetStandardColorAndData(_model.GetStandardColor(),
                                               _model.FormatDoubleString(differenceData.Density.v),
-                                              _model.FormatDoubleString(differenceData.Density.v),
-                                              _model.FormatDoubleString(differenceData.Density.v),
-                                              _model.FormatDoubleString(differenceData.Density.v));
+                                              _model.FormatDoubleString(differenceData.Density.c),
+                                              _model.FormatDoubleString(differenceData.Density.m),
+                                              _model.FormatDoubleString(differenceData.Density.y));
                 _view.StandardColorBoxVisible = isColorDevice;
                 _view.StandardXRGALogoVisible = (differenceData.CalSpaceType == ECalSpaceType.XRGA);
             }
