@@ -4,6 +4,7 @@ using NUnit.Framework;
 using Rhino.Mocks;
 using Rhino.Mocks.Interfaces;
 using AlraLio.ColorEnumerations;
+using AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.Utility.Rhino;
 
 namespace Handheld {
@@ -24,7 +25,7 @@ namespace Handheld {
 		private IEventRaiser _setStandardClickedRaiser;
 		private IEventRaiser _clearStandardClickedRaiser;
 		private HandheldMeasurementData _handheldMeasurementDataMock1;
-		private HandheldMeasurementData _handheldMeasurementDataMock2;
+		private HandheldDifferenceData _handheldMeasurementDataMock2;
 
         protected override void SetupImpl() {
             _modelMock = base.Mocks.CreateMock<HandheldMeasurementModel>( new object[0]);
@@ -43,7 +44,7 @@ namespace Handheld {
             StoreConstructorExpectations();
 
             _handheldMeasurementDataMock1 = base.Mocks.CreateMock<HandheldMeasurementData>( new object[0]);
-            _handheldMeasurementDataMock2 = base.Mocks.CreateMock<HandheldMeasurementData>( new object[0]);
+            _handheldMeasurementDataMock2 = new HandheldDifferenceData();
         }
 
 		/// <summary>
@@ -227,18 +228,15 @@ namespace Handheld {
 
 				// Values 5 to 8 differ from the trial's 1 to 4, so mixing trial and difference
 				// readings fails the match.
-				Expect.Call(_handheldMeasurementDataMock2.VDensity(DeviceMeasurementCondition.M0)).Return(5.0);
+				_handheldMeasurementDataMock2.Density = new DENSITYSTRUCT { v = 5.0, c = 6.0, m = 7.0, y = 8.0 };
 				Expect.Call(_modelMock.FormatDoubleString(5.0)).Return("5.0");
-				Expect.Call(_handheldMeasurementDataMock2.CDensity(DeviceMeasurementCondition.M0)).Return(6.0);
 				Expect.Call(_modelMock.FormatDoubleString(6.0)).Return("6.0");
-				Expect.Call(_handheldMeasurementDataMock2.MDensity(DeviceMeasurementCondition.M0)).Return(7.0);
 				Expect.Call(_modelMock.FormatDoubleString(7.0)).Return("7.0");
-				Expect.Call(_handheldMeasurementDataMock2.YDensity(DeviceMeasurementCondition.M0)).Return(8.0);
 				Expect.Call(_modelMock.FormatDoubleString(8.0)).Return("8.0");
 
 				_viewMock.SetStandardColorAndData(Color.LemonChiffon, "5.0", "6.0", "7.0", "8.0");
 				_viewMock.StandardColorBoxVisible = !isHandheldDensityOnly;
-				Expect.Call(_handheldMeasurementDataMock2.CalSpaceType).Return(standardCalSpace);
+				_handheldMeasurementDataMock2.CalSpaceType = standardCalSpace;
 				_viewMock.StandardXRGALogoVisible = standardCalSpace == ECalSpaceType.XRGA;
 			}
 			else
