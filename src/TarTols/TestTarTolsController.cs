@@ -35,6 +35,8 @@ namespace ATSII.TarTols {
 		private ATS2IniFileReader ats2IniReaderMock;
 		private ITarTolDetailsControllerFactory tarTolDetailsControllerFactoryMock;
 		private IEditableTargetDeterminer editableTarTolDeterminerMock;
+		private IEditableTargetsRules editableTargetsRulesMock;
+		private ICurrentMeasurementConditionHolder measurementConditionHolderMock;
 
 		private ITarTolDetailsController tarTolDetailsControllerMock;
 		private ITabbedControl tarTolDataTabbedControlMock;
@@ -52,6 +54,10 @@ namespace ATSII.TarTols {
 		private readonly List<EAttributeType> editableTargets = new List<EAttributeType>();
 		private readonly List<EAttributeType> editableActionTolerances = new List<EAttributeType>();
 		private readonly List<EAttributeType> editableControlTolerances = new List<EAttributeType>();
+		// The job is measured colorimetrically under M1 and densitometrically under M0: the
+		// editors get both conditions.
+		private readonly List<DeviceMeasurementCondition> measurementConditions =
+			new List<DeviceMeasurementCondition> { DeviceMeasurementCondition.M1, DeviceMeasurementCondition.M0 };
 
 		private IEventRaiser tarTolDetailsModifyTargetEvent;
 		private IEventRaiser tarTolDetailsModifiedSelectedTargetEvent;
@@ -75,6 +81,7 @@ namespace ATSII.TarTols {
 		private IEventRaiser saveButtonClickedEvent;
 		private TVFFileHandler tvfFileHandlerMock;
 		private TargetColor targetColorMock;
+		private Ink inkMock;
 
 		[SetUp]
 		public void Setup() {
@@ -88,6 +95,8 @@ namespace ATSII.TarTols {
 			ats2IniReaderMock = mocks.CreateMock<ATS2IniFileReader>();
 			tarTolDetailsControllerFactoryMock = mocks.CreateMock<ITarTolDetailsControllerFactory>();
 			editableTarTolDeterminerMock = mocks.CreateMock<IEditableTargetDeterminer>();
+			editableTargetsRulesMock = mocks.CreateMock<IEditableTargetsRules>();
+			measurementConditionHolderMock = mocks.CreateMock<ICurrentMeasurementConditionHolder>();
 
 			tarTolDetailsControllerMock = mocks.CreateMock<ITarTolDetailsController>();
 			tarTolDataTabbedControlMock = mocks.CreateMock<ITabbedControl>();
@@ -115,6 +124,7 @@ namespace ATSII.TarTols {
 			pressColorContainerTopMock = new IColorContainer[0];
 			pressColorContainerBottomMock = new IColorContainer[0];
 			targetColorMock = mocks.CreateMock<TargetColor>();
+			inkMock = mocks.CreateMock<Ink>();
 		}
 
 
@@ -206,7 +216,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetInkMock.TargetType).Return(ETargetType.INK);
 			// Both false flags and the three list instances must match exactly. Rhino Mocks
 			// compares arguments with Equals.
-			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			expect_UpdateTarget(targetInkMock);
 			expect_UpdateDetailedView();
 			PrepareToPlay();
@@ -221,6 +231,10 @@ namespace ATSII.TarTols {
 		/// expectations.
 		/// </summary>
 		private void expect_GetEditableTarTols(EStandardType standardType) {
+			// Modifying targets is allowed, and the editors get the job's measurement conditions.
+			Expect.Call(editableTargetsRulesMock.AllowModifyTargets()).Return(true);
+			Expect.Call(measurementConditionHolderMock.ColorimetricMeasurementCondition).Return(DeviceMeasurementCondition.M1);
+			Expect.Call(measurementConditionHolderMock.DensitometricMeasurementCondition).Return(DeviceMeasurementCondition.M0).Repeat.Twice();
 			Expect.Call(targetColorMock.StandardType).Return(standardType);
 			Expect.Call(editableTarTolDeterminerMock.GetEditableTargets(standardType)).Return(editableTargets);
 			Expect.Call(targetColorMock.StandardType).Return(standardType);
@@ -240,7 +254,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetInkMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.G2_3);
 			Expect.Call(targetInkMock.TargetType).Return(ETargetType.INK);
-			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			Exception e = new Exception("Blammo");
 			tarTolsModelMock.StoreModifiedTarget(targetInkMock);
 			LastCall.Throw(e);
@@ -264,7 +278,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetInkMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(targetInkMock.TargetType).Return(ETargetType.INK);
-			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances)).Throw(e);
+			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Throw(e);
 			showerMock.PopupErrorMessageBox(e);
 
 			PrepareToPlay();
@@ -280,7 +294,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetGrayBalanceMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(targetGrayBalanceMock.TargetType).Return(ETargetType.GRAY_BALANCE);
-			Expect.Call(showerMock.PopupTargetGrayBalanceEditor(targetGrayBalanceMock, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTargetGrayBalanceEditor(targetGrayBalanceMock, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			expect_UpdateTarget(targetGrayBalanceMock);
 			expect_UpdateDetailedView();
 			PrepareToPlay();
@@ -296,7 +310,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetPaperMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(targetPaperMock.TargetType).Return(ETargetType.PAPER);
-			Expect.Call(showerMock.PopupTargetPaperEditor(targetPaperMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTargetPaperEditor(targetPaperMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			expect_UpdateTarget(targetPaperMock);
 			expect_UpdateDetailedView();
 			PrepareToPlay();
@@ -312,7 +326,7 @@ namespace ATSII.TarTols {
 			Expect.Call(target3ColorOverprintMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(target3ColorOverprintMock.TargetType).Return(ETargetType.THREE_COLOR_OVERPRINT);
-			Expect.Call(showerMock.PopupTarget3ColorOverprintEditor(target3ColorOverprintMock, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTarget3ColorOverprintEditor(target3ColorOverprintMock, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			expect_UpdateTarget(target3ColorOverprintMock);
 			expect_UpdateDetailedView();
 			PrepareToPlay();
@@ -328,7 +342,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetOverprintMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(targetOverprintMock.TargetType).Return(ETargetType.OVERPRINT);
-			Expect.Call(showerMock.PopupTargetOverprintEditor(targetOverprintMock, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.OK);
+			Expect.Call(showerMock.PopupTargetOverprintEditor(targetOverprintMock, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.OK);
 			expect_UpdateTarget(targetOverprintMock);
 			expect_UpdateDetailedView();
 			PrepareToPlay();
@@ -347,7 +361,7 @@ namespace ATSII.TarTols {
 			Expect.Call(targetInkMock.TargetColor).Return(targetColorMock);
 			expect_GetEditableTarTols(EStandardType.OTHER);
 			Expect.Call(targetInkMock.TargetType).Return(ETargetType.INK);
-			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances)).Return(DialogResult.Cancel);
+			Expect.Call(showerMock.PopupTargetInkEditor(targetInkMock, false, false, editableTargets, editableActionTolerances, editableControlTolerances, measurementConditions)).Return(DialogResult.Cancel);
 			PrepareToPlay();
 
 			createInstance();
@@ -602,7 +616,8 @@ namespace ATSII.TarTols {
 		}
 
 		private TarTolsController createInstance() {
-			return new TarTolsController(viewMock, tarTolsModelMock, showerMock, inkWellsUtilityMock, tvfHandlerMock, jobContainerLoaderMock, ats2IniReaderMock, tarTolDetailsControllerFactoryMock, editableTarTolDeterminerMock);
+			return new TarTolsController(viewMock, tarTolsModelMock, showerMock, inkWellsUtilityMock, tvfHandlerMock, jobContainerLoaderMock, ats2IniReaderMock, tarTolDetailsControllerFactoryMock, editableTarTolDeterminerMock,
+				editableTargetsRulesMock, measurementConditionHolderMock);
 		}
 
 		/// <summary>
@@ -666,17 +681,17 @@ namespace ATSII.TarTols {
 			tarTolsModelMock.SetTargetSelectionSegment(colorBarStartPatchNumber, isTop);
 			viewMock.UnSelectAllInkWells();
 			viewMock.SelectInkWell(inkWellNumber, isTop);
-			viewMock.SetColorNameAndColorGroupName(colorName + " - " + colorGroupName);
 			// Details are disabled while the bar reloads and re-enabled by the patch selection
 			// below.
 			viewMock.TargetDetailsEnabled = false;
 			Expect.Call(tarTolsModelMock.GetColorBarSegment()).Return(colorBarSegmentMock);
 			Expect.Call(tarTolsModelMock.GetInkWells(isTop)).Return(inkWellsInterfaceMock);
 			Expect.Call(tarTolsModelMock.GetPaperColor(isTop)).Return(paperTargetColorMock);
-			Expect.Call(paperTargetColorMock.ColorData).Return(paperColorDataMock);
+			Expect.Call(paperTargetColorMock.ColorDataList).Return(new List<ColorData> { paperColorDataMock });
 			Expect.Call(tarTolsModelMock.GetEIllumOBS()).Return(EIllumObs.D50_2);
 			Expect.Call(tarTolsModelMock.GetEDensityStatus()).Return(EDensityStatus.StatusE);
-			viewMock.LoadColorBar(colorBarSegmentMock, inkWellsInterfaceMock, paperColorDataMock, EIllumObs.D50_2, EDensityStatus.StatusE);
+			Expect.Call(tarTolsModelMock.GetCalSpaceType()).Return(ECalSpaceType.XRGA);
+			viewMock.LoadColorBar(colorBarSegmentMock, inkWellsInterfaceMock, paperColorDataMock, EIllumObs.D50_2, EDensityStatus.StatusE, ECalSpaceType.XRGA);
 			Expect.Call(colorBarSegmentMock.Count).Return(patchesInColorBar);
 			// The first patch, index 0, is selected automatically only when the colour bar has at
 			// least one patch.
@@ -684,6 +699,10 @@ namespace ATSII.TarTols {
 				expect_onPatchSelectedEvent(0);
 				viewMock.SelectPatchInColorBar(0);
 			}
+			// Last, the well holds an ink (the top row is asked), so the tab gets its name and group.
+			Expect.Call(inkWellsUtilityMock.InkWellInterfaceTop).Return(inkWellsInterfaceFrontMock);
+			Expect.Call(inkWellsInterfaceFrontMock.GetInk(inkWellNumber)).Return(inkMock);
+			viewMock.SetColorNameAndColorGroupName(colorName + " - " + colorGroupName);
 		}
 
 		private void expect_UpdateTarget(Target target) {
@@ -699,7 +718,9 @@ namespace ATSII.TarTols {
 		private void expect_UpdateDetailedView() {
 			Expect.Call(tarTolsModelMock.GetSelectedTarget()).Return(targetMock);
 			Expect.Call(tarTolsModelMock.GetValidPrintContrast()).Return(validPrintContrastMock);
-			tarTolDetailsControllerMock.LoadTarTolDetails(targetMock, validPrintContrastMock);
+			Expect.Call(tarTolsModelMock.ColorimetricMeasurementCondition).Return(DeviceMeasurementCondition.M1);
+			Expect.Call(tarTolsModelMock.DensitometricMeasurementCondition).Return(DeviceMeasurementCondition.M0);
+			tarTolDetailsControllerMock.LoadTarTolDetails(targetMock, validPrintContrastMock, DeviceMeasurementCondition.M1, DeviceMeasurementCondition.M0);
 		}
 
 		/// <summary>
@@ -724,6 +745,9 @@ namespace ATSII.TarTols {
 		private void expect_InitializeEvents() {
 			tarTolDetailsControllerMock.eModifyTarget += null;
 			tarTolDetailsModifyTargetEvent = LastCall.IgnoreArguments().GetEventRaiser();
+
+			tarTolDetailsControllerMock.eImportG7Tolerances += null;
+			LastCall.IgnoreArguments();
 
 			tarTolDetailsControllerMock.eModifiedSelectedTarget += null;
 			tarTolDetailsModifiedSelectedTargetEvent = LastCall.IgnoreArguments().GetEventRaiser();
@@ -785,6 +809,12 @@ namespace ATSII.TarTols {
 
 			wideToleranceViewBackMock.ValueUpdated += null;
 			wideToleranceViewBackValueUpdatedEvent = LastCall.IgnoreArguments().GetEventRaiser();
+
+			// Wide tolerances are displayed; the back one only on a perfecting job.
+			Expect.Call(tarTolsModelMock.DisplayWideTolerances).Return(true);
+			wideToleranceViewFrontMock.Visible = true;
+			Expect.Call(tarTolsModelMock.IsPerfectingJob()).Return(perfectingJob);
+			wideToleranceViewBackMock.Visible = perfectingJob;
 		}
 
 		/// <summary>
