@@ -5,6 +5,8 @@ using ATSIICore.TargetTolerance;
 using NUnit.Framework;
 using Rhino.Mocks;
 using AlraLio.UI;
+using AlraLio.ColorEnumerations;
+using ATSIICore.Jobs;
 using EAttributeType = ATSIICore.EAttributeType;
 
 namespace ATSII.TarTols
@@ -17,10 +19,14 @@ namespace ATSII.TarTols
     public class TestTarTolsModifier : AlraLio.Utility.Rhino.MockTestClass
     {
         private TarTolsModifier _target;
-        private ITarTolsCurrentSideLogic _logic;
+        private TarTolsLogic _logic;
         private INumericKeyPadShower _shower;
         private IHighlightable _highlight;
         private IEditableTargetDeterminer _editableTargetDeterminer;
+        private DBSpecificKeyTargetsDataSource _specificKeyTargets;
+        private IJobInfoDB _jobInfo;
+        // The condition the edited value is read under.
+        private const DeviceMeasurementCondition MEAS_COND = DeviceMeasurementCondition.M0;
 
         /// <summary>
         /// Rhino Mocks strict mocks: any call on these that is not recorded as expected fails the
@@ -28,35 +34,37 @@ namespace ATSII.TarTols
         /// </summary>
         protected override void SetupImpl ()
         {
-            _logic = Mocks.CreateMock<ITarTolsCurrentSideLogic> ();
+            _logic = Mocks.CreateMock<TarTolsLogic> ();
             _shower = Mocks.CreateMock<INumericKeyPadShower> ();
             _editableTargetDeterminer = Mocks.CreateMock<IEditableTargetDeterminer>();
-            _target = new TarTolsModifier (_logic, _editableTargetDeterminer, _shower);
+            _specificKeyTargets = Mocks.CreateMock<DBSpecificKeyTargetsDataSource>();
+            _jobInfo = Mocks.CreateMock<IJobInfoDB>();
+            _target = new TarTolsModifier (_logic, _editableTargetDeterminer, _shower, _specificKeyTargets, _jobInfo);
             _highlight = Mocks.CreateMock<IHighlightable> ();
         }
 
         [Test]
         public void test_Modify_BadAttribute()
         {
-            // Only OkSheet and WideTol record a GetEditableTargets call; the ColorBar calls in
-            // this test record none, so reaching the determiner for ColorBar would fail
-            // verification.
+            // Delta E is never editable; the others are not editable for the colour bar standard
+            // (nothing is), nor Density for OkSheet and WideTol.
+            SetupResult.For(_editableTargetDeterminer.GetEditableTargets(EStandardType.ColorBar)).Return(new System.Collections.Generic.List<EAttributeType>());
             expect_IsTargetEditable_nothingEditable(EStandardType.OkSheet);
             expect_IsTargetEditable_nothingEditable(EStandardType.WideTol);
             ReplayAndVerify ( delegate
                 {
                     // Empty color and group names are enough here, because the attribute check
                     // rejects the edit before any lookup by name.
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.InkZoneSetupWidth, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.PropStyle, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.PropSFG, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Mismatch, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.DeltaE, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.HueRight, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.CurveFit, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Trap, _highlight, EStandardType.ColorBar));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Density, _highlight, EStandardType.OkSheet));
-                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Density, _highlight, EStandardType.WideTol));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.InkZoneSetupWidth, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.PropStyle, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.PropSFG, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Mismatch, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.DeltaE, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.HueRight, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.CurveFit, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Trap, _highlight, EStandardType.ColorBar, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Density, _highlight, EStandardType.OkSheet, MEAS_COND));
+                    Assert.IsFalse(_target.Modify ("", "", EAttributeType.Density, _highlight, EStandardType.WideTol, MEAS_COND));
                 });
         }
 
@@ -69,7 +77,7 @@ namespace ATSII.TarTols
              SetupTarTol(EAttributeType.Density, "colorName", true);
             ReplayAndVerify ( delegate
             {
-                Assert.IsFalse(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar));
+                Assert.IsFalse(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar, MEAS_COND));
                  });
         }
 
@@ -93,7 +101,7 @@ namespace ATSII.TarTols
             SetupTarTolData(tarTol, NumbericKeyPadShowerResult.NoResult);
             ReplayAndVerify ( delegate
             {
-                Assert.IsFalse(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar));
+                Assert.IsFalse(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar, MEAS_COND));
                  });
         }
 
@@ -103,6 +111,8 @@ namespace ATSII.TarTols
             TarTolData data = Mocks.CreateMock<TarTolData> ();
             Expect.Call (data.Target).Return (1.0);
             Expect.Call (tarTol.GetTarTolDataClone ()).Return (data);
+            // The entry for the condition edited (the clone's own here).
+            Expect.Call (data.ForMeasCondition (MEAS_COND)).Return (data);
             // Setting the property on a strict mock during recording expects the highlight to be
             // turned on before the dialog and off after it.
             _highlight.Highlight = true;
@@ -144,13 +154,17 @@ namespace ATSII.TarTols
             // Records that the keypad value 2.0 is written into the cloned data before the update
             // call receives that clone.
             data.Target = 2.0;
+            // A new whole-colour target drops the colour's per-key targets (stored under
+            // CustomTint1 for the job).
+            Expect.Call(_jobInfo.GetJobID()).Return(15);
+            _specificKeyTargets.DeleteAllSpecificKeyTargetsForColor("colorName", "colorgroupName", 15, EAttributeType.CustomTint1);
             _logic.UpdateApplicationTarTolDataValueForCurrentSide ("colorName", "colorgroupName", EAttributeType.Density, data);
 
             ReplayAndVerify ( delegate
             {
                 // Only this path, where the value is allowed, not running to the OK sheet and
                 // confirmed on the keypad, returns true.
-                Assert.IsTrue(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar));
+                Assert.IsTrue(_target.Modify ("colorName", "colorgroupName", EAttributeType.Density, _highlight, EStandardType.ColorBar, MEAS_COND));
                  });
         }
     }
