@@ -17,6 +17,8 @@ using System.Windows.Forms;
 
 using System.Collections.Generic;
 using AlraLio.ColorContainer;
+using AlraLio.ColorEnumerations;
+using ATSII.View.JobSetup.PressInks;
 using AlraLio.ColorLibIII;
 using AlraLio.Utility.IniFile;
 using AlraLio.Utility.NMock;
@@ -37,6 +39,9 @@ namespace ATSII.Test
         private AlraLioDynamicMock m_selectionMock;
 		private ATS2IniFile				m_ats2IniFile;
 		private InstrumentOptions		m_instrumentOptions;
+		private AlraLioDynamicMock m_spotMeasurementControllerMock;
+		private AlraLioDynamicMock m_calSpaceTypeMock;
+		private AlraLioDynamicMock m_measurementConditionsMock;
 
 		/// <summary>
 		/// SetUp.
@@ -60,6 +65,13 @@ namespace ATSII.Test
 			m_handheldEventHelperMock = new AlraLioDynamicMock(typeof(IHandheldEventHelper));
 			m_handheldEventHelperMock.Strict = true;
             m_selectionMock = new AlraLioDynamicMock(typeof(IInkWellsSelectionModel));
+			// The handheld in use meets the job's measurement conditions and needs no further
+			// readings, so a handheld measurement goes straight to the ink well.
+			m_spotMeasurementControllerMock = new AlraLioDynamicMock(typeof(ATSII.Handheld.IMxSpotMeasurementController));
+			m_spotMeasurementControllerMock.SetupResult("DoesDeviceSupportJobRequirements", true, typeof(DeviceMeasurementCondition), typeof(DeviceMeasurementCondition));
+			m_spotMeasurementControllerMock.SetupResult("DoesJobRequireAdditionalMeasurements", false, typeof(EventHandheld), typeof(DeviceMeasurementCondition), typeof(DeviceMeasurementCondition));
+			m_calSpaceTypeMock = new AlraLioDynamicMock(typeof(ICurrentSystemCalSpaceType));
+			m_measurementConditionsMock = new AlraLioDynamicMock(typeof(ICurrentMeasurementConditionHolder));
 		}
 
 		/// <summary>
@@ -101,11 +113,12 @@ namespace ATSII.Test
 			// place even though this test only exercises the static helpers.
 			SetUpConstructorExpectations();
 
-			new DlgInkWellsController( new DlgInkWellsMock(), new InkWellsBusinessLogicMock(), new ShowerMock(), new PressAndInkShowerMock(),
+			new DlgInkWellsController( new DlgInkWellsMock(), new InkWellsBusinessLogicMock(), (ATSII.Handheld.IMxSpotMeasurementController)m_spotMeasurementControllerMock.MockInstance, new ShowerMock(), new PressAndInkShowerMock(),
                 (JobValidator)m_jobValidatorMock.MockInstance,
                 (IHandheldEventHelper)m_handheldEventHelperMock.MockInstance,
                 (IInkWellsSelectionModel)m_selectionMock.MockInstance,
-                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile);
+                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile,
+                (ICurrentSystemCalSpaceType)m_calSpaceTypeMock.MockInstance, (ICurrentMeasurementConditionHolder)m_measurementConditionsMock.MockInstance);
 
 			// start with two nulls
 			ArrayList front = null;
@@ -194,11 +207,12 @@ namespace ATSII.Test
 			m_showerMock = new ShowerMock();
 
 			return new DlgInkWellsController(m_dlgInkWellsMock, m_inkwellsBusinessLogic,
-                m_showerMock, new PressAndInkShowerMock(), 
+                (ATSII.Handheld.IMxSpotMeasurementController)m_spotMeasurementControllerMock.MockInstance, m_showerMock, new PressAndInkShowerMock(), 
                 (JobValidator)m_jobValidatorMock.MockInstance,
                 (IHandheldEventHelper)m_handheldEventHelperMock.MockInstance,
                 (IInkWellsSelectionModel)m_selectionMock.MockInstance,
-                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile);
+                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile,
+                (ICurrentSystemCalSpaceType)m_calSpaceTypeMock.MockInstance, (ICurrentMeasurementConditionHolder)m_measurementConditionsMock.MockInstance);
 		}
 
 		[Test]
@@ -224,9 +238,11 @@ namespace ATSII.Test
 			// later tests can invoke the controller's handheld callback directly. The handheld
 			// event helper mock is strict, so the constructor must make exactly this call with
 			// these argument types and the same options and ini file instances.
-			m_handheldEventHelperMock.Expect("ConfigureHandheldListener", false, m_handheldEventConstraint,
+			m_handheldEventHelperMock.Expect("ConfigureHandheldListener", m_handheldEventConstraint,
+							new IsTypeOf(typeof(ErrorEventHandler)),
 							new IsTypeOf(typeof(IWin32Window)),
-							new IsTypeOf(typeof(IKeyCallThrough)), m_instrumentOptions, m_ats2IniFile);
+							new IsTypeOf(typeof(IKeyCallThrough)), m_instrumentOptions,
+							m_calSpaceTypeMock.MockInstance, m_measurementConditionsMock.MockInstance, m_ats2IniFile);
 		}
 
 		[Test]
@@ -302,7 +318,10 @@ namespace ATSII.Test
 									   3.00,    
 									   3.00
 								   };
-			EventHandheld eventHandheld = new EventHandheld(new HandheldData(darrHandheldRef, darrHandheldPolRef));
+			// One reading under M0 and the polarized one under M3 (P).
+			EventHandheld eventHandheld = new EventHandheld(new List<HandheldData> {
+				new HandheldData(darrHandheldRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M0, DeviceMeasurementCondition.M0),
+				new HandheldData(darrHandheldPolRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M3, DeviceMeasurementCondition.M3) });
 
 			// set stuff for helper
 			this.m_inkwellsBusinessLogic.m_bIsRenamingHandheldScanAllowed = false;
@@ -400,7 +419,10 @@ namespace ATSII.Test
 									   3.00,    
 									   3.00
 								   };
-			EventHandheld eventHandheld = new EventHandheld(new HandheldData(darrHandheldRef, darrHandheldPolRef));
+			// One reading under M0 and the polarized one under M3 (P).
+			EventHandheld eventHandheld = new EventHandheld(new List<HandheldData> {
+				new HandheldData(darrHandheldRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M0, DeviceMeasurementCondition.M0),
+				new HandheldData(darrHandheldPolRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M3, DeviceMeasurementCondition.M3) });
 
 			// set stuff for helper
 			this.m_inkwellsBusinessLogic.m_bIsRenamingHandheldScanAllowed = true;
@@ -457,7 +479,7 @@ namespace ATSII.Test
 		/// <summary>
 		/// Class to mock the Dialog
 		/// </summary>
-		public class DlgInkWellsMock : DlgInkWells {
+		public class DlgInkWellsMock : FrmPressInks {
 
 			//For Testing Library Selection
 			public int m_iSelectedLibraryIndex;
@@ -480,7 +502,7 @@ namespace ATSII.Test
 			public override void SetPressName(string strPressName) {
 			}
 
-			public override void LoadAvailableColors(IColorContainer[] iColors) {
+			public override void LoadAvailableColors(IList<TargetColor> iColors) {
 			}
 
 			public override void SetColorGroupNameAndColorName(string strColorGroupAndColorName) {
@@ -633,11 +655,13 @@ namespace ATSII.Test
 			}
 
 			/// <summary>
-			/// This stores every argument for the tests to assert on, and returns a solid target
-			/// color built from the same reflectance arrays so the controller can go on with a
-			/// valid result.
+			/// This stores every argument for the tests to assert on (the reflectances of the two
+			/// readings, M0 and polarized), and returns a solid target color built from the same
+			/// reflectance arrays so the controller can go on with a valid result.
 			/// </summary>
-			public override TargetColor OnNewMeasurement(double[] darrRefls, double[] darrPolarizedRefls, int iInkWellNumber, bool bIsFront, string strTCName) {
+			public override TargetColor OnNewMeasurement(IList<HandheldData> measuredDatas, int iInkWellNumber, bool bIsFront, string strTCName) {
+				double[] darrRefls = measuredDatas[0].GetReflectanceArray();
+				double[] darrPolarizedRefls = measuredDatas[1].GetReflectanceArray();
 				this.OnNewMeasurementReflsParam = darrRefls;
 				this.OnNewMeasurementPolReflsParam = darrPolarizedRefls;
 				this.OnNewMeasurementInkWellNumberParam = iInkWellNumber;
