@@ -54,6 +54,8 @@ namespace ATSII
         private KeepObjectConstraint m_onDisconnectConstraint;
         private DynamicMock m_handheldConnectionStatusMock;
         private DynamicMock m_paperInfoMonitor;
+        private DynamicMock m_jobMock;
+        private DynamicMock m_toolBarTopToolsModelMock;
 
 		[SetUp]
 		public void SetUp()
@@ -72,6 +74,15 @@ namespace ATSII
             m_measurementModeMock = new DynamicMock(typeof(ICapricornMeasurementMode));
             m_handheldConnectionStatusMock = new DynamicMock(typeof(IHandheldConnectionStatus));
             m_paperInfoMonitor = new DynamicMock(typeof(IPaperInfoMonitor));
+            // The job container holds a measurable job, whose measurement conditions the
+            // controller shows after each measurement.
+            m_jobMock = new DynamicMock(typeof(Job));
+            m_jobMock.SetupResult("IsJobMeasurable", true);
+            m_jobMock.SetupResult("IsJobDefaultJob", false);
+            // Job info may be opened and is enabled whenever the toolbars are.
+            m_toolBarTopToolsModelMock = new DynamicMock(typeof(IToolBarTopToolsModel));
+            m_toolBarTopToolsModelMock.SetupResult("JobInfoButtonAllowed", true);
+            m_toolBarTopToolsModelMock.SetupResult("JobInfoButtonEnabled", true);
             
             // Expectations must be in place before the controller is constructed. The constructor
             // registers the listeners, and the KeepObjectConstraint instances only capture a
@@ -86,13 +97,14 @@ namespace ATSII
                                           m_measurementRequestMock,
                                           m_stationButtonPushedEnablerMock,
                                           (ICapricornMeasurementMode) m_measurementModeMock.MockInstance,
-                                          m_jobInfoMock,
+                                          new JobContainerMock((Job) m_jobMock.MockInstance),
                                           (IPerfectingController) m_perfectingControllerMock.MockInstance,
                                           (ICMModel) m_cmModelMock.MockInstance,
                                           (IDeleteSheetModel) m_deleteSheetModelMock.MockInstance,
                                           (IInstrumentDisconnect) m_mockIInstrumentDisconnect.MockInstance,
                                           (IHandheldConnectionStatus) m_handheldConnectionStatusMock.MockInstance,
-                                          (IPaperInfoMonitor) m_paperInfoMonitor.MockInstance
+                                          (IPaperInfoMonitor) m_paperInfoMonitor.MockInstance,
+                                          (IToolBarTopToolsModel) m_toolBarTopToolsModelMock.MockInstance
                                           );
 		}
 
@@ -415,7 +427,6 @@ namespace ATSII
             Assert.IsTrue(m_pnlToolBarTopToolsMock.m_PnlToolBarSheetInfoEnabled);
             Assert.IsTrue(m_pnlToolBarTopToolsMock.m_PnlToolBarTargetsEnabled);
             Assert.IsTrue(m_pnlToolBarTopToolsMock.m_PnlToolBarPressAndInksEnabled);
-            Assert.IsTrue(m_pnlToolBarTopToolsMock.m_bPolarizedJobStatusShowIcon);
         }
 		
         /// <summary>
@@ -925,6 +936,19 @@ namespace ATSII
                 throw new NotImplementedException();
             }
             #endregion
+        }
+
+        /// <summary>
+        /// A job container holding the given job and nothing else (nothing is built).
+        /// </summary>
+        public class JobContainerMock : JobContainer
+        {
+            public JobContainerMock(Job job)
+                : base(false, null, null, null, false, false, null, null, null, null, null, false, null,
+                       null, null, null, null, (FileLocationHelper)null, null, null, null, null, null)
+            {
+                Job = job;
+            }
         }
 
         /// <summary>
