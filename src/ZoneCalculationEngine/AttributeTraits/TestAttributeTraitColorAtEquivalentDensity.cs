@@ -36,6 +36,10 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
         IBestMatchResult _bestMatchResult1Mock;
         IBestMatchResult _bestMatchResult2Mock;
         PaperReflectanceEnsurer _paperEnsurerMock;
+        // The Lab targets are read under the colorimetric condition; the trait's own target and
+        // its validity under the densitometric one.
+        const DeviceMeasurementCondition COLOR_MEAS_COND = DeviceMeasurementCondition.M2;
+        const DeviceMeasurementCondition DENS_MEAS_COND = DeviceMeasurementCondition.M1;
 
         protected override void SetupImpl()
         {
@@ -53,7 +57,7 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
                 new TarTol[] { _tarTolMockL, _tarTolMockA, _tarTolMockB },
                 _tarTolBestMatchMock,
                 _paperDensityCalculatorVisitorMock,
-                _densityCollectorMock, _bestMatchCalculatorMock, _paperEnsurerMock);
+                _densityCollectorMock, _bestMatchCalculatorMock, _paperEnsurerMock, COLOR_MEAS_COND, DENS_MEAS_COND);
 
             // Solid patch signature shared by every filtered patch, so each zone matches the trait
             // built for EPatchType.Solid.
@@ -90,10 +94,9 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             SetUpFilterZone(zone, colorDataMock, 10);
             SetupResult.For(colorDataMock.IsReflsAvailable()).Return(false);
 
-            // Property behaviour lets the trait set HasValidTarget freely, so the test does not
-            // depend on how often it is written.
-            _tarTolBestMatchMock.HasValidTarget = false;
-            LastCall.IgnoreArguments().PropertyBehavior();
+            // Without reflectances the trait marks its target invalid, and the graph reads that.
+            _tarTolBestMatchMock.SetHasValidTarget(false, DENS_MEAS_COND);
+            SetupResult.For(_tarTolBestMatchMock.HasValidTarget(DENS_MEAS_COND)).Return(false);
 
             bool _targetUpdatedFired = false;
             _attributeTrait.TargetUpdated += delegate { _targetUpdatedFired = true; };
@@ -125,8 +128,9 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             SetUpFilterZone(zone2, colorDataMock2, 11);
             SetupResult.For(colorDataMock2.IsReflsAvailable()).Return(true);
 
-            _tarTolBestMatchMock.HasValidTarget = false;
-            LastCall.IgnoreArguments().PropertyBehavior();
+            // With reflectances the trait marks its target valid, and the graph reads that.
+            _tarTolBestMatchMock.SetHasValidTarget(true, DENS_MEAS_COND);
+            SetupResult.For(_tarTolBestMatchMock.HasValidTarget(DENS_MEAS_COND)).Return(true);
             SetupResult.For(_tarTolBestMatchMock.RunningToOKSheet).Return(false);
 
             // One paper lookup is expected per zone, in zone order 10 then 11.
@@ -135,9 +139,9 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             
             // The L, a and b targets form the Lab target (6, 7, 8) passed to the best-match
             // calculator for each zone.
-            Expect.Call(_tarTolMockL.RunningToNumbersTarget).Return(6.0);
-            Expect.Call(_tarTolMockA.RunningToNumbersTarget).Return(7.0);
-            Expect.Call(_tarTolMockB.RunningToNumbersTarget).Return(8.0);
+            Expect.Call(_tarTolMockL.GetRunningToNumbersTarget(COLOR_MEAS_COND)).Return(6.0);
+            Expect.Call(_tarTolMockA.GetRunningToNumbersTarget(COLOR_MEAS_COND)).Return(7.0);
+            Expect.Call(_tarTolMockB.GetRunningToNumbersTarget(COLOR_MEAS_COND)).Return(8.0);
             Expect.Call(_bestMatchCalculatorMock.Calculate(
                 _paperColorDataMock, new ColorStructs.CIELABCOORD(6d, 7d, 8d),
                 colorDataMock)).Return(_bestMatchResult1Mock);
@@ -155,20 +159,20 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             // Each zone's density is read twice in this scan mode, so each GetValue call is
             // expected twice.
             Expect.Call(_densityCollectorMock.GetValue(10)).Return(
-                new ColorStructs.DENSITYSTRUCT(90, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 90 });
             Expect.Call(_densityCollectorMock.GetValue(10)).Return(
-                new ColorStructs.DENSITYSTRUCT(90, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 90 });
 
             Expect.Call(_densityCollectorMock.GetValue(11)).Return(
-                new ColorStructs.DENSITYSTRUCT(96, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 96 });
             Expect.Call(_densityCollectorMock.GetValue(11)).Return(
-                new ColorStructs.DENSITYSTRUCT(96, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 96 });
 
-            // Cyan is the dominant response, so the first density component (90 or 96) is the
-            // value reported.
+            // Cyan is the dominant response, so the cyan density (90 or 96) is the value
+            // reported.
             SetupResult.For(_densityCollectorMock.DominantResponse).Return(EDensityResponse.Cyan);
 
-            _tarTolBestMatchMock.SetRunningToNumbersTarget(126.0);
+            _tarTolBestMatchMock.SetRunningToNumbersTarget(126.0, DENS_MEAS_COND);
 
             bool _targetUpdatedFired = false;
             _attributeTrait.TargetUpdated += delegate { _targetUpdatedFired = true; };
@@ -211,14 +215,14 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
             SetUpFilterZone(zone2, colorDataMock2, 11);
             SetupResult.For(colorDataMock2.IsReflsAvailable()).Return(true);
 
-            _tarTolBestMatchMock.HasValidTarget = false;
-            LastCall.IgnoreArguments().PropertyBehavior();
+            _tarTolBestMatchMock.SetHasValidTarget(true, DENS_MEAS_COND);
+            SetupResult.For(_tarTolBestMatchMock.HasValidTarget(DENS_MEAS_COND)).Return(true);
             SetupResult.For(_tarTolBestMatchMock.RunningToOKSheet).Return(true);
 
             Expect.Call(_densityCollectorMock.GetValue(10)).Return(
-                new ColorStructs.DENSITYSTRUCT(90, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 90 });
             Expect.Call(_densityCollectorMock.GetValue(11)).Return(
-                new ColorStructs.DENSITYSTRUCT(96, 0, 0, 0, 0, 0, 0, 0, 0));
+                new ColorStructs.DENSITYSTRUCT { c = 96 });
 
             SetupResult.For(_densityCollectorMock.DominantResponse).Return(EDensityResponse.Cyan);
 
