@@ -464,7 +464,7 @@ namespace ATSII
                 CreateIntelliTraxConnectionLauncher(_capricornPaperInfoModel, capricornMeasurementMode),
                 CreateProfileBusinessLogic(vacuumHotKeyHelper), stationButtonEnabler, _jobContainer,
                 new ProfilingDensityGenerator(_jobContainer.AttributeDensityCollectorMap, new ColorCalculator()),
-                _jobContainer.GetJobProfileInfo(), _jobContainer,
+                _jobContainer, _jobContainer,
                 _jobContainer.JobUpdater, _jobContainer, _jobContainer, _instrumentHolder.GetPolarizedState(),
                 new JobDataSourceFactory().CreateJobDataSource(), _jobContainer, _pressToolOptionsIniFile, _ats2IniFile,
                 _configurationSettings, _pressToolOptionsIniFile.GetAlwaysUseJobPaperForCalculations(), _jobContainer,
@@ -1866,7 +1866,7 @@ namespace ATSII
             {
                 return new CapricornProfileBusinessLogic();
             }
-            var profileGenerator = new ProfileGenerator(_jobContainer.GetJobProfileInfo(),
+            var profileGenerator = new ProfileGenerator(_jobContainer,
                 new ProfilingCreationFactory(), _pressToolOptionsIniFile);
             var profileViewBuilder = new ProfileViewBuilder(new ColorRegionViewer.ColorRegionViewerDudFinderModel(), new ColorRegionViewer.ColorRegionWeightedObjectArrayListHelper(), new ProfileViewChangeFilenameModel());
             var profileViewLauncher = new ProfileViewLauncher(
