@@ -7,23 +7,22 @@ namespace ATSIICore
     /// L*, a*, b* and gray-balance families), so a tolerance stored under one is found under another.
     /// </summary>
     /// <remarks>
-    /// 0 is an attribute (dE), as in the maker's numbering: the default of an attribute array is
-    /// dE (TestTarTolsModel), and the program marks "no attribute yet" with -1
-    /// (AttributeTraitDeltaE), which Unknown is.
+    /// 0 is an attribute, the density: GraphSetTypeUIUtility's density view lists the default
+    /// value (new EAttributeType[1]) as its attribute; the program marks "no attribute yet" with
+    /// -1 (AttributeTraitDeltaE), which Unknown is.
     /// </remarks>
     public enum EAttributeType
     {
         Unknown = -1,
-        dE = 0,
-        Density = 1,
+        Density = 0,
         // The targets summary of the job bar shows each solid's density target under this name.
         DENSITY_ABSOLUTE = Density,
-        EDensity = 1,
-        eDensity = 1,
-        EAttributeType_Density = 1,
-        ATTRIBUTE_TYPE_DENSITY = 1,
-        eATTRIBUTEMEAS_DENSITY = 1,
-        ATTR_TYPE_INK_DENSITY = 1,
+        EDensity = Density,
+        eDensity = Density,
+        EAttributeType_Density = Density,
+        ATTRIBUTE_TYPE_DENSITY = Density,
+        eATTRIBUTEMEAS_DENSITY = Density,
+        ATTR_TYPE_INK_DENSITY = Density,
         // The solid ink density as the ZoneControl alignment detectors read its target.
         SolidTone = Density,
         // The solid's density scored as its difference from target (JobContainer gives its
@@ -181,6 +180,7 @@ namespace ATSIICore
         SubstrCorrectedGray = 111,
         VALUE_GRAY_BALANCE = 112,
         dC = 113,
+        dE = 114,
         eAT_ProcessCyan = 115,
         eActionToleranceD = 116,
         eApparentDensity = 117,
