@@ -449,7 +449,9 @@ namespace ATSII.TarTols
             Expect.Call(targetPaperMock.GetTargetColors()).Return(new TargetColor[] { targetColorMock4 });
             expect_IsPerfectingJob(false);
             Expect.Call(jobMock.GetValidPrintContrast()).Return(jobSideValidPrintContrastMock);
-            EAttributeType[] attributeTypesToReturn = new EAttributeType[1];
+            // The paper's one valid attribute is dE (the test took it as the default value of the
+            // maker's enum of its day; the program's default attribute is the density).
+            EAttributeType[] attributeTypesToReturn = new EAttributeType[] { EAttributeType.dE };
             Expect.Call(jobMock.IsPerfecting()).Return(false);
             Expect.Call(jobMock.CurrentSideStandardType).Return(EStandardType.Type1);
             Expect.Call(targetColorMock4.GetValidAttributeTypes(jobSideValidPrintContrastMock, EStandardType.Type1)).Return(attributeTypesToReturn);
