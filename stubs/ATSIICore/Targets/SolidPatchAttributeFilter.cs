@@ -5,7 +5,8 @@ namespace ATSIICore.Targets
 {
     /// <summary>
     /// Attributes of a patch that are computed against the solid of its ink (dot gain, print
-    /// contrast, trapping, hue error, best match) can't be scored on a colour bar without solids.
+    /// contrast, tone value, trapping, hue error, best match) can't be scored on a colour bar
+    /// without solids.
     /// </summary>
     public class SolidPatchAttributeFilter
     {
@@ -17,6 +18,7 @@ namespace ATSIICore.Targets
             }
             return eAttributeType == EAttributeType.DotGain
                 || eAttributeType == EAttributeType.PrintContrast
+                || eAttributeType == EAttributeType.ColorTemperatureVariation
                 || eAttributeType == EAttributeType.Trapping
                 || eAttributeType == EAttributeType.EATTRIBUTETYPE_HUE_ERROR
                 || eAttributeType == EAttributeType.EATTRIBUTETYPE_BEST_MATCH_COLOR;

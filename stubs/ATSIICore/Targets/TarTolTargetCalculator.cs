@@ -12,8 +12,8 @@ namespace ATSIICore.Targets
     /// <summary>
     /// Gives a new target (a colour not yet in the job) its targets and tolerances: the targets
     /// that follow from the colour data are computed from it (densities, L*a*b*, dot gain from the
-    /// tint's density with the job's Yule-Nielsen factor, print contrast, hue error, apparent
-    /// trap), the others and all tolerances come from the default settings. Tints and overprints
+    /// tint's density with the job's Yule-Nielsen factor, the tint's tone value, print contrast,
+    /// hue error, apparent trap), the others and all tolerances come from the default settings. Tints and overprints
     /// are taken as TargetColor.GetCombinedColor estimates them on the paper.
     /// </summary>
     public class TarTolTargetCalculator : ITarTolTargetCalculator
@@ -116,6 +116,11 @@ namespace ATSIICore.Targets
                 double dDotArea = m_colorCalculator.GetDotArea(dSolid, color.GetDensity(response), paperColor.GetDensity(response),
                     m_dCompensationFactorForDotGain);
                 return m_colorCalculator.GetDotGain(dDotArea, targetColor.TintPercent1);
+            }
+            if (eAttr == EAttributeType.ColorTemperatureVariation && bTint && paperColor != null)
+            {
+                return m_colorCalculator.CalculateCTV(targetColor.Color1.ColorDataFor(measCond).GetLab(), color.GetLab(),
+                    paperColor.GetLab());
             }
             if (eAttr == EAttributeType.PrintContrast && bTint)
             {

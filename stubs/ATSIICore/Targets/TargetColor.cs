@@ -525,6 +525,9 @@ namespace ATSIICore.Targets
             else if (m_eColorType == EPatchType.Tint)
             {
                 attributes.Add(EAttributeType.DotGain);
+                // The tint's colorimetric tone value (the CTV trait pairs each tint with the solid
+                // of its ink; the CTV graphs are chosen by tint percent, as the dot gain ones).
+                attributes.Add(EAttributeType.ColorTemperatureVariation);
                 if (validPrintContrast != null && m_iTintPercent1 == validPrintContrast.GetValidPrintContrast())
                 {
                     attributes.Add(EAttributeType.PrintContrast);
@@ -542,7 +545,6 @@ namespace ATSIICore.Targets
             else if (m_eColorType == EPatchType.GrayBalance)
             {
                 attributes.Add(EAttributeType.GrayBalance);
-                attributes.Add(EAttributeType.ColorTemperatureVariation);
                 // The cyan, magenta and yellow density targets the gray balance trait reads.
                 attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED);
                 attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED);
