@@ -23,6 +23,19 @@ using AlraLio.ColorLibIII;
 using AlraLio.Utility.IniFile;
 using AlraLio.Utility.NMock;
 using AlraLio.Utility.NMock.Constraints;
+using AlraLio.Utility.Application;
+using ATSIICore.Density;
+using ATSIICore.Errors;
+using ATSIICore.Jobs.Profile;
+using ATSIICore.Measurement.Capricorn;
+using ATSIICore.Measurement.ZoneControl.ZonePositionHandler;
+using ATSIICore.OutputGenerator;
+using ATSIICore.Profiling;
+using ATSII.JobLoading;
+using ATSII.Measurement;
+using ATSII.Measurement.IntelliTrax;
+using ATSII.SheetInfo;
+using ATSII.XYPosition;
 
 namespace ATSII.Test
 {
@@ -42,6 +55,7 @@ namespace ATSII.Test
 		private AlraLioDynamicMock m_spotMeasurementControllerMock;
 		private AlraLioDynamicMock m_calSpaceTypeMock;
 		private AlraLioDynamicMock m_measurementConditionsMock;
+		private ATS2IniFile				m_previousAts2IniFile;
 
 		/// <summary>
 		/// SetUp.
@@ -72,6 +86,29 @@ namespace ATSII.Test
 			m_spotMeasurementControllerMock.SetupResult("DoesJobRequireAdditionalMeasurements", false, typeof(EventHandheld), typeof(DeviceMeasurementCondition), typeof(DeviceMeasurementCondition));
 			m_calSpaceTypeMock = new AlraLioDynamicMock(typeof(ICurrentSystemCalSpaceType));
 			m_measurementConditionsMock = new AlraLioDynamicMock(typeof(ICurrentMeasurementConditionHolder));
+
+			// The controller asks the process-wide job container whether the job is locked by its
+			// scorecard at every ink well selection, so the container is made as the program makes
+			// it and holds the job the program starts with (the mock job, not locked).
+			m_previousAts2IniFile = ATSIIAppsHelper.GetATS2IniFile();
+			ATSIIAppsHelper.SetATS2IniFile(m_ats2IniFile);
+			GraphManager.InitializeGraphs();
+			PressToolOptionsFromIniFile pressToolOptions = new PressToolOptionsFromIniFile(factory);
+			EApplicationType applicationType = ApplicationOptions.ApplicationType;
+			IConfigurationSettings configurationSettings = ConfigurationSettingsFactory.GetConfigurationSettings(applicationType);
+			FileLocationHelper fileLocationHelper = new FileLocationHelper(false, applicationType, configurationSettings.IsDensityOnly());
+			IInstrumentOpticsType opticsType = new SheetInfoBusinessLogic.OpticsType(m_instrumentOptions.IsPolarizedSystem());
+			JobContainer.CreateJobContainer(new ReceiverUserError(),
+				new PressToolDefaultsContainer(System.IO.Path.Combine(fileLocationHelper.GetIniFileDirectory(), "PressToolDefaults.dat")),
+				new MeasurementZoneValidator(new MeasuredZoneErrorHandler(new ShowerMock())), false, false, null,
+				new DefaultManualTrackingPositions(false, new IniBasedManualTrackingPositions(pressToolOptions),
+					new IniBasedManualTrackingPositions(pressToolOptions)),
+				new FileWriterCLFFactory(), new JobAndDensityInfoHolderFactory(), new FileWriterCLFUtility(),
+				new SheetAverages(), m_instrumentOptions.GetIsHandheldSpectroEye(), new ShowerMock(), null, opticsType,
+				new ITXSolidColorbarResultHandler(), m_ats2IniFile, pressToolOptions, fileLocationHelper,
+				new EditableTargetsRules(pressToolOptions), new SheetKeyUpdater(), m_instrumentOptions, null, null);
+			JobContainer.Init(new JobLoaderMock(pressToolOptions).CreateJob("Mock Job", "Mock Job", "", false, applicationType,
+				configurationSettings, opticsType, pressToolOptions, m_ats2IniFile));
 		}
 
 		/// <summary>
@@ -80,11 +117,19 @@ namespace ATSII.Test
 		/// </summary>
 		[TearDown]
 		public void Teardown() {
-			// Verify the mocks.
-			m_jobValidatorMock.Verify();
-			m_handheldEventHelperMock.Verify();
-            m_selectionMock.Verify();
-		    m_pressToolOptionsMock.Verify();
+			try {
+				// Verify the mocks.
+				m_jobValidatorMock.Verify();
+				m_handheldEventHelperMock.Verify();
+				m_selectionMock.Verify();
+				m_pressToolOptionsMock.Verify();
+			}
+			finally {
+				// The container can't be dropped; its job is unloaded, as the program does before
+				// another job is loaded (no job lock was taken, so none is released).
+				JobContainer.GetInstance().UnloadJob(false);
+				ATSIIAppsHelper.SetATS2IniFile(m_previousAts2IniFile);
+			}
 		}
 
 		// Mirror logic of DlgInkWellsController.AreChangesMade
@@ -540,6 +585,31 @@ namespace ATSII.Test
 				}
 			}
 
+			public override bool RenameTargetEnabled {
+				set {
+				}
+			}
+
+			public override bool SaveTargetVisible {
+				set {
+				}
+			}
+
+			public override bool RenameTargetVisible {
+				set {
+				}
+			}
+
+			public override bool SelectInkLibraryVisible {
+				set {
+				}
+			}
+
+			public override bool SelectInkColorVisible {
+				set {
+				}
+			}
+
 			public override void SetEnabledInkWells(bool bIsTop, bool bIsEnabled) {
 			}
 
@@ -646,6 +716,10 @@ namespace ATSII.Test
 
 			public override bool IsPerfectingJob() {
 				return false;
+			}
+
+			public override bool IsSelectNewInkAllowed() {
+				return true;
 			}
 
 			public override void ResetJob() {
