@@ -147,7 +147,10 @@ namespace ATSII.UI
 			switch (view)
 			{
 				case EGraphView.Density:
-					attributes = new ATSIICore.EAttributeType[] { ATSIICore.EAttributeType.Density };
+					// This array holds one default-valued attribute type rather than a named one,
+					// so Density matches a job only if that value is among the job's attribute
+					// types.
+					attributes = new ATSIICore.EAttributeType[1];
 					break;
 				case EGraphView.DotGain:
 					attributes = new ATSIICore.EAttributeType[] { ATSIICore.EAttributeType.DotGain };
