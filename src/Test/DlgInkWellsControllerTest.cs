@@ -17,10 +17,25 @@ using System.Windows.Forms;
 
 using System.Collections.Generic;
 using AlraLio.ColorContainer;
+using AlraLio.ColorEnumerations;
+using ATSII.View.JobSetup.PressInks;
 using AlraLio.ColorLibIII;
 using AlraLio.Utility.IniFile;
 using AlraLio.Utility.NMock;
 using AlraLio.Utility.NMock.Constraints;
+using AlraLio.Utility.Application;
+using ATSIICore.Density;
+using ATSIICore.Errors;
+using ATSIICore.Jobs.Profile;
+using ATSIICore.Measurement.Capricorn;
+using ATSIICore.Measurement.ZoneControl.ZonePositionHandler;
+using ATSIICore.OutputGenerator;
+using ATSIICore.Profiling;
+using ATSII.JobLoading;
+using ATSII.Measurement;
+using ATSII.Measurement.IntelliTrax;
+using ATSII.SheetInfo;
+using ATSII.XYPosition;
 
 namespace ATSII.Test
 {
@@ -37,6 +52,10 @@ namespace ATSII.Test
         private AlraLioDynamicMock m_selectionMock;
 		private ATS2IniFile				m_ats2IniFile;
 		private InstrumentOptions		m_instrumentOptions;
+		private AlraLioDynamicMock m_spotMeasurementControllerMock;
+		private AlraLioDynamicMock m_calSpaceTypeMock;
+		private AlraLioDynamicMock m_measurementConditionsMock;
+		private ATS2IniFile				m_previousAts2IniFile;
 
 		/// <summary>
 		/// SetUp.
@@ -60,6 +79,36 @@ namespace ATSII.Test
 			m_handheldEventHelperMock = new AlraLioDynamicMock(typeof(IHandheldEventHelper));
 			m_handheldEventHelperMock.Strict = true;
             m_selectionMock = new AlraLioDynamicMock(typeof(IInkWellsSelectionModel));
+			// The handheld in use meets the job's measurement conditions and needs no further
+			// readings, so a handheld measurement goes straight to the ink well.
+			m_spotMeasurementControllerMock = new AlraLioDynamicMock(typeof(ATSII.Handheld.IMxSpotMeasurementController));
+			m_spotMeasurementControllerMock.SetupResult("DoesDeviceSupportJobRequirements", true, typeof(DeviceMeasurementCondition), typeof(DeviceMeasurementCondition));
+			m_spotMeasurementControllerMock.SetupResult("DoesJobRequireAdditionalMeasurements", false, typeof(EventHandheld), typeof(DeviceMeasurementCondition), typeof(DeviceMeasurementCondition));
+			m_calSpaceTypeMock = new AlraLioDynamicMock(typeof(ICurrentSystemCalSpaceType));
+			m_measurementConditionsMock = new AlraLioDynamicMock(typeof(ICurrentMeasurementConditionHolder));
+
+			// The controller asks the process-wide job container whether the job is locked by its
+			// scorecard at every ink well selection, so the container is made as the program makes
+			// it and holds the job the program starts with (the mock job, not locked).
+			m_previousAts2IniFile = ATSIIAppsHelper.GetATS2IniFile();
+			ATSIIAppsHelper.SetATS2IniFile(m_ats2IniFile);
+			GraphManager.InitializeGraphs();
+			PressToolOptionsFromIniFile pressToolOptions = new PressToolOptionsFromIniFile(factory);
+			EApplicationType applicationType = ApplicationOptions.ApplicationType;
+			IConfigurationSettings configurationSettings = ConfigurationSettingsFactory.GetConfigurationSettings(applicationType);
+			FileLocationHelper fileLocationHelper = new FileLocationHelper(false, applicationType, configurationSettings.IsDensityOnly());
+			IInstrumentOpticsType opticsType = new SheetInfoBusinessLogic.OpticsType(m_instrumentOptions.IsPolarizedSystem());
+			JobContainer.CreateJobContainer(new ReceiverUserError(),
+				new PressToolDefaultsContainer(System.IO.Path.Combine(fileLocationHelper.GetIniFileDirectory(), "PressToolDefaults.dat")),
+				new MeasurementZoneValidator(new MeasuredZoneErrorHandler(new ShowerMock())), false, false, null,
+				new DefaultManualTrackingPositions(false, new IniBasedManualTrackingPositions(pressToolOptions),
+					new IniBasedManualTrackingPositions(pressToolOptions)),
+				new FileWriterCLFFactory(), new JobAndDensityInfoHolderFactory(), new FileWriterCLFUtility(),
+				new SheetAverages(), m_instrumentOptions.GetIsHandheldSpectroEye(), new ShowerMock(), null, opticsType,
+				new ITXSolidColorbarResultHandler(), m_ats2IniFile, pressToolOptions, fileLocationHelper,
+				new EditableTargetsRules(pressToolOptions), new SheetKeyUpdater(), m_instrumentOptions, null, null);
+			JobContainer.Init(new JobLoaderMock(pressToolOptions).CreateJob("Mock Job", "Mock Job", "", false, applicationType,
+				configurationSettings, opticsType, pressToolOptions, m_ats2IniFile));
 		}
 
 		/// <summary>
@@ -68,11 +117,19 @@ namespace ATSII.Test
 		/// </summary>
 		[TearDown]
 		public void Teardown() {
-			// Verify the mocks.
-			m_jobValidatorMock.Verify();
-			m_handheldEventHelperMock.Verify();
-            m_selectionMock.Verify();
-		    m_pressToolOptionsMock.Verify();
+			try {
+				// Verify the mocks.
+				m_jobValidatorMock.Verify();
+				m_handheldEventHelperMock.Verify();
+				m_selectionMock.Verify();
+				m_pressToolOptionsMock.Verify();
+			}
+			finally {
+				// The container can't be dropped; its job is unloaded, as the program does before
+				// another job is loaded (no job lock was taken, so none is released).
+				JobContainer.GetInstance().UnloadJob(false);
+				ATSIIAppsHelper.SetATS2IniFile(m_previousAts2IniFile);
+			}
 		}
 
 		// Mirror logic of DlgInkWellsController.AreChangesMade
@@ -101,11 +158,12 @@ namespace ATSII.Test
 			// place even though this test only exercises the static helpers.
 			SetUpConstructorExpectations();
 
-			new DlgInkWellsController( new DlgInkWellsMock(), new InkWellsBusinessLogicMock(), new ShowerMock(), new PressAndInkShowerMock(),
+			new DlgInkWellsController( new DlgInkWellsMock(), new InkWellsBusinessLogicMock(), (ATSII.Handheld.IMxSpotMeasurementController)m_spotMeasurementControllerMock.MockInstance, new ShowerMock(), new PressAndInkShowerMock(),
                 (JobValidator)m_jobValidatorMock.MockInstance,
                 (IHandheldEventHelper)m_handheldEventHelperMock.MockInstance,
                 (IInkWellsSelectionModel)m_selectionMock.MockInstance,
-                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile);
+                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile,
+                (ICurrentSystemCalSpaceType)m_calSpaceTypeMock.MockInstance, (ICurrentMeasurementConditionHolder)m_measurementConditionsMock.MockInstance);
 
 			// start with two nulls
 			ArrayList front = null;
@@ -194,11 +252,12 @@ namespace ATSII.Test
 			m_showerMock = new ShowerMock();
 
 			return new DlgInkWellsController(m_dlgInkWellsMock, m_inkwellsBusinessLogic,
-                m_showerMock, new PressAndInkShowerMock(), 
+                (ATSII.Handheld.IMxSpotMeasurementController)m_spotMeasurementControllerMock.MockInstance, m_showerMock, new PressAndInkShowerMock(), 
                 (JobValidator)m_jobValidatorMock.MockInstance,
                 (IHandheldEventHelper)m_handheldEventHelperMock.MockInstance,
                 (IInkWellsSelectionModel)m_selectionMock.MockInstance,
-                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile);
+                (PressToolOptionsFromIniFile)m_pressToolOptionsMock.MockInstance, m_instrumentOptions, m_ats2IniFile,
+                (ICurrentSystemCalSpaceType)m_calSpaceTypeMock.MockInstance, (ICurrentMeasurementConditionHolder)m_measurementConditionsMock.MockInstance);
 		}
 
 		[Test]
@@ -224,9 +283,11 @@ namespace ATSII.Test
 			// later tests can invoke the controller's handheld callback directly. The handheld
 			// event helper mock is strict, so the constructor must make exactly this call with
 			// these argument types and the same options and ini file instances.
-			m_handheldEventHelperMock.Expect("ConfigureHandheldListener", false, m_handheldEventConstraint,
+			m_handheldEventHelperMock.Expect("ConfigureHandheldListener", m_handheldEventConstraint,
+							new IsTypeOf(typeof(ErrorEventHandler)),
 							new IsTypeOf(typeof(IWin32Window)),
-							new IsTypeOf(typeof(IKeyCallThrough)), m_instrumentOptions, m_ats2IniFile);
+							new IsTypeOf(typeof(IKeyCallThrough)), m_instrumentOptions,
+							m_calSpaceTypeMock.MockInstance, m_measurementConditionsMock.MockInstance, m_ats2IniFile);
 		}
 
 		[Test]
@@ -302,7 +363,10 @@ namespace ATSII.Test
 									   3.00,    
 									   3.00
 								   };
-			EventHandheld eventHandheld = new EventHandheld(new HandheldData(darrHandheldRef, darrHandheldPolRef));
+			// One reading under M0 and the polarized one under M3 (P).
+			EventHandheld eventHandheld = new EventHandheld(new List<HandheldData> {
+				new HandheldData(darrHandheldRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M0, DeviceMeasurementCondition.M0),
+				new HandheldData(darrHandheldPolRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M3, DeviceMeasurementCondition.M3) });
 
 			// set stuff for helper
 			this.m_inkwellsBusinessLogic.m_bIsRenamingHandheldScanAllowed = false;
@@ -400,7 +464,10 @@ namespace ATSII.Test
 									   3.00,    
 									   3.00
 								   };
-			EventHandheld eventHandheld = new EventHandheld(new HandheldData(darrHandheldRef, darrHandheldPolRef));
+			// One reading under M0 and the polarized one under M3 (P).
+			EventHandheld eventHandheld = new EventHandheld(new List<HandheldData> {
+				new HandheldData(darrHandheldRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M0, DeviceMeasurementCondition.M0),
+				new HandheldData(darrHandheldPolRef, ECalSpaceType.XRGA, DeviceMeasurementCondition.M3, DeviceMeasurementCondition.M3) });
 
 			// set stuff for helper
 			this.m_inkwellsBusinessLogic.m_bIsRenamingHandheldScanAllowed = true;
@@ -457,7 +524,7 @@ namespace ATSII.Test
 		/// <summary>
 		/// Class to mock the Dialog
 		/// </summary>
-		public class DlgInkWellsMock : DlgInkWells {
+		public class DlgInkWellsMock : FrmPressInks {
 
 			//For Testing Library Selection
 			public int m_iSelectedLibraryIndex;
@@ -480,7 +547,7 @@ namespace ATSII.Test
 			public override void SetPressName(string strPressName) {
 			}
 
-			public override void LoadAvailableColors(IColorContainer[] iColors) {
+			public override void LoadAvailableColors(IList<TargetColor> iColors) {
 			}
 
 			public override void SetColorGroupNameAndColorName(string strColorGroupAndColorName) {
@@ -514,6 +581,31 @@ namespace ATSII.Test
 			}
 
 			public override bool SwapSelected {
+				set {
+				}
+			}
+
+			public override bool RenameTargetEnabled {
+				set {
+				}
+			}
+
+			public override bool SaveTargetVisible {
+				set {
+				}
+			}
+
+			public override bool RenameTargetVisible {
+				set {
+				}
+			}
+
+			public override bool SelectInkLibraryVisible {
+				set {
+				}
+			}
+
+			public override bool SelectInkColorVisible {
 				set {
 				}
 			}
@@ -626,6 +718,10 @@ namespace ATSII.Test
 				return false;
 			}
 
+			public override bool IsSelectNewInkAllowed() {
+				return true;
+			}
+
 			public override void ResetJob() {
 			}
 
@@ -633,11 +729,13 @@ namespace ATSII.Test
 			}
 
 			/// <summary>
-			/// This stores every argument for the tests to assert on, and returns a solid target
-			/// color built from the same reflectance arrays so the controller can go on with a
-			/// valid result.
+			/// This stores every argument for the tests to assert on (the reflectances of the two
+			/// readings, M0 and polarized), and returns a solid target color built from the same
+			/// reflectance arrays so the controller can go on with a valid result.
 			/// </summary>
-			public override TargetColor OnNewMeasurement(double[] darrRefls, double[] darrPolarizedRefls, int iInkWellNumber, bool bIsFront, string strTCName) {
+			public override TargetColor OnNewMeasurement(IList<HandheldData> measuredDatas, int iInkWellNumber, bool bIsFront, string strTCName) {
+				double[] darrRefls = measuredDatas[0].GetReflectanceArray();
+				double[] darrPolarizedRefls = measuredDatas[1].GetReflectanceArray();
 				this.OnNewMeasurementReflsParam = darrRefls;
 				this.OnNewMeasurementPolReflsParam = darrPolarizedRefls;
 				this.OnNewMeasurementInkWellNumberParam = iInkWellNumber;
