@@ -33,9 +33,9 @@ namespace ATSII.Logger
             {
                 ReplaceSpacesWithUnderscores(ref strProjectName, ref strJobName);
                 var strFolderName = CreateFolderName(strProjectName, strJobName);
-                return m_directoryEnsurer.EnsureSubDirectory(strFolderName) + "\\" + strFileName;
+                return Path.Combine(m_directoryEnsurer.EnsureSubDirectory(strFolderName), strFileName);
             }
-            return m_directoryEnsurer.GetBaseDirectory() + "\\" + strFileName;
+            return Path.Combine(m_directoryEnsurer.GetBaseDirectory(), strFileName);
         }
 
         private void ReplaceSpacesWithUnderscores(ref string strProjectName, ref string strJobName)
