@@ -47,9 +47,9 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
         protected override double CalculateImpl(CIELABCOORD tLabMeasuredLAB, 
                                                 CIELABCOORD tLabStandard)
         {
-            // The calculator takes the weights in the order Kc, Kl, Kh. The factory fills the
-            // constructor slots dKc, dKl, dKh from GetKL, GetKC, GetKH in that order, so any
-            // reordering must be matched on both sides.
+            // The factory fills the constructor slots dKc, dKl, dKh from GetKL, GetKC, GetKH in
+            // that order, and the calculator takes the weights as kL, kC, kH: the values reach it
+            // in the right order whatever the slots are named.
             return m_ColorCalculator.GetLabToDE2000(ref tLabMeasuredLAB, 
                                                     ref tLabStandard,
                                                     m_dKc,

@@ -284,17 +284,20 @@ namespace ATSIICore.Util
         }
 
         /// <summary>
-        /// ΔE94 of a measured colour against its standard.
+        /// ΔE94 of a measured colour against its standard, lightness weight first: the weights
+        /// come in the order the job gives them (AttributeTraitFactory passes GetLDeltaECIE94, then
+        /// GetCDeltaECIE94, through the trait).
         /// </summary>
-        public virtual double GetLabToDE94(ref CIELABCOORD measured, ref CIELABCOORD standard, double kc, double kl)
+        public virtual double GetLabToDE94(ref CIELABCOORD measured, ref CIELABCOORD standard, double kl, double kc)
         {
             return ColorLib.LabToDE94(ref standard, ref measured, kl, kc);
         }
 
         /// <summary>
-        /// CIEDE2000 of a measured colour against its standard.
+        /// CIEDE2000 of a measured colour against its standard, with the weights in the order kL,
+        /// kC, kH (AttributeTraitFactory passes GetKL, GetKC, GetKH through the trait).
         /// </summary>
-        public virtual double GetLabToDE2000(ref CIELABCOORD measured, ref CIELABCOORD standard, double kc, double kl, double kh)
+        public virtual double GetLabToDE2000(ref CIELABCOORD measured, ref CIELABCOORD standard, double kl, double kc, double kh)
         {
             return ColorLib.LabToDE2000(ref standard, ref measured, kl, kc, kh);
         }
@@ -315,9 +318,9 @@ namespace ATSIICore.Util
             switch (deltaEParameters.GetDefaultDeltaECalculation())
             {
                 case EDeltaECalculation.CIE1994:
-                    return GetLabToDE94(ref measured, ref standard, deltaEParameters.GetCDeltaECIE94(), deltaEParameters.GetLDeltaECIE94());
+                    return GetLabToDE94(ref measured, ref standard, deltaEParameters.GetLDeltaECIE94(), deltaEParameters.GetCDeltaECIE94());
                 case EDeltaECalculation.CIE2000:
-                    return GetLabToDE2000(ref measured, ref standard, deltaEParameters.GetKC(), deltaEParameters.GetKL(), deltaEParameters.GetKH());
+                    return GetLabToDE2000(ref measured, ref standard, deltaEParameters.GetKL(), deltaEParameters.GetKC(), deltaEParameters.GetKH());
                 case EDeltaECalculation.DeltaECMC:
                     return GetLabToDEcmc(ref measured, ref standard, deltaEParameters.GetLDeltaECMC(), deltaEParameters.GetCDeltaECMC());
                 case EDeltaECalculation.DELTA_E_CMC_1_1:
