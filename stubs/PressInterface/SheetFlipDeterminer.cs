@@ -6,9 +6,9 @@ namespace PressInterface
 {
     /// <summary>
     /// Works out whether positions measured along a colour bar run against the press's own
-    /// direction, so that they must be read from the far end of the sheet. A bar at the top (tail)
-    /// of the sheet is measured with the sheet turned round; the back side of a perfected press is
-    /// turned once more where zones flip on perfecting.
+    /// direction, so that they must be read from the far end of the sheet. A bar at the tail of the
+    /// sheet is measured with the sheet turned round (Top is the gripper edge, EColorbarLocation);
+    /// the back side of a perfected press is turned once more where zones flip on perfecting.
     /// </summary>
     public class SheetFlipDeterminer
     {
@@ -21,7 +21,7 @@ namespace PressInterface
         public SheetFlipDeterminer(EColorbarLocation eColorbarLocation, EPressType ePressType, bool bIsSheetFront,
                                    bool bZonesFlipOnPerfecting, PressToolOptionsFromIniFile pressToolOptions)
         {
-            bool bBarAtTail = eColorbarLocation == EColorbarLocation.Top || eColorbarLocation == EColorbarLocation.Tail;
+            bool bBarAtTail = eColorbarLocation == EColorbarLocation.Tail;
             bool bBackTurned = !bIsSheetFront && Press.IsPerfectedPress(ePressType) && bZonesFlipOnPerfecting;
             m_bFlipped = bBarAtTail ^ bBackTurned;
         }
