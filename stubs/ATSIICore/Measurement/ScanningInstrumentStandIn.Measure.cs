@@ -79,7 +79,7 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
             }
             double patchWidth = GetPatchWidth(scan);
             double offset = scan.GetSetting("PatchOffset", DefaultPatchOffsetMM);
@@ -125,7 +125,7 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
             }
             var reply = new List<byte>();
             IList<int> strips = scan.GetStrips();
@@ -160,7 +160,7 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
             }
             double patchWidth = GetPatchWidth(scan);
             double offset = scan.GetSetting("PatchOffset", DefaultPatchOffsetMM);
@@ -192,7 +192,7 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
             }
             var measurement = new TCapricornPaperMeasurement
             {
@@ -221,7 +221,7 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.Failure(ErrorScanData, ex.Message);
+                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
             }
         }
 

@@ -284,5 +284,20 @@ namespace ATSIICore.Measurement
             };
             return new InstrumentReply(false, errorCode, new byte[0], events);
         }
+
+        /// <summary>
+        /// A scan the instrument could not make (no or a broken scan file): it fails as Failure does,
+        /// and the instrument reports it as an error event whether or not the sender of the command
+        /// reports failed commands (the measurement commands are sent without).
+        /// </summary>
+        public static InstrumentReply ScanFailure(uint errorCode, string detail)
+        {
+            InstrumentReply reply = Failure(errorCode, detail);
+            reply.IsScanError = true;
+            return reply;
+        }
+
+        /// <summary>True for a ScanFailure: its error event reaches the error listeners in any case.</summary>
+        public bool IsScanError { get; private set; }
     }
 }

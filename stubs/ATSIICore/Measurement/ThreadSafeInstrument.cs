@@ -190,7 +190,7 @@ namespace ATSIICore.Measurement
                     var errorEvent = ev as ErrorEvent;
                     if (errorEvent != null)
                     {
-                        if (raiseErrors)
+                        if (raiseErrors || reply.IsScanError)
                         {
                             RaiseErrorEvent(errorEvent);
                         }
