@@ -16,6 +16,9 @@ namespace Instrument.App.Models
 
         public static void BringOtherToFrontAndExitIfNotUnique()
         {
+            // This process already holds the mutex: it is the running copy, started once more.
+            if (s_mutex != null)
+                return;
             Process current = Process.GetCurrentProcess();
             bool bCreatedNew;
             try
