@@ -1,0 +1,316 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using ATSII.View;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Drives the running program for the job tests: starts it as Main does (the ATS2App
+    /// constructor on a single-threaded apartment thread of its own, which runs the message loop
+    /// until the main window closes), finds its forms and controls, clicks as the user does and
+    /// exits through the top bar's Exit. Everything that touches a control runs on the program's
+    /// thread. An exception that reaches the program's message loop, which would otherwise wait
+    /// in the runtime's exception dialog, is kept and fails the test at its next call here.
+    /// </summary>
+    public sealed class ProgramDriver : IDisposable
+    {
+        private const int StartTimeoutMs = 60000;
+        private const int EndTimeoutMs = 30000;
+        private static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string ApplicationTypeFile = Path.Combine(ProgramFolder, "ApplicationType.ini");
+
+        private readonly string m_savedApplicationType;
+        private Thread m_thread;
+        private Exception m_failure;
+
+        private ProgramDriver(string applicationType)
+        {
+            m_savedApplicationType = File.Exists(ApplicationTypeFile) ? File.ReadAllText(ApplicationTypeFile) : null;
+            File.WriteAllText(ApplicationTypeFile, "[Application]\r\nType=" + applicationType + "\r\nBelrero=0\r\n");
+        }
+
+        /// <summary>The program's main window, once shown.</summary>
+        public FrmPressTool MainWindow { get; private set; }
+
+        /// <summary>True while the program runs (its thread has not returned from ATS2App).</summary>
+        public bool IsRunning
+        {
+            get { return m_thread.IsAlive; }
+        }
+
+        /// <summary>
+        /// Starts the program as Main does, with the application type (IntelliTrax, Capricorn or
+        /// ZoneControl) written to ApplicationType.ini beside the program (restored at Dispose), and
+        /// waits for the main window. Job Info, which the program opens on its first idle, is left
+        /// open (WaitForForm&lt;FrmJobInfo&gt;() finds it).
+        /// </summary>
+        public static ProgramDriver Start(string applicationType = "IntelliTrax", params string[] commandLine)
+        {
+            var driver = new ProgramDriver(applicationType);
+            ForgetEarlierRun();
+            driver.m_thread = new Thread(delegate()
+            {
+                try
+                {
+                    Application.ThreadException += (sender, e) => driver.m_failure = driver.m_failure ?? e.Exception;
+                    new ATS2App(new CommandLineParser(commandLine));
+                }
+                catch (Exception e)
+                {
+                    driver.m_failure = driver.m_failure ?? e;
+                }
+            }) { IsBackground = true, Name = "program" };
+            driver.m_thread.SetApartmentState(ApartmentState.STA);
+            driver.m_thread.Start();
+            try
+            {
+                var deadline = DateTime.Now.AddMilliseconds(StartTimeoutMs);
+                while (driver.MainWindow == null)
+                {
+                    if (!driver.m_thread.IsAlive || DateTime.Now > deadline)
+                        throw new InvalidOperationException("The main window did not show" +
+                            (driver.m_thread.IsAlive ? "" : " (the program ended)") + ": " + driver.Describe());
+                    driver.MainWindow = driver.FormsOfProgram(null).OfType<FrmPressTool>()
+                        .FirstOrDefault(f => f.IsHandleCreated && f.Visible);
+                    Thread.Sleep(100);
+                }
+            }
+            catch
+            {
+                driver.Dispose();
+                throw;
+            }
+            return driver;
+        }
+
+        /// <summary>
+        /// The program keeps some state once per process: the job container (CreateJobContainer
+        /// ignores later calls), the graph panels (GraphManager.InitializeGraphs builds them once)
+        /// and the scan logger, which CleanUp turns off for good. A test process starts the program
+        /// more than once, so before each start the driver drops what an earlier run left there, as
+        /// a new process starts without it; otherwise the next run would use the ended run's
+        /// windows and listeners.
+        /// </summary>
+        private static void ForgetEarlierRun()
+        {
+            SetStatic(typeof(JobContainer), "TheJobContainer", null);
+            SetStatic(typeof(GraphManager), "s_pnlGraphBucket", null);
+            SetStatic(typeof(AlraLio.Utility.Logging.ATSIIScanLogger), "s_turnedOff", false);
+        }
+
+        private static void SetStatic(Type type, string field, object value)
+        {
+            type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+        }
+
+        /// <summary>Runs the action on the program's thread; rethrows what it throws.</summary>
+        public void OnUi(Action action)
+        {
+            OnUi<object>(delegate { action(); return null; });
+        }
+
+        public T OnUi<T>(Func<T> func)
+        {
+            ThrowFailure();
+            T result = default(T);
+            Exception thrown = null;
+            MainWindow.Invoke((MethodInvoker)delegate
+            {
+                try { result = func(); }
+                catch (Exception e) { thrown = e; }
+            });
+            if (thrown != null)
+                throw new TargetInvocationException(thrown.Message, thrown);
+            return result;
+        }
+
+        /// <summary>Waits for an open form of the type (a modal one too) and gives it back.</summary>
+        public T WaitForForm<T>(int timeoutMs = 20000) where T : Form
+        {
+            return (T)WaitForForm(f => f is T, timeoutMs);
+        }
+
+        /// <summary>Waits for an open, shown form of the program's that matches.</summary>
+        public Form WaitForForm(Func<Form, bool> match, int timeoutMs = 20000)
+        {
+            Form found = null;
+            WaitUntil(() => (found = FormsOfProgram(f => f.Visible && match(f)).LastOrDefault()) != null, timeoutMs);
+            return found;
+        }
+
+        /// <summary>
+        /// The first control under root (root itself included), depth first, of the type that
+        /// matches; null when there is none. Call it inside OnUi or after the form is shown.
+        /// </summary>
+        public T FindControl<T>(Control root, Func<T, bool> match = null) where T : Control
+        {
+            return OnUi(() => Find(root, match));
+        }
+
+        private static T Find<T>(Control root, Func<T, bool> match) where T : Control
+        {
+            var control = root as T;
+            if (control != null && (match == null || match(control)))
+                return control;
+            foreach (Control child in root.Controls)
+            {
+                var found = Find(child, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The user's click: it fails at once when the control is hidden or disabled (the user can't
+        /// click it), else it is posted to the program's thread, so a modal dialog it opens doesn't
+        /// block the test (wait for it with WaitForForm).
+        /// </summary>
+        public void Click(Control control)
+        {
+            OnUi(delegate
+            {
+                if (!control.Visible || !control.Enabled)
+                    throw new InvalidOperationException(control.Name + " can't be clicked: " +
+                        (control.Visible ? "it is disabled" : "it is hidden"));
+                control.BeginInvoke((MethodInvoker)delegate
+                {
+                    try
+                    {
+                        var button = control as IButtonControl;
+                        if (button != null)
+                            button.PerformClick();
+                        else
+                            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(control, new object[] { EventArgs.Empty });
+                    }
+                    catch (Exception e)
+                    {
+                        m_failure = m_failure ?? (e is TargetInvocationException ? e.InnerException : e);
+                    }
+                });
+            });
+        }
+
+        /// <summary>Waits until the condition, evaluated on the program's thread, holds.</summary>
+        public void WaitUntil(Func<bool> condition, int timeoutMs = 20000)
+        {
+            var deadline = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!OnUi(condition))
+            {
+                if (DateTime.Now > deadline)
+                    throw new TimeoutException("Waited " + timeoutMs + " ms in vain; " + Describe());
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Waits for a message box of the program's (the runtime's message box or the program's own
+        /// prompt), answers it with the button of that text ("Yes", "No", "OK", …) and gives back
+        /// its message.
+        /// </summary>
+        public string AnswerMessageBox(string button, int timeoutMs = 20000)
+        {
+            var box = WaitForForm(f => MessageOf(f) != null, timeoutMs);
+            string message = OnUi(() => MessageOf(box));
+            Click(FindControl<Button>(box, b => b.Text.Replace("&", "") == button));
+            return message;
+        }
+
+        private static string MessageOf(Form form)
+        {
+            var field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (field != null)
+                return (string)field.GetValue(form);
+            if (form.GetType().Name != "ShowerDialog")
+                return null;
+            var label = Find<Label>(form, null);
+            return label == null ? "" : label.Text;
+        }
+
+        /// <summary>
+        /// Exits as the user does: the job bar's right slider brings up the top bar when the job
+        /// bar shows, then Exit and Yes; waits for the program to end. Restores ApplicationType.ini.
+        /// </summary>
+        public void Dispose()
+        {
+            Exception unseen = m_failure;
+            try
+            {
+                if (MainWindow != null && m_thread.IsAlive)
+                {
+                    m_failure = null;
+                    if (!OnUi(() => MainWindow.TopToolbar.Visible))
+                        Click(FindControl<Control>(MainWindow.JobToolsToolbar, c => c.Name == "_btnRightSlider"));
+                    WaitUntil(() => MainWindow.TopToolbar.Visible);
+                    Click(FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnExit"));
+                    AnswerMessageBox("Yes");
+                }
+                else if (m_thread.IsAlive)
+                {
+                    // The start failed with a message showing: close what shows, so the program ends.
+                    foreach (var form in FormsOfProgram(f => f.IsHandleCreated))
+                        form.BeginInvoke((MethodInvoker)form.Close);
+                }
+                if (!m_thread.Join(EndTimeoutMs))
+                    throw new TimeoutException("The program did not end: " + Describe());
+                if (unseen != null)
+                    throw new TargetInvocationException("The program failed: " + unseen.Message, unseen);
+            }
+            finally
+            {
+                if (m_savedApplicationType == null)
+                    File.Delete(ApplicationTypeFile);
+                else
+                    File.WriteAllText(ApplicationTypeFile, m_savedApplicationType);
+            }
+        }
+
+        private void ThrowFailure()
+        {
+            var failure = m_failure;
+            if (failure != null)
+            {
+                m_failure = null;
+                throw new TargetInvocationException("The program failed: " + failure.Message, failure);
+            }
+        }
+
+        /// <summary>
+        /// The program's open forms (those of its thread), read from the test's thread while no
+        /// main window can take an Invoke, and from the program's thread after.
+        /// </summary>
+        private Form[] FormsOfProgram(Func<Form, bool> match)
+        {
+            Func<Form[]> read = () => Application.OpenForms.Cast<Form>()
+                .Where(f => !f.IsDisposed && (MainWindow == null || !f.InvokeRequired) && (match == null || match(f)))
+                .ToArray();
+            if (MainWindow != null && !MainWindow.InvokeRequired)
+                return read();
+            for (int attempt = 0; ; attempt++)
+            {
+                try { return read(); }
+                catch (InvalidOperationException) when (attempt < 10) { Thread.Sleep(20); }
+            }
+        }
+
+        /// <summary>What shows: the titles and messages of the open forms, for a failure's text.</summary>
+        private string Describe()
+        {
+            try
+            {
+                return "open forms: " + string.Join("; ", Application.OpenForms.Cast<Form>()
+                    .Select(f => f.GetType().Name + " '" + f.Text + "'" + (MessageOf(f) != null ? " \"" + MessageOf(f) + "\"" : "")))
+                    + (m_failure != null ? "; failure: " + m_failure : "");
+            }
+            catch (Exception e)
+            {
+                return "(open forms unreadable: " + e.Message + ")";
+            }
+        }
+    }
+}
