@@ -116,6 +116,8 @@ namespace ATSIICore.Measurement
                     case CommandStartCal.Name:
                         return Calibrate(ATSIIDriverBase.ReadParameters(command));
                     case CommandLEDReset.Name:
+                    // The job's paper for D65 (sent before each scan): the stand-in measures from files and keeps none.
+                    case ATSII.Driver.Commands.CommandSetD65Paper.COMMAND_NAME:
                     case DriverCommand.KeepAlive:
                     case DriverCommand.EnableVacuum:
                     case DriverCommand.EnableVacuumSolenoid:
