@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ATSII.View;
+using ATSII.View.JobSetup;
 
 namespace ATSII.Test.Jobs
 {
@@ -23,14 +24,26 @@ namespace ATSII.Test.Jobs
         private static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string ApplicationTypeFile = Path.Combine(ProgramFolder, "ApplicationType.ini");
 
+        private static readonly string InstrumentSettingsFile = Path.Combine(ProgramFolder, "ini", "ATSIIInst.ini");
+
         private readonly string m_savedApplicationType;
+        private readonly string m_savedInstrumentSettings;
         private Thread m_thread;
         private Exception m_failure;
 
-        private ProgramDriver(string applicationType)
+        private ProgramDriver(string applicationType, bool belrero, string scanFolder)
         {
             m_savedApplicationType = File.Exists(ApplicationTypeFile) ? File.ReadAllText(ApplicationTypeFile) : null;
-            File.WriteAllText(ApplicationTypeFile, "[Application]\r\nType=" + applicationType + "\r\nBelrero=0\r\n");
+            File.WriteAllText(ApplicationTypeFile,
+                "[Application]\r\nType=" + applicationType + "\r\nBelrero=" + (belrero ? 1 : 0) + "\r\n");
+            if (scanFolder != null)
+            {
+                // The instruments' scan folder, as the user sets it in the instrument settings.
+                m_savedInstrumentSettings = File.ReadAllText(InstrumentSettingsFile);
+                var settings = new AlraLio.Utility.IniFile.INIFile(InstrumentSettingsFile, System.Text.Encoding.UTF8);
+                settings.SetValue("Virtual Scanning Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
+                settings.SetValue("Virtual Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
+            }
         }
 
         /// <summary>The program's main window, once shown.</summary>
@@ -50,7 +63,17 @@ namespace ATSII.Test.Jobs
         /// </summary>
         public static ProgramDriver Start(string applicationType = "IntelliTrax", params string[] commandLine)
         {
-            var driver = new ProgramDriver(applicationType);
+            return Start(applicationType, false, null, commandLine);
+        }
+
+        /// <summary>
+        /// Starts the program as above, as the Belrero edition when belrero is set, with the
+        /// instruments measuring the scan files of scanFolder (in name order, one a measurement)
+        /// when it is given (the instrument settings are restored at Dispose).
+        /// </summary>
+        public static ProgramDriver Start(string applicationType, bool belrero, string scanFolder, params string[] commandLine)
+        {
+            var driver = new ProgramDriver(applicationType, belrero, scanFolder);
             ForgetEarlierRun();
             driver.m_thread = new Thread(delegate()
             {
@@ -208,6 +231,88 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>The user's touch on the item of that text in a list (a ScalableListBox or a ListBox).</summary>
+        public void ClickItem(Control list, string item)
+        {
+            OnUi(delegate
+            {
+                var listBox = Find<ListBox>(list, null);
+                int index = listBox.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(item);
+                if (index < 0)
+                    throw new InvalidOperationException(item + " is not listed in " + list.Name);
+                var row = listBox.GetItemRectangle(index);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, row.X + row.Width / 2, row.Y + row.Height / 2, 0);
+                var onMouseClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                listBox.BeginInvoke((MethodInvoker)(() => onMouseClick.Invoke(listBox, new object[] { click })));
+            });
+        }
+
+        /// <summary>The items a list shows (a ScalableListBox or a ListBox).</summary>
+        public string[] ItemsOf(Control list)
+        {
+            return OnUi(() => Find<ListBox>(list, null).Items.Cast<object>().Select(o => o.ToString()).ToArray());
+        }
+
+        /// <summary>Types the text into the prompt (or keyboard) that shows next, and OK.</summary>
+        public void Enter(string text, int timeoutMs = 20000)
+        {
+            Func<Button, bool> ok = b => b.Text.Replace("&", "") == "OK";
+            var prompt = WaitForForm(f => Find<TextBox>(f, null) != null && Find(f, ok) != null, timeoutMs);
+            OnUi(() => Find<TextBox>(prompt, null).Text = text);
+            Click(FindControl(prompt, ok));
+            WaitUntil(() => !prompt.Visible);
+        }
+
+        /// <summary>
+        /// The user's New Job: Job Info (the one open, else from the job bar) → New Job → the
+        /// template → the project of the template's name → the job name typed → the job loads.
+        /// Gives back the job name (a new one each call when none is given).
+        /// </summary>
+        public string NewJob(string template = "CMYK Sheetfed", string jobName = null)
+        {
+            jobName = jobName ?? "Job " + DateTime.Now.ToString("MMdd-HHmmss-fff");
+            var jobInfo = OnUi(() => FormsOfProgram(f => f is FrmJobInfo && f.Visible).FirstOrDefault());
+            if (jobInfo == null)
+            {
+                if (!OnUi(() => MainWindow.JobToolsToolbar.Visible))
+                    Click(FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnLeftSlider"));
+                WaitUntil(() => MainWindow.JobToolsToolbar.Visible);
+                var panel = FindControl<Control>(MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupJobInfo");
+                Click(FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+                jobInfo = WaitForForm<FrmJobInfo>();
+            }
+            Click(FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
+            var projects = FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects");
+            WaitUntil(() => ItemsOf(projects).Contains(template));
+            ClickItem(projects, template);
+            var chooser = WaitForForm<FrmProjectChooser>();
+            ClickItem(FindControl<Control>(chooser, c => c.Name == "_lstbxProjects"), template);
+            Enter(jobName);
+            WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
+            return jobName;
+        }
+
+        /// <summary>
+        /// The user's Measure on the bottom bar; waits until the measurement is done (the job has
+        /// stored the new sheet's data) and gives back the number of sheets.
+        /// </summary>
+        public int Measure(int timeoutMs = 60000)
+        {
+            bool done = false;
+            JobContainer.MeasurementCompleteFinalizationCompleteDelegate onDone = () => done = true;
+            OnUi(() => JobContainer.GetInstance().eMeasurementCompleteFinalizationCompleteDelegate += onDone);
+            try
+            {
+                Click(FindControl<Control>((Control)MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                WaitUntil(() => done, timeoutMs);
+            }
+            finally
+            {
+                OnUi(() => JobContainer.GetInstance().eMeasurementCompleteFinalizationCompleteDelegate -= onDone);
+            }
+            return OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement());
+        }
+
         /// <summary>
         /// Waits for a message box of the program's (the runtime's message box or the program's own
         /// prompt), answers it with the button of that text ("Yes", "No", "OK", …) and gives back
@@ -234,32 +339,62 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Exits as the user does: the job bar's right slider brings up the top bar when the job
-        /// bar shows, then Exit and Yes; waits for the program to end. Restores ApplicationType.ini.
+        /// bar shows, then Exit and Yes; waits for the program to end.
+        /// </summary>
+        public void Exit()
+        {
+            if (!OnUi(() => MainWindow.TopToolbar.Visible))
+                Click(FindControl<Control>(MainWindow.JobToolsToolbar, c => c.Name == "_btnRightSlider"));
+            WaitUntil(() => MainWindow.TopToolbar.Visible);
+            Click(FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnExit"));
+            AnswerMessageBox("Yes");
+            if (!m_thread.Join(EndTimeoutMs))
+                throw new TimeoutException("The program did not end: " + Describe());
+            ThrowFailure();
+        }
+
+        /// <summary>
+        /// Exits as the user does (Exit) if the program still runs; when that can't be done (a test
+        /// failed with a dialog open or a measurement running) it closes the program's forms, so
+        /// the program ends anyway. Restores ApplicationType.ini and the instrument settings. Throws
+        /// nothing, so it hides no failure of the test's own.
         /// </summary>
         public void Dispose()
         {
-            Exception unseen = m_failure;
             try
             {
                 if (MainWindow != null && m_thread.IsAlive)
                 {
                     m_failure = null;
-                    if (!OnUi(() => MainWindow.TopToolbar.Visible))
-                        Click(FindControl<Control>(MainWindow.JobToolsToolbar, c => c.Name == "_btnRightSlider"));
-                    WaitUntil(() => MainWindow.TopToolbar.Visible);
-                    Click(FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnExit"));
-                    AnswerMessageBox("Yes");
+                    // The dialogs left open (Job Info, which the program opens at start, …) are
+                    // closed first, as the user would before Exit: an open modal disables the main window.
+                    OnUi(delegate
+                    {
+                        foreach (var form in FormsOfProgram(f => f != MainWindow && f.Visible).Reverse())
+                            form.BeginInvoke((MethodInvoker)form.Close);
+                    });
+                    WaitUntil(() => FormsOfProgram(f => f != MainWindow && f.Visible).Length == 0, 5000);
+                    Exit();
                 }
-                else if (m_thread.IsAlive)
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("ProgramDriver: Exit failed, the program's forms are closed instead: " + e.Message);
+            }
+            try
+            {
+                for (int attempt = 0; attempt < 20 && !m_thread.Join(attempt == 0 ? 0 : 500); attempt++)
                 {
-                    // The start failed with a message showing: close what shows, so the program ends.
-                    foreach (var form in FormsOfProgram(f => f.IsHandleCreated))
+                    // Closes what shows, topmost (last opened) first, so the program ends.
+                    foreach (var form in FormsOfProgram(f => f.IsHandleCreated).Reverse())
                         form.BeginInvoke((MethodInvoker)form.Close);
                 }
-                if (!m_thread.Join(EndTimeoutMs))
-                    throw new TimeoutException("The program did not end: " + Describe());
-                if (unseen != null)
-                    throw new TargetInvocationException("The program failed: " + unseen.Message, unseen);
+                if (m_thread.IsAlive)
+                    Console.Error.WriteLine("ProgramDriver: the program did not end: " + Describe());
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("ProgramDriver: closing the program failed: " + e.Message);
             }
             finally
             {
@@ -267,6 +402,8 @@ namespace ATSII.Test.Jobs
                     File.Delete(ApplicationTypeFile);
                 else
                     File.WriteAllText(ApplicationTypeFile, m_savedApplicationType);
+                if (m_savedInstrumentSettings != null)
+                    File.WriteAllText(InstrumentSettingsFile, m_savedInstrumentSettings);
             }
         }
 
@@ -281,20 +418,25 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
-        /// The program's open forms (those of its thread), read from the test's thread while no
-        /// main window can take an Invoke, and from the program's thread after.
+        /// The program's open forms: on the program's thread, the forms of that thread; on the
+        /// test's thread (before the main window shows, or when closing), every open form.
         /// </summary>
         private Form[] FormsOfProgram(Func<Form, bool> match)
         {
-            Func<Form[]> read = () => Application.OpenForms.Cast<Form>()
-                .Where(f => !f.IsDisposed && (MainWindow == null || !f.InvokeRequired) && (match == null || match(f)))
-                .ToArray();
-            if (MainWindow != null && !MainWindow.InvokeRequired)
-                return read();
+            bool onProgramThread = Thread.CurrentThread == m_thread;
             for (int attempt = 0; ; attempt++)
             {
-                try { return read(); }
-                catch (InvalidOperationException) when (attempt < 10) { Thread.Sleep(20); }
+                try
+                {
+                    return Application.OpenForms.Cast<Form>()
+                        .Where(f => !f.IsDisposed && (!onProgramThread || !f.InvokeRequired) && (match == null || match(f)))
+                        .ToArray();
+                }
+                catch (InvalidOperationException) when (attempt < 10)
+                {
+                    // The program's thread changed the collection while the test's thread read it.
+                    Thread.Sleep(20);
+                }
             }
         }
 

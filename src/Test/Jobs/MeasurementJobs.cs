@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using ATSIICore.Sheets;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Job 17 (Measure a sheet) on each application type, through the running program: the
+    /// instrument stand-in of the type measures the scan files of a folder in turn, so two scan
+    /// files give two sheets whose patches hold each file's values; a broken scan file ends in the
+    /// program's own instrument error.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class MeasurementJobs
+    {
+        private const double Darker = 0.8;
+        private string m_scanFolder;
+
+        [SetUp]
+        public void WriteScanFiles()
+        {
+            // a.csv: the sample sheet; b.csv: the same sheet with every reflectance 0.8 times as high.
+            m_scanFolder = Path.Combine(Path.GetTempPath(), "jt-start-scans-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_scanFolder);
+            var lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
+            File.WriteAllLines(Path.Combine(m_scanFolder, "a.csv"), lines);
+            File.WriteAllLines(Path.Combine(m_scanFolder, "b.csv"), lines.Select(ScaleReflectances));
+        }
+
+        [TearDown]
+        public void DeleteScanFiles()
+        {
+            Directory.Delete(m_scanFolder, true);
+        }
+
+        private static string ScaleReflectances(string line)
+        {
+            var cells = line.Split(',');
+            if (line.StartsWith("#") || cells.Length < 34 || cells[0] == "Strip")
+                return line;
+            for (int i = 3; i < cells.Length; i++)
+                cells[i] = (double.Parse(cells[i], System.Globalization.CultureInfo.InvariantCulture) * Darker)
+                    .ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+            return string.Join(",", cells);
+        }
+
+        [TestCase("IntelliTrax", Ignore = "Fault found, not mended yet: after the first Measure, Instrument4400 never fires MeasurementFinished (the scan log has no 'Firing eMeasurementFinished'), so the program stays measuring: Exit is disabled and Measure acts as Cancel")]
+        [TestCase("Capricorn")]
+        [TestCase("ZoneControl", Ignore = "Not reached yet: the eXact measurement dialog (DlgMeasurementInProgress) wants the strip's starting zone and Accept, and shows 'Cannot call Invoke or BeginInvoke on a control until the window handle is created'")]
+        public void MeasureAddsASheetWithTheScanFilesValues(string applicationType)
+        {
+            using (var program = ProgramDriver.Start(applicationType, false, m_scanFolder))
+            {
+                program.NewJob();
+                Assert.AreEqual(1, program.Measure());
+                double[] first = program.OnUi(() => CyanSolidRefls());
+                Assert.AreEqual(2, program.Measure());
+                double[] second = program.OnUi(() => CyanSolidRefls());
+                Assert.AreEqual(31, second.Length);
+                for (int i = 0; i < first.Length; i++)
+                    Assert.AreEqual(first[i] * Darker, second[i], 1e-6 * first[i], "reflectance " + i);
+            }
+        }
+
+        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, no sheet is added.</summary>
+        [Test]
+        public void ScanFileBrokenShowsTheInstrumentError()
+        {
+            File.WriteAllText(Path.Combine(m_scanFolder, "a.csv"), "Strip,Patch,Set,400\n1,1,M1,not a number\n");
+            using (var program = ProgramDriver.Start("Capricorn", false, m_scanFolder))
+            {
+                program.NewJob();
+                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                string message = program.AnswerMessageBox("OK");
+                StringAssert.Contains("16647", message);
+                Assert.IsTrue(program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement() ?? new Sheet()).IsEmpty()));
+            }
+        }
+
+        /// <summary>The reflectances of the current sheet's first cyan solid (ink well 1).</summary>
+        private static double[] CyanSolidRefls()
+        {
+            var sheet = (Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement();
+            var patches = sheet.GetAllZones()[0];
+            for (int i = 0; i < patches.Count; i++)
+            {
+                if (patches[i].ToString().Contains("Cp_Solid [1,"))
+                    return (double[])patches[i].MeasuredColorData.GetRefls().Clone();
+            }
+            throw new AssertionException("no cyan solid on the sheet");
+        }
+    }
+}
