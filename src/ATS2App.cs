@@ -589,6 +589,8 @@ namespace ATSII
             // pending; it asks the collector of the instrument and user errors.
             _jobContainer.GetReceiverCBRMeasurementOfTierComplete().SetErrorReporter(_errorBroadcaster);
             measurementRequest.AddPreMeasurementStartedListener(OnMeasurementPreStartedEvent);
+            // A verified scan writes the job's post-scan files (CLC file for closed loop).
+            measurementRequest.AddPostMeasurementListener(_jobContainer.OnMeasurementCompletedAndVerified);
             _instrumentHolder.GetProfileRequest()?.AddProfilingMeasurementStartedListener(OnProfilingMeasurementStarted);
             if (_isBelreroApplication)
             {
