@@ -1,0 +1,202 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ATSII.View.JobSetup;
+using ATSII.View.JobSetup.SheetInfo;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Reports, exports and print (jobs.md §3, 40, 41, 44, 45), through the running program.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ReportJobs
+    {
+        [Test]
+        public void PrintFromOptionsPrintsTheGraphsOrSaysThereIsNoPrinter()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Print");
+                Steps.ClickOption(program, "_btnPrint");
+                if (PrinterSettings.InstalledPrinters.Count == 0)
+                    Assert.AreEqual("INVALID_PRINTER", program.AnswerMessageBox("OK"));
+                else
+                    program.WaitUntil(() => program.MainWindow.TopToolbar.Visible && !program.MainWindow.UseWaitCursor);
+            }
+        }
+
+        [Test]
+        public void SheetReportListsTheMeasuredSheetsOfTheSide()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Report");
+                Steps.Measure(program, 1);
+                Steps.ClickOption(program, "_btnSheetReport");
+                var report = program.WaitForForm(f => f.Text.StartsWith("Sheet Report"));
+                StringAssert.Contains("/ Report (front)", program.OnUi(() => report.Text));
+                var sheets = program.FindControl<ListView>(report);
+                Assert.AreEqual(new[] { "1", "Make Ready" },
+                    program.OnUi(() => sheets.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text)
+                        .Single().Split('|')));
+                program.Click(program.FindControl<Button>(report, b => b.Text == "Cancel"));
+                program.WaitUntil(() => !report.Visible);
+            }
+        }
+
+        [Test]
+        public void ScanWritesTheClcFileWhenThePostScanSettingsAskForIt()
+        {
+            string clcFile = Path.Combine(Path.GetTempPath(), "jt-reports-post.clf");
+            File.Delete(clcFile);
+            using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + clcFile + ".none"))
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "PostScan");
+                Steps.Measure(program, 1);
+                program.WaitUntil(() => File.Exists(clcFile));
+                string text = File.ReadAllText(clcFile);
+                StringAssert.Contains("Job=PostScan", text);
+                StringAssert.Contains("[Ink 1]", text);
+            }
+        }
+
+        [Test]
+        public void JobLoadAndSheetInfoSaveWriteTheTvfFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "jt-reports-tvf");
+            string tvf = Path.Combine(folder, "Tvf_Tvf_Front.tvf");
+            File.Delete(tvf);
+            using (Steps.IniValues("ATS2.ini", "Post Scan", "TVFOnAfterScan=1", "TVFPath=" + folder))
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Tvf", "Tvf");
+                StringAssert.Contains("Activity=InitialJobLoad", File.ReadAllText(tvf));
+                program.Click(program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo"));
+                var sheetInfo = program.WaitForForm<FrmSheetInfo>();
+                program.Click(program.FindControl<Control>(sheetInfo, c => c.Name == "_btnSave"));
+                program.WaitUntil(() => File.ReadAllText(tvf).Contains("Activity=etsaMeasurement"));
+                StringAssert.Contains("Ink=1;", File.ReadAllText(tvf));
+            }
+        }
+    }
+
+    /// <summary>The user's steps that several job tests take before their own.</summary>
+    internal static class Steps
+    {
+        /// <summary>
+        /// Job Info (open since the start) → New Job → template → New project → project name →
+        /// job name; waits for the job bar to show the job.
+        /// </summary>
+        public static void NewJob(ProgramDriver program, string job, string project = "Jobs")
+        {
+            var jobInfo = program.WaitForForm<FrmJobInfo>();
+            program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
+            ClickItem(program, program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
+            var chooser = program.WaitForForm<FrmProjectChooser>();
+            program.Click(program.FindControl<Control>(chooser, c => c.Name == "_btnNew"));
+            Type(program, project);
+            Type(program, job);
+            var jobName = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_lblJobName");
+            program.WaitUntil(() => jobName.Text == job && !jobInfo.Visible, 60000);
+        }
+
+        /// <summary>Bottom-bar Measure; waits for "SHEET n OF n".</summary>
+        public static void Measure(ProgramDriver program, int sheets)
+        {
+            program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnMeasure"));
+            var label = program.FindControl<Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+            var exit = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnExit");
+            program.WaitUntil(() => label.Text == string.Format("SHEET {0} OF {0}", sheets) && exit.Enabled, 60000);
+            // The scan's last steps (scores, post-scan files, the bars' final state) run on the
+            // instrument's thread after the bars come back.
+            System.Threading.Thread.Sleep(2000);
+        }
+
+        /// <summary>Shows the graph bar (the job bar's right slider) when the job bar shows.</summary>
+        public static void ShowTopBar(ProgramDriver program)
+        {
+            if (!program.OnUi(() => program.MainWindow.TopToolbar.Visible))
+                program.Click(program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_btnRightSlider"));
+            program.WaitUntil(() => program.MainWindow.TopToolbar.Visible);
+        }
+
+        /// <summary>Top-bar Options, then the button of that name on the pop-up.</summary>
+        public static void ClickOption(ProgramDriver program, string button)
+        {
+            ShowTopBar(program);
+            program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions"));
+            var options = program.WaitForForm<FrmOptionsTopBar>();
+            program.Click(program.FindControl<Control>(options, c => c.Name == button));
+        }
+
+        /// <summary>Types the text into the open virtual keyboard (or text prompt) and presses OK.</summary>
+        public static void Type(ProgramDriver program, string text)
+        {
+            var prompt = program.WaitForForm(f => (f.GetType().Name == "DlgVirtualKeyboard" || f.GetType().Name == "ShowerDialog")
+                && Find<TextBox>(f) != null);
+            program.OnUi(() => Find<TextBox>(prompt).Text = text);
+            program.Click(program.FindControl<Button>(prompt, b => b.Text == "OK"));
+            program.WaitUntil(() => !prompt.Visible);
+        }
+
+        /// <summary>A touch on the item of that text in one of the program's list boxes.</summary>
+        public static void ClickItem(ProgramDriver program, Control listBox, string item)
+        {
+            program.OnUi(delegate
+            {
+                var list = Find<ListBox>(listBox);
+                int index = Enumerable.Range(0, list.Items.Count).First(i => list.Items[i].ToString() == item);
+                var bounds = list.GetItemRectangle(index);
+                list.BeginInvoke((MethodInvoker)(() => typeof(Control)
+                    .GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + 2, 0) })));
+            });
+        }
+
+        /// <summary>
+        /// Sets the keys of a section in an ini file of the program's ini folder until disposed, when
+        /// the file is put back as it was.
+        /// </summary>
+        public static IDisposable IniValues(string file, string section, params string[] keyValues)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", file);
+            string saved = File.Exists(path) ? File.ReadAllText(path) : null;
+            var ini = new AlraLio.Utility.IniFile.INIFile(path, System.Text.Encoding.Default);
+            foreach (string keyValue in keyValues)
+                ini.SetValue(section, keyValue.Substring(0, keyValue.IndexOf('=')), keyValue.Substring(keyValue.IndexOf('=') + 1));
+            return new Restore(() =>
+            {
+                if (saved == null)
+                    File.Delete(path);
+                else
+                    File.WriteAllText(path, saved);
+            });
+        }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            return root as T ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        private sealed class Restore : IDisposable
+        {
+            private readonly Action m_action;
+
+            public Restore(Action action)
+            {
+                m_action = action;
+            }
+
+            public void Dispose()
+            {
+                m_action();
+            }
+        }
+    }
+}
