@@ -1,6 +1,7 @@
 // Replacement for the maker's ATSIICore.Targets.TargetInk, written from this program's calls.
 using System.Collections.Generic;
 using AlraLio.ColorEnumerations;
+using AlraLio.Utility;
 
 namespace ATSIICore.Targets
 {
@@ -22,7 +23,11 @@ namespace ATSIICore.Targets
             {
                 if (tint > 0 && tint < 100)
                 {
-                    AddTargetColor(TargetColor.CreateTint(solid.ColorName, solid.ColorGroupName, solid.ColorData, tint));
+                    // A tint is named as the job names it: "Cyan 50%(1.1)" beside the solid "Cyan(1.1)".
+                    TargetColor tintColor = TargetColor.CreateTint(solid.ColorName, solid.ColorGroupName, solid.ColorData, tint);
+                    string strName = TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(solid.ColorName);
+                    tintColor.ColorName = strName + " " + tint + "%" + solid.ColorName.Substring(strName.Length);
+                    AddTargetColor(tintColor);
                 }
             }
         }
