@@ -173,6 +173,12 @@ namespace ATSIICore.Targets
             return ColorGroupName;
         }
 
+        /// <summary>The name lists show (Press &amp; Inks' colours, Sheet Info's papers).</summary>
+        public override string ToString()
+        {
+            return ColorName;
+        }
+
         public virtual EPatchType ColorType
         {
             get { return m_eColorType; }
