@@ -32,10 +32,15 @@ namespace ATSIICore.Targets
         }
 
         /// <summary>
-        /// The dots of the colour and of those it is made of (100 for a solid).
+        /// The dots of the colour and of those it is made of (100 for a solid; a tint's own dot,
+        /// not its solid's).
         /// </summary>
         public virtual int[] GetTintPercentages(TargetColor targetColor)
         {
+            if (targetColor.ColorType == ColorBar.EPatchType.Tint)
+            {
+                return new[] { targetColor.TintPercent1 };
+            }
             var tints = new List<int>();
             foreach (TargetColor part in new[] { targetColor.Color1, targetColor.Color2, targetColor.Color3 })
             {
