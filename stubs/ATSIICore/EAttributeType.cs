@@ -82,9 +82,15 @@ namespace ATSIICore
         ColorAtEquivalentDensity = 14,
         NeutralTintDensity = 15,
         eNeutralTintDensity = 15,
+        // A G7 side's black tints: JobContainer gives the neutral tint density trait its target
+        // and Lab targets under this name.
+        EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN = 15,
         ColorTemperatureVariation = 16,
         CTV = 16,
         ECTV = 16,
+        // The CTV graph view lists its attribute under this name (GraphSetTypeUIUtility); the
+        // CTV trait is typed CTV.
+        CTV_G7 = 16,
         GrayBalance = 17,
         eGrayBalanceDensity = 17,
         GRAY_BALANCE_DENSITIES = 17,
@@ -120,8 +126,14 @@ namespace ATSIICore
         CHROMATIC_STRENGTH_GRAY_BALANCE = 45,
         CIEDE2000_G7 = 46,
         CIEDE2000_G7_Tint = 47,
+        // The G7 gray balance patch (AttributeTraitG7): JobContainer gives it the CMY density, Lab
+        // and delta L tolerances under EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE, GraphManager draws
+        // it under eG7GrayBalancePatches, and the gray balance trait reads its neutral density
+        // tolerance under the CIELABBYCH name.
         CMYBalanceA = 48,
-        CTV_G7 = 49,
+        eG7GrayBalancePatches = 48,
+        EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE = 48,
+        NeutralPrintDensity = 48,
         ColorBarAttribute = 51,
         ColorBarGrayBalanceDeltaE = 52,
         ColorBarTrap = 53,
@@ -140,12 +152,10 @@ namespace ATSIICore
         DeltaEL = 68,
         Dot = 69,
         DotGainFullG7 = 70,
-        EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE = 71,
         EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA = 73,
         EATTRIBUTETYPE_LAB_A_DIFF_NEEDED = 75,
         EATTRIBUTETYPE_LAB_B_DIFF_NEEDED = 76,
         EATTRIBUTETYPE_LAB_L_DIFF_NEEDED = 77,
-        EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN = 78,
         FIDELITY_CIE_A = 79,
         FIDELITY_CIE_B = 80,
         FIDELITY_CIE_L = 81,
@@ -168,7 +178,6 @@ namespace ATSIICore
         InkZoneSetupWidth = 98,
         L_LIGHTNESS = 99,
         Mismatch = 100,
-        NeutralPrintDensity = 101,
         OverprintColorError = 102,
         PROCESS = 103,
         Paper = 104,
@@ -185,7 +194,6 @@ namespace ATSIICore
         eActionToleranceD = 116,
         eApparentDensity = 117,
         eESP = 118,
-        eG7GrayBalancePatches = 119,
         eGrayBalanceHIFull = 120,
         eSinglePatch = 121,
         eTransKN = 122,
