@@ -198,7 +198,7 @@ namespace ATSIICore.Sheets
             }
         }
 
-        /// <summary>The measurement is complete: the sheet is announced and the completion broadcast.</summary>
+        /// <summary>The measurement is complete: the sheet is announced, the completion broadcast and the sheet shown.</summary>
         public void OnMeasurementDoneEvent()
         {
             Sheet sheet = m_measuringSheet;
@@ -213,6 +213,12 @@ namespace ATSIICore.Sheets
                 added(sheet);
             }
             m_measurementCompleteBroadcaster.BroadcastMeasurementComplete(sheet.GetMinPrintedZone(), sheet.GetMaxPrintedZone());
+            // The scanned sheet is the one shown now: the bars take up its number, state and time.
+            SheetsModelBroadcastLoadSheetDelegate loaded = eSheetsModelBroadcastLoadSheet;
+            if (loaded != null)
+            {
+                loaded(sheet.CreationTime, sheet.GetState(), CurrentSide.IndexOf(sheet) + 1, CurrentSide.Count);
+            }
         }
 
         #endregion
