@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ATSII.View.JobSetup;
-using ATSII.View.JobSetup.SheetInfo;
 using NUnit.Framework;
 
 namespace ATSII.Test.Jobs
@@ -67,21 +66,24 @@ namespace ATSII.Test.Jobs
         }
 
         [Test]
-        public void JobLoadAndSheetInfoSaveWriteTheTvfFile()
+        public void JobLoadAndMakeOkWriteTheTvfFile()
         {
             string folder = Path.Combine(Path.GetTempPath(), "jt-reports-tvf");
             string tvf = Path.Combine(folder, "Tvf_Tvf_Front.tvf");
             File.Delete(tvf);
-            using (Steps.IniValues("ATS2.ini", "Post Scan", "TVFOnAfterScan=1", "TVFPath=" + folder))
+            using (Steps.IniValues("ATS2.ini", "Post Scan", "TVFPath=" + folder))
             using (var program = ProgramDriver.Start())
             {
                 Steps.NewJob(program, "Tvf", "Tvf");
                 StringAssert.Contains("Activity=InitialJobLoad", File.ReadAllText(tvf));
-                program.Click(program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo"));
-                var sheetInfo = program.WaitForForm<FrmSheetInfo>();
-                program.Click(program.FindControl<Control>(sheetInfo, c => c.Name == "_btnSave"));
-                program.WaitUntil(() => File.ReadAllText(tvf).Contains("Activity=etsaMeasurement"));
-                StringAssert.Contains("Ink=1;", File.ReadAllText(tvf));
+                Steps.Measure(program, 1);
+                program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnMakeOk"));
+                var retarget = program.WaitForForm(f => f.Name == "DlgRetargetView");
+                var ok = program.FindControl<Control>(retarget, c => c.Name == "m_btnOK");
+                program.WaitUntil(() => ok.Enabled);
+                program.Click(ok);
+                program.WaitUntil(() => File.ReadAllText(tvf).Contains("Activity=SIRetarget"));
+                StringAssert.Contains("SheetMode=", File.ReadAllText(tvf));
             }
         }
     }
