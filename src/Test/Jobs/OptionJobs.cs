@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Options, settings and tools (jobs.md §3, 26, 47–53), through the running program.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class OptionJobs
+    {
+        [Test]
+        public void OptionsOfferWhatTheLoadedJobAllows()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Options");
+                Steps.ShowTopBar(program);
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions"));
+                var options = program.WaitForForm<FrmOptionsTopBar>();
+                Func<string, string> state = name => program.OnUi(() =>
+                {
+                    var button = options.Controls.Find(name, true).Single();
+                    return button.Visible ? (button.Enabled ? "enabled" : "disabled") : "hidden";
+                });
+                Assert.AreEqual(new[] { "enabled", "enabled", "disabled", "enabled", "hidden", "hidden" },
+                    new[] { "_btnPrint", "_btnManageKeys", "_btnSheetReport", "_btnCustomChartScan", "_btnClosedLoopSet", "_btnContinuousMeasurement" }
+                        .Select(state).ToArray());
+            }
+        }
+
+        [Test]
+        public void ManageKeysOpensTheKeysOfTheJob()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Keys");
+                Steps.ClickOption(program, "_btnManageKeys");
+                var keys = program.WaitForForm(f => f.Name == "DlgKeysOnOff");
+                program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
+                program.WaitUntil(() => !keys.Visible);
+            }
+        }
+
+        [Test]
+        public void InfoShowsTheProgramAndItsVersion()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Info");
+                Steps.ClickOption(program, "_btnInfo");
+                var about = program.WaitForForm(f => f.GetType() == typeof(AlraLio.UI.Scalable.Form.ScalableForm));
+                StringAssert.Contains(typeof(ATS2App).Assembly.GetName().Version.ToString(),
+                    program.OnUi(() => program.FindControl<Label>(about).Text));
+                program.OnUi(() => about.Close());
+            }
+        }
+
+        [Test]
+        public void HelpOpensTheProgramsHelpPageOrSaysItIsNotInstalled()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
+                program.OnUi(() => jobInfo.Close());
+                Steps.ShowTopBar(program);
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnHelp"));
+                Assert.AreEqual("The help page PT.htm is not installed.", program.AnswerMessageBox("OK"));
+            }
+        }
+
+        [Test]
+        public void LaunchExternalApplicationStartsTheConfiguredProgram()
+        {
+            string script = Path.Combine(Path.GetTempPath(), "jt-reports-external.sh");
+            string done = script + ".done";
+            File.Delete(done);
+            File.WriteAllText(script, "#!/bin/sh\ntouch '" + done + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            using (Steps.IniValues("PressTool.ini", "External Application", "Enabled=1", "FilePath=" + script, "Label=Press log"))
+            using (var program = ProgramDriver.Start())
+            {
+                var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
+                program.OnUi(() => jobInfo.Close());
+                program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnLaunchExe"));
+                program.WaitUntil(() => File.Exists(done));
+            }
+        }
+
+        [Test]
+        public void CustomChartListsTheChartsOfTheChartFolder()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "Custom Charts");
+            string chart = Path.Combine(folder, "JtReports Chart.txt");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(chart, "[CustomTarget]\r\nNumberOfPatches=2\r\n");
+            try
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    Steps.NewJob(program, "Chart");
+                    Steps.ClickOption(program, "_btnCustomChartScan");
+                    var charts = program.WaitForForm(f => f.Name == "DlgCustomChartSelection");
+                    var list = program.FindControl<ListBox>(charts);
+                    CollectionAssert.Contains(program.OnUi(() => list.Items.Cast<object>().Select(i => i.ToString()).ToArray()), "JtReports Chart");
+                    program.OnUi(() => charts.Close());
+                }
+            }
+            finally
+            {
+                File.Delete(chart);
+            }
+        }
+    }
+}
