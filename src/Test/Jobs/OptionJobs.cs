@@ -114,5 +114,25 @@ namespace ATSII.Test.Jobs
                 File.Delete(chart);
             }
         }
+
+        [Test]
+        public void ClosedLoopButtonTurnsTheSolrerexClosedLoopOnAndOff()
+        {
+            string inbox = Path.Combine(Path.GetTempPath(), "jt-reports-solrerex");
+            Directory.CreateDirectory(inbox);
+            string pressToolIni = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "PressTool.ini");
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "SolrerexInboxDirectory=" + inbox, "ClosedLoopEnabled=0"))
+            using (var program = ProgramDriver.Start())
+            {
+                var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
+                program.OnUi(() => jobInfo.Close());
+                Steps.ShowTopBar(program);
+                var closedLoop = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop");
+                program.Click(closedLoop);
+                program.WaitUntil(() => File.ReadAllText(pressToolIni).Contains("ClosedLoopEnabled=1"));
+                program.Click(closedLoop);
+                program.WaitUntil(() => File.ReadAllText(pressToolIni).Contains("ClosedLoopEnabled=0"));
+            }
+        }
     }
 }
