@@ -29,6 +29,7 @@ namespace ATSII.Test.Jobs
                 Assert.AreEqual(new[] { "enabled", "enabled", "disabled", "enabled", "hidden", "hidden" },
                     new[] { "_btnPrint", "_btnManageKeys", "_btnSheetReport", "_btnCustomChartScan", "_btnClosedLoopSet", "_btnContinuousMeasurement" }
                         .Select(state).ToArray());
+                Steps.LoseFocus(program, options);
             }
         }
 

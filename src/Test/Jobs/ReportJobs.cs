@@ -135,6 +135,17 @@ namespace ATSII.Test.Jobs
             program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions"));
             var options = program.WaitForForm<FrmOptionsTopBar>();
             program.Click(program.FindControl<Control>(options, c => c.Name == button));
+            LoseFocus(program, options);
+        }
+
+        /// <summary>
+        /// The pop-up loses the focus, as when the user touches what its button opened (a window
+        /// manager tells the pop-up so; Xvfb has none).
+        /// </summary>
+        public static void LoseFocus(ProgramDriver program, Form popup)
+        {
+            program.OnUi(() => popup.BeginInvoke((MethodInvoker)(() => typeof(Form)
+                .GetMethod("OnDeactivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { EventArgs.Empty }))));
         }
 
         /// <summary>Types the text into the open virtual keyboard (or text prompt) and presses OK.</summary>
