@@ -39,10 +39,11 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 Steps.NewJob(program, "Keys");
-                Steps.ClickOption(program, "_btnManageKeys");
+                var options = Steps.ClickOption(program, "_btnManageKeys");
                 var keys = program.WaitForForm(f => f.Name == "DlgKeysOnOff");
                 program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
                 program.WaitUntil(() => !keys.Visible);
+                Steps.LoseFocus(program, options);
             }
         }
 
@@ -52,11 +53,12 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 Steps.NewJob(program, "Info");
-                Steps.ClickOption(program, "_btnInfo");
+                var options = Steps.ClickOption(program, "_btnInfo");
                 var about = program.WaitForForm(f => f.GetType() == typeof(AlraLio.UI.Scalable.Form.ScalableForm));
                 StringAssert.Contains(typeof(ATS2App).Assembly.GetName().Version.ToString(),
                     program.OnUi(() => program.FindControl<Label>(about).Text));
                 program.OnUi(() => about.Close());
+                Steps.LoseFocus(program, options);
             }
         }
 
@@ -103,11 +105,12 @@ namespace ATSII.Test.Jobs
                 using (var program = ProgramDriver.Start())
                 {
                     Steps.NewJob(program, "Chart");
-                    Steps.ClickOption(program, "_btnCustomChartScan");
+                    var options = Steps.ClickOption(program, "_btnCustomChartScan");
                     var charts = program.WaitForForm(f => f.Name == "DlgCustomChartSelection");
                     var list = program.FindControl<ListBox>(charts);
                     CollectionAssert.Contains(program.OnUi(() => list.Items.Cast<object>().Select(i => i.ToString()).ToArray()), "JtReports Chart");
                     program.OnUi(() => charts.Close());
+                    Steps.LoseFocus(program, options);
                 }
             }
             finally

@@ -21,11 +21,12 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 Steps.NewJob(program, "Print");
-                Steps.ClickOption(program, "_btnPrint");
+                var options = Steps.ClickOption(program, "_btnPrint");
                 if (PrinterSettings.InstalledPrinters.Count == 0)
                     Assert.AreEqual("INVALID_PRINTER", program.AnswerMessageBox("OK"));
                 else
                     program.WaitUntil(() => program.MainWindow.TopToolbar.Visible && !program.MainWindow.UseWaitCursor);
+                Steps.LoseFocus(program, options);
             }
         }
 
@@ -36,7 +37,7 @@ namespace ATSII.Test.Jobs
             {
                 Steps.NewJob(program, "Report");
                 Steps.Measure(program, 1);
-                Steps.ClickOption(program, "_btnSheetReport");
+                var options = Steps.ClickOption(program, "_btnSheetReport");
                 var report = program.WaitForForm(f => f.Text.StartsWith("Sheet Report"));
                 StringAssert.Contains("/ Report (front)", program.OnUi(() => report.Text));
                 var sheets = program.FindControl<ListView>(report);
@@ -45,6 +46,7 @@ namespace ATSII.Test.Jobs
                         .Single().Split('|')));
                 program.Click(program.FindControl<Button>(report, b => b.Text == "Cancel"));
                 program.WaitUntil(() => !report.Visible);
+                Steps.LoseFocus(program, options);
             }
         }
 
@@ -129,23 +131,24 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>Top-bar Options, then the button of that name on the pop-up.</summary>
-        public static void ClickOption(ProgramDriver program, string button)
+        public static Form ClickOption(ProgramDriver program, string button)
         {
             ShowTopBar(program);
             program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions"));
             var options = program.WaitForForm<FrmOptionsTopBar>();
             program.Click(program.FindControl<Control>(options, c => c.Name == button));
-            LoseFocus(program, options);
+            return options;
         }
 
         /// <summary>
-        /// The pop-up loses the focus, as when the user touches what its button opened (a window
-        /// manager tells the pop-up so; Xvfb has none).
+        /// The pop-up loses the focus, as when the user touches the main window again (a window
+        /// manager tells the pop-up so; Xvfb has none): it closes.
         /// </summary>
         public static void LoseFocus(ProgramDriver program, Form popup)
         {
-            program.OnUi(() => popup.BeginInvoke((MethodInvoker)(() => typeof(Form)
-                .GetMethod("OnDeactivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { EventArgs.Empty }))));
+            program.OnUi(() => typeof(Form).GetMethod("OnDeactivate", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(popup, new object[] { EventArgs.Empty }));
+            program.WaitUntil(() => popup.IsDisposed);
         }
 
         /// <summary>Types the text into the open virtual keyboard (or text prompt) and presses OK.</summary>
