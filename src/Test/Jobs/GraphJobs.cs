@@ -1,0 +1,265 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlraLio.ATSII.UI;
+using AlraLio.Help.UI;
+using ATSII.BottomToolBar;
+using ATSII.Graphs;
+using ATSII.Graphs.UI;
+using ATSII.Retarget;
+using ATSII.UI;
+using ATSII.View.SheetInformation;
+using ATSIICore;
+using ATSIICore.Sheets;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Jobs 31-38 of the graphs and results: a job made from the template "CMYK Sheetfed" (or
+    /// "CMYK Perfecting"), sheets measured from the sample scan, then the top and bottom bars as
+    /// the user clicks them.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class GraphJobs
+    {
+        private ProgramDriver m_driver;
+
+        [TearDown]
+        public void TearDown()
+        {
+            if (m_driver != null)
+                m_driver.Dispose();
+            m_driver = null;
+        }
+
+        /// <summary>The program with a new job of the template and that many sheets measured.</summary>
+        private void StartWithSheets(int sheets, string template = "CMYK Sheetfed")
+        {
+            m_driver = ProgramDriver.Start();
+            if (template == "CMYK Sheetfed")
+            {
+                Steps.NewJob(m_driver, "Graphs");
+            }
+            else
+            {
+                // Steps.NewJob with another template.
+                var jobInfo = m_driver.WaitForForm<View.JobSetup.FrmJobInfo>();
+                m_driver.Click(m_driver.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
+                Steps.ClickItem(m_driver, m_driver.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), template);
+                m_driver.Click(In(m_driver.WaitForForm<View.JobSetup.FrmProjectChooser>(), "_btnNew"));
+                Steps.Type(m_driver, "Jobs");
+                Steps.Type(m_driver, "Graphs");
+                m_driver.WaitUntil(() => !jobInfo.Visible, 60000);
+            }
+            for (int i = 0; i < sheets; i++)
+                Measure();
+        }
+
+        private void Measure()
+        {
+            bool bFront = m_driver.OnUi(() => JobContainer.GetInstance().GetJobDefinition().IsSheetFront());
+            Steps.Measure(m_driver, m_driver.OnUi(() => SheetsOfSide(bFront).Count(s => !s.IsEmpty())) + 1);
+        }
+
+        private static GraphManager Graphs
+        {
+            get { return JobContainer.GetInstance().GraphManager; }
+        }
+
+        private Control TopBar(string name)
+        {
+            return m_driver.FindControl<Control>(m_driver.MainWindow.TopToolbar, c => c.Name == name && c.Visible);
+        }
+
+        private Control BottomBar(string name)
+        {
+            return m_driver.FindControl<Control>((Control)m_driver.MainWindow.BottomToolbar, c => c.Name == name);
+        }
+
+        private Control In(Form form, string name)
+        {
+            return m_driver.FindControl<Control>(form, c => c.Name == name || c.Text == name);
+        }
+
+        private string SheetLabel()
+        {
+            return m_driver.OnUi(() => BottomBar("_lblSheetNumber").Text);
+        }
+
+        private static Sheet[] SheetsOfSide(bool bFront)
+        {
+            var job = JobContainer.GetInstance().GetJobDefinition();
+            return job.GetSheetsModelVisitor().GetSheets(bFront).Cast<Sheet>().ToArray();
+        }
+
+        /// <summary>What a graph plots, zone by zone (null where a zone has no value).</summary>
+        private static double?[] Plotted(PnlGraph graph)
+        {
+            var model = Model(graph);
+            return model.GetValuesForAllZones()
+                .Select(v => v.IsEmpty() || v.bDud ? (double?)null : model.GetValuesForMode(v)[0]).ToArray();
+        }
+
+        private static GraphModel Model(PnlGraph graph)
+        {
+            return (GraphModel)typeof(PnlGraph).GetField("m_graphModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(graph);
+        }
+
+        [Test]
+        public void Job31_DotGain50_ShowsEachTintsDotGainFromTheScan()
+        {
+            StartWithSheets(1);
+            m_driver.Click(TopBar("_btnDot"));
+            var percents = m_driver.WaitForForm<FrmButtonCollection>();
+            m_driver.Click(In(percents, "50"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.DotGain);
+
+            var graphs = m_driver.OnUi(() => Graphs.GetVisibleGraphs());
+            // The bar prints a 50 % tint of each of the four inks; the sample's tints print
+            // darker than their dot, so each shows a dot gain, not a dot area less 100 %.
+            Assert.AreEqual(4, graphs.Length);
+            foreach (var graph in graphs)
+            {
+                Assert.AreEqual(EAttributeType.DotGain, graph.GraphAttribute);
+                var gains = m_driver.OnUi(() => Plotted(graph)).Where(v => v.HasValue).Select(v => v.Value).ToArray();
+                Assert.IsNotEmpty(gains);
+                Assert.That(gains, Is.All.InRange(5.0, 40.0));
+            }
+        }
+
+        [Test]
+        public void Job32_ActualValuesAndDifference_SwitchWhatTheGraphsPlot()
+        {
+            StartWithSheets(1);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var differences = m_driver.OnUi(() => Plotted(cyan));
+            // The program keeps the Values choice in its defaults file: the test turns it and back.
+            bool bValues = m_driver.OnUi(() => Graphs.ShowGraphValues);
+
+            m_driver.Click(TopBar("_btnActual"));
+            m_driver.WaitUntil(() => Graphs.GraphMode == EGraphMode.Actual);
+            var actuals = m_driver.OnUi(() => Plotted(cyan));
+            m_driver.Click(TopBar("_btnValues"));
+            m_driver.WaitUntil(() => Graphs.ShowGraphValues != bValues && cyan.NumberMode != bValues);
+            m_driver.Click(TopBar("_btnValues"));
+            m_driver.WaitUntil(() => Graphs.ShowGraphValues == bValues && cyan.NumberMode == bValues);
+            m_driver.Click(TopBar("_btnDifference"));
+            m_driver.WaitUntil(() => Graphs.GraphMode != EGraphMode.Actual);
+
+            // Actual plots the solid's density (about 1.5), difference the same less its target.
+            double target = actuals.First(v => v.HasValue).Value - differences.First(v => v.HasValue).Value;
+            Assert.That(actuals.Where(v => v.HasValue), Is.All.InRange(1.3, 1.7));
+            for (int i = 0; i < actuals.Length; i++)
+            {
+                if (actuals[i].HasValue)
+                    Assert.AreEqual(actuals[i].Value - target, differences[i].Value, 0.011);
+            }
+            Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(cyan)));
+        }
+
+        [Test]
+        public void Job33_Production_TheNextSheetIsAProductionSheet()
+        {
+            StartWithSheets(1);
+            m_driver.Click(TopBar("_btnProduction"));
+            Measure();
+
+            var states = m_driver.OnUi(() => SheetsOfSide(true).Select(s => s.GetState()).ToArray());
+            Assert.AreEqual(new[] { ESheetState.eSS_MakeReady, ESheetState.eSS_Production }, states);
+        }
+
+        [Test]
+        public void Job34_SheetNavigation_LoadsThePreviousFirstAndTypedSheet()
+        {
+            StartWithSheets(3);
+            Assert.AreEqual("SHEET 3 OF 3", SheetLabel());
+
+            m_driver.Click(BottomBar("_btnScrollLeft"));
+            m_driver.WaitUntil(() => SheetLabel() == "SHEET 2 OF 3");
+            m_driver.Click(BottomBar("_btnNavigateSheet"));
+            m_driver.Click(In(m_driver.WaitForForm<FrmOkSheetAndSheetNavigation>(), "_btnJumpToFirst"));
+            m_driver.WaitUntil(() => SheetLabel() == "SHEET 1 OF 3");
+            m_driver.Click(BottomBar("_btnNavigateSheet"));
+            m_driver.Click(In(m_driver.WaitForForm<FrmOkSheetAndSheetNavigation>(), "_btnJumpToSheetNumber"));
+            var keyPad = m_driver.WaitForForm<DlgNumericKeyPad>();
+            foreach (var key in new[] { "C", "3", "Enter" })
+                m_driver.Click(m_driver.FindControl<Button>(keyPad, b => b.Text == key));
+            m_driver.WaitUntil(() => SheetLabel() == "SHEET 3 OF 3");
+            Assert.AreEqual(2, m_driver.OnUi(() => JobContainer.GetInstance().SheetController.GetCurrentIndex()));
+        }
+
+        [Test]
+        public void Job35_PerfectingSidesAndPages_ShowTheBackSideAndScrollTheGraphs()
+        {
+            StartWithSheets(1, "CMYK Perfecting");
+            var scroll = m_driver.MainWindow.ScalablePanelScroll;
+            m_driver.WaitUntil(() => scroll.CanPageDown());
+            m_driver.Click(BottomBar("_btnScrollDown"));
+            m_driver.WaitUntil(() => scroll.CanPageUp());
+            m_driver.Click(BottomBar("_btnScrollUp"));
+            m_driver.WaitUntil(() => !scroll.CanPageUp());
+
+            m_driver.Click(BottomBar("_btnPerfectingBottom"));
+            m_driver.WaitUntil(() => !JobContainer.GetInstance().GetJobDefinition().IsSheetFront());
+            Assert.AreEqual("SHEET 0 OF 0", SheetLabel());
+            Measure();
+            m_driver.Click(BottomBar("_btnPerfectingTop"));
+            m_driver.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().IsSheetFront());
+
+            Assert.AreEqual("SHEET 1 OF 1", SheetLabel());
+            Assert.AreEqual(1, m_driver.OnUi(() => SheetsOfSide(false).Length));
+        }
+
+        [Test]
+        public void Job36_TargetOnTheGraph_TheTypedTargetIsTheInksTarget()
+        {
+            StartWithSheets(1);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var actuals = m_driver.OnUi(() => Model(cyan).GetValuesForAllZones()
+                .Select(v => v.IsEmpty() || v.bDud ? (double?)null : v.dValues[0]).ToArray());
+
+            m_driver.Click(m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblTargetLine"));
+            var keyPad = m_driver.WaitForForm<DlgNumericKeyPad>();
+            foreach (var key in new[] { "C", "1", ".", "6", "Enter" })
+                m_driver.Click(m_driver.FindControl<Button>(keyPad, b => b.Text == key));
+            m_driver.WaitUntil(() => !keyPad.Visible);
+
+            // The graph now runs the scan's densities against 1.6.
+            m_driver.WaitUntil(() => Plotted(cyan).Zip(actuals, (d, a) => !a.HasValue || Math.Abs(d.Value - (a.Value - 1.6)) < 0.011).All(ok => ok));
+            Assert.AreEqual("1.60", m_driver.OnUi(() => Model(cyan).GetTarget()));
+        }
+
+        [Test]
+        public void Job37_ScannedSheetInfo_SavesTheMemoAndTheState()
+        {
+            StartWithSheets(2);
+            m_driver.Click(BottomBar("_pnlScanInfo"));
+            var info = m_driver.WaitForForm<FrmScannedSheetInfo>();
+            Assert.AreEqual("2", m_driver.OnUi(() => In(info, "_lblSheetNumberValue").Text));
+            m_driver.Click(In(info, "_btnProduction"));
+            m_driver.Click(In(info, "_sheetMemoButton"));
+            Steps.Type(m_driver, "Ink film thin at the gripper");
+            m_driver.Click(In(info, "_btnSave"));
+            m_driver.WaitUntil(() => !info.Visible && SheetsOfSide(true)[1].GetState() == ESheetState.eSS_Production);
+
+            var sheets = m_driver.OnUi(() => SheetsOfSide(true));
+            Assert.AreEqual("Ink film thin at the gripper", m_driver.OnUi(() => sheets[1].SheetMemo));
+            Assert.AreEqual(ESheetState.eSS_MakeReady, m_driver.OnUi(() => sheets[0].GetState()));
+        }
+
+        [Test]
+        public void Job38_MakeOk_TheSheetIsOkAndTheGraphsRunToIt()
+        {
+            StartWithSheets(2);
+            m_driver.Click(BottomBar("_btnMakeOk"));
+            m_driver.Click(In(m_driver.WaitForForm<DlgRetargetView>(), "m_btnOK"));
+            m_driver.WaitUntil(() => SheetsOfSide(true)[1].GetState() == ESheetState.eSS_OK);
+
+            // Every ink runs to the OK sheet: its densities are the targets now.
+            foreach (var graph in m_driver.OnUi(() => Graphs.GetVisibleGraphs()))
+                Assert.That(m_driver.OnUi(() => Plotted(graph)).Where(v => v.HasValue), Is.All.EqualTo(0.0).Within(0.011));
+        }
+    }
+}

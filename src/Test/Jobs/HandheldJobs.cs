@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ATSIICore.Connection.Handheld;
+using Handheld;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Jobs 55-57 of the handheld: the connection dialog of the bottom bar, and a reading taken
+    /// with the virtual handheld (F9 in a window that listens to it measures the next spot file of
+    /// the scan folder's "handheld" folder).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class HandheldJobs
+    {
+        private static readonly string SpotFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "handheld");
+        private ProgramDriver m_driver;
+        private bool m_bMadeSpotFolder;
+
+        [SetUp]
+        public void SetUp()
+        {
+            // A spot: the magenta solid of the sample sheet (its header and its three rows).
+            m_bMadeSpotFolder = !Directory.Exists(SpotFolder);
+            Directory.CreateDirectory(SpotFolder);
+            var sheet = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
+            File.WriteAllLines(Path.Combine(SpotFolder, "magenta.csv"),
+                sheet.Where(l => l.StartsWith("Strip,") || l.StartsWith("1,3,")));
+            m_driver = ProgramDriver.Start();
+            Steps.NewJob(m_driver, "Handheld");
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            try
+            {
+                m_driver.Dispose();
+            }
+            finally
+            {
+                File.Delete(Path.Combine(SpotFolder, "magenta.csv"));
+                if (m_bMadeSpotFolder)
+                    Directory.Delete(SpotFolder);
+            }
+        }
+
+        private void PressHandheldButton(Form window)
+        {
+            // The handheld's measure button: F9 in a window that listens to the handheld.
+            m_driver.OnUi(() => window.BeginInvoke((MethodInvoker)(() =>
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(window, new object[] { new KeyEventArgs(Keys.F9) }))));
+        }
+
+        private FrmHandheldConnection OpenConnectionDialog()
+        {
+            var panel = m_driver.FindControl<Control>((Control)m_driver.MainWindow.BottomToolbar, c => c.Name == "_pnlHandheldConnection");
+            m_driver.Click(m_driver.FindControl<PictureBox>(panel, p => p.Visible));
+            return m_driver.WaitForForm<FrmHandheldConnection>();
+        }
+
+        private void Press(FrmHandheldConnection dialog, string button)
+        {
+            m_driver.Click(m_driver.FindControl<Button>(dialog, b => b.Text == button));
+        }
+
+        [Test]
+        public void Job55_HandheldConnection_DisconnectsAndConnectsTheHandheld()
+        {
+            var devices = HandheldDeviceManager.GetInstance();
+            var dialog = OpenConnectionDialog();
+            Press(dialog, "Disconnect");
+            m_driver.WaitUntil(() => !devices.IsDeviceConnected);
+            Press(dialog, "Connect");
+            m_driver.WaitUntil(() => devices.IsDeviceConnected && !dialog.Visible);
+        }
+
+        [Test]
+        public void Job56_HandheldReading_OpensTheMeasurementDialogWithTheSpotsLab()
+        {
+            PressHandheldButton(m_driver.MainWindow);
+            var dialog = m_driver.WaitForForm(f => f.GetType().Name == "FrmHandheldMeasurement");
+
+            // The trial is the spot's L*a*b* (D50/2°), as the sample's magenta solid measures.
+            Func<string, double> shown = name => double.Parse(m_driver.FindControl<Control>(dialog, c => c.Name == name).Text);
+            Assert.AreEqual(53.75, m_driver.OnUi(() => shown("m_LblTrialLValue")), 0.5);
+            Assert.AreEqual(73.88, m_driver.OnUi(() => shown("m_LblTrialAValue")), 0.5);
+            Assert.AreEqual(-41.88, m_driver.OnUi(() => shown("m_LblTrialBValue")), 0.5);
+            m_driver.OnUi(() => dialog.Close());
+        }
+    
+
+        [Test]
+        public void Job57_HandheldInSheetInfo_TheSpotIsTheJobsPaper()
+        {
+            // The spot is the sample sheet's paper patch now.
+            var sheet = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
+            File.WriteAllLines(Path.Combine(SpotFolder, "magenta.csv"),
+                sheet.Where(l => l.StartsWith("Strip,") || l.StartsWith("1,7,")));
+            var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo");
+            m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+            var sheetInfo = m_driver.WaitForForm<View.JobSetup.SheetInfo.FrmSheetInfo>();
+
+            PressHandheldButton(sheetInfo);
+            var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
+            m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
+            m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnSave"));
+            // The paper changes the targets: save without editing them.
+            var warning = m_driver.WaitForForm(f => f.Text == "Save Sheet Information");
+            m_driver.Click(m_driver.FindControl<Button>(warning, b => b.Text == "Save"));
+            m_driver.WaitUntil(() => !sheetInfo.Visible, 60000);
+
+            var paper = m_driver.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetPaperColorData().GetLab());
+            Assert.AreEqual(95.8, paper.L, 0.3);
+            Assert.AreEqual(0.2, paper.a, 0.3);
+            Assert.AreEqual(-0.3, paper.b, 0.3);
+        }
+    }
+}
