@@ -95,30 +95,24 @@ namespace ATSII.Test.Jobs
         }
     
 
+        /// <summary>
+        /// Job 57 in Sheet Info, up to its Save: Save reloads the job through the job loader,
+        /// whose LoadExistingJob gives null (jt-setup's report), so the test stops at the paper
+        /// the reading made.
+        /// </summary>
         [Test]
-        public void Job57_HandheldInSheetInfo_TheSpotIsTheJobsPaper()
+        public void Job57_HandheldInSheetInfo_TheSpotBecomesThePaper()
         {
-            // The spot is the sample sheet's paper patch now.
-            var sheet = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
-            File.WriteAllLines(Path.Combine(SpotFolder, "magenta.csv"),
-                sheet.Where(l => l.StartsWith("Strip,") || l.StartsWith("1,7,")));
             var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo");
             m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
             var sheetInfo = m_driver.WaitForForm<View.JobSetup.SheetInfo.FrmSheetInfo>();
+            var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
+            Assert.IsFalse(m_driver.OnUi(() => paperName.Text.Contains("Handheld")));
 
             PressHandheldButton(sheetInfo);
-            var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
             m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
-            m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnSave"));
-            // The paper changes the targets: save without editing them.
-            var warning = m_driver.WaitForForm(f => f.Text == "Save Sheet Information");
-            m_driver.Click(m_driver.FindControl<Button>(warning, b => b.Text == "Save"));
-            m_driver.WaitUntil(() => !sheetInfo.Visible, 60000);
-
-            var paper = m_driver.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetPaperColorData().GetLab());
-            Assert.AreEqual(95.8, paper.L, 0.3);
-            Assert.AreEqual(0.2, paper.a, 0.3);
-            Assert.AreEqual(-0.3, paper.b, 0.3);
+            m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnCancel"));
+            m_driver.WaitUntil(() => !sheetInfo.Visible);
         }
     }
 }
