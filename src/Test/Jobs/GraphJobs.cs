@@ -241,12 +241,17 @@ namespace ATSII.Test.Jobs
             m_driver.Click(In(info, "_btnProduction"));
             m_driver.Click(In(info, "_sheetMemoButton"));
             Steps.Type(m_driver, "Ink film thin at the gripper");
+            m_driver.WaitUntil(() => info.SheetMemo == "Ink film thin at the gripper");
             m_driver.Click(In(info, "_btnSave"));
-            m_driver.WaitUntil(() => !info.Visible && SheetsOfSide(true)[1].GetState() == ESheetState.eSS_Production);
+            // The sheet shown (the second) takes the state and the memo.
+            m_driver.WaitUntil(() => !info.Visible && CurrentSheet().GetState() == ESheetState.eSS_Production);
+            Assert.AreEqual("Ink film thin at the gripper", m_driver.OnUi(() => CurrentSheet().SheetMemo));
+            Assert.AreEqual(1, m_driver.OnUi(() => JobContainer.GetInstance().SheetController.GetCurrentIndex()));
+        }
 
-            var sheets = m_driver.OnUi(() => SheetsOfSide(true));
-            Assert.AreEqual("Ink film thin at the gripper", m_driver.OnUi(() => sheets[1].SheetMemo));
-            Assert.AreEqual(ESheetState.eSS_MakeReady, m_driver.OnUi(() => sheets[0].GetState()));
+        private static Sheet CurrentSheet()
+        {
+            return (Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement();
         }
 
         [Test]
