@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ATSIICore.Connection.Handheld;
@@ -17,19 +15,13 @@ namespace ATSII.Test.Jobs
     [TestFixture, NonParallelizable]
     public class HandheldJobs
     {
-        private static readonly string SpotFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "handheld");
         private ProgramDriver m_driver;
-        private bool m_bMadeSpotFolder;
 
         [SetUp]
         public void SetUp()
         {
-            // A spot: the magenta solid of the sample sheet (its header and its three rows).
-            m_bMadeSpotFolder = !Directory.Exists(SpotFolder);
-            Directory.CreateDirectory(SpotFolder);
-            var sheet = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
-            File.WriteAllLines(Path.Combine(SpotFolder, "magenta.csv"),
-                sheet.Where(l => l.StartsWith("Strip,") || l.StartsWith("1,3,")));
+            // The virtual handheld reads the spot the build ships (vsf/handheld/magenta.csv: the
+            // magenta solid of the sample sheet).
             m_driver = ProgramDriver.Start();
             Steps.NewJob(m_driver, "Handheld");
         }
@@ -37,16 +29,7 @@ namespace ATSII.Test.Jobs
         [TearDown]
         public void TearDown()
         {
-            try
-            {
-                m_driver.Dispose();
-            }
-            finally
-            {
-                File.Delete(Path.Combine(SpotFolder, "magenta.csv"));
-                if (m_bMadeSpotFolder)
-                    Directory.Delete(SpotFolder);
-            }
+            m_driver.Dispose();
         }
 
         private void PressHandheldButton(Form window)
