@@ -77,6 +77,43 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>
+        /// Job 13: Press &amp; Inks' Save Target puts the chosen well's ink into the library the
+        /// user picks, under the name typed, and the dialog lists it there.
+        /// </summary>
+        [Test]
+        public void SaveTargetPutsTheInkIntoTheChosenLibrary()
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            var saved = Directory.GetFiles(data).ToDictionary(f => f, File.ReadAllBytes);
+            try
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                    OpenFromJobBar(program, "_pnlJobSetupPressInks");
+                    var pressInks = program.WaitForForm<FrmPressInks>();
+                    program.Click(program.OnUi(() => Descendants(Named(pressInks, "_pnlPressInkWells")).First(c => c.GetType().Name == "InkWellButton")));
+                    program.WaitUntil(() => Named(pressInks, "_btnSaveTarget").Enabled);
+
+                    program.Click(Named(program, pressInks, "_btnSaveTarget"));
+                    var libraries = program.WaitForForm<FrmProjectChooser>();
+                    ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
+                    Enter(program, "House Cyan");
+
+                    program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
+                    CloseWithCancel(program, pressInks);
+                }
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(data).Where(f => !saved.ContainsKey(f)))
+                    File.Delete(file);
+                foreach (var file in saved)
+                    File.WriteAllBytes(file.Key, file.Value);
+            }
+        }
+
         /// <summary>Job 14 up to its Save (which reloads the job, as Press &amp; Inks does).</summary>
         [Test]
         public void ColorBarsShowTheJobsBar()
@@ -215,12 +252,13 @@ namespace ATSII.Test.Jobs
             program.WaitUntil(() => !dialog.Visible);
         }
 
-        /// <summary>Types the text into the keyboard or prompt that shows, and OK.</summary>
+        /// <summary>Types the text into the keyboard or prompt that shows, and OK (or Finish).</summary>
         private static void Enter(ProgramDriver program, string text)
         {
-            var prompt = program.WaitForForm(f => Descendants(f).OfType<TextBox>().Any() && Descendants(f).OfType<Button>().Any(b => b.Text == "OK"));
+            Func<Button, bool> ok = b => b.Text == "OK" || b.DialogResult == DialogResult.OK;
+            var prompt = program.WaitForForm(f => Descendants(f).OfType<TextBox>().Any() && Descendants(f).OfType<Button>().Any(ok));
             program.OnUi(() => Descendants(prompt).OfType<TextBox>().First().Text = text);
-            program.Click(program.FindControl<Button>(prompt, b => b.Text == "OK"));
+            program.Click(program.FindControl(prompt, ok));
             program.WaitUntil(() => !prompt.Visible);
         }
 
