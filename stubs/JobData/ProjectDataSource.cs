@@ -12,6 +12,7 @@ using ATSIICore.Inks;
 using ATSIICore.JobLoading;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.Profiling;
+using ATSIICore.Standards;
 using ATSIICore.Targets;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Util;
@@ -158,7 +159,7 @@ namespace JobData
                     m_pressToolIniFile.GetKHValueForDeltaECIE2000(),
                     EVerbalColorType.CONVENTIONAL, 1.0, pressSheet, mapFront, 0, new ToleranceFactor(1.0),
                     new ProfilingTargetItem(), new ProfilingEnvironmentItem(), new ProfilingOptionsItem(),
-                    bIsAppDensityOnlyMode, EStandardType.UNKNOWN,
+                    bIsAppDensityOnlyMode, new SheetSideStandardTypeDeterminer().GetSheetSideStandardType(inkWellsFront, barFront, paperFront),
                     m_pressToolIniFile.GetVerifyColorbarAlignmetInProductionMode(), m_pressToolIniFile.GetVerifyColorbarAlignmetInMakeReadyMode(),
                     m_ats2IniFile, calSpaceType, false, false, project.JobOriginType,
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition(),
@@ -182,7 +183,8 @@ namespace JobData
                     CreateTargetColorMap(inkWellsBack, paperBack, false, barBack, barBackTop), 0, 0,
                     new ToleranceFactor(1.0), new ToleranceFactor(1.0),
                     new ProfilingTargetItem(), new ProfilingEnvironmentItem(), new ProfilingOptionsItem(),
-                    bIsAppDensityOnlyMode, EStandardType.UNKNOWN, EStandardType.UNKNOWN,
+                    bIsAppDensityOnlyMode, new SheetSideStandardTypeDeterminer().GetSheetSideStandardType(inkWellsFront, barFront, paperFront),
+                    new SheetSideStandardTypeDeterminer().GetSheetSideStandardType(inkWellsBack, barBack, paperBack),
                     m_pressToolIniFile.GetVerifyColorbarAlignmetInProductionMode(), m_pressToolIniFile.GetVerifyColorbarAlignmetInMakeReadyMode(),
                     m_ats2IniFile, calSpaceType, false, false, project.JobOriginType,
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
