@@ -540,6 +540,9 @@ namespace ATSIICore.Targets
                 }
                 if (bG7 && m_eDensityResponse == EDensityResponse.Visual)
                 {
+                    // The neutral tint density trait reads the density collector that JobContainer
+                    // makes for the patch's density generator, so that one comes first.
+                    attributes.Add(EAttributeType.EATTRIBUTETYPE_DENSITY_DIFFERENCE);
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN);
                 }
             }
