@@ -2240,8 +2240,8 @@ namespace ATSII.TopToolBar
                 // that SCCA-on changes for them.
                 for (int i = 0; i < 3; i++)
                 {
-                    dSavedTarget = pTTolsWrapper.GetTarTol(ik.GetColorName(), Attributes[i], bIsFront).GetTarget(0, eCondition);
-                    _savedSCCATargets.Add(new ColorAttributeTarget(ik.GetColorName(), Attributes[i], dSavedTarget));
+                    dSavedTarget = pTTolsWrapper.GetTarTol(ik.InkUniqueName, Attributes[i], bIsFront).GetTarget(0, eCondition);
+                    _savedSCCATargets.Add(new ColorAttributeTarget(ik.InkUniqueName, Attributes[i], dSavedTarget));
                 }
             }
 
@@ -2411,9 +2411,9 @@ namespace ATSII.TopToolBar
                 CIELABCOORD convertedLab = ColorLib.XYZToCIELab(ref convertedXYZ, m_job.GetIllumOBS());
 
                 //Update target
-                pTTolsWrapper.UpdateExistingTarTol(ink.GetColorName(), EAttributeType.eTransL, convertedLab.L, 0, 0, m_job.IsSheetFront(), eCondition);
-                pTTolsWrapper.UpdateExistingTarTol(ink.GetColorName(), EAttributeType.eTransA, convertedLab.a, 0, 0, m_job.IsSheetFront(), eCondition);
-                pTTolsWrapper.UpdateExistingTarTol(ink.GetColorName(), EAttributeType.eTransB, convertedLab.b, 0, 0, m_job.IsSheetFront(), eCondition);
+                pTTolsWrapper.UpdateExistingTarTol(ink.InkUniqueName, EAttributeType.eTransL, convertedLab.L, 0, 0, m_job.IsSheetFront(), eCondition);
+                pTTolsWrapper.UpdateExistingTarTol(ink.InkUniqueName, EAttributeType.eTransA, convertedLab.a, 0, 0, m_job.IsSheetFront(), eCondition);
+                pTTolsWrapper.UpdateExistingTarTol(ink.InkUniqueName, EAttributeType.eTransB, convertedLab.b, 0, 0, m_job.IsSheetFront(), eCondition);
             }
 
             // eNON_SOLID targets are corrected in the same way as the inks, starting from their
