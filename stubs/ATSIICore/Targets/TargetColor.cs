@@ -503,6 +503,7 @@ namespace ATSIICore.Targets
         private static readonly EAttributeType[] TargetOnlyAttributes =
         {
             EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
+            EAttributeType.eActionToleranceD,
             EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
             EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
         };
@@ -521,6 +522,11 @@ namespace ATSIICore.Targets
             {
                 attributes.Add(EAttributeType.DENSITY0);
                 attributes.Add(EAttributeType.L_LIGHTNESS);
+                if (bG7)
+                {
+                    // The paper brightness target that SCCA keeps and corrects on a G7 side.
+                    attributes.Add(EAttributeType.eActionToleranceD);
+                }
             }
             else if (m_eColorType == EPatchType.Solid)
             {
