@@ -503,7 +503,7 @@ namespace ATSIICore.Targets
         private static readonly EAttributeType[] TargetOnlyAttributes =
         {
             EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
-            EAttributeType.eActionToleranceD,
+            EAttributeType.eActionToleranceD, EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA,
             EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
             EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
         };
@@ -567,6 +567,9 @@ namespace ATSIICore.Targets
                 if (bG7)
                 {
                     attributes.Add(EAttributeType.eG7GrayBalancePatches);
+                    // The weighted delta L target and tolerances the G7 trait scores the patch's
+                    // lightness against (JobContainer reads them under this name).
+                    attributes.Add(EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA);
                 }
             }
             attributes.AddRange(deltaEAttributes);
