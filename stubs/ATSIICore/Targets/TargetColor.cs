@@ -503,6 +503,7 @@ namespace ATSIICore.Targets
         private static readonly EAttributeType[] TargetOnlyAttributes =
         {
             EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
+            EAttributeType.eActionToleranceD, EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA,
             EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
             EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
         };
@@ -521,6 +522,11 @@ namespace ATSIICore.Targets
             {
                 attributes.Add(EAttributeType.DENSITY0);
                 attributes.Add(EAttributeType.L_LIGHTNESS);
+                if (bG7)
+                {
+                    // The paper brightness target that SCCA keeps and corrects on a G7 side.
+                    attributes.Add(EAttributeType.eActionToleranceD);
+                }
             }
             else if (m_eColorType == EPatchType.Solid)
             {
@@ -540,6 +546,9 @@ namespace ATSIICore.Targets
                 }
                 if (bG7 && m_eDensityResponse == EDensityResponse.Visual)
                 {
+                    // The neutral tint density trait reads the density collector that JobContainer
+                    // makes for the patch's density generator, so that one comes first.
+                    attributes.Add(EAttributeType.EATTRIBUTETYPE_DENSITY_DIFFERENCE);
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN);
                 }
             }
@@ -558,6 +567,9 @@ namespace ATSIICore.Targets
                 if (bG7)
                 {
                     attributes.Add(EAttributeType.eG7GrayBalancePatches);
+                    // The weighted delta L target and tolerances the G7 trait scores the patch's
+                    // lightness against (JobContainer reads them under this name).
+                    attributes.Add(EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA);
                 }
             }
             attributes.AddRange(deltaEAttributes);
