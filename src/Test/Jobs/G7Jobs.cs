@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The G7 jobs (jobs.md §3: G7 scoring behind 31, 39) through the running program, on a job
+    /// The G7 jobs (jobs.md §3: G7 scoring behind 31, 39, 42) through the running program, on a job
     /// made from the default template "CMYK Sheetfed": its colour bar prints the G7 gray balance
     /// patches (HR, HC, SC) with the four process inks, which makes its side a G7 side.
     /// </summary>
@@ -39,6 +39,22 @@ namespace ATSII.Test.Jobs
                     Assert.IsTrue(scored.All(g => g.GetAttributeGenerator().Attributes.Values.OfType<CalculatedAttribute>()
                         .Any(a => a.ActualValues != null && a.ActualValues.Length > 0)), type + " has no values");
                 }
+            }
+        }
+
+        [Test]
+        public void TheG7SummaryButtonOpensTheSummaryOfTheScannedSheet()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "G7 summary", "G7");
+                Steps.Measure(program, 1);
+
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnG7Summary"));
+                var summary = program.WaitForForm<FrmG7Summary>();
+
+                program.OnUi(() => summary.Close());
+                program.WaitUntil(() => !summary.Visible);
             }
         }
 
