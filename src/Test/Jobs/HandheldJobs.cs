@@ -1,0 +1,101 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using ATSIICore.Connection.Handheld;
+using Handheld;
+using NUnit.Framework;
+
+namespace ATSII.Test.Jobs
+{
+    /// <summary>
+    /// Jobs 55-57 of the handheld: the connection dialog of the bottom bar, and a reading taken
+    /// with the virtual handheld (F9 in a window that listens to it measures the next spot file of
+    /// the scan folder's "handheld" folder).
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class HandheldJobs
+    {
+        private ProgramDriver m_driver;
+
+        [SetUp]
+        public void SetUp()
+        {
+            // The virtual handheld reads the spot the build ships (vsf/handheld/magenta.csv: the
+            // magenta solid of the sample sheet).
+            m_driver = ProgramDriver.Start();
+            Steps.NewJob(m_driver, "Handheld");
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            m_driver.Dispose();
+        }
+
+        private void PressHandheldButton(Form window)
+        {
+            // The handheld's measure button: F9 in a window that listens to the handheld.
+            m_driver.OnUi(() => window.BeginInvoke((MethodInvoker)(() =>
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(window, new object[] { new KeyEventArgs(Keys.F9) }))));
+        }
+
+        private FrmHandheldConnection OpenConnectionDialog()
+        {
+            var panel = m_driver.FindControl<Control>((Control)m_driver.MainWindow.BottomToolbar, c => c.Name == "_pnlHandheldConnection");
+            m_driver.Click(m_driver.FindControl<PictureBox>(panel, p => p.Visible));
+            return m_driver.WaitForForm<FrmHandheldConnection>();
+        }
+
+        private void Press(FrmHandheldConnection dialog, string button)
+        {
+            m_driver.Click(m_driver.FindControl<Button>(dialog, b => b.Text == button));
+        }
+
+        [Test]
+        public void Job55_HandheldConnection_DisconnectsAndConnectsTheHandheld()
+        {
+            var devices = HandheldDeviceManager.GetInstance();
+            var dialog = OpenConnectionDialog();
+            Press(dialog, "Disconnect");
+            m_driver.WaitUntil(() => !devices.IsDeviceConnected);
+            Press(dialog, "Connect");
+            m_driver.WaitUntil(() => devices.IsDeviceConnected && !dialog.Visible);
+        }
+
+        [Test]
+        public void Job56_HandheldReading_OpensTheMeasurementDialogWithTheSpotsLab()
+        {
+            PressHandheldButton(m_driver.MainWindow);
+            var dialog = m_driver.WaitForForm(f => f.GetType().Name == "FrmHandheldMeasurement");
+
+            // The trial is the spot's L*a*b* (D50/2°), as the sample's magenta solid measures.
+            Func<string, double> shown = name => double.Parse(m_driver.FindControl<Control>(dialog, c => c.Name == name).Text);
+            Assert.AreEqual(53.75, m_driver.OnUi(() => shown("m_LblTrialLValue")), 0.5);
+            Assert.AreEqual(73.88, m_driver.OnUi(() => shown("m_LblTrialAValue")), 0.5);
+            Assert.AreEqual(-41.88, m_driver.OnUi(() => shown("m_LblTrialBValue")), 0.5);
+            m_driver.OnUi(() => dialog.Close());
+        }
+    
+
+        /// <summary>
+        /// Job 57 in Sheet Info, up to its Save: Save reloads the job through the job loader,
+        /// whose LoadExistingJob gives null (jt-setup's report), so the test stops at the paper
+        /// the reading made.
+        /// </summary>
+        [Test]
+        public void Job57_HandheldInSheetInfo_TheSpotBecomesThePaper()
+        {
+            var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo");
+            m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+            var sheetInfo = m_driver.WaitForForm<View.JobSetup.SheetInfo.FrmSheetInfo>();
+            var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
+            Assert.IsFalse(m_driver.OnUi(() => paperName.Text.Contains("Handheld")));
+
+            PressHandheldButton(sheetInfo);
+            m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
+            m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnCancel"));
+            m_driver.WaitUntil(() => !sheetInfo.Visible);
+        }
+    }
+}
