@@ -29,6 +29,7 @@ namespace ATSII.Test.Jobs
         private readonly string m_savedApplicationType;
         private readonly string m_savedInstrumentSettings;
         private Thread m_thread;
+        private Control m_pump;
         private Exception m_failure;
 
         private ProgramDriver(string applicationType, bool belrero, string scanFolder)
@@ -101,6 +102,7 @@ namespace ATSII.Test.Jobs
                         .FirstOrDefault(f => f.IsHandleCreated && f.Visible);
                     Thread.Sleep(100);
                 }
+                driver.m_pump = driver.OnUi(() => { var pump = new Control(); pump.CreateControl(); return pump.Handle != IntPtr.Zero ? pump : null; });
             }
             catch
             {
@@ -383,11 +385,16 @@ namespace ATSII.Test.Jobs
             }
             try
             {
-                for (int attempt = 0; attempt < 20 && !m_thread.Join(attempt == 0 ? 0 : 500); attempt++)
+                for (int attempt = 0; attempt < 60 && !m_thread.Join(attempt == 0 ? 0 : 500); attempt++)
                 {
                     // Closes what shows, topmost (last opened) first, so the program ends.
-                    foreach (var form in FormsOfProgram(f => f.IsHandleCreated).Reverse())
+                    var forms = FormsOfProgram(f => f.IsHandleCreated);
+                    foreach (var form in forms.Reverse())
                         form.BeginInvoke((MethodInvoker)form.Close);
+                    // Mono's message loop can miss the main window's close (a nested loop takes the
+                    // quit message): with no window left, the loop is ended as Application.Run would.
+                    if (forms.Length == 0 && attempt >= 10 && m_pump != null)
+                        m_pump.BeginInvoke((MethodInvoker)Application.ExitThread);
                 }
                 if (m_thread.IsAlive)
                     Console.Error.WriteLine("ProgramDriver: the program did not end: " + Describe());

@@ -113,7 +113,10 @@ namespace ATSII.Test.Jobs
         /// <summary>Bottom-bar Measure; waits for "SHEET n OF n".</summary>
         public static void Measure(ProgramDriver program, int sheets)
         {
-            program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnMeasure"));
+            // The user clicks Measure once it is enabled (a side or job just loaded enables it last).
+            var measure = program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnMeasure");
+            program.WaitUntil(() => measure.Enabled);
+            program.Click(measure);
             var label = program.FindControl<Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
             var exit = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnExit");
             program.WaitUntil(() => label.Text == string.Format("SHEET {0} OF {0}", sheets) && exit.Enabled, 60000);
