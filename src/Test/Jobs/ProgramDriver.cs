@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,7 +23,12 @@ namespace ATSII.Test.Jobs
         private const int EndTimeoutMs = 30000;
         private static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string ApplicationTypeFile = Path.Combine(ProgramFolder, "ApplicationType.ini");
+        private static readonly string DataFolder = Path.Combine(ProgramFolder, "Data");
 
+        // The data folder's tables as they were before the program started, put back when it
+        // ends (the jobs a test stores would clash with the next test's project and job names).
+        private static Dictionary<string, byte[]> s_savedData;
+        private readonly bool m_bRestoresData;
         private readonly string m_savedApplicationType;
         private Thread m_thread;
         private Exception m_failure;
@@ -31,6 +37,45 @@ namespace ATSII.Test.Jobs
         {
             m_savedApplicationType = File.Exists(ApplicationTypeFile) ? File.ReadAllText(ApplicationTypeFile) : null;
             File.WriteAllText(ApplicationTypeFile, "[Application]\r\nType=" + applicationType + "\r\nBelrero=0\r\n");
+            if (s_savedData == null)
+            {
+                s_savedData = ReadData();
+                m_bRestoresData = true;
+            }
+        }
+
+        /// <summary>
+        /// Keeps what the programs started until the returned object is disposed store in the data
+        /// folder from one program to the next (a job stored, then continued), and puts the data
+        /// folder back as it is now at the end.
+        /// </summary>
+        public static IDisposable KeepData()
+        {
+            s_savedData = ReadData();
+            return new DataRestorer();
+        }
+
+        private static Dictionary<string, byte[]> ReadData()
+        {
+            Directory.CreateDirectory(DataFolder);
+            return Directory.GetFiles(DataFolder, "*.xml").ToDictionary(f => f, File.ReadAllBytes);
+        }
+
+        private static void RestoreData()
+        {
+            foreach (string file in Directory.GetFiles(DataFolder, "*.xml").Where(f => !s_savedData.ContainsKey(f)))
+                File.Delete(file);
+            foreach (var file in s_savedData)
+                File.WriteAllBytes(file.Key, file.Value);
+            s_savedData = null;
+        }
+
+        private sealed class DataRestorer : IDisposable
+        {
+            public void Dispose()
+            {
+                RestoreData();
+            }
         }
 
         /// <summary>The program's main window, once shown.</summary>
@@ -234,7 +279,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Exits as the user does: the job bar's right slider brings up the top bar when the job
-        /// bar shows, then Exit and Yes; waits for the program to end. Restores ApplicationType.ini.
+        /// bar shows, then Exit and Yes; waits for the program to end. Restores ApplicationType.ini
+        /// and the data folder.
         /// </summary>
         public void Dispose()
         {
@@ -263,6 +309,8 @@ namespace ATSII.Test.Jobs
             }
             finally
             {
+                if (m_bRestoresData)
+                    RestoreData();
                 if (m_savedApplicationType == null)
                     File.Delete(ApplicationTypeFile);
                 else
