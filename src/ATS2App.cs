@@ -526,7 +526,7 @@ namespace ATSII
             var projectAndJobNameValidator = new ProjectAndJobNameValidator(shower);
             var ats2IniFileReader = new ATS2IniFileReader(_ats2IniFile);
             _jobSetupController = new JobSetupController(_jobContainer, _frmMain, new JobUpdaterFactory(),
-                new JobLoaderFromDataStore(defaultSystemCalSpace),
+                new JobLoaderFromDataSet(),
                 new JobLoaderFromJDFJob(colorDataSourceFactory.CreateTemplateColorDataSource(job.GetIllumOBS(),
                     job.GetDensityStatus(), applicationType), isDensityOnly, applicationType, defaultSystemCalSpace),
                 new JobLoaderFromColorCertJob(colorDataSourceFactory, isDensityOnly, defaultSystemCalSpace),

@@ -107,10 +107,10 @@ namespace JobData
         /// </summary>
         public virtual Job CreateJobFromProject(string strProjectName, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
         {
             return CreateJobFromProject(LoadProject(strProjectName), strNewProjectName, pressLoader, bUseDensityOnlyDuringMakeReady,
-                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType, iJobID);
+                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType);
         }
 
         /// <summary>
@@ -119,12 +119,11 @@ namespace JobData
         /// from the colour bar templates, a target colour for every kind of patch the bars print,
         /// and the targets and tolerances of every target colour and of the papers (see
         /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
-        /// shifted to the side's ink wells as the colour bar dialog shifts it. The job gets the id
-        /// given (a job loader that stores jobs gives it the job's record id).
+        /// shifted to the side's ink wells as the colour bar dialog shifts it.
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
         {
             if (project == null)
                 throw new ArgumentNullException("project");
@@ -151,7 +150,7 @@ namespace JobData
             Job job;
             if (!Press.IsPerfectedPress(press.GetPressType()))
             {
-                job = new Job(iJobID, strNewProjectName, attributes, inkWellsFront, press, project.DSheetLength, project.EDensityStatus,
+                job = new Job(0, strNewProjectName, attributes, inkWellsFront, press, project.DSheetLength, project.EDensityStatus,
                     project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(), bUseDensityOnlyDuringMakeReady, bAssumePaperBeforeColorBar, false,
                     barFront, barFrontTop, trackerFront, paperFront,
                     m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
@@ -172,7 +171,7 @@ namespace JobData
                 ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
                 ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
                 TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false);
-                job = new JobPerfecting(iJobID, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
+                job = new JobPerfecting(0, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
                     bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
                     trackerFront, new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack), paperFront, paperBack,

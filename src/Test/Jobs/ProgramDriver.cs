@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,12 +23,7 @@ namespace ATSII.Test.Jobs
         private const int EndTimeoutMs = 30000;
         private static readonly string ProgramFolder = AppDomain.CurrentDomain.BaseDirectory;
         private static readonly string ApplicationTypeFile = Path.Combine(ProgramFolder, "ApplicationType.ini");
-        private static readonly string DataFolder = Path.Combine(ProgramFolder, "Data");
 
-        // The data folder's tables as they were before the program started, put back when it
-        // ends (the jobs a test stores would clash with the next test's project and job names).
-        private static Dictionary<string, byte[]> s_savedData;
-        private readonly bool m_bRestoresData;
         private static readonly string InstrumentSettingsFile = Path.Combine(ProgramFolder, "ini", "ATSIIInst.ini");
 
         private readonly string m_savedApplicationType;
@@ -50,45 +44,6 @@ namespace ATSII.Test.Jobs
                 var settings = new AlraLio.Utility.IniFile.INIFile(InstrumentSettingsFile, System.Text.Encoding.UTF8);
                 settings.SetValue("Virtual Scanning Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
                 settings.SetValue("Virtual Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
-            }
-            if (s_savedData == null)
-            {
-                s_savedData = ReadData();
-                m_bRestoresData = true;
-            }
-        }
-
-        /// <summary>
-        /// Keeps what the programs started until the returned object is disposed store in the data
-        /// folder from one program to the next (a job stored, then continued), and puts the data
-        /// folder back as it is now at the end.
-        /// </summary>
-        public static IDisposable KeepData()
-        {
-            s_savedData = ReadData();
-            return new DataRestorer();
-        }
-
-        private static Dictionary<string, byte[]> ReadData()
-        {
-            Directory.CreateDirectory(DataFolder);
-            return Directory.GetFiles(DataFolder, "*.xml").ToDictionary(f => f, File.ReadAllBytes);
-        }
-
-        private static void RestoreData()
-        {
-            foreach (string file in Directory.GetFiles(DataFolder, "*.xml").Where(f => !s_savedData.ContainsKey(f)))
-                File.Delete(file);
-            foreach (var file in s_savedData)
-                File.WriteAllBytes(file.Key, file.Value);
-            s_savedData = null;
-        }
-
-        private sealed class DataRestorer : IDisposable
-        {
-            public void Dispose()
-            {
-                RestoreData();
             }
         }
 
@@ -403,7 +358,7 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// Exits as the user does (Exit) if the program still runs; when that can't be done (a test
         /// failed with a dialog open or a measurement running) it closes the program's forms, so
-        /// the program ends anyway. Restores ApplicationType.ini, the instrument settings and the data folder. Throws
+        /// the program ends anyway. Restores ApplicationType.ini and the instrument settings. Throws
         /// nothing, so it hides no failure of the test's own.
         /// </summary>
         public void Dispose()
@@ -450,8 +405,6 @@ namespace ATSII.Test.Jobs
             }
             finally
             {
-                if (m_bRestoresData)
-                    RestoreData();
                 if (m_savedApplicationType == null)
                     File.Delete(ApplicationTypeFile);
                 else
