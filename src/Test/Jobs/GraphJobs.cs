@@ -47,10 +47,10 @@ namespace ATSII.Test.Jobs
                 // Steps.NewJob with another template.
                 var jobInfo = m_driver.WaitForForm<View.JobSetup.FrmJobInfo>();
                 m_driver.Click(m_driver.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
-                Steps.ClickItem(m_driver, m_driver.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), template);
+                m_driver.ClickItem(m_driver.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), template);
                 m_driver.Click(In(m_driver.WaitForForm<View.JobSetup.FrmProjectChooser>(), "_btnNew"));
-                Steps.Type(m_driver, "Jobs");
-                Steps.Type(m_driver, "Graphs");
+                m_driver.Enter("Jobs");
+                m_driver.Enter("Graphs");
                 m_driver.WaitUntil(() => !jobInfo.Visible, 60000);
             }
             for (int i = 0; i < sheets; i++)
@@ -240,7 +240,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual("2", m_driver.OnUi(() => In(info, "_lblSheetNumberValue").Text));
             m_driver.Click(In(info, "_btnProduction"));
             m_driver.Click(In(info, "_sheetMemoButton"));
-            Steps.Type(m_driver, "Ink film thin at the gripper");
+            m_driver.Enter("Ink film thin at the gripper");
             m_driver.WaitUntil(() => info.SheetMemo == "Ink film thin at the gripper");
             m_driver.Click(In(info, "_btnSave"));
             // The sheet shown (the second) takes the state and the memo.

@@ -101,11 +101,11 @@ namespace ATSII.Test.Jobs
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
             program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
-            ClickItem(program, program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
+            program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
             var chooser = program.WaitForForm<FrmProjectChooser>();
             program.Click(program.FindControl<Control>(chooser, c => c.Name == "_btnNew"));
-            Type(program, project);
-            Type(program, job);
+            program.Enter(project);
+            program.Enter(job);
             var jobName = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_lblJobName");
             program.WaitUntil(() => jobName.Text == job && !jobInfo.Visible, 60000);
         }
@@ -154,30 +154,6 @@ namespace ATSII.Test.Jobs
             program.WaitUntil(() => popup.IsDisposed);
         }
 
-        /// <summary>Types the text into the open virtual keyboard (or text prompt) and presses OK.</summary>
-        public static void Type(ProgramDriver program, string text)
-        {
-            var prompt = program.WaitForForm(f => (f.GetType().Name == "DlgVirtualKeyboard" || f.GetType().Name == "ShowerDialog")
-                && Find<TextBox>(f) != null);
-            program.OnUi(() => Find<TextBox>(prompt).Text = text);
-            program.Click(program.FindControl<Button>(prompt, b => b.Text == "OK"));
-            program.WaitUntil(() => !prompt.Visible);
-        }
-
-        /// <summary>A touch on the item of that text in one of the program's list boxes.</summary>
-        public static void ClickItem(ProgramDriver program, Control listBox, string item)
-        {
-            program.OnUi(delegate
-            {
-                var list = Find<ListBox>(listBox);
-                int index = Enumerable.Range(0, list.Items.Count).First(i => list.Items[i].ToString() == item);
-                var bounds = list.GetItemRectangle(index);
-                list.BeginInvoke((MethodInvoker)(() => typeof(Control)
-                    .GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, bounds.X + 2, bounds.Y + 2, 0) })));
-            });
-        }
-
         /// <summary>
         /// Sets the keys of a section in an ini file of the program's ini folder until disposed, when
         /// the file is put back as it was.
@@ -196,11 +172,6 @@ namespace ATSII.Test.Jobs
                 else
                     File.WriteAllText(path, saved);
             });
-        }
-
-        private static T Find<T>(Control root) where T : Control
-        {
-            return root as T ?? root.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
         }
 
         private sealed class Restore : IDisposable
