@@ -6,6 +6,7 @@ using System.IO;
 using AlraLio.Utility.Logging;
 using AlraLio.XdsIII;
 using ATSII.Driver.Enumerations;
+using ATSIICore.Driver.Commands;
 using ATSIICore.Util;
 
 namespace ATSIICore.Measurement
@@ -170,6 +171,12 @@ namespace ATSIICore.Measurement
 
         private InstrumentReply Send(byte[] command)
         {
+            // The Capricorn's cancel reaches the instrument while its measurement still holds the line.
+            if (ATSIIDriverBase.ReadCommandName(command) == Capricorn.CapricornCommandFactory.CancelMeasurementCommand)
+            {
+                CancelMeasurement();
+                return InstrumentReply.Ok(new byte[0]);
+            }
             lock (_commandLock)
             {
                 if (_instrument == null || !_isConnected)
