@@ -46,9 +46,9 @@ namespace ATSII.Test.Jobs
             return string.Join(",", cells);
         }
 
-        [TestCase("IntelliTrax", Ignore = "Fault found, not mended yet: after the first Measure, Instrument4400 never fires MeasurementFinished (the scan log has no 'Firing eMeasurementFinished'), so the program stays measuring: Exit is disabled and Measure acts as Cancel")]
-        [TestCase("Capricorn", Ignore = "Unsettled: passed once (5 s, both sheets with their files' values), timed out waiting for a Measure to finish in the next run; cause not found yet")]
-        [TestCase("ZoneControl", Ignore = "Not reached yet: the eXact measurement dialog (DlgMeasurementInProgress) wants the strip's starting zone and Accept, and shows 'Cannot call Invoke or BeginInvoke on a control until the window handle is created'")]
+        [TestCase("IntelliTrax")]
+        [TestCase("Capricorn")]
+        [TestCase("ZoneControl")]
         public void MeasureAddsASheetWithTheScanFilesValues(string applicationType)
         {
             using (var program = ProgramDriver.Start(applicationType, false, m_scanFolder))

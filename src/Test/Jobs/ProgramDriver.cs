@@ -283,7 +283,9 @@ namespace ATSII.Test.Jobs
                 Click(FindControl<Control>(panel, c => c.Name == "_lblHeader"));
                 jobInfo = WaitForForm<FrmJobInfo>();
             }
-            Click(FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
+            var newJob = FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob");
+            WaitUntil(() => newJob.Enabled);
+            Click(newJob);
             var projects = FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects");
             WaitUntil(() => ItemsOf(projects).Contains(template));
             ClickItem(projects, template);
@@ -295,17 +297,32 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
-        /// The user's Measure on the bottom bar; waits until the measurement is done (the job has
-        /// stored the new sheet's data) and gives back the number of sheets.
+        /// The user's Measure on the bottom bar (and Accept of the strip's scan on ZoneControl); waits
+        /// until the measurement is done (the job has stored the new sheet's data) and gives back
+        /// the number of sheets.
         /// </summary>
         public int Measure(int timeoutMs = 60000)
         {
+            // As the station button does, Measure waits until the program takes a request (a
+            // measurement that has stored its sheet may still be ending on the instrument's thread).
+            WaitUntil(IsReadyToMeasure, timeoutMs);
             bool done = false;
             JobContainer.MeasurementCompleteFinalizationCompleteDelegate onDone = () => done = true;
             OnUi(() => JobContainer.GetInstance().eMeasurementCompleteFinalizationCompleteDelegate += onDone);
             try
             {
                 Click(FindControl<Control>((Control)MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                // ZoneControl shows the strip's scan and waits for its Accept.
+                Form strip = null;
+                WaitUntil(() => done || (strip = FormsOfProgram(f => f.Visible && f is ATSII.Measurement.ZoneControl.DlgMeasurementInProgress).FirstOrDefault()) != null, timeoutMs);
+                if (!done)
+                {
+                    var accept = FindControl<Control>(strip, c => c.Name == "_btnAcceptMeasurement");
+                    WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible), timeoutMs);
+                    OnUi(() => TypeStartingZones(strip));
+                    WaitUntil(() => accept.Enabled, timeoutMs);
+                    Click(accept);
+                }
                 WaitUntil(() => done, timeoutMs);
             }
             finally
@@ -313,6 +330,37 @@ namespace ATSII.Test.Jobs
                 OnUi(() => JobContainer.GetInstance().eMeasurementCompleteFinalizationCompleteDelegate -= onDone);
             }
             return OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement());
+        }
+
+        /// <summary>The user types starting zone 1 (and Enter) into each strip of the scan dialog that has none.</summary>
+        private static void TypeStartingZones(Control strip)
+        {
+            var onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (var zone in strip.Controls.Find("_startingZoneNumericBtn", true).OfType<AlraLio.UI.TigerStudio.NumericEditBox>())
+            {
+                if (zone.GetValue() >= 1)
+                    continue;
+                var text = Find<TextBox>(zone, null);
+                text.Text = "1";
+                onKeyDown.Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
+            }
+        }
+
+        /// <summary>
+        /// The bottom bar controller's own test before a measurement: none is in progress and the
+        /// instrument takes a request (ToolBarBottomController.OnPreMeasuredConditions).
+        /// </summary>
+        private bool IsReadyToMeasure()
+        {
+            object bar = MainWindow.BottomToolbar;
+            FieldInfo handler = null;
+            for (var type = bar.GetType(); handler == null; type = type.BaseType)
+                handler = type.GetField("MeasureButtonClicked", BindingFlags.Instance | BindingFlags.NonPublic);
+            object controller = ((Delegate)handler.GetValue(bar)).Target;
+            const BindingFlags Field = BindingFlags.Instance | BindingFlags.NonPublic;
+            var model = (ATSII.BottomToolBar.Data.ToolBarBottomModel)controller.GetType().GetField("_model", Field).GetValue(controller);
+            return !(bool)controller.GetType().GetField("_bMeasurementInProgress", Field).GetValue(controller)
+                && model.IsMeasurementRequestAvailable;
         }
 
         /// <summary>
