@@ -190,7 +190,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(2, m_driver.OnUi(() => JobContainer.GetInstance().SheetController.GetCurrentIndex()));
         }
 
-        [Test, Ignore("Unsettled in full runs: now and then the back side's Measure finds the button disabled or an error box (Object reference not set) after the side is loaded; cause not found")]
+        [Test, Ignore("Fault of the program's G7 targets, left: SaveStaticG7Targets keeps the targets of the side shown at job load (Black(1.4) …); on the back side of a G7 perfecting job SetTargetsForStaticG7Mode looks them up on that side, finds none (its colours are Black(2.4) …) and the sheet load shows 'Object reference not set'")]
         public void Job35_PerfectingSidesAndPages_ShowTheBackSideAndScrollTheGraphs()
         {
             StartWithSheets(1, "CMYK Perfecting");
@@ -212,7 +212,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(1, m_driver.OnUi(() => SheetsOfSide(false).Length));
         }
 
-        [Test, Ignore("Unsettled in full runs: now and then the typed target (1.60) is not the one shown (1.44), as if the keypad took the digits before it was cleared; cause not found")]
+        [Test]
         public void Job36_TargetOnTheGraph_TheTypedTargetIsTheInksTarget()
         {
             StartWithSheets(1);
