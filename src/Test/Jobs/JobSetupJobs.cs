@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -99,7 +98,7 @@ namespace ATSII.Test.Jobs
                     program.Click(Named(program, pressInks, "_btnSaveTarget"));
                     var libraries = program.WaitForForm<FrmProjectChooser>();
                     ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
-                    Enter(program, "House Cyan");
+                    program.Enter("House Cyan");
 
                     program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
                     CloseWithCancel(program, pressInks);
@@ -219,7 +218,9 @@ namespace ATSII.Test.Jobs
         private static void NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
-            program.Click(Named(program, jobInfo, "_btnNewJob"));
+            var newJob = Named(program, jobInfo, "_btnNewJob");
+            program.WaitUntil(() => newJob.Enabled);
+            program.Click(newJob);
             program.WaitUntil(() => ItemNamesOf(jobInfo, "_lstbxProjects").Contains(template));
             ClickItem(program, jobInfo, "_lstbxProjects", template);
             var chooser = program.WaitForForm<FrmProjectChooser>();
@@ -230,9 +231,9 @@ namespace ATSII.Test.Jobs
             else
             {
                 program.Click(Named(program, chooser, "_btnNew"));
-                Enter(program, newProject);
+                program.Enter(newProject);
             }
-            Enter(program, jobName);
+            program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);
         }
 
@@ -252,34 +253,15 @@ namespace ATSII.Test.Jobs
             program.WaitUntil(() => !dialog.Visible);
         }
 
-        /// <summary>Types the text into the keyboard or prompt that shows, and OK (or Finish).</summary>
-        private static void Enter(ProgramDriver program, string text)
-        {
-            Func<Button, bool> ok = b => b.Text == "OK" || b.DialogResult == DialogResult.OK;
-            var prompt = program.WaitForForm(f => Descendants(f).OfType<TextBox>().Any() && Descendants(f).OfType<Button>().Any(ok));
-            program.OnUi(() => Descendants(prompt).OfType<TextBox>().First().Text = text);
-            program.Click(program.FindControl(prompt, ok));
-            program.WaitUntil(() => !prompt.Visible);
-        }
-
         /// <summary>The user's touch on the item of a list box (ScalableListBox) of that name.</summary>
         private static void ClickItem(ProgramDriver program, Control form, string list, string item)
         {
-            program.OnUi(delegate
-            {
-                var listBox = Descendants(Named(form, list)).OfType<ListBox>().First();
-                int index = listBox.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf(item);
-                Assert.GreaterOrEqual(index, 0, item + " is not listed");
-                Rectangle row = listBox.GetItemRectangle(index);
-                var click = new MouseEventArgs(MouseButtons.Left, 1, row.X + row.Width / 2, row.Y + row.Height / 2, 0);
-                MethodInfo onMouseClick = typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
-                listBox.BeginInvoke((MethodInvoker)(() => onMouseClick.Invoke(listBox, new object[] { click })));
-            });
+            program.ClickItem(Named(program, form, list), item);
         }
 
         private static List<string> ItemNames(ProgramDriver program, Control form, string list)
         {
-            return program.OnUi(() => ItemNamesOf(form, list));
+            return program.ItemsOf(Named(program, form, list)).ToList();
         }
 
         private static List<string> ItemNamesOf(Control form, string list)

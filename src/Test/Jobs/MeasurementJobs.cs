@@ -9,8 +9,7 @@ namespace ATSII.Test.Jobs
     /// <summary>
     /// Job 17 (Measure a sheet) on each application type, through the running program: the
     /// instrument stand-in of the type measures the scan files of a folder in turn, so two scan
-    /// files give two sheets whose patches hold each file's values; a broken scan file ends in the
-    /// program's own instrument error.
+    /// files give two sheets whose patches hold each file's values.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class MeasurementJobs
@@ -64,21 +63,6 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, no sheet is added.</summary>
-        [Test]
-        public void ScanFileBrokenShowsTheInstrumentError()
-        {
-            File.WriteAllText(Path.Combine(m_scanFolder, "a.csv"), "Strip,Patch,Set,400\n1,1,M1,not a number\n");
-            using (var program = ProgramDriver.Start("Capricorn", false, m_scanFolder))
-            {
-                program.NewJob();
-                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
-                string message = program.AnswerMessageBox("OK");
-                StringAssert.Contains("16647", message);
-                Assert.IsTrue(program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement() ?? new Sheet()).IsEmpty()));
-            }
-        }
-
         /// <summary>The reflectances of the current sheet's first cyan solid (ink well 1).</summary>
         private static double[] CyanSolidRefls()
         {
@@ -90,6 +74,39 @@ namespace ATSII.Test.Jobs
                     return (double[])patches[i].MeasuredColorData.GetRefls().Clone();
             }
             throw new AssertionException("no cyan solid on the sheet");
+        }
+    }
+
+    /// <summary>
+    /// Job 17's error path, in a process of its own (.ci/test runs each fixture in its own): started
+    /// after the three measuring runs of MeasurementJobs in one process, it now and then found error
+    /// boxes of their programs' windows in its way.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ScanFileJobs
+    {
+        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, no sheet is added.</summary>
+        [Test]
+        public void ScanFileBrokenShowsTheInstrumentError()
+        {
+            string scanFolder = Path.Combine(Path.GetTempPath(), "jt-broken-scan-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(scanFolder);
+            File.WriteAllText(Path.Combine(scanFolder, "a.csv"), "Strip,Patch,Set,400\n1,1,M1,not a number\n");
+            try
+            {
+                using (var program = ProgramDriver.Start("Capricorn", false, scanFolder))
+                {
+                    program.NewJob();
+                    program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                    string message = program.AnswerMessageBox("OK");
+                    StringAssert.Contains("16647", message);
+                    Assert.IsTrue(program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement() ?? new Sheet()).IsEmpty()));
+                }
+            }
+            finally
+            {
+                Directory.Delete(scanFolder, true);
+            }
         }
     }
 }

@@ -255,10 +255,10 @@ namespace ATSII.Test.Jobs
             return OnUi(() => Find<ListBox>(list, null).Items.Cast<object>().Select(o => o.ToString()).ToArray());
         }
 
-        /// <summary>Types the text into the prompt (or keyboard) that shows next, and OK.</summary>
+        /// <summary>Types the text into the prompt (or keyboard) that shows next, and OK (or Finish).</summary>
         public void Enter(string text, int timeoutMs = 20000)
         {
-            Func<Button, bool> ok = b => b.Text.Replace("&", "") == "OK";
+            Func<Button, bool> ok = b => b.Text.Replace("&", "") == "OK" || b.DialogResult == DialogResult.OK;
             var prompt = WaitForForm(f => Find<TextBox>(f, null) != null && Find(f, ok) != null, timeoutMs);
             OnUi(() => Find<TextBox>(prompt, null).Text = text);
             Click(FindControl(prompt, ok));
