@@ -234,7 +234,7 @@ namespace ATSII.Test.Jobs
                 program.Enter(newProject);
             }
             program.Enter(jobName);
-            program.WaitUntil(() => !jobInfo.Visible, 60000);
+            program.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
         }
 
         /// <summary>A click on the job bar's panel (its header); the top bar's slider brings the job bar up first.</summary>
