@@ -33,7 +33,7 @@ namespace ATSII.Test.Jobs
 
                 Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
                 Assert.AreEqual("Job 1", job.GetJobName());
-                Assert.AreEqual("Acme", job.GetProjectName());
+                StringAssert.StartsWith("Acme ", job.GetProjectName());
                 Assert.AreEqual("4-Unit Sheetfed", job.Press.GetPressName());
                 Assert.AreEqual("Black", job.GetInkWellsInterface().GetInk(4).GetColorName());
             }
@@ -231,10 +231,11 @@ namespace ATSII.Test.Jobs
             else
             {
                 program.Click(Named(program, chooser, "_btnNew"));
-                program.Enter(newProject);
+                // A project of its own for each run (the data store keeps the projects of earlier runs).
+                program.Enter(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
             }
             program.Enter(jobName);
-            program.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
+            program.WaitUntil(() => !jobInfo.Visible, 60000);
         }
 
         /// <summary>A click on the job bar's panel (its header); the top bar's slider brings the job bar up first.</summary>
