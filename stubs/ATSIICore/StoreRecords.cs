@@ -130,6 +130,29 @@ namespace ATSIICore
             }
         }
 
+        /// <summary>Writes a paper (name, library, density response and its colours) into the record.</summary>
+        public static void WritePaper(Record record, Targets.TargetColor paper)
+        {
+            record.Set("Name", paper.ColorName);
+            record.Set("Library", paper.ColorGroupName);
+            record.Set("Response", paper.DensityResponse);
+            List<Record> colors = record.GetList("Colors");
+            colors.Clear();
+            foreach (ColorData colorData in paper.ColorDataList)
+            {
+                Record colorRecord = new Record(colors.Count.ToString());
+                WriteColorData(colorRecord, colorData);
+                colors.Add(colorRecord);
+            }
+        }
+
+        public static Targets.TargetColor ReadPaper(Record record)
+        {
+            List<ColorData> colors = record.GetList("Colors").ConvertAll(ReadColorData);
+            return Targets.TargetColor.CreatePaper(record.GetString("Name"), new TemplateColorGroup { Name = record.GetString("Library") }, 0, null,
+                                                   colors, record.GetEnum("Response", EDensityResponse.Visual));
+        }
+
         #endregion
 
         #region Sheets

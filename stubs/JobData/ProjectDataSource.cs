@@ -107,10 +107,10 @@ namespace JobData
         /// </summary>
         public virtual Job CreateJobFromProject(string strProjectName, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
         {
             return CreateJobFromProject(LoadProject(strProjectName), strNewProjectName, pressLoader, bUseDensityOnlyDuringMakeReady,
-                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType);
+                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType, iJobID);
         }
 
         /// <summary>
@@ -119,14 +119,30 @@ namespace JobData
         /// from the colour bar templates, a target colour for every kind of patch the bars print,
         /// and the targets and tolerances of every target colour and of the papers (see
         /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
-        /// shifted to the side's ink wells as the colour bar dialog shifts it.
+        /// shifted to the side's ink wells as the colour bar dialog shifts it. The job gets the id
+        /// given; a job stored under that id (record of the "Jobs" table) is made with what its
+        /// record keeps in place of the project's: the inks of each side ("InksFront"/"InksBack",
+        /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
+        /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
+        /// SheetAlignment and AlignmentOffsetMM.
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
         {
             if (project == null)
                 throw new ArgumentNullException("project");
+            Record stored = iJobID == 0 ? null : m_store.GetTable(JobLoader.JOBS_TABLE).Get(iJobID.ToString(CultureInfo.InvariantCulture));
+            if (stored != null)
+            {
+                project.StrColorBarFrontBottom = StoredColorBar(stored, "Front", 0, project.StrColorBarFrontBottom);
+                project.StrColorBarFrontTop = StoredColorBar(stored, "Front", 1, project.StrColorBarFrontTop);
+                project.StrColorBarBackBottom = StoredColorBar(stored, "Back", 0, project.StrColorBarBackBottom);
+                project.StrColorBarBackTop = StoredColorBar(stored, "Back", 1, project.StrColorBarBackTop);
+                project.DSheetLength = stored.GetDouble("SheetLength", project.DSheetLength);
+                project.eSheetAlignment = stored.GetEnum("SheetAlignment", project.eSheetAlignment);
+                project.dAlignmentOffsetMM = stored.GetDouble("AlignmentOffsetMM", project.dAlignmentOffsetMM);
+            }
 
             Press press = pressLoader.LoadPress(project.StrPress);
             ColorDataSource colors = m_colorDataSourceFactory.CreateTemplateColorDataSource(project.EIllObs, project.EDensityStatus, applicationType);
@@ -138,10 +154,10 @@ namespace JobData
             Record record = string.IsNullOrEmpty(project.StrName) ? null : m_store.GetTable(PROJECTS_TABLE).FindBy("Name", project.StrName);
             bool bAssumePaperBeforeColorBar = record == null || record.GetBool("AssumePaperBeforeColorBar", true);
 
-            InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true);
+            InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true, stored);
             ColorBarDefinition barFront = LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
             ColorBarDefinition barFrontTop = LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
-            TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true);
+            TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true, stored);
             var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, true, barFront, barFrontTop);
             var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
             var attributes = new AttributeTracker(new PressToolGraphOptions(m_pressToolIniFile));
@@ -150,7 +166,7 @@ namespace JobData
             Job job;
             if (!Press.IsPerfectedPress(press.GetPressType()))
             {
-                job = new Job(0, strNewProjectName, attributes, inkWellsFront, press, project.DSheetLength, project.EDensityStatus,
+                job = new Job(iJobID, strNewProjectName, attributes, inkWellsFront, press, project.DSheetLength, project.EDensityStatus,
                     project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(), bUseDensityOnlyDuringMakeReady, bAssumePaperBeforeColorBar, false,
                     barFront, barFrontTop, trackerFront, paperFront,
                     m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
@@ -167,11 +183,11 @@ namespace JobData
             }
             else
             {
-                InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false);
+                InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false, stored);
                 ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
                 ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
-                TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false);
-                job = new JobPerfecting(0, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
+                TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false, stored);
+                job = new JobPerfecting(iJobID, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
                     bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
                     trackerFront, new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack), paperFront, paperBack,
@@ -190,6 +206,10 @@ namespace JobData
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
             }
             job.SetTarTolsWrapper(CreateTarTols(job));
+            if (stored != null && stored.Has("ColorbarLocationFront"))
+                job.SetFrontSideColorBarLocation(stored.GetEnum("ColorbarLocationFront", EColorbarLocation.Bottom));
+            if (stored != null && stored.Has("ColorbarLocationBack") && job is JobPerfecting)
+                ((JobPerfecting)job).SetBackSideColorBarLocation(stored.GetEnum("ColorbarLocationBack", EColorbarLocation.Bottom));
             return job;
         }
 
@@ -267,10 +287,18 @@ namespace JobData
         /// (the colour mapper) replaces the library's colour data. Each ink's unique name is its
         /// colour name with the side and ink well, "Cyan(1.1)", as the ink dialog names them.
         /// </summary>
-        private InkWellsInterface LoadInkWells(ColorDataSource colors, string[] names, string[] libraries, bool bFront)
+        private InkWellsInterface LoadInkWells(ColorDataSource colors, string[] names, string[] libraries, bool bFront, Record stored)
         {
             int count = names == null ? 0 : names.Length;
+            List<Record> storedInks = stored == null ? new List<Record>() : stored.GetList(bFront ? "InksFront" : "InksBack");
+            foreach (Record ink in storedInks)
+                count = Math.Max(count, ink.GetInt("Well"));
             var inkWells = new InkWellsInterface(1, Math.Max(count, 1));
+            if (storedInks.Count > 0)
+            {
+                StoreRecords.ReadInks(storedInks, inkWells);
+                return inkWells;
+            }
             for (int i = 0; i < count; i++)
             {
                 if (string.IsNullOrEmpty(names[i]))
@@ -329,8 +357,11 @@ namespace JobData
         /// <summary>
         /// The paper of a side, named with the side, "Paper(1)", as the sheet info dialog names it.
         /// </summary>
-        private static TargetColor LoadPaper(ColorDataSource colors, string strName, string strLibrary, Project project, bool bFront)
+        private static TargetColor LoadPaper(ColorDataSource colors, string strName, string strLibrary, Project project, bool bFront, Record stored)
         {
+            List<Record> storedPaper = stored == null ? new List<Record>() : stored.GetList(bFront ? "PaperFront" : "PaperBack");
+            if (storedPaper.Count > 0)
+                return StoreRecords.ReadPaper(storedPaper[0]);
             TargetColor paper = string.IsNullOrEmpty(strName)
                 ? TargetColor.CreateDefaultPaper(project.EIllObs, project.EDensityStatus)
                 : colors.LoadTargetColor(strName, strLibrary);
@@ -441,6 +472,16 @@ namespace JobData
             segment.Patches.Clear();
             for (int key = 1; key <= iNumberOfKeys; key++)
                 segment.Add(Patch.CreatePatch(model.GetTPatchSignature(), dKeyWidth, model.HeightMM, model.Enabled, key));
+        }
+
+        /// <summary>The name of the stored job's colour bar of that side and tier, else the project's.</summary>
+        private static string StoredColorBar(Record stored, string strSide, int iTier, string strProjectBar)
+        {
+            List<Record> bars = stored.GetList("ColorBars" + strSide);
+            if (bars.Count == 0)
+                return strProjectBar;
+            Record bar = bars.Find(b => b.GetInt("Tier") == iTier);
+            return bar == null ? null : bar.GetString("Name");
         }
 
         private static void ReadInks(List<Record> inks, out string[] names, out string[] libraries)

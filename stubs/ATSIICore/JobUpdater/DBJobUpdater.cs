@@ -22,20 +22,24 @@ namespace ATSIICore.JobUpdater
         /// <summary>The names of the colour bars of each side and where they are.</summary>
         public void UpdateColorBars(Job job)
         {
-            Update(job.GetJobID(), record =>
-            {
-                WriteColorBars(record, "Front", job.GetColorBarDefinitions(true));
-                if (job.IsPerfecting())
-                {
-                    WriteColorBars(record, "Back", job.GetColorBarDefinitions(false));
-                }
-                record.Set("ColorbarLocationFront", job.GetFrontSideColorBarLocation());
-            });
+            Update(job.GetJobID(), record => WriteColorBars(record, job));
         }
 
-        /// <summary>Stores every sheet of the job again (both sides), numbered from 1.</summary>
+        internal static void WriteColorBars(Record record, Job job)
+        {
+            WriteColorBars(record, "Front", job.GetColorBarDefinitions(true));
+            if (job.IsPerfecting())
+            {
+                WriteColorBars(record, "Back", job.GetColorBarDefinitions(false));
+                record.Set("ColorbarLocationBack", ((JobPerfecting)job).GetBackSideColorBarLocation());
+            }
+            record.Set("ColorbarLocationFront", job.GetFrontSideColorBarLocation());
+        }
+
+        /// <summary>Stores every sheet of the job again (both sides), numbered from 1, and the sheet info: the papers and the sheet alignment.</summary>
         public void UpdateSheets(Job job)
         {
+            Update(job.GetJobID(), record => WriteSheetInfo(record, job));
             SheetsDataSource.DeleteSheetsOfJob(job.GetJobID());
             SheetsDataSource sheetsDataSource = new SheetsDataSource();
             SheetsModel sheetsModel = job.GetSheetsModelVisitor();
@@ -132,6 +136,22 @@ namespace ATSIICore.JobUpdater
                 wells.Add(bSelected ? 1 : 0);
             }
             Update(jobInfo.GetJobID(), record => record.SetDoubles("MakeOKInkWells" + (bIsFront ? "Front" : "Back"), wells));
+        }
+
+        internal static void WriteSheetInfo(Record record, Job job)
+        {
+            foreach (bool bFront in job.IsPerfecting() ? new[] { true, false } : new[] { true })
+            {
+                List<Record> paper = record.GetList(bFront ? "PaperFront" : "PaperBack");
+                paper.Clear();
+                if (job.GetPaper(bFront) != null)
+                {
+                    paper.Add(new Record("0"));
+                    StoreRecords.WritePaper(paper[0], job.GetPaper(bFront));
+                }
+            }
+            record.Set("SheetAlignment", job.GetPressSheet().GetPressSheetAlignment());
+            record.Set("AlignmentOffsetMM", job.GetPressSheet().GetAlignmentOffsetMM());
         }
 
         private delegate void RecordChange(Record record);

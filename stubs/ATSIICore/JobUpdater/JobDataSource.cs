@@ -115,6 +115,48 @@ namespace ATSIICore.JobUpdater
             }
         }
 
+        /// <summary>
+        /// Stores a new job (its project, its name and the project template it is made from)
+        /// under the next free id, and returns the id.
+        /// </summary>
+        public int AddJob(string projectName, string jobName, string templateProjectName)
+        {
+            RecordTable jobs = Jobs;
+            Record job = jobs.AddNew();
+            job.Set("Project", projectName);
+            job.Set("Name", jobName);
+            job.Set("TemplateProject", templateProjectName);
+            jobs.Save();
+            return int.Parse(job.Id);
+        }
+
+        /// <summary>The project template the stored job was made from (its project when the record names none).</summary>
+        public string GetTemplateProject(int jobID)
+        {
+            Record job = Jobs.Get(jobID.ToString());
+            return job == null ? null : job.GetString("TemplateProject", job.GetString("Project"));
+        }
+
+        /// <summary>
+        /// Stores the setup of a job in the record of the id given, as the job updater stores
+        /// each part: the inks of each side, the colour bars and where they print, the sheet
+        /// length, the papers and the sheet alignment.
+        /// </summary>
+        public void StoreJobSetup(int jobID, Job job)
+        {
+            RecordTable jobs = Jobs;
+            Record record = jobs.GetOrAdd(jobID.ToString());
+            StoreRecords.WriteInks(record.GetList("InksFront"), job.GetInkWellsInterface(true));
+            if (job.IsPerfecting())
+            {
+                StoreRecords.WriteInks(record.GetList("InksBack"), job.GetInkWellsInterface(false));
+            }
+            DBJobUpdater.WriteColorBars(record, job);
+            record.Set("SheetLength", job.GetSheetLength());
+            DBJobUpdater.WriteSheetInfo(record, job);
+            jobs.Save();
+        }
+
         /// <summary>Moves every job of a project to the new project name.</summary>
         public void RenameProject(string projectName, string newProjectName)
         {
