@@ -522,7 +522,8 @@ namespace ATSII
             var colorDataSourceFactory = new ColorDataSourceFactory();
             var defaultSystemCalSpace = new DefaultSystemCalSpaceType(_pressToolOptionsIniFile, _instrumentOptions,
                 applicationType);
-            var jobList = new ATSIICore.JobList.JobList();
+            // One list for Job Info and for rename/delete, so what they change shows in Job Info at once.
+            var jobList = new JobListFromDB();
             var projectAndJobNameValidator = new ProjectAndJobNameValidator(shower);
             var ats2IniFileReader = new ATS2IniFileReader(_ats2IniFile);
             _jobSetupController = new JobSetupController(_jobContainer, _frmMain, new JobUpdaterFactory(),
@@ -542,7 +543,7 @@ namespace ATSII
                 new ProjectChooserModel(jobList, projectAndJobNameValidator), new LibraryChooserModel(),
                 projectAndJobNameValidator, ats2IniFileReader, new TVFOutputHelper(_jobContainer, ats2IniFileReader),
                 _jobContainer.TarTolsLogic,
-                new RenameDeleteModel(new JobListFromDB(), new JobDataSourceFactory().CreateJobDataSource(),
+                new RenameDeleteModel(jobList, new JobDataSourceFactory().CreateJobDataSource(),
                     _jobContainer),
                 JobInfoUpdaterFactory.CreateJobInfoUpdater(_pressToolOptionsIniFile),
                 new JobSideStandardTypeUpdater(new SheetSideStandardTypeDeterminer()), GetPaperMeasurer(),

@@ -8,8 +8,8 @@ namespace ATSIICore.JobList
 {
     /// <summary>
     /// The projects and the names of their jobs, as the job chooser lists them: the project
-    /// templates ("Projects" table of the data store) and the projects of the stored jobs
-    /// ("Jobs" table, fields "Project" and "Name").
+    /// templates new jobs are made from ("Projects" table of the data store) and the projects of
+    /// the stored jobs ("Jobs" table, fields "Project" and "Name").
     /// </summary>
     public class JobList
     {
@@ -25,19 +25,21 @@ namespace ATSIICore.JobList
         {
         }
 
-        /// <summary>Every project, sorted.</summary>
+        /// <summary>Every project template, sorted.</summary>
         public virtual string[] Projects
         {
             get { return m_projects.ToArray(); }
         }
 
-        /// <summary>The projects as the store has them now (read again).</summary>
+        /// <summary>The projects of the stored jobs as the store has them now (read again), sorted.</summary>
         public virtual string[] CurrentProjects
         {
             get
             {
                 ReloadProjectsAndJobNames();
-                return Projects;
+                List<string> projects = new List<string>(m_jobNames.Keys);
+                projects.Sort(StringComparer.OrdinalIgnoreCase);
+                return projects.ToArray();
             }
         }
 
@@ -70,7 +72,6 @@ namespace ATSIICore.JobList
         /// <summary>Lists a job just made (and its project); false when it was listed already.</summary>
         public virtual bool AddJobInfo(IJobInfo jobInfo)
         {
-            AddProject(jobInfo.GetProjectName());
             return AddJobName(jobInfo.GetProjectName(), jobInfo.GetJobName());
         }
 
@@ -108,16 +109,12 @@ namespace ATSIICore.JobList
             return true;
         }
 
-        /// <summary>Reads the project templates and the projects of the stored jobs.</summary>
+        /// <summary>Reads the project templates.</summary>
         protected virtual void LoadProjects()
         {
             foreach (Record project in DataStore.Current.GetTable(PROJECTS_TABLE).GetAll())
             {
                 AddProject(project.GetString(FIELD_NAME));
-            }
-            foreach (Record job in DataStore.Current.GetTable(JOBS_TABLE).GetAll())
-            {
-                AddProject(job.GetString(FIELD_PROJECT));
             }
         }
 
