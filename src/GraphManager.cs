@@ -215,6 +215,8 @@ namespace ATSII
             // on the previous visible graphs, which are looked up in the previous maps.
             m_bIsGraphExpanded = false;
             SetGraphArrowsOfVisibleGraphs(true);
+            // The graphs of the pool are set up again below: what they were joined to goes first.
+            RemoveAttributeGeneratorTrackerCollectionFromListeners();
 
             // The handler is added on every re-init and never removed in the code shown, so
             // repeated re-inits against the same tracker add it again and the icon refresh runs
@@ -935,34 +937,27 @@ namespace ATSII
         }
 
         /// <summary>
-        /// Detaches every handler that CreateAllGraphs attached. Only visible items are walked,
-        /// matching the ones that got graphs.
+        /// Detaches every handler that CreateAllGraphs attached, from every graph it set up (also
+        /// one whose item is no longer visible).
         /// </summary>
         public void RemoveAttributeGeneratorTrackerCollectionFromListeners()
         {
             if (m_attrGeneratorTrackerCollection == null)
                 return;
 
-            for (int i = 0; i < m_attrGeneratorTrackerCollection.Count; i++)
+            foreach (System.Collections.Generic.KeyValuePair<PnlGraph, AttributeGenerator> graph in _hasGraphsToAttributes)
             {
-                if (((IAttributeGeneratorTrackerCollectionItem)m_attrGeneratorTrackerCollection[i]).IsVisible())
-                {
-                    AttributeGenerator attrGen = (AttributeGenerator)((IAttributeGeneratorTrackerCollectionItem)m_attrGeneratorTrackerCollection[i]).GetAttributeGenerator();
+                PnlGraph pnlGraph = graph.Key;
+                AttributeGenerator attrGen = graph.Value;
+                pnlGraph.ExpandToggleClicked -= new PnlGraph.ExpandToggleClickedDelegate(ExpandToggleEventFired);
+                pnlGraph.ExpandDiagnosticClicked -= new PnlGraph.ExpandToggleClickedDelegate(OnExpandDiagnosticView);
+                pnlGraph.eZoneClickedDelegate -= new PnlGraph.ZoneClickedDelegate(ZoneClickedEventFired);
+                pnlGraph.TargetSelected -= new PnlGraph.TargetClickedDelegate(OnTargetSelectedFromGraph);
 
-                    PnlGraph pnlGraph = GetPnlGraphByAttributeGenerator(attrGen);
-                    if (null != pnlGraph)
-                    {
-                        pnlGraph.ExpandToggleClicked -= new PnlGraph.ExpandToggleClickedDelegate(ExpandToggleEventFired);
-                        pnlGraph.ExpandDiagnosticClicked -= new PnlGraph.ExpandToggleClickedDelegate(OnExpandDiagnosticView);
-                        pnlGraph.eZoneClickedDelegate -= new PnlGraph.ZoneClickedDelegate(ZoneClickedEventFired);
-                        pnlGraph.TargetSelected -= new PnlGraph.TargetClickedDelegate(OnTargetSelectedFromGraph);
-
-                        attrGen.DudAdded -= new AttributeGenerator.DudListenerDelegate(pnlGraph.AddDud);
-                        attrGen.ValueAdded -= new AttributeGenerator.ValueListenerDelegate(pnlGraph.AddValue);
-                        attrGen.eAttributesClearedDelegate -= new AttributeGenerator.AttributesClearedDelegate(pnlGraph.ClearValues);
-                        attrGen.eAttributeOutofToleranceDetected -= new AttributeGenerator.AttributeOutofToleranceDetectedDelegate(pnlGraph.OutOfToleranceDetected);
-                    }
-                }
+                attrGen.DudAdded -= new AttributeGenerator.DudListenerDelegate(pnlGraph.AddDud);
+                attrGen.ValueAdded -= new AttributeGenerator.ValueListenerDelegate(pnlGraph.AddValue);
+                attrGen.eAttributesClearedDelegate -= new AttributeGenerator.AttributesClearedDelegate(pnlGraph.ClearValues);
+                attrGen.eAttributeOutofToleranceDetected -= new AttributeGenerator.AttributeOutofToleranceDetectedDelegate(pnlGraph.OutOfToleranceDetected);
             }
 
             ClearOutCurrentVisibleGraphsAndAttributes();
