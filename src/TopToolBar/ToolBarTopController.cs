@@ -2131,7 +2131,7 @@ namespace ATSII.TopToolBar
             DeviceMeasurementCondition measureCondition = m_job.ColorimetricMeasurementCondition;
             if (_savedTargets.Count > 0)
             {
-                foreach(ColorAttributeTarget target in _savedTargets)
+                foreach(ColorAttributeTarget target in _savedTargets.Where(t => t.front == m_job.IsSheetFront()))
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
                     double existingTarget = target.target;
@@ -2157,16 +2157,16 @@ namespace ATSII.TopToolBar
                 _savedTargets.Clear();
             }
             TarTolsWrapper tarTols = m_job.GetTarTolsWrapper();
-            ATSIICore.Targets.TargetColor[] targetColors = m_job.GetTargetColors();
             DeviceMeasurementCondition measureCondition = m_job.ColorimetricMeasurementCondition;
             ATSIICore.EAttributeType hcGroundLAttribute = ATSIICore.EAttributeType.eTransL;
             ATSIICore.EAttributeType hcGroundAAttribute = ATSIICore.EAttributeType.eTransA;
             ATSIICore.EAttributeType hcGroundBAttribute = ATSIICore.EAttributeType.eTransB;
-            ATSIICore.EAttributeType hcGroundDAttribute = ATSIICore.EAttributeType.eDensity;
             ATSIICore.EAttributeType overtoneGroundNAttribute = ATSIICore.EAttributeType.eTransN;
             ATSIICore.EAttributeType overtoneGroundKNAttribute = ATSIICore.EAttributeType.eTransKN;
 
-            foreach(ATSIICore.Targets.TargetColor target in targetColors)
+            // Each side's targets, by the side: the back's colours are named for the back side.
+            foreach (bool bFront in SidesOfJob())
+            foreach(ATSIICore.Targets.TargetColor target in TargetColorsOfSide(bFront))
             {
                 // One of the targetColors may not have HC or undertone set, so check before calling GetTarTol.
                 string colorName = target.GetColorName();
@@ -2174,36 +2174,31 @@ namespace ATSII.TopToolBar
 
                 // eTransN can be added twice, here and in the last block. Restoring applies the
                 // same value twice, which does no harm.
-                if (tarTols.HasTarTol(colorName, overtoneGroundNAttribute) && tarTols.HasTarTol(colorName, hcGroundLAttribute) )
+                if (tarTols.GetTarTol(colorName, overtoneGroundNAttribute, bFront) != null && tarTols.GetTarTol(colorName, hcGroundLAttribute, bFront) != null )
                 {
                     // Store ND proportional to L star.
-                    double nTarget = tarTols.GetTarTol(colorName, overtoneGroundNAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundNAttribute, nTarget));
+                    double nTarget = tarTols.GetTarTol(colorName, overtoneGroundNAttribute, bFront).GetTarget(0, measureCondition);
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundNAttribute, nTarget, bFront));
                 }
-                if (tarTols.HasTarTol(colorName, overtoneGroundKNAttribute) )
+                if (tarTols.GetTarTol(colorName, overtoneGroundKNAttribute, bFront) != null )
                 {
                     // Store ND proportional to L star.
-                    double knTarget = tarTols.GetTarTol(colorName, overtoneGroundKNAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundKNAttribute, knTarget));
+                    double knTarget = tarTols.GetTarTol(colorName, overtoneGroundKNAttribute, bFront).GetTarget(0, measureCondition);
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundKNAttribute, knTarget, bFront));
                 }
-                if (tarTols.HasTarTol(colorName, hcGroundLAttribute) && tarTols.HasTarTol(colorName, hcGroundAAttribute) && tarTols.HasTarTol(colorName, hcGroundBAttribute))
+                if (tarTols.GetTarTol(colorName, hcGroundLAttribute, bFront) != null && tarTols.GetTarTol(colorName, hcGroundAAttribute, bFront) != null && tarTols.GetTarTol(colorName, hcGroundBAttribute, bFront) != null)
                 {
-                    double hcLTarget = tarTols.GetTarTol(colorName, hcGroundLAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    double hcATarget = tarTols.GetTarTol(colorName, hcGroundAAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    double hcBTarget = tarTols.GetTarTol(colorName, hcGroundBAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundLAttribute, hcLTarget));
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundAAttribute, hcATarget));
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundBAttribute, hcBTarget));
+                    double hcLTarget = tarTols.GetTarTol(colorName, hcGroundLAttribute, bFront).GetTarget(0, measureCondition);
+                    double hcATarget = tarTols.GetTarTol(colorName, hcGroundAAttribute, bFront).GetTarget(0, measureCondition);
+                    double hcBTarget = tarTols.GetTarTol(colorName, hcGroundBAttribute, bFront).GetTarget(0, measureCondition);
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundLAttribute, hcLTarget, bFront));
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundAAttribute, hcATarget, bFront));
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundBAttribute, hcBTarget, bFront));
                 }
-                if (tarTols.HasTarTol(colorName, hcGroundDAttribute))
+                if (tarTols.GetTarTol(colorName, overtoneGroundNAttribute, bFront) != null)
                 {
-                    double hcDTarget = tarTols.GetTarTol(colorName, hcGroundDAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, hcGroundDAttribute, hcDTarget));
-                }
-                if (tarTols.HasTarTol(colorName, overtoneGroundNAttribute))
-                {
-                    double overtoneTarget = tarTols.GetTarTol(colorName, overtoneGroundNAttribute, m_job.IsSheetFront()).GetTarget(0, measureCondition);
-                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundNAttribute, overtoneTarget));
+                    double overtoneTarget = tarTols.GetTarTol(colorName, overtoneGroundNAttribute, bFront).GetTarget(0, measureCondition);
+                    _savedTargets.Add(new ColorAttributeTarget(colorName, overtoneGroundNAttribute, overtoneTarget, bFront));
                 }
             }
         }
@@ -2218,21 +2213,23 @@ namespace ATSII.TopToolBar
             DeviceMeasurementCondition eCondition = m_job.ColorimetricMeasurementCondition;
             TarTolsWrapper pTTolsWrapper = m_job.GetTarTolsWrapper();
 
-            Ink[] inkWells = m_job.GetInkWellsInterface().GetAllUsedInks();
-            string szPaperName = m_job.GetPaper(m_job.IsSheetFront()).GetColorName();
-            bool bIsFront = m_job.IsSheetFront();
             EAttributeType[] Attributes = new EAttributeType[] { EAttributeType.eTransL,
                                 EAttributeType.eTransA,
                                 EAttributeType.eTransB,EAttributeType.eActionToleranceD};
             // Clearing first keeps one snapshot per job. Saving again would not append duplicates.
             _savedSCCATargets.Clear();
             double dSavedTarget;
+            // Each side's targets, by the side: the back's colours are named for the back side.
+            foreach (bool bIsFront in SidesOfJob())
+            {
+            Ink[] inkWells = m_job.GetInkWellsInterface(bIsFront).GetAllUsedInks();
+            string szPaperName = m_job.GetPaper(bIsFront).GetColorName();
             // The paper saves all four attributes, including eActionToleranceD, which SCCA-on
             // overwrites with brightness.
             for (int i = 0; i < 4; i++)
             {
                 dSavedTarget = pTTolsWrapper.GetTarTol(szPaperName, Attributes[i], bIsFront).GetTarget(0, eCondition);
-                _savedSCCATargets.Add(new ColorAttributeTarget(szPaperName, Attributes[i], dSavedTarget));
+                _savedSCCATargets.Add(new ColorAttributeTarget(szPaperName, Attributes[i], dSavedTarget, bIsFront));
             }
             foreach (Ink ik in inkWells)
             {
@@ -2241,23 +2238,36 @@ namespace ATSII.TopToolBar
                 for (int i = 0; i < 3; i++)
                 {
                     dSavedTarget = pTTolsWrapper.GetTarTol(ik.InkUniqueName, Attributes[i], bIsFront).GetTarget(0, eCondition);
-                    _savedSCCATargets.Add(new ColorAttributeTarget(ik.InkUniqueName, Attributes[i], dSavedTarget));
+                    _savedSCCATargets.Add(new ColorAttributeTarget(ik.InkUniqueName, Attributes[i], dSavedTarget, bIsFront));
                 }
             }
 
-            var hcTargets = m_job.GetTargetColors().Where(t => t.ColorType == ColorBar.EPatchType.eNON_SOLID);
+            var hcTargets = TargetColorsOfSide(bIsFront).Where(t => t.ColorType == ColorBar.EPatchType.eNON_SOLID);
 
             foreach (TargetColor TargetHc in hcTargets)
             {
                 for (int i = 0; i < 3; i++)
                 {
                     dSavedTarget = pTTolsWrapper.GetTarTol(TargetHc.GetColorName(), Attributes[i], bIsFront).GetTarget(0, eCondition);
-                    _savedSCCATargets.Add(new ColorAttributeTarget(TargetHc.GetColorName(), Attributes[i], dSavedTarget));
+                    _savedSCCATargets.Add(new ColorAttributeTarget(TargetHc.GetColorName(), Attributes[i], dSavedTarget, bIsFront));
                 }
+            }
             }
 
             return true;
 
+        }
+
+        /// <summary>The job's sides: front and back of a perfecting job, else the side shown.</summary>
+        private bool[] SidesOfJob()
+        {
+            return m_job.IsPerfecting() ? new[] { true, false } : new[] { m_job.IsSheetFront() };
+        }
+
+        /// <summary>The distinct target colours of a side.</summary>
+        private IEnumerable<TargetColor> TargetColorsOfSide(bool bFront)
+        {
+            return m_job.IsPerfecting() ? ((JobPerfecting)m_job).GetTargetColorMap(bFront).Values.Where(t => t != null).Distinct() : m_job.GetTargetColors();
         }
 
         /// <summary>
@@ -2478,7 +2488,7 @@ namespace ATSII.TopToolBar
             DeviceMeasurementCondition measureCondition = m_job.ColorimetricMeasurementCondition;
             if (_savedSCCATargets.Count > 0)
             {
-                foreach (ColorAttributeTarget target in _savedSCCATargets)
+                foreach (ColorAttributeTarget target in _savedSCCATargets.Where(t => t.front == m_job.IsSheetFront()))
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
                     double existingTarget = target.target;
@@ -2501,11 +2511,13 @@ namespace ATSII.TopToolBar
             public string colorName;
             public EAttributeType attr;
             public double target;
-            public ColorAttributeTarget(string colorName, EAttributeType attr, double target)
+            public bool front;
+            public ColorAttributeTarget(string colorName, EAttributeType attr, double target, bool front)
             {
                 this.colorName = colorName;
                 this.attr = attr;
                 this.target = target;
+                this.front = front;
             }
         }
 
