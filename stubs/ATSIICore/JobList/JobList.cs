@@ -59,6 +59,11 @@ namespace ATSIICore.JobList
 
         public virtual bool DoesJobNameExist(string strJobName, string strProject)
         {
+            return IsListed(strJobName, strProject);
+        }
+
+        private bool IsListed(string strJobName, string strProject)
+        {
             foreach (string strName in GetJobNamesForProject(strProject))
             {
                 if (string.Equals(strName, strJobName, StringComparison.OrdinalIgnoreCase))
@@ -94,7 +99,7 @@ namespace ATSIICore.JobList
 
         protected bool AddJobName(string strProject, string strJobName)
         {
-            if (string.IsNullOrEmpty(strProject) || string.IsNullOrEmpty(strJobName) || DoesJobNameExist(strJobName, strProject))
+            if (string.IsNullOrEmpty(strProject) || string.IsNullOrEmpty(strJobName) || IsListed(strJobName, strProject))
             {
                 return false;
             }
