@@ -64,10 +64,11 @@ namespace GenericGUI
         protected override void Dispose(bool disposing)
         {
             // Callers dispose the dialog from their timer thread to end it; that is carried over
-            // to the dialog's own thread.
+            // to the dialog's own thread. One shown modally is closed there, so its ShowDialog
+            // ends as usual and enables again the windows it disabled.
             if (disposing && IsHandleCreated && !IsDisposed && InvokeRequired)
             {
-                BeginInvoke((MethodInvoker)Dispose);
+                BeginInvoke(Modal ? (MethodInvoker)Close : Dispose);
                 return;
             }
             base.Dispose(disposing);
