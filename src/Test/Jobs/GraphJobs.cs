@@ -48,8 +48,7 @@ namespace ATSII.Test.Jobs
                 var jobInfo = m_driver.WaitForForm<View.JobSetup.FrmJobInfo>();
                 m_driver.Click(m_driver.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
                 m_driver.ClickItem(m_driver.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), template);
-                m_driver.Click(In(m_driver.WaitForForm<View.JobSetup.FrmProjectChooser>(), "_btnNew"));
-                m_driver.Enter("Jobs");
+                m_driver.ChooseProject("Jobs");
                 m_driver.Enter("Graphs");
                 m_driver.WaitUntil(() => !jobInfo.Visible, 60000);
             }
@@ -111,8 +110,11 @@ namespace ATSII.Test.Jobs
         public void Job31_DotGain50_ShowsEachTintsDotGainFromTheScan()
         {
             StartWithSheets(1);
-            m_driver.Click(TopBar("_btnDot"));
-            var percents = m_driver.WaitForForm<FrmButtonCollection>();
+            // The template's side prints the G7 patches: its strip's More... holds the dot gain (TVI).
+            m_driver.Click(TopBar("_btnMore"));
+            var more = m_driver.WaitForForm<FrmButtonCollection>();
+            m_driver.Click(m_driver.FindControl<View.TopToolbar.BtnTVI>(more));
+            var percents = m_driver.WaitForForm(f => f is FrmButtonCollection && f != more);
             m_driver.Click(In(percents, "50"));
             m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.DotGain);
 
@@ -190,7 +192,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(2, m_driver.OnUi(() => JobContainer.GetInstance().SheetController.GetCurrentIndex()));
         }
 
-        [Test, Ignore("Fault of the program's G7 targets, left: SaveStaticG7Targets keeps the targets of the side shown at job load (Black(1.4) …); on the back side of a G7 perfecting job SetTargetsForStaticG7Mode looks them up on that side, finds none (its colours are Black(2.4) …) and the sheet load shows 'Object reference not set'")]
+        [Test]
         public void Job35_PerfectingSidesAndPages_ShowTheBackSideAndScrollTheGraphs()
         {
             StartWithSheets(1, "CMYK Perfecting");
@@ -212,7 +214,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(1, m_driver.OnUi(() => SheetsOfSide(false).Length));
         }
 
-        [Test, Ignore("Unsettled in full runs: now and then the typed target (1.60) is not the one shown (1.44), as if the keypad took the digits before it was cleared; cause not found")]
+        [Test]
         public void Job36_TargetOnTheGraph_TheTypedTargetIsTheInksTarget()
         {
             StartWithSheets(1);
@@ -225,6 +227,9 @@ namespace ATSII.Test.Jobs
             foreach (var key in new[] { "C", "1", ".", "6", "Enter" })
                 m_driver.Click(m_driver.FindControl<Button>(keyPad, b => b.Text == key));
             m_driver.WaitUntil(() => !keyPad.Visible);
+            // One click, one keypad: none opens after it.
+            System.Threading.Thread.Sleep(1000);
+            Assert.IsFalse(m_driver.OnUi(() => Application.OpenForms.OfType<DlgNumericKeyPad>().Any(f => f.Visible)));
 
             // The graph now runs the scan's densities against 1.6.
             m_driver.WaitUntil(() => Plotted(cyan).Zip(actuals, (d, a) => !a.HasValue || Math.Abs(d.Value - (a.Value - 1.6)) < 0.011).All(ok => ok));

@@ -223,16 +223,14 @@ namespace ATSII.Test.Jobs
             program.Click(newJob);
             program.WaitUntil(() => ItemNamesOf(jobInfo, "_lstbxProjects").Contains(template));
             ClickItem(program, jobInfo, "_lstbxProjects", template);
-            var chooser = program.WaitForForm<FrmProjectChooser>();
             if (existingProject != null)
             {
-                ClickItem(program, chooser, "_lstbxProjects", existingProject);
+                program.ChooseProject(existingProject);
             }
             else
             {
-                program.Click(Named(program, chooser, "_btnNew"));
                 // A project of its own for each run (the data store keeps the projects of earlier runs).
-                program.Enter(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
+                program.ChooseProject(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
             }
             program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);

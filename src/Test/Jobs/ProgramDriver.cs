@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -25,6 +26,12 @@ namespace ATSII.Test.Jobs
         private static readonly string ApplicationTypeFile = Path.Combine(ProgramFolder, "ApplicationType.ini");
 
         private static readonly string InstrumentSettingsFile = Path.Combine(ProgramFolder, "ini", "ATSIIInst.ini");
+        private static readonly string DataFolder = Path.Combine(ProgramFolder, "Data");
+
+        // The data folder's tables as they were before the program started, put back when it
+        // ends (the jobs a test stores would clash with the next test's project and job names).
+        private static Dictionary<string, byte[]> s_savedData;
+        private readonly bool m_bRestoresData;
 
         private readonly string m_savedApplicationType;
         private readonly string m_savedInstrumentSettings;
@@ -44,6 +51,45 @@ namespace ATSII.Test.Jobs
                 var settings = new AlraLio.Utility.IniFile.INIFile(InstrumentSettingsFile, System.Text.Encoding.UTF8);
                 settings.SetValue("Virtual Scanning Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
                 settings.SetValue("Virtual Instrument", "ScanFolder", Path.GetFullPath(scanFolder));
+            }
+            if (s_savedData == null)
+            {
+                s_savedData = ReadData();
+                m_bRestoresData = true;
+            }
+        }
+
+        /// <summary>
+        /// Keeps what the programs started until the returned object is disposed store in the data
+        /// folder from one program to the next (a job stored, then continued), and puts the data
+        /// folder back as it is now at the end.
+        /// </summary>
+        public static IDisposable KeepData()
+        {
+            s_savedData = ReadData();
+            return new DataRestorer();
+        }
+
+        private static Dictionary<string, byte[]> ReadData()
+        {
+            Directory.CreateDirectory(DataFolder);
+            return Directory.GetFiles(DataFolder, "*.xml").ToDictionary(f => f, File.ReadAllBytes);
+        }
+
+        private static void RestoreData()
+        {
+            foreach (string file in Directory.GetFiles(DataFolder, "*.xml").Where(f => !s_savedData.ContainsKey(f)))
+                File.Delete(file);
+            foreach (var file in s_savedData)
+                File.WriteAllBytes(file.Key, file.Value);
+            s_savedData = null;
+        }
+
+        private sealed class DataRestorer : IDisposable
+        {
+            public void Dispose()
+            {
+                RestoreData();
             }
         }
 
@@ -114,8 +160,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// The program keeps some state once per process: the job container (CreateJobContainer
-        /// ignores later calls), the graph panels (GraphManager.InitializeGraphs builds them once)
-        /// and the scan logger, which CleanUp turns off for good. A test process starts the program
+        /// ignores later calls), the graph panels (GraphManager.InitializeGraphs builds them once),
+        /// the scan logger, which CleanUp turns off for good, and the data store's tables as read. A test process starts the program
         /// more than once, so before each start the driver drops what an earlier run left there, as
         /// a new process starts without it; otherwise the next run would use the ended run's
         /// windows and listeners.
@@ -125,6 +171,7 @@ namespace ATSII.Test.Jobs
             SetStatic(typeof(JobContainer), "TheJobContainer", null);
             SetStatic(typeof(GraphManager), "s_pnlGraphBucket", null);
             SetStatic(typeof(AlraLio.Utility.Logging.ATSIIScanLogger), "s_turnedOff", false);
+            SetStatic(typeof(ATSIICore.Database.DataStore), "s_current", null);
         }
 
         private static void SetStatic(Type type, string field, object value)
@@ -289,11 +336,29 @@ namespace ATSII.Test.Jobs
             var projects = FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects");
             WaitUntil(() => ItemsOf(projects).Contains(template));
             ClickItem(projects, template);
-            var chooser = WaitForForm<FrmProjectChooser>();
-            ClickItem(FindControl<Control>(chooser, c => c.Name == "_lstbxProjects"), template);
+            ChooseProject(template);
             Enter(jobName);
             WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
             return jobName;
+        }
+
+        /// <summary>
+        /// The project chooser of New Job (and Run Again): the project when it is listed, else
+        /// New and the name typed (a chooser that lists no project asks for the name by itself).
+        /// </summary>
+        public void ChooseProject(string project)
+        {
+            var chooser = WaitForForm(f => f is FrmProjectChooser || (!(f is FrmJobInfo) && Find<TextBox>(f, null) != null &&
+                Find<Button>(f, b => b.Text.Replace("&", "") == "OK" || b.DialogResult == DialogResult.OK) != null));
+            var projects = chooser is FrmProjectChooser ? ItemsOf(FindControl<Control>(chooser, c => c.Name == "_lstbxProjects")) : new string[0];
+            if (projects.Contains(project))
+            {
+                ClickItem(FindControl<Control>(chooser, c => c.Name == "_lstbxProjects"), project);
+                return;
+            }
+            if (projects.Length > 0)
+                Click(FindControl<Control>(chooser, c => c.Name == "_btnNew"));
+            Enter(project);
         }
 
         /// <summary>
@@ -406,7 +471,7 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// Exits as the user does (Exit) if the program still runs; when that can't be done (a test
         /// failed with a dialog open or a measurement running) it closes the program's forms, so
-        /// the program ends anyway. Restores ApplicationType.ini and the instrument settings. Throws
+        /// the program ends anyway. Restores ApplicationType.ini, the instrument settings and the data folder. Throws
         /// nothing, so it hides no failure of the test's own.
         /// </summary>
         public void Dispose()
@@ -453,6 +518,8 @@ namespace ATSII.Test.Jobs
             }
             finally
             {
+                if (m_bRestoresData)
+                    RestoreData();
                 if (m_savedApplicationType == null)
                     File.Delete(ApplicationTypeFile);
                 else

@@ -30,7 +30,7 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        [Test, Ignore("Every job made from a template has id 0, so the sheets an earlier scan of the run stored under id 0 are listed too (the store keeps them): the report lists more than the one sheet")]
+        [Test]
         public void SheetReportListsTheMeasuredSheetsOfTheSide()
         {
             using (var program = ProgramDriver.Start())
@@ -102,9 +102,7 @@ namespace ATSII.Test.Jobs
             var jobInfo = program.WaitForForm<FrmJobInfo>();
             program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
             program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
-            var chooser = program.WaitForForm<FrmProjectChooser>();
-            program.Click(program.FindControl<Control>(chooser, c => c.Name == "_btnNew"));
-            program.Enter(project);
+            program.ChooseProject(project);
             program.Enter(job);
             var jobName = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_lblJobName");
             program.WaitUntil(() => jobName.Text == job && !jobInfo.Visible, 60000);
