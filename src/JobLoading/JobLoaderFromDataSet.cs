@@ -35,9 +35,9 @@ namespace ATSII.JobLoading
         /// </summary>
         private Job CreateJob(string strProject, string strNewProjectName, string strJobName, int iJobID, bool bIsAppDensityOnlyMode, EApplicationType applicationType, IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
         {
-            Job job = new JobData.ProjectDataSourceFactory()
-                .CreateTemplateProjectDataSource(configurationSettings, pressToolIniFile, ats2INIFile, new ColorDataSourceFactory(), new DefaultSystemCalSpaceTypeMock())
-                .CreateJobFromProject(strProject, strNewProjectName, new DBTemplatePressLoader(), LoadUseDensityOnlyDuringMakeReady(strProject), bIsAppDensityOnlyMode, true, applicationType, opticsType, iJobID);
+            JobData.ProjectDataSource projects = new JobData.ProjectDataSourceFactory()
+                .CreateTemplateProjectDataSource(configurationSettings, pressToolIniFile, ats2INIFile, new ColorDataSourceFactory(), new DefaultSystemCalSpaceTypeMock());
+            Job job = projects.CreateJobFromProject(projects.LoadProject(strProject), strNewProjectName, new DBTemplatePressLoader(), LoadUseDensityOnlyDuringMakeReady(strProject), bIsAppDensityOnlyMode, true, applicationType, opticsType, iJobID);
             // The template job takes the requested name after creation.
             job.SetJobName(strJobName);
             return job;

@@ -107,10 +107,10 @@ namespace JobData
         /// </summary>
         public virtual Job CreateJobFromProject(string strProjectName, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
         {
             return CreateJobFromProject(LoadProject(strProjectName), strNewProjectName, pressLoader, bUseDensityOnlyDuringMakeReady,
-                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType, iJobID);
+                                        bIsAppDensityOnlyMode, bInkBumpEnabled, applicationType, opticsType);
         }
 
         /// <summary>
@@ -119,8 +119,18 @@ namespace JobData
         /// from the colour bar templates, a target colour for every kind of patch the bars print,
         /// and the targets and tolerances of every target colour and of the papers (see
         /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
-        /// shifted to the side's ink wells as the colour bar dialog shifts it. The job gets the id
-        /// given; a job stored under that id (record of the "Jobs" table) is made with what its
+        /// shifted to the side's ink wells as the colour bar dialog shifts it.
+        /// </summary>
+        public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
+                                                bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType)
+        {
+            return CreateJobFromProject(project, strNewProjectName, pressLoader, bUseDensityOnlyDuringMakeReady, bIsAppDensityOnlyMode,
+                                        bInkBumpEnabled, applicationType, opticsType, 0);
+        }
+
+        /// <summary>
+        /// As above, the job getting the id given; a job stored under that id (record of the "Jobs" table) is made with what its
         /// record keeps in place of the project's: the inks of each side ("InksFront"/"InksBack",
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
@@ -128,7 +138,7 @@ namespace JobData
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
-                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID = 0)
+                                                EApplicationType applicationType, IInstrumentOpticsType opticsType, int iJobID)
         {
             if (project == null)
                 throw new ArgumentNullException("project");
