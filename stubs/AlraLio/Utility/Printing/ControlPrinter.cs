@@ -1,7 +1,9 @@
 // Replacement for the maker's AlraLio.Utility.Printing.ControlPrinter, written from this program's calls.
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace AlraLio.Utility.Printing
@@ -23,7 +25,10 @@ namespace AlraLio.Utility.Printing
             using (Bitmap image = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
             using (PrintDocument document = new PrintDocument())
             {
-                control.DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    Paint(control, graphics);
+                }
                 document.DefaultPageSettings.Landscape = landscape;
                 document.PrintPage += (sender, e) =>
                 {
@@ -35,6 +40,35 @@ namespace AlraLio.Utility.Printing
                     e.HasMorePages = false;
                 };
                 document.Print();
+            }
+        }
+
+        /// <summary>
+        /// Paints the control and, over it, its visible children, each on a graphics of its own as
+        /// the screen shows them (Mono's DrawToBitmap paints the control alone, without its children).
+        /// </summary>
+        private static void Paint(Control control, Graphics graphics)
+        {
+            GraphicsState state = graphics.Save();
+            PaintEventArgs e = new PaintEventArgs(graphics, new Rectangle(0, 0, control.Width, control.Height));
+            const BindingFlags Protected = BindingFlags.Instance | BindingFlags.NonPublic;
+            typeof(Control).GetMethod("OnPaintBackground", Protected).Invoke(control, new object[] { e });
+            typeof(Control).GetMethod("OnPaint", Protected).Invoke(control, new object[] { e });
+            graphics.Restore(state);
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (child.Visible && child.Width > 0 && child.Height > 0)
+                {
+                    using (Bitmap image = new Bitmap(child.Width, child.Height))
+                    {
+                        using (Graphics childGraphics = Graphics.FromImage(image))
+                        {
+                            Paint(child, childGraphics);
+                        }
+                        graphics.DrawImage(image, child.Left, child.Top, child.Width, child.Height);
+                    }
+                }
             }
         }
 
