@@ -221,7 +221,9 @@ namespace ATSII
                 {
                     labelReport.G7GrayscalePassFail = passCheck;
                 }
-                labelDoc.PrinterSettings.PrinterName = _pressToolOptionsFromINIFile.LabelPrinterName;
+                // No label printer named: the default printer (Mono keeps a null name, which the
+                // test for "dymo" below can't read).
+                labelDoc.PrinterSettings.PrinterName = _pressToolOptionsFromINIFile.LabelPrinterName ?? new PrinterSettings().PrinterName;
                 PrintDialog pd = new PrintDialog();
                 pd.Document = labelDoc;
                 // Labels go to landscape only when the printer name contains "dymo", in any letter

@@ -13,6 +13,12 @@ namespace ATSIICore.Calculations
     /// </summary>
     public class G7LabelReport : Form
     {
+        /// <summary>
+        /// The label's printable size as the caller gives it (0 x 0 when the printer tells none):
+        /// kept as given, not bound by a window's least size.
+        /// </summary>
+        public new Size Size { get; set; }
+
         public string JobNameValue { get; set; }
         public string RunDateValue { get; set; }
         public string G7TargetedValue { get; set; }
@@ -61,14 +67,19 @@ namespace ATSIICore.Calculations
             Rectangle area = new Rectangle(e.MarginBounds.Location,
                 Size.Width > 0 && Size.Height > 0 ? Size : e.MarginBounds.Size);
             float rowHeight = area.Height / (float)rows.Length;
-            using (var font = new Font(FontFamily.GenericSansSerif, System.Math.Max(4f, rowHeight * 0.5f), GraphicsUnit.Pixel))
+            float[] columns = { 0f, 0.5f, 0.85f };
+            using (var font = new Font(FontFamily.GenericSansSerif, System.Math.Max(4f, System.Math.Min(rowHeight * 0.5f, area.Width / 40f)), GraphicsUnit.World))
             {
                 for (int i = 0; i < rows.Length; i++)
                 {
-                    float y = area.Top + i * rowHeight;
-                    e.Graphics.DrawString(rows[i][0] ?? string.Empty, font, Brushes.Black, area.Left, y);
-                    e.Graphics.DrawString(rows[i][1] ?? string.Empty, font, Brushes.Black, area.Left + area.Width * 0.5f, y);
-                    e.Graphics.DrawString(rows[i][2] ?? string.Empty, font, Brushes.Black, area.Left + area.Width * 0.85f, y);
+                    for (int column = 0; column < columns.Length; column++)
+                    {
+                        // Each text is placed by a translation: Mono's printer graphics place a
+                        // text drawn at a point in printer's points, not in hundredths of an inch.
+                        e.Graphics.TranslateTransform(area.Left + area.Width * columns[column], area.Top + i * rowHeight);
+                        e.Graphics.DrawString(rows[i][column] ?? string.Empty, font, Brushes.Black, 0, 0);
+                        e.Graphics.ResetTransform();
+                    }
                 }
             }
             e.HasMorePages = false;
