@@ -29,8 +29,10 @@ namespace ATSII
                 for (int zone = nMinZone; zone <= nMaxZone; zone++)
                 {
                     // The key depends only on the arguments, not on the zone, so every zone is
-                    // searched for the same patch and gain attribute.
-                    string sColorKey = string.Format("{0}_{1}%", colorName, tintPercent);
+                    // searched for the same patch and gain attribute: the job's name of the tint,
+                    // "Cyan 50%(1.1)" for the solid "Cyan(1.1)".
+                    string sInk = AlraLio.Utility.TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(colorName);
+                    string sColorKey = string.Format("{0} {1}%{2}", sInk, tintPercent, colorName.Substring(sInk.Length));
                     ColorKey sheetKey = new ColorKey(sColorKey, colorGroupName);
                     TColorKeyAndEAttribute hKey = new TColorKeyAndEAttribute(sheetKey, EAttributeType.eaDotGainActual);
                     // This check runs inside the loop, so a sheet without zone averages returns 0

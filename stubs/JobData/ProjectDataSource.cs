@@ -385,12 +385,14 @@ namespace JobData
                                                          ink1.GetInkColorList()),
                                  ink1.GetColorName(), bFront, tps.IInkWell1, names);
                 case EPatchType.Tint:
-                    return Named(TargetColor.CreateTint(ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1),
+                    // The solids a tint or an overprint is made of bear the names of the side's solids.
+                    return Named(TargetColor.CreateTint(TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink1.GetColorName(), bFront, tps.IInkWell1),
+                                     ink1.GetColorGroupName(), ink1.GetInkColor(), tps.ITintPercent1),
                                  Tint(ink1, tps.ITintPercent1), bFront, tps.IInkWell1, names);
                 case EPatchType.Overprint:
                     return Named(TargetColor.CreateOverprint(ink1.GetColorName() + "/" + ink2.GetColorName(),
-                                     ink1.GetColorName(), ink1.GetColorGroupName(), ink1.GetInkColor(),
-                                     ink2.GetColorName(), ink2.GetColorGroupName(), ink2.GetInkColor()),
+                                     TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink1.GetColorName(), bFront, tps.IInkWell1), ink1.GetColorGroupName(), ink1.GetInkColor(),
+                                     TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink2.GetColorName(), bFront, tps.IInkWell2), ink2.GetColorGroupName(), ink2.GetInkColor()),
                                  ink1.GetColorName() + "/" + ink2.GetColorName(), bFront, tps.IInkWell1, names);
                 case EPatchType.GrayBalance:
                     string strGray = Tint(ink1, tps.ITintPercent1) + "/" + Tint(ink2, tps.ITintPercent2) + "/" + Tint(ink3, tps.ITintPercent3);
