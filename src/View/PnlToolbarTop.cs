@@ -43,6 +43,7 @@ namespace ATSII.View
         private BtnLeftSlider _btnLeftSlider;
         private AlraLio.UI.TigerStudio.Buttons.BtnExit _btnExit;
         private AlraLio.UI.TigerStudio.Buttons.BtnHelp _btnHelp;
+        private bool _bHelpOptionsVisible;
         private ScalableLabel _lblExit;
         private ScalableLabel _lblHelp;
         private ATSII.View.TopToolbar.BtnOptions _btnOptions;
@@ -347,9 +348,21 @@ namespace ATSII.View
         }
 
         /// <summary>
-        /// Gets and sets whether the help options are visible
+        /// Gets and sets whether the help options are visible; the Help icon offers them (the
+        /// video tutorials), so it shows with them
         /// </summary>
-        public virtual bool HelpOptionsVisible { get; set; }
+        public virtual bool HelpOptionsVisible
+        {
+            get { return _bHelpOptionsVisible; }
+            set
+            {
+                _bHelpOptionsVisible = value;
+                if (value)
+                {
+                    HelpVisible = true;
+                }
+            }
+        }
 
         /// <summary>
         /// Shows/Hides the Closed-Loop button in the panel

@@ -8,7 +8,7 @@ using AlraLio.Help;
 namespace ATSIICore.OutputGenerator
 {
     /// <summary>
-    /// Plays the tutorial videos (Help\Videos beside the program) with the system's player and
+    /// Plays the tutorial videos (Help\Videos beside the program) with the system's player (xdg-open on Linux) and
     /// remembers which ones were played in this session.
     /// </summary>
     public class VideoTutorialLauncher
@@ -30,7 +30,9 @@ namespace ATSIICore.OutputGenerator
             {
                 throw new FileNotFoundException(string.Format("The tutorial video {0} is not installed.", file), file);
             }
-            Process.Start(new ProcessStartInfo(file) { UseShellExecute = true });
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                ? new ProcessStartInfo("xdg-open", "\"" + file + "\"") { UseShellExecute = false }
+                : new ProcessStartInfo(file) { UseShellExecute = true });
             _launched.Add(videoHelp);
         }
 

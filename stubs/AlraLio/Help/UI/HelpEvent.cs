@@ -1,4 +1,5 @@
 // Replacement for the maker's AlraLio.Help.UI.HelpEvent, written from this program's calls.
+using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
@@ -7,7 +8,7 @@ namespace AlraLio.Help.UI
 {
     /// <summary>
     /// The help of one screen: a help page (an .htm file of the program's help folder) that
-    /// DisplayHelpDialog opens in the system's browser. A page that is not there is reported in a
+    /// DisplayHelpDialog opens in the system's browser (xdg-open on Linux). A page that is not there is reported in a
     /// message box over the screen.
     /// </summary>
     public class HelpEvent
@@ -29,7 +30,11 @@ namespace AlraLio.Help.UI
                                 "Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            Process.Start(new ProcessStartInfo(m_helpFilePath) { UseShellExecute = true });
+            // Opened as the desktop opens a page: xdg-open on Linux (Mono's shell execute runs
+            // a file that is not a program only through a handler it finds, else "Access denied").
+            Process.Start(Environment.OSVersion.Platform == PlatformID.Unix
+                ? new ProcessStartInfo("xdg-open", "\"" + m_helpFilePath + "\"") { UseShellExecute = false }
+                : new ProcessStartInfo(m_helpFilePath) { UseShellExecute = true });
         }
     }
 }
