@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,7 +45,7 @@ namespace ATSII.Test.Jobs
         }
 
         [Test]
-        public void TheG7SummaryButtonOpensTheSummaryOfTheScannedSheet()
+        public void TheG7SummaryOfTheScanScoresItPrintsItsReportAndLabelAndSubmitClosesIt()
         {
             using (var program = ProgramDriver.Start())
             {
@@ -52,10 +54,39 @@ namespace ATSII.Test.Jobs
 
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnG7Summary"));
                 var summary = program.WaitForForm<FrmG7Summary>();
+                Func<string, string> text = name => program.OnUi(() => summary.Controls.Find(name, true).Single().Text);
+                // The K tints are scored against their own G7 targets (not the black solid's), and
+                // the TVI spread comes from the tints' dot gains.
+                Assert.Less(double.Parse(text("KdLMax2"), CultureInfo.InvariantCulture), 10.0);
+                var tviChart = program.OnUi(() => ((AlraLio.UI.Scalable.Control.ScalableGraph)summary.Controls.Find("TVIChart", true).Single()).GetChartViewer().Chart);
+                string tvi = program.OnUi(() => ((System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Drawing.Point, string>>)
+                    tviChart.GetType().GetField("m_texts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tviChart)).Single().Value);
+                Assert.Greater(double.Parse(tvi.Substring(tvi.LastIndexOf(' ') + 1), CultureInfo.InvariantCulture), 0.0, tvi);
 
-                program.OnUi(() => summary.Close());
+                var printed = new PrintedPdfs();
+                program.Click(program.FindControl<Control>(summary, c => c.Name == "_btnPrint"));
+                AcceptPrintDialog(program);
+                Assert.AreEqual(1, PrintedPdfs.PageCount(printed.WaitFor(1).Single()));
+
+                printed = new PrintedPdfs();
+                program.Click(program.FindControl<Control>(summary, c => c.Name == "btnPrintLabel"));
+                AcceptPrintDialog(program);
+                string label = PrintedPdfs.Text(printed.WaitFor(1).Single());
+                StringAssert.Contains("G7 summary", label);
+                StringAssert.Contains(text("KdLAvg2") + " / " + text("KdLMax2"), label);
+
+                program.Click(program.FindControl<Control>(summary, c => c.Name == "_btnSubmit"));
                 program.WaitUntil(() => !summary.Visible);
+                Assert.AreEqual(DialogResult.OK, program.OnUi(() => summary.DialogResult));
             }
+        }
+
+        /// <summary>OK on the print dialog (the default printer is chosen).</summary>
+        private static void AcceptPrintDialog(ProgramDriver program)
+        {
+            var dialog = program.WaitForForm(f => f.GetType().DeclaringType == typeof(CommonDialog));
+            program.Click(program.FindControl<Button>(dialog, b => b.Text == "OK"));
+            program.WaitUntil(() => !dialog.Visible);
         }
 
         [Test]

@@ -63,15 +63,48 @@ namespace ATSII.Test.Jobs
         }
 
         [Test]
-        public void HelpOpensTheProgramsHelpPageOrSaysItIsNotInstalled()
+        public void HelpOpensTheProgramsHelpPageAsTheDesktopOpensAPage()
         {
-            using (var program = ProgramDriver.Start())
+            // xdg-open opens a page with the desktop's browser, else with $BROWSER: here a script
+            // that notes the page.
+            string opened = Path.Combine(Path.GetTempPath(), "jt-options-help.txt");
+            string browser = Path.Combine(Path.GetTempPath(), "jt-options-browser.sh");
+            File.Delete(opened);
+            File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + browser).WaitForExit();
+            string savedBrowser = Environment.GetEnvironmentVariable("BROWSER");
+            Environment.SetEnvironmentVariable("BROWSER", browser);
+            try
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
+                    program.OnUi(() => jobInfo.Close());
+                    Steps.ShowTopBar(program);
+                    program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnHelp"));
+                    program.WaitUntil(() => File.Exists(opened) && File.ReadAllText(opened).Trim().Length > 0);
+                    string page = File.ReadAllText(opened).Trim();
+                    Assert.AreEqual(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "ATSII", "PT.htm"), page);
+                    Assert.IsTrue(File.Exists(page));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BROWSER", savedBrowser);
+            }
+        }
+
+        [Test]
+        public void HelpOnCapricornOpensTheVideoTutorials()
+        {
+            using (var program = ProgramDriver.Start("Capricorn"))
             {
                 var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
                 program.OnUi(() => jobInfo.Close());
                 Steps.ShowTopBar(program);
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnHelp"));
-                Assert.AreEqual("The help page PT.htm is not installed.", program.AnswerMessageBox("OK"));
+                var videos = program.WaitForForm<FrmVideoTutorials>();
+                program.OnUi(() => videos.Close());
             }
         }
 
