@@ -1,5 +1,4 @@
 using System;
-using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,26 +9,11 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Reports, exports and print (jobs.md §3, 40, 41, 44, 45), through the running program.
+    /// Reports and exports (jobs.md §3, 41, 44, 45; print, 40: PrintJobs), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ReportJobs
     {
-        [Test]
-        public void PrintFromOptionsPrintsTheGraphsOrSaysThereIsNoPrinter()
-        {
-            using (var program = ProgramDriver.Start())
-            {
-                Steps.NewJob(program, "Print");
-                var options = Steps.ClickOption(program, "_btnPrint");
-                if (PrinterSettings.InstalledPrinters.Count == 0)
-                    Assert.AreEqual("INVALID_PRINTER", program.AnswerMessageBox("OK"));
-                else
-                    program.WaitUntil(() => program.MainWindow.TopToolbar.Visible && !program.MainWindow.UseWaitCursor);
-                Steps.LoseFocus(program, options);
-            }
-        }
-
         [Test, Ignore("Every job made from a template has id 0, so the sheets an earlier scan of the run stored under id 0 are listed too (the store keeps them): the report lists more than the one sheet")]
         public void SheetReportListsTheMeasuredSheetsOfTheSide()
         {
