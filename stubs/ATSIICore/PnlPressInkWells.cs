@@ -68,9 +68,10 @@ namespace ATSIICore
             LoadInkWells(iStartInkWellTop, inkDescriptorsTop, 0, null);
         }
 
-        public void LoadInkWell(int iInkWellNumber, bool bTop, IColorContainer inkDescriptor)
+        /// <summary>Shows another ink in one well; its caller gives the well's slot, counted from 0 (well 1 is slot 0).</summary>
+        public void LoadInkWell(int iInkWellSlot, bool bTop, IColorContainer inkDescriptor)
         {
-            Row(bTop).LoadInkWell(iInkWellNumber, inkDescriptor);
+            Row(bTop).LoadInkWell(iInkWellSlot + 1, inkDescriptor);
         }
 
         public void SelectInkWell(int iInkWellNumber, bool bTop, bool bSelect)
