@@ -24,7 +24,6 @@ namespace AlraLio.UI.VirtualKeyboard
         private readonly bool m_bNumeric;
         private readonly Label m_lblTitle;
         private readonly TextBox m_txtValue;
-        private string m_strStartValue = string.Empty;
         private bool m_bShift = true;
 
         public DlgVirtualKeyboard(bool bNumeric)
@@ -93,14 +92,13 @@ namespace AlraLio.UI.VirtualKeyboard
 
         public void SetValue(string strValue)
         {
-            m_strStartValue = strValue ?? string.Empty;
-            m_txtValue.Text = m_strStartValue;
+            m_txtValue.Text = strValue ?? string.Empty;
             m_txtValue.SelectAll();
         }
 
         public string GetValue()
         {
-            return DialogResult == DialogResult.OK ? m_txtValue.Text : m_strStartValue;
+            return DialogResult == DialogResult.OK ? m_txtValue.Text : null;
         }
 
         protected override void OnShown(EventArgs e)

@@ -6,7 +6,7 @@ namespace AlraLio.UI.VirtualKeyboard
 {
     /// <summary>
     /// The on-screen keyboard: a modal dialog that starts with SetValue's text under SetTitle's
-    /// title; GetValue gives what was typed once it closed with OK, the starting text otherwise.
+    /// title; GetValue gives what was typed once it closed with OK, null when it was cancelled.
     /// </summary>
     public interface IDlgVirtualKeyboard
     {
