@@ -39,11 +39,11 @@ namespace ATSII.UI
 			}
 		}
 		/// <summary>
-		/// Library names are never rejected here; every name passes.
+		/// Only a blank name is rejected here (the library store takes no library without a name).
 		/// </summary>
 		public bool GetNameFailsValidation(string strProjectName)
 		{
-			return false;
+			return string.IsNullOrWhiteSpace(strProjectName);
 		}
 		public void SetLibraryListHolder(ILibrariesLogic listHolder) 
 		{
