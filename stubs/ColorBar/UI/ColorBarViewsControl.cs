@@ -108,12 +108,14 @@ namespace ColorBar.UI
         }
 
         /// <summary>
-        /// Frames the patches iStartIndex to iEndIndex in the whole-bar view.
+        /// Frames the patches iStartIndex to iEndIndex in the whole-bar view and shows them from
+        /// iStartIndex on in the lower view (the control knows its bar: iNumberOfPatches is not needed).
         /// </summary>
         public void ShowSelection(int iNumberOfPatches, int iStartIndex, int iEndIndex)
         {
             m_iFrameStart = iStartIndex;
-            m_iFrameEnd = Math.Max(iEndIndex, iStartIndex + iNumberOfPatches - 1);
+            m_iFrameEnd = iEndIndex;
+            m_iFirstVisible = Math.Max(0, iStartIndex);
             Invalidate();
         }
 

@@ -11,7 +11,8 @@ namespace ATSIICore.UI.ColorBars
     /// <summary>
     /// A sheet drawn between its gripper edge and its tail edge, with a button at each edge; the
     /// selected button is where the colour bar is printed. The keys run from 1 to MaximumKey
-    /// along the bar. A click on a button raises its event; SetColorbarLocation only shows.
+    /// along the bar. A click on a button selects it (the other one no longer) and raises its
+    /// event; SetColorbarLocation only shows.
     /// </summary>
     public abstract class GripperTailPanel : ScalablePanel, IGripperTailView
     {
@@ -37,8 +38,8 @@ namespace ATSIICore.UI.ColorBars
             _sheet.Controls.Add(_lblFirstKey);
             _sheet.Controls.Add(_lblLastKey);
             _btnTail = new ScalableButton { Text = resources.GetString("Tail"), Location = new Point(10, 134), Size = new Size(280, 36) };
-            _btnGripper.Click += (sender, e) => Fire(GripperButtonClicked);
-            _btnTail.Click += (sender, e) => Fire(TailButtonClicked);
+            _btnGripper.Click += (sender, e) => { SetColorbarLocation(EColorbarLocation.Gripper); Fire(GripperButtonClicked); };
+            _btnTail.Click += (sender, e) => { SetColorbarLocation(EColorbarLocation.Tail); Fire(TailButtonClicked); };
             Controls.Add(_btnGripper);
             Controls.Add(_sheet);
             Controls.Add(_btnTail);
