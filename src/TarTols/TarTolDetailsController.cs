@@ -75,8 +75,11 @@ namespace ATSII.TarTols
 			}
 			foreach (TargetColor targetColor in target.GetTargetColors())
 			{
-				panel.AddTabPage(CreatePage(target, targetColor, colorimetricMeasurementCondition, densitometricMeasurementCondition),
-					targetColor.ColorName);
+				Control page = CreatePage(target, targetColor, colorimetricMeasurementCondition, densitometricMeasurementCondition);
+				// A page fills the panel under its tabs (40 design pixels high); its size is in design pixels.
+				page.Size = new Size((int)(panel.ClientSize.Width / AlraLio.UI.Scalable.ScreenResolution.GetScaleFactorX()),
+					(int)(panel.ClientSize.Height / AlraLio.UI.Scalable.ScreenResolution.GetScaleFactorY()) - 40);
+				panel.AddTabPage(page, targetColor.ColorName);
 			}
 		}
 

@@ -130,6 +130,7 @@ namespace ATSII.TarTols
         private void onImportG7Tolerances()
         {
             m_model.SetG7Tolerances();
+            UpdateDetailedView();
         }
 
         private void onModifySelectedTarget()
