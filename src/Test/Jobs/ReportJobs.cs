@@ -23,7 +23,7 @@ namespace ATSII.Test.Jobs
                 Steps.NewJob(program, "Print");
                 var options = Steps.ClickOption(program, "_btnPrint");
                 if (PrinterSettings.InstalledPrinters.Count == 0)
-                    Assert.AreEqual("INVALID_PRINTER", program.AnswerMessageBox("OK"));
+                    Assert.AreEqual("No printer is installed.", program.AnswerMessageBox("OK"));
                 else
                     program.WaitUntil(() => program.MainWindow.TopToolbar.Visible && !program.MainWindow.UseWaitCursor);
                 Steps.LoseFocus(program, options);
