@@ -6,12 +6,16 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlraLio.UI.TigerStudio.ListBox;
+using ATSII.View;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
 using AlraLio.UI.TigerStudio;
+using AlraLio.UI.Scalable.Control;
+using AlraLio.UI.VirtualKeyboard;
 using ATSIICore;
+using ColorBar.UI;
 using ATSIICore.Jobs;
 using NUnit.Framework;
 
@@ -72,6 +76,12 @@ namespace ATSII.Test.Jobs
 
                 Assert.AreEqual("4-Unit Sheetfed", program.OnUi(() => Named(pressInks, "_lblNameOfPressLabel").Text));
                 CollectionAssert.IsSubsetOf(new[] { "Cyan", "Magenta", "Yellow", "Black" }, ItemNames(program, pressInks, "_lstBoxTargets"));
+
+                // Cyan chosen from the library for the empty well 5 shows on well 5, not on well 4.
+                program.Click(program.OnUi(() => InkWell(pressInks, 5)));
+                ClickItem(program, pressInks, "_lstBoxTargets", "Cyan");
+                program.WaitUntil(() => InkOf(InkWell(pressInks, 5)) == "Cyan");
+                Assert.AreEqual("Black", program.OnUi(() => InkOf(InkWell(pressInks, 4))));
                 CloseWithCancel(program, pressInks);
             }
         }
@@ -83,9 +93,7 @@ namespace ATSII.Test.Jobs
         [Test]
         public void SaveTargetPutsTheInkIntoTheChosenLibrary()
         {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-            var saved = Directory.GetFiles(data).ToDictionary(f => f, File.ReadAllBytes);
-            try
+            KeepingData(delegate
             {
                 using (var program = ProgramDriver.Start())
                 {
@@ -97,20 +105,20 @@ namespace ATSII.Test.Jobs
 
                     program.Click(Named(program, pressInks, "_btnSaveTarget"));
                     var libraries = program.WaitForForm<FrmProjectChooser>();
+                    // A new library with a blank name is refused: the keyboard asks again (its x
+                    // cancels), the program goes on.
+                    program.Click(Named(program, libraries, "_btnNew"));
+                    program.Enter("");
+                    var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
+                    program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
+                    program.WaitUntil(() => !keyboard.Visible && libraries.Visible);
                     ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
                     program.Enter("House Cyan");
 
                     program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
                     CloseWithCancel(program, pressInks);
                 }
-            }
-            finally
-            {
-                foreach (string file in Directory.GetFiles(data).Where(f => !saved.ContainsKey(f)))
-                    File.Delete(file);
-                foreach (var file in saved)
-                    File.WriteAllBytes(file.Key, file.Value);
-            }
+            });
         }
 
         /// <summary>Job 14 up to its Save (which reloads the job, as Press &amp; Inks does).</summary>
@@ -125,6 +133,15 @@ namespace ATSII.Test.Jobs
 
                 Assert.IsTrue(program.OnUi(() => Descendants(colorBars).OfType<ScalableListBox>().Where(l => l.Name == "_lstbxColorbars")
                     .Any(l => Descendants(l).OfType<ListBox>().First().Items.Cast<ListBoxItem>().Any(i => i.Selected && i.Name == "CMYK Standard Bar"))));
+
+                // The shift ">" shows the bar's patches from the next one on; Tail shows as chosen.
+                var views = program.FindControl<ColorBarViewsControl>(colorBars, v => v.Visible);
+                program.Click(program.FindControl<Button>(views, b => b.Text == ">"));
+                program.WaitUntil(() => (int)typeof(ColorBarViewsControl).GetField("m_iFirstVisible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(views) == 1);
+                var tail = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Tail");
+                var gripper = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Gripper");
+                program.Click(tail);
+                program.WaitUntil(() => tail.Selected && !gripper.Selected);
                 CloseWithCancel(program, colorBars);
             }
         }
@@ -132,26 +149,39 @@ namespace ATSII.Test.Jobs
         [Test]
         public void TargetsShowTheInksTintsAndSaveTheWideTolerance()
         {
-            using (var program = ProgramDriver.Start())
+            // The import is stored with the job at once.
+            KeepingData(delegate
             {
-                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                OpenFromJobBar(program, "_pnlJobSetupTargets");
-                var targets = program.WaitForForm<FrmTargetsTolerances>();
-                // Cyan's page and one for each of its tints (25, 50, 75 %), with their targets.
-                program.WaitUntil(() => Named(targets, "_pnlTarTolData").Controls.Count == 4);
-
-                var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
-                program.OnUi(delegate
+                using (var program = ProgramDriver.Start())
                 {
-                    var text = Descendants(wideTolerance).OfType<TextBox>().First();
-                    text.Text = "1.5";
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
-                });
-                program.Click(Named(program, targets, "_btnSave"));
-                program.WaitUntil(() => !targets.Visible);
+                    NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                    OpenFromJobBar(program, "_pnlJobSetupTargets");
+                    var targets = program.WaitForForm<FrmTargetsTolerances>();
+                    // Cyan's page and one for each of its tints (25, 50, 75 %), with their targets.
+                    program.WaitUntil(() => Named(targets, "_pnlTarTolData").Controls.Count == 4);
 
-                Assert.AreEqual(1.5, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetWideToleranceFactor().GetWideTolerance()), 1e-9);
-            }
+                    // Import G7 Tolerances, on Cyan's page, sets Cyan's ΔE tolerances to the G7 ones
+                    // (by default 5, action at half of it), shown at once.
+                    var import = program.FindControl<Button>(targets, b => b.Visible && b.Text == "Import G7 Tolerances");
+                    Assert.IsTrue(program.OnUi(() => import.Parent.Parent.ClientRectangle.Contains(import.Parent.Parent.RectangleToClient(import.RectangleToScreen(import.ClientRectangle)))),
+                        "the button lies outside its page");
+                    CollectionAssert.Contains(DeltaETolerances(program, targets), "3.00/5.00");
+                    program.Click(import);
+                    program.WaitUntil(() => DeltaETolerances(program, targets).All(t => t == "2.50/5.00"));
+
+                    var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
+                    program.OnUi(delegate
+                    {
+                        var text = Descendants(wideTolerance).OfType<TextBox>().First();
+                        text.Text = "1.5";
+                        typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
+                    });
+                    program.Click(Named(program, targets, "_btnSave"));
+                    program.WaitUntil(() => !targets.Visible);
+
+                    Assert.AreEqual(1.5, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetWideToleranceFactor().GetWideTolerance()), 1e-9);
+                }
+            });
         }
 
         /// <summary>Job 16 up to its Save (which reloads the job, as Press &amp; Inks does): the papers of a library.</summary>
@@ -215,6 +245,24 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>Runs the steps, then puts the data store's files back as they were (the steps add to them).</summary>
+        private static void KeepingData(Action steps)
+        {
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            var saved = Directory.GetFiles(data).ToDictionary(f => f, File.ReadAllBytes);
+            try
+            {
+                steps();
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(data).Where(f => !saved.ContainsKey(f)))
+                    File.Delete(file);
+                foreach (var file in saved)
+                    File.WriteAllBytes(file.Key, file.Value);
+            }
+        }
+
         private static void NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
@@ -226,6 +274,14 @@ namespace ATSII.Test.Jobs
             var chooser = program.WaitForForm<FrmProjectChooser>();
             if (existingProject != null)
             {
+                // The chooser asks for the job's project; the user starts a new project and changes
+                // their mind: the keyboard's x leaves the chooser open, with no message.
+                StringAssert.DoesNotContain("template", program.OnUi(() => Named(chooser, "m_lblInstructions").Text));
+                program.Click(Named(program, chooser, "_btnNew"));
+                var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
+                program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
+                program.WaitUntil(() => !keyboard.Visible);
+                Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && !(f is FrmPressTool || f is FrmJobInfo || f is FrmProjectChooser))));
                 ClickItem(program, chooser, "_lstbxProjects", existingProject);
             }
             else
@@ -236,6 +292,26 @@ namespace ATSII.Test.Jobs
             }
             program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);
+        }
+
+        /// <summary>The ink well button of that number (the ink well panels' InkWellButton).</summary>
+        private static Control InkWell(Control form, int number)
+        {
+            return Descendants(form).First(c => c.GetType().Name == "InkWellButton" && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        private static string InkOf(Control inkWell)
+        {
+            var ink = (AlraLio.ColorContainer.IColorContainer)inkWell.GetType().GetProperty("Ink").GetValue(inkWell);
+            return ink == null ? null : ink.GetColorName();
+        }
+
+        /// <summary>"action/control" of each ΔE (CIE-L*ab) row of the page shown in Targets.</summary>
+        private static List<string> DeltaETolerances(ProgramDriver program, Control targets)
+        {
+            return program.OnUi(() => Descendants(targets).OfType<DataGridView>().First(g => g.Visible).Rows.Cast<DataGridViewRow>()
+                .Where(r => (string)r.Cells[0].Value == "Delta e to Target (CIE-L*ab)")
+                .Select(r => r.Cells[3].Value + "/" + r.Cells[4].Value).ToList());
         }
 
         /// <summary>A click on the job bar's panel (its header); the top bar's slider brings the job bar up first.</summary>
