@@ -271,9 +271,9 @@ namespace ATSII.Test.Jobs
             program.Click(newJob);
             program.WaitUntil(() => ItemNamesOf(jobInfo, "_lstbxProjects").Contains(template));
             ClickItem(program, jobInfo, "_lstbxProjects", template);
-            var chooser = program.WaitForForm<FrmProjectChooser>();
             if (existingProject != null)
             {
+                var chooser = program.WaitForForm<FrmProjectChooser>();
                 // The chooser asks for the job's project; the user starts a new project and changes
                 // their mind: the keyboard's x leaves the chooser open, with no message.
                 StringAssert.DoesNotContain("template", program.OnUi(() => Named(chooser, "m_lblInstructions").Text));
@@ -286,9 +286,8 @@ namespace ATSII.Test.Jobs
             }
             else
             {
-                program.Click(Named(program, chooser, "_btnNew"));
                 // A project of its own for each run (the data store keeps the projects of earlier runs).
-                program.Enter(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
+                program.ChooseProject(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
             }
             program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);
