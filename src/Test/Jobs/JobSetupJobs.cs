@@ -11,6 +11,7 @@ using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
+using ATSII.XYPosition.UI;
 using AlraLio.UI.TigerStudio;
 using AlraLio.UI.Scalable.Control;
 using AlraLio.UI.VirtualKeyboard;
@@ -44,27 +45,25 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
-        /// Job 6 through the project chooser: an existing project, picked from the list, takes
-        /// the job made from another project's template.
+        /// Job 6 through the project chooser: an existing project (of a job made before), picked
+        /// from the list, takes the job made from another project's template.
         /// </summary>
         [Test]
         public void ProjectChooserPutsTheNewJobIntoTheChosenProject()
         {
             using (var program = ProgramDriver.Start())
             {
-                NewJob(program, "CMYK Perfecting", "CMYK Sheetfed", null, "Job 2");
+                string project = NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                OpenFromJobBar(program, "_pnlJobSetupJobInfo");
+                NewJob(program, "CMYK Perfecting", project, null, "Job 2");
 
                 Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
-                Assert.AreEqual("CMYK Sheetfed", job.GetProjectName());
+                Assert.AreEqual(project, job.GetProjectName());
                 Assert.IsTrue(job.IsPerfecting());
             }
         }
 
-        /// <summary>
-        /// Job 12 up to its Save: Save reloads the job through the job loader, whose
-        /// LoadExistingJob gives null (see the report), so only the dialog with the job's inks is
-        /// tested.
-        /// </summary>
+        /// <summary>Job 12: the dialog with the job's press and the library's inks; an ink chosen for a well shows on it.</summary>
         [Test]
         public void PressAndInksShowsTheJobsPressAndTheLibrarysColours()
         {
@@ -93,95 +92,111 @@ namespace ATSII.Test.Jobs
         [Test]
         public void SaveTargetPutsTheInkIntoTheChosenLibrary()
         {
-            KeepingData(delegate
+            using (var program = ProgramDriver.Start())
+            {
+                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                OpenFromJobBar(program, "_pnlJobSetupPressInks");
+                var pressInks = program.WaitForForm<FrmPressInks>();
+                program.Click(program.OnUi(() => Descendants(Named(pressInks, "_pnlPressInkWells")).First(c => c.GetType().Name == "InkWellButton")));
+                program.WaitUntil(() => Named(pressInks, "_btnSaveTarget").Enabled);
+
+                program.Click(Named(program, pressInks, "_btnSaveTarget"));
+                var libraries = program.WaitForForm<FrmProjectChooser>();
+                // A new library with a blank name is refused: the keyboard asks again (its x
+                // cancels), the program goes on.
+                program.Click(Named(program, libraries, "_btnNew"));
+                program.Enter("");
+                var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
+                program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
+                program.WaitUntil(() => !keyboard.Visible && libraries.Visible);
+                ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
+                program.Enter("House Cyan");
+
+                program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
+                CloseWithCancel(program, pressInks);
+            }
+        }
+
+        /// <summary>Job 14: the bar shown, its shift, Tail and XY manual tracking, kept with the job by Save.</summary>
+        [Test]
+        public void ColorBarsShowTheJobsBarAndSaveItsLocationAndYPosition()
+        {
+            // The XY positions saved become the next defaults, in the press tool settings.
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "PressTool.ini");
+            byte[] saved = File.ReadAllBytes(settings);
+            try
             {
                 using (var program = ProgramDriver.Start())
                 {
                     NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                    OpenFromJobBar(program, "_pnlJobSetupPressInks");
-                    var pressInks = program.WaitForForm<FrmPressInks>();
-                    program.Click(program.OnUi(() => Descendants(Named(pressInks, "_pnlPressInkWells")).First(c => c.GetType().Name == "InkWellButton")));
-                    program.WaitUntil(() => Named(pressInks, "_btnSaveTarget").Enabled);
+                    OpenFromJobBar(program, "_pnlJobSetupColorbars");
+                    var colorBars = program.WaitForForm<FrmPressToolColorbars>();
 
-                    program.Click(Named(program, pressInks, "_btnSaveTarget"));
-                    var libraries = program.WaitForForm<FrmProjectChooser>();
-                    // A new library with a blank name is refused: the keyboard asks again (its x
-                    // cancels), the program goes on.
-                    program.Click(Named(program, libraries, "_btnNew"));
-                    program.Enter("");
-                    var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
-                    program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
-                    program.WaitUntil(() => !keyboard.Visible && libraries.Visible);
-                    ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
-                    program.Enter("House Cyan");
+                    Assert.IsTrue(program.OnUi(() => Descendants(colorBars).OfType<ScalableListBox>().Where(l => l.Name == "_lstbxColorbars")
+                        .Any(l => Descendants(l).OfType<ListBox>().First().Items.Cast<ListBoxItem>().Any(i => i.Selected && i.Name == "CMYK Standard Bar"))));
 
-                    program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
-                    CloseWithCancel(program, pressInks);
+                    // The shift ">" shows the bar's patches from the next one on; Tail shows as chosen.
+                    var views = program.FindControl<ColorBarViewsControl>(colorBars, v => v.Visible);
+                    program.Click(program.FindControl<Button>(views, b => b.Text == ">"));
+                    program.WaitUntil(() => (int)typeof(ColorBarViewsControl).GetField("m_iFirstVisible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(views) == 1);
+                    var tail = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Tail");
+                    var gripper = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Gripper");
+                    program.Click(tail);
+                    program.WaitUntil(() => tail.Selected && !gripper.Selected);
+
+                    // XY manual tracking: Use Y Position asks for the bar's positions; Save (which
+                    // deletes the sheets) reloads the job with Tail, the Y position and the positions.
+                    program.Click(program.FindControl<CheckBox>(colorBars, c => c.Visible && c.Text == "Use Y Position"));
+                    var xy = program.WaitForForm<DlgXYPosition>();
+                    program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
+                    program.Click(Named(program, xy, "m_btnSave"));
+                    program.WaitUntil(() => !xy.Visible);
+                    program.Click(Named(program, colorBars, "_btnSave"));
+                    program.AnswerMessageBox("Yes");
+                    program.WaitUntil(() => !colorBars.Visible && JobContainer.GetInstance().GetJobDefinition().GetXYManualEnabled(), 60000);
+                    Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                    Assert.AreEqual(EColorbarLocation.Tail, job.GetColorbarLocation());
+                    Assert.AreEqual(300, job.GetColorBarDefinitions()[0].X2Position, 1e-9);
                 }
-            });
-        }
-
-        /// <summary>Job 14 up to its Save (which reloads the job, as Press &amp; Inks does).</summary>
-        [Test]
-        public void ColorBarsShowTheJobsBar()
-        {
-            using (var program = ProgramDriver.Start())
+            }
+            finally
             {
-                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                OpenFromJobBar(program, "_pnlJobSetupColorbars");
-                var colorBars = program.WaitForForm<FrmPressToolColorbars>();
-
-                Assert.IsTrue(program.OnUi(() => Descendants(colorBars).OfType<ScalableListBox>().Where(l => l.Name == "_lstbxColorbars")
-                    .Any(l => Descendants(l).OfType<ListBox>().First().Items.Cast<ListBoxItem>().Any(i => i.Selected && i.Name == "CMYK Standard Bar"))));
-
-                // The shift ">" shows the bar's patches from the next one on; Tail shows as chosen.
-                var views = program.FindControl<ColorBarViewsControl>(colorBars, v => v.Visible);
-                program.Click(program.FindControl<Button>(views, b => b.Text == ">"));
-                program.WaitUntil(() => (int)typeof(ColorBarViewsControl).GetField("m_iFirstVisible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(views) == 1);
-                var tail = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Tail");
-                var gripper = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Gripper");
-                program.Click(tail);
-                program.WaitUntil(() => tail.Selected && !gripper.Selected);
-                CloseWithCancel(program, colorBars);
+                File.WriteAllBytes(settings, saved);
             }
         }
 
         [Test]
         public void TargetsShowTheInksTintsAndSaveTheWideTolerance()
         {
-            // The import is stored with the job at once.
-            KeepingData(delegate
+            using (var program = ProgramDriver.Start())
             {
-                using (var program = ProgramDriver.Start())
+                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                OpenFromJobBar(program, "_pnlJobSetupTargets");
+                var targets = program.WaitForForm<FrmTargetsTolerances>();
+                // Cyan's page and one for each of its tints (25, 50, 75 %), with their targets.
+                program.WaitUntil(() => Named(targets, "_pnlTarTolData").Controls.Count == 4);
+
+                // Import G7 Tolerances, on Cyan's page, sets Cyan's ΔE tolerances to the G7 ones
+                // (by default 5, action at half of it), shown at once.
+                var import = program.FindControl<Button>(targets, b => b.Visible && b.Text == "Import G7 Tolerances");
+                Assert.IsTrue(program.OnUi(() => import.Parent.Parent.ClientRectangle.Contains(import.Parent.Parent.RectangleToClient(import.RectangleToScreen(import.ClientRectangle)))),
+                    "the button lies outside its page");
+                CollectionAssert.Contains(DeltaETolerances(program, targets), "3.00/5.00");
+                program.Click(import);
+                program.WaitUntil(() => DeltaETolerances(program, targets).All(t => t == "2.50/5.00"));
+
+                var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
+                program.OnUi(delegate
                 {
-                    NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                    OpenFromJobBar(program, "_pnlJobSetupTargets");
-                    var targets = program.WaitForForm<FrmTargetsTolerances>();
-                    // Cyan's page and one for each of its tints (25, 50, 75 %), with their targets.
-                    program.WaitUntil(() => Named(targets, "_pnlTarTolData").Controls.Count == 4);
+                    var text = Descendants(wideTolerance).OfType<TextBox>().First();
+                    text.Text = "1.5";
+                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
+                });
+                program.Click(Named(program, targets, "_btnSave"));
+                program.WaitUntil(() => !targets.Visible);
 
-                    // Import G7 Tolerances, on Cyan's page, sets Cyan's ΔE tolerances to the G7 ones
-                    // (by default 5, action at half of it), shown at once.
-                    var import = program.FindControl<Button>(targets, b => b.Visible && b.Text == "Import G7 Tolerances");
-                    Assert.IsTrue(program.OnUi(() => import.Parent.Parent.ClientRectangle.Contains(import.Parent.Parent.RectangleToClient(import.RectangleToScreen(import.ClientRectangle)))),
-                        "the button lies outside its page");
-                    CollectionAssert.Contains(DeltaETolerances(program, targets), "3.00/5.00");
-                    program.Click(import);
-                    program.WaitUntil(() => DeltaETolerances(program, targets).All(t => t == "2.50/5.00"));
-
-                    var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
-                    program.OnUi(delegate
-                    {
-                        var text = Descendants(wideTolerance).OfType<TextBox>().First();
-                        text.Text = "1.5";
-                        typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
-                    });
-                    program.Click(Named(program, targets, "_btnSave"));
-                    program.WaitUntil(() => !targets.Visible);
-
-                    Assert.AreEqual(1.5, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetWideToleranceFactor().GetWideTolerance()), 1e-9);
-                }
-            });
+                Assert.AreEqual(1.5, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetWideToleranceFactor().GetWideTolerance()), 1e-9);
+            }
         }
 
         /// <summary>Job 16 up to its Save (which reloads the job, as Press &amp; Inks does): the papers of a library.</summary>
@@ -245,25 +260,8 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        /// <summary>Runs the steps, then puts the data store's files back as they were (the steps add to them).</summary>
-        private static void KeepingData(Action steps)
-        {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-            var saved = Directory.GetFiles(data).ToDictionary(f => f, File.ReadAllBytes);
-            try
-            {
-                steps();
-            }
-            finally
-            {
-                foreach (string file in Directory.GetFiles(data).Where(f => !saved.ContainsKey(f)))
-                    File.Delete(file);
-                foreach (var file in saved)
-                    File.WriteAllBytes(file.Key, file.Value);
-            }
-        }
-
-        private static void NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
+        /// <summary>New Job from the template, into the existing project or a new one of that name (and the time); gives back the project.</summary>
+        private static string NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
             var newJob = Named(program, jobInfo, "_btnNewJob");
@@ -287,10 +285,12 @@ namespace ATSII.Test.Jobs
             else
             {
                 // A project of its own for each run (the data store keeps the projects of earlier runs).
-                program.ChooseProject(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
+                existingProject = newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture);
+                program.ChooseProject(existingProject);
             }
             program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);
+            return existingProject;
         }
 
         /// <summary>The ink well button of that number (the ink well panels' InkWellButton).</summary>
