@@ -6,12 +6,17 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlraLio.UI.TigerStudio.ListBox;
+using ATSII.View;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
+using ATSII.XYPosition.UI;
 using AlraLio.UI.TigerStudio;
+using AlraLio.UI.Scalable.Control;
+using AlraLio.UI.VirtualKeyboard;
 using ATSIICore;
+using ColorBar.UI;
 using ATSIICore.Jobs;
 using NUnit.Framework;
 
@@ -40,27 +45,25 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
-        /// Job 6 through the project chooser: an existing project, picked from the list, takes
-        /// the job made from another project's template.
+        /// Job 6 through the project chooser: an existing project (of a job made before), picked
+        /// from the list, takes the job made from another project's template.
         /// </summary>
         [Test]
         public void ProjectChooserPutsTheNewJobIntoTheChosenProject()
         {
             using (var program = ProgramDriver.Start())
             {
-                NewJob(program, "CMYK Perfecting", "CMYK Sheetfed", null, "Job 2");
+                string project = NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                OpenFromJobBar(program, "_pnlJobSetupJobInfo");
+                NewJob(program, "CMYK Perfecting", project, null, "Job 2");
 
                 Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
-                Assert.AreEqual("CMYK Sheetfed", job.GetProjectName());
+                Assert.AreEqual(project, job.GetProjectName());
                 Assert.IsTrue(job.IsPerfecting());
             }
         }
 
-        /// <summary>
-        /// Job 12 up to its Save: Save reloads the job through the job loader, whose
-        /// LoadExistingJob gives null (see the report), so only the dialog with the job's inks is
-        /// tested.
-        /// </summary>
+        /// <summary>Job 12: the dialog with the job's press and the library's inks; an ink chosen for a well shows on it.</summary>
         [Test]
         public void PressAndInksShowsTheJobsPressAndTheLibrarysColours()
         {
@@ -72,6 +75,12 @@ namespace ATSII.Test.Jobs
 
                 Assert.AreEqual("4-Unit Sheetfed", program.OnUi(() => Named(pressInks, "_lblNameOfPressLabel").Text));
                 CollectionAssert.IsSubsetOf(new[] { "Cyan", "Magenta", "Yellow", "Black" }, ItemNames(program, pressInks, "_lstBoxTargets"));
+
+                // Cyan chosen from the library for the empty well 5 shows on well 5, not on well 4.
+                program.Click(program.OnUi(() => InkWell(pressInks, 5)));
+                ClickItem(program, pressInks, "_lstBoxTargets", "Cyan");
+                program.WaitUntil(() => InkOf(InkWell(pressInks, 5)) == "Cyan");
+                Assert.AreEqual("Black", program.OnUi(() => InkOf(InkWell(pressInks, 4))));
                 CloseWithCancel(program, pressInks);
             }
         }
@@ -83,49 +92,76 @@ namespace ATSII.Test.Jobs
         [Test]
         public void SaveTargetPutsTheInkIntoTheChosenLibrary()
         {
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-            var saved = Directory.GetFiles(data).ToDictionary(f => f, File.ReadAllBytes);
+            using (var program = ProgramDriver.Start())
+            {
+                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                OpenFromJobBar(program, "_pnlJobSetupPressInks");
+                var pressInks = program.WaitForForm<FrmPressInks>();
+                program.Click(program.OnUi(() => Descendants(Named(pressInks, "_pnlPressInkWells")).First(c => c.GetType().Name == "InkWellButton")));
+                program.WaitUntil(() => Named(pressInks, "_btnSaveTarget").Enabled);
+
+                program.Click(Named(program, pressInks, "_btnSaveTarget"));
+                var libraries = program.WaitForForm<FrmProjectChooser>();
+                // A new library with a blank name is refused: the keyboard asks again (its x
+                // cancels), the program goes on.
+                program.Click(Named(program, libraries, "_btnNew"));
+                program.Enter("");
+                var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
+                program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
+                program.WaitUntil(() => !keyboard.Visible && libraries.Visible);
+                ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
+                program.Enter("House Cyan");
+
+                program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
+                CloseWithCancel(program, pressInks);
+            }
+        }
+
+        /// <summary>Job 14: the bar shown, its shift, Tail and XY manual tracking, kept with the job by Save.</summary>
+        [Test]
+        public void ColorBarsShowTheJobsBarAndSaveItsLocationAndYPosition()
+        {
+            // The XY positions saved become the next defaults, in the press tool settings.
+            string settings = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "PressTool.ini");
+            byte[] saved = File.ReadAllBytes(settings);
             try
             {
                 using (var program = ProgramDriver.Start())
                 {
                     NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                    OpenFromJobBar(program, "_pnlJobSetupPressInks");
-                    var pressInks = program.WaitForForm<FrmPressInks>();
-                    program.Click(program.OnUi(() => Descendants(Named(pressInks, "_pnlPressInkWells")).First(c => c.GetType().Name == "InkWellButton")));
-                    program.WaitUntil(() => Named(pressInks, "_btnSaveTarget").Enabled);
+                    OpenFromJobBar(program, "_pnlJobSetupColorbars");
+                    var colorBars = program.WaitForForm<FrmPressToolColorbars>();
 
-                    program.Click(Named(program, pressInks, "_btnSaveTarget"));
-                    var libraries = program.WaitForForm<FrmProjectChooser>();
-                    ClickItem(program, libraries, "_lstbxProjects", "ISO 12647-2 Process");
-                    program.Enter("House Cyan");
+                    Assert.IsTrue(program.OnUi(() => Descendants(colorBars).OfType<ScalableListBox>().Where(l => l.Name == "_lstbxColorbars")
+                        .Any(l => Descendants(l).OfType<ListBox>().First().Items.Cast<ListBoxItem>().Any(i => i.Selected && i.Name == "CMYK Standard Bar"))));
 
-                    program.WaitUntil(() => ItemNamesOf(pressInks, "_lstBoxTargets").Contains("House Cyan"));
-                    CloseWithCancel(program, pressInks);
+                    // The shift ">" shows the bar's patches from the next one on; Tail shows as chosen.
+                    var views = program.FindControl<ColorBarViewsControl>(colorBars, v => v.Visible);
+                    program.Click(program.FindControl<Button>(views, b => b.Text == ">"));
+                    program.WaitUntil(() => (int)typeof(ColorBarViewsControl).GetField("m_iFirstVisible", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(views) == 1);
+                    var tail = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Tail");
+                    var gripper = program.FindControl<ScalableButton>(colorBars, b => b.Visible && b.Text == "Gripper");
+                    program.Click(tail);
+                    program.WaitUntil(() => tail.Selected && !gripper.Selected);
+
+                    // XY manual tracking: Use Y Position asks for the bar's positions; Save (which
+                    // deletes the sheets) reloads the job with Tail, the Y position and the positions.
+                    program.Click(program.FindControl<CheckBox>(colorBars, c => c.Visible && c.Text == "Use Y Position"));
+                    var xy = program.WaitForForm<DlgXYPosition>();
+                    program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
+                    program.Click(Named(program, xy, "m_btnSave"));
+                    program.WaitUntil(() => !xy.Visible);
+                    program.Click(Named(program, colorBars, "_btnSave"));
+                    program.AnswerMessageBox("Yes");
+                    program.WaitUntil(() => !colorBars.Visible && JobContainer.GetInstance().GetJobDefinition().GetXYManualEnabled(), 60000);
+                    Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                    Assert.AreEqual(EColorbarLocation.Tail, job.GetColorbarLocation());
+                    Assert.AreEqual(300, job.GetColorBarDefinitions()[0].X2Position, 1e-9);
                 }
             }
             finally
             {
-                foreach (string file in Directory.GetFiles(data).Where(f => !saved.ContainsKey(f)))
-                    File.Delete(file);
-                foreach (var file in saved)
-                    File.WriteAllBytes(file.Key, file.Value);
-            }
-        }
-
-        /// <summary>Job 14 up to its Save (which reloads the job, as Press &amp; Inks does).</summary>
-        [Test]
-        public void ColorBarsShowTheJobsBar()
-        {
-            using (var program = ProgramDriver.Start())
-            {
-                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
-                OpenFromJobBar(program, "_pnlJobSetupColorbars");
-                var colorBars = program.WaitForForm<FrmPressToolColorbars>();
-
-                Assert.IsTrue(program.OnUi(() => Descendants(colorBars).OfType<ScalableListBox>().Where(l => l.Name == "_lstbxColorbars")
-                    .Any(l => Descendants(l).OfType<ListBox>().First().Items.Cast<ListBoxItem>().Any(i => i.Selected && i.Name == "CMYK Standard Bar"))));
-                CloseWithCancel(program, colorBars);
+                File.WriteAllBytes(settings, saved);
             }
         }
 
@@ -139,6 +175,15 @@ namespace ATSII.Test.Jobs
                 var targets = program.WaitForForm<FrmTargetsTolerances>();
                 // Cyan's page and one for each of its tints (25, 50, 75 %), with their targets.
                 program.WaitUntil(() => Named(targets, "_pnlTarTolData").Controls.Count == 4);
+
+                // Import G7 Tolerances, on Cyan's page, sets Cyan's ΔE tolerances to the G7 ones
+                // (by default 5, action at half of it), shown at once.
+                var import = program.FindControl<Button>(targets, b => b.Visible && b.Text == "Import G7 Tolerances");
+                Assert.IsTrue(program.OnUi(() => import.Parent.Parent.ClientRectangle.Contains(import.Parent.Parent.RectangleToClient(import.RectangleToScreen(import.ClientRectangle)))),
+                    "the button lies outside its page");
+                CollectionAssert.Contains(DeltaETolerances(program, targets), "3.00/5.00");
+                program.Click(import);
+                program.WaitUntil(() => DeltaETolerances(program, targets).All(t => t == "2.50/5.00"));
 
                 var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
                 program.OnUi(delegate
@@ -215,7 +260,8 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        private static void NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
+        /// <summary>New Job from the template, into the existing project or a new one of that name (and the time); gives back the project.</summary>
+        private static string NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
             var newJob = Named(program, jobInfo, "_btnNewJob");
@@ -225,15 +271,46 @@ namespace ATSII.Test.Jobs
             ClickItem(program, jobInfo, "_lstbxProjects", template);
             if (existingProject != null)
             {
-                program.ChooseProject(existingProject);
+                var chooser = program.WaitForForm<FrmProjectChooser>();
+                // The chooser asks for the job's project; the user starts a new project and changes
+                // their mind: the keyboard's x leaves the chooser open, with no message.
+                StringAssert.DoesNotContain("template", program.OnUi(() => Named(chooser, "m_lblInstructions").Text));
+                program.Click(Named(program, chooser, "_btnNew"));
+                var keyboard = program.WaitForForm<DlgVirtualKeyboard>();
+                program.Click(program.OnUi(() => (Control)keyboard.CancelButton));
+                program.WaitUntil(() => !keyboard.Visible);
+                Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && !(f is FrmPressTool || f is FrmJobInfo || f is FrmProjectChooser))));
+                ClickItem(program, chooser, "_lstbxProjects", existingProject);
             }
             else
             {
                 // A project of its own for each run (the data store keeps the projects of earlier runs).
-                program.ChooseProject(newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture));
+                existingProject = newProject + DateTime.Now.ToString(" MMdd-HHmmss-fff", CultureInfo.InvariantCulture);
+                program.ChooseProject(existingProject);
             }
             program.Enter(jobName);
             program.WaitUntil(() => !jobInfo.Visible, 60000);
+            return existingProject;
+        }
+
+        /// <summary>The ink well button of that number (the ink well panels' InkWellButton).</summary>
+        private static Control InkWell(Control form, int number)
+        {
+            return Descendants(form).First(c => c.GetType().Name == "InkWellButton" && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        private static string InkOf(Control inkWell)
+        {
+            var ink = (AlraLio.ColorContainer.IColorContainer)inkWell.GetType().GetProperty("Ink").GetValue(inkWell);
+            return ink == null ? null : ink.GetColorName();
+        }
+
+        /// <summary>"action/control" of each ΔE (CIE-L*ab) row of the page shown in Targets.</summary>
+        private static List<string> DeltaETolerances(ProgramDriver program, Control targets)
+        {
+            return program.OnUi(() => Descendants(targets).OfType<DataGridView>().First(g => g.Visible).Rows.Cast<DataGridViewRow>()
+                .Where(r => (string)r.Cells[0].Value == "Delta e to Target (CIE-L*ab)")
+                .Select(r => r.Cells[3].Value + "/" + r.Cells[4].Value).ToList());
         }
 
         /// <summary>A click on the job bar's panel (its header); the top bar's slider brings the job bar up first.</summary>
