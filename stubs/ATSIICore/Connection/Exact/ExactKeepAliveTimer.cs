@@ -5,11 +5,15 @@ using AlraLio.Utility.Timers;
 
 namespace ATSIICore.Connection.Exact
 {
-    /// <summary>While started, raises DeviceLost (once, then stops) when the device no longer reports itself connected.</summary>
+    /// <summary>
+    /// While started, raises DeviceLost when the device no longer reports itself connected, once
+    /// per loss: it goes on watching, so a device that comes back and goes again is reported again.
+    /// </summary>
     public class ExactKeepAliveTimer
     {
         private readonly SynchronizedTimer _timer;
         private IInstrumentConnectionAries _connection;
+        private bool _lost;
 
         public ExactKeepAliveTimer(SynchronizedTimer timer)
         {
@@ -22,6 +26,7 @@ namespace ATSIICore.Connection.Exact
         public void Start(IInstrumentConnectionAries connection)
         {
             _connection = connection;
+            _lost = false;
             _timer.Start();
         }
 
@@ -33,11 +38,12 @@ namespace ATSIICore.Connection.Exact
         private void OnTick()
         {
             IInstrumentConnectionAries connection = _connection;
-            if (connection != null && !connection.IsConnected())
+            bool lost = connection != null && !connection.IsConnected();
+            if (lost && !_lost)
             {
-                Stop();
                 GenericEventHandlerHelper.FireEvent(DeviceLost);
             }
+            _lost = lost;
         }
     }
 }

@@ -16,7 +16,10 @@ namespace ATSIICore.Connection.Instrument
     /// the settings name, or else the files of the scan folder one after the other in name order.
     /// The scan of the selected strip (task) is then ready; selecting another strip of the task
     /// list makes that strip's scan ready, once per scan. A missing or malformed file makes
-    /// StartScan fail with the error code and text of the problem.
+    /// StartScan fail with the error code and text of the problem. The auto scanner's positioning
+    /// laser, switched on by LaserOn, stays on until the next scan starts. The device is there while its
+    /// scan folder is (removing the folder unplugs it); a connection by name (Open) reaches it
+    /// only at this machine's name, as the scanning instrument's.
     /// </summary>
     public class InstrumentConnectionAries : IInstrumentConnectionAries
     {
@@ -46,6 +49,8 @@ namespace ATSIICore.Connection.Instrument
         private EScanStatus _status = EScanStatus.Idle;
         private int _lastErrorCode;
         private string _lastErrorString = string.Empty;
+        private bool _open = true;
+        private bool _laserOn;
 
         public InstrumentConnectionAries() : this(ScanFile.DefaultFolder, string.Empty, ExactSwitchPosition.Filter, "eXact")
         {
@@ -67,11 +72,23 @@ namespace ATSIICore.Connection.Instrument
         #region Connection
 
         /// <summary>
-        /// The stand-in device is always there; a scan that finds no file fails on its own.
+        /// Connected while its scan folder is there (and, once opened by name, that name was this machine's).
         /// </summary>
         public virtual bool IsConnected()
         {
-            return true;
+            return _open && Directory.Exists(_scanFolder);
+        }
+
+        /// <summary>Connects to the device of that name; false (with the reason as the last error) when it is not there.</summary>
+        public bool Open(string name)
+        {
+            lock (_lock)
+            {
+                _open = ATSIICore.Measurement.ScanningInstrumentStandIn.IsThisMachine(name);
+                SetError(IsConnected() ? ErrorNone : ErrorScanFileMissing, IsConnected() ? string.Empty : string.Format(
+                    "No eXact answers at {0} (the device is at this machine's name while its scan folder {1} is there).", name, _scanFolder));
+                return IsConnected();
+            }
         }
 
         public virtual bool IsDeviceConnected()
@@ -150,6 +167,11 @@ namespace ATSIICore.Connection.Instrument
                         return FormatSetting("SheetLength");
                     case "AutoScanPatchOffset":
                         return FormatSetting("PatchOffset");
+                    case "LaserOn":
+                        _laserOn = true;
+                        return Ok;
+                    case "IsLaserOn":
+                        return _laserOn ? "1" : "0";
                 }
                 return Ok;
             }
@@ -195,6 +217,7 @@ namespace ATSIICore.Connection.Instrument
             lock (_lock)
             {
                 ClearError();
+                _laserOn = false;
                 _deliveredStrips.Clear();
                 _currentScan = null;
                 _scannedPatches = new List<IList<ScanFilePatch>>();

@@ -39,7 +39,8 @@ namespace ATSIICore.Measurement.ZoneControl
         /// <summary>Throws InstrumentConnectionException when the device does not answer.</summary>
         public void EstablishConnection(string name)
         {
-            if (!_connection.IsConnected())
+            var device = _connection as InstrumentConnectionAries;
+            if (device != null ? !device.Open(name) : !_connection.IsConnected())
             {
                 var resources = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool();
                 throw new InstrumentConnectionException(resources.GetString("ATS2App.Unable to connect to ethernet instrument!"),
