@@ -31,7 +31,7 @@ namespace ATSII.CalibrationCheckFile
     {
       ArrayList targetFileCollection = new ArrayList();
 
-      DirectoryInfo info = new DirectoryInfo(".\\" + m_strCalCheckTargetFileFolder);
+      DirectoryInfo info = new DirectoryInfo(Path.Combine(".", m_strCalCheckTargetFileFolder));
 
       if(!info.Exists)
       {

@@ -57,7 +57,7 @@ namespace ATSIICore.Connection
             {
                 throw new ArgumentException("The view was not made by this constructor.", "view");
             }
-            new Presenter(dialog, _model, _shower, _ledController);
+            new Presenter(dialog, _model, _shower, _ledController, _reportGenerator);
         }
 
         /// <summary>
@@ -69,10 +69,12 @@ namespace ATSIICore.Connection
             private readonly IIntelliTraxConnectionModel _model;
             private readonly Shower _shower;
             private readonly ILEDController _ledController;
+            private readonly CalibrationCheckReportGenerator _reportGenerator;
 
             public Presenter(IntelliTraxConnectionDialog view, IIntelliTraxConnectionModel model, Shower shower,
-                ILEDController ledController)
+                ILEDController ledController, CalibrationCheckReportGenerator reportGenerator)
             {
+                _reportGenerator = reportGenerator;
                 _view = view;
                 _model = model;
                 _shower = shower;
@@ -127,9 +129,10 @@ namespace ATSIICore.Connection
                     int statusCode = 0;
                     if (_model.CalibrationCheck(targetFile, ref report, ref statusCode))
                     {
+                        string file = _reportGenerator.WriteReport(report);
                         if (_shower != null)
                         {
-                            _shower.PopupMessageBoxWithTitle(report, "Calibration check");
+                            _shower.PopupMessageBoxWithTitle(report + Environment.NewLine + file, "Calibration check");
                         }
                     }
                     else
