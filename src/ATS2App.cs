@@ -1356,6 +1356,11 @@ namespace ATSII
                 new ApplicationInformation(this.GetType()), cbrBuilder, measureProfile, _isBelreroApplication, !bAutoVacuumShutdownModeEnabled,
                 new HandheldDeviceManagerInstanceGetter().GetInstance(), _appLoader.Shower,
                 _pressToolOptionsIniFile.BarcodeRequired && ApplicationOptions.IsBarcodeEnabled());
+            // The program's own idle shutdown switches the vacuum off the set time after it went on.
+            if (bAutoVacuumShutdownModeEnabled)
+            {
+                VacuumWatcher.GetInstance().Configure(_instrument4400, vacuumMotorControl, _pressToolOptionsIniFile.GetAutoVacuumShutdownMilliSeconds());
+            }
             return new Instrument4400InstrumentHolder(_instrument4400, _instrumentOptions);
         }
 

@@ -24,8 +24,13 @@ namespace ATSIICore.Measurement
     ///   Polarized=            1: the optics have a polarizing filter (default: the system setting)
     ///   Aperture=SmallMx      the optics' aperture (an EApertureSize name)
     ///   LastCalibration=      written by the calibration: when it last ran (yyyy-MM-dd HH:mm:ss)
+    ///   PausePerRepeatMs=     the time the head takes over one repeat of the colour bar (ms): a scan
+    ///                         measures repeat by repeat and can be cancelled between two
+    ///   StationButtonFile=    a file name: when a file of that name appears in the scan folder, the
+    ///                         instrument takes it away and its station button is pushed
     /// The instrument lives on this machine: it answers to localhost, a loopback address or this
-    /// machine's name, on any port.
+    /// machine's name, on any port, while its scan folder is there (removing the folder unplugs it:
+    /// it no longer answers, not even the keep-alive).
     /// A command it does not know, or a scan it can't make, fails with an instrument error (an
     /// ErrorEvent of id 1000 whose description is the error code, as the program's error receiver
     /// reads it), and the reply's status is that code.
@@ -52,6 +57,7 @@ namespace ATSIICore.Measurement
         private readonly string _scanFile;
         private int _nextFileIndex;
         private volatile bool _cancelRequested;
+        private bool _vacuumOn;
 
         public ScanningInstrumentStandIn(string settingsFile, bool defaultPolarized)
         {
@@ -63,10 +69,10 @@ namespace ATSIICore.Measurement
 
         public bool IsOpen { get; private set; }
 
-        /// <summary>Opens the instrument if the name is this machine's.</summary>
+        /// <summary>Opens the instrument if the name is this machine's and the instrument is there (its scan folder).</summary>
         public bool Open(string name)
         {
-            IsOpen = IsThisMachine(name);
+            IsOpen = IsThisMachine(name) && Directory.Exists(_scanFolder);
             return IsOpen;
         }
 
@@ -84,9 +90,10 @@ namespace ATSIICore.Measurement
         /// <summary>Runs one command; the reply's events are raised by the connection after the reply is in.</summary>
         public InstrumentReply Execute(byte[] command)
         {
-            if (!IsOpen)
+            if (!IsOpen || !Directory.Exists(_scanFolder))
             {
-                return InstrumentReply.Failure(ErrorNotConnected, "The instrument is not connected.");
+                IsOpen = false;
+                return InstrumentReply.Failure(ErrorNotConnected, "The instrument is not connected (its scan folder " + _scanFolder + " is gone).");
             }
             string name = ATSIIDriverBase.ReadCommandName(command);
             try
@@ -118,10 +125,15 @@ namespace ATSIICore.Measurement
                     case CommandLEDReset.Name:
                     // The job's paper for D65 (sent before each scan): the stand-in measures from files and keeps none.
                     case ATSII.Driver.Commands.CommandSetD65Paper.COMMAND_NAME:
-                    case DriverCommand.KeepAlive:
-                    case DriverCommand.EnableVacuum:
                     case DriverCommand.EnableVacuumSolenoid:
                         return InstrumentReply.Ok(new byte[0]);
+                    case DriverCommand.KeepAlive:
+                        return KeepAlive();
+                    case DriverCommand.EnableVacuum:
+                        SetVacuum(ATSIIDriverBase.ReadParameters(command));
+                        return InstrumentReply.Ok(new byte[0]);
+                    case CommandCalibrationCheck.Name:
+                        return CalibrationCheck(ATSIIDriverBase.ReadTextParameter(command));
                     case NetProfilerCommand:
                         return NetProfiler(ATSIIDriverBase.ReadTextParameter(command));
                     default:
@@ -133,6 +145,34 @@ namespace ATSIICore.Measurement
                 ATSIIScanLogger.LogException(string.Format("The instrument failed on the command {0}.", name), ex);
                 return InstrumentReply.Failure(ErrorScanData, ex.Message);
             }
+        }
+
+        /// <summary>
+        /// The instrument's command id of a command (the ids the program's packet receivers know:
+        /// the colour bar measurement measures with the patch mask, 0x805A), 0 for the others.
+        /// </summary>
+        public static ushort CommandId(byte[] command)
+        {
+            switch (ATSIIDriverBase.ReadCommandName(command))
+            {
+                case "ColorbarRecognition":
+                    return 0x805A;
+                case CommandQueryCenterWavelengths.Name:
+                    return 0x81;
+                case CommandGetIsOpticsTypeValid.Name:
+                    return 0xB0;
+                case CommandGetInstrumentType.Name:
+                    return 0x8068;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>What the instrument tells on connecting: its optics (0xB0: polarized, aperture) and density filter (0xBC: the status it reads).</summary>
+        public IEnumerable<KeyValuePair<ushort, byte[]>> Handshake()
+        {
+            yield return new KeyValuePair<ushort, byte[]>(0xB0, new[] { IsPolarized() ? (byte)1 : (byte)0, (byte)GetAperture() });
+            yield return new KeyValuePair<ushort, byte[]>(0xBC, BitConverter.GetBytes((int)InstrumentDensityStatus));
         }
 
         /// <summary>The next scan file: the one the settings name, else the folder's files in turn.</summary>
@@ -221,6 +261,35 @@ namespace ATSIICore.Measurement
                 CultureInfo.InvariantCulture, DateTimeStyles.None, out time) ? time : DateTime.MinValue;
         }
 
+        /// <summary>The vacuum motor follows the command; each change is written to the instrument log.</summary>
+        private void SetVacuum(byte[] parameters)
+        {
+            bool on = parameters.Length > 0 && parameters[0] != 0;
+            if (on != _vacuumOn)
+            {
+                ATSIIScanLogger.LogEvent(on ? "The instrument's vacuum is on." : "The instrument's vacuum is off.");
+                ATSIIScanLogger.FlushLogger();
+            }
+            _vacuumOn = on;
+        }
+
+        /// <summary>The keep-alive's answer; the station button is pushed when its file has appeared in the scan folder.</summary>
+        private InstrumentReply KeepAlive()
+        {
+            string name = _settings.GetString(Section, "StationButtonFile", string.Empty).Trim();
+            string file = name.Length == 0 ? null : Path.Combine(_scanFolder, name);
+            if (file == null || !File.Exists(file))
+            {
+                return InstrumentReply.Ok(new byte[0]);
+            }
+            File.Delete(file);
+            ATSIIScanLogger.LogEvent("The instrument's station button was pushed.");
+            return InstrumentReply.Ok(new byte[0], new List<Event>
+            {
+                new UserEvent((uint)ATSIICore.Errors.PressToolUIEnum.W_P30V_START_BUTTON_MESSAGE, 0, "Station button", "ScanningInstrumentStandIn", 0)
+            });
+        }
+
         private InstrumentReply Calibrate(byte[] parameters)
         {
             DateTime time = parameters.Length >= sizeof(long) ? new DateTime(BitConverter.ToInt64(parameters, 0)) : DateTime.Now;
@@ -228,7 +297,7 @@ namespace ATSIICore.Measurement
             return InstrumentReply.Ok(new byte[0]);
         }
 
-        private static bool IsThisMachine(string name)
+        internal static bool IsThisMachine(string name)
         {
             if (string.IsNullOrEmpty(name))
             {

@@ -2,7 +2,9 @@
 // connection to the scanning (or Capricorn) instrument. The instrument itself is a stand-in
 // (ScanningInstrumentStandIn) that measures from scan files.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AlraLio.Utility.Logging;
 using AlraLio.XdsIII;
 using ATSII.Driver.Enumerations;
@@ -13,14 +15,22 @@ namespace ATSIICore.Measurement
 {
     /// <summary>
     /// One command at a time goes to the instrument (SendAndReceive may be called from any thread).
-    /// Every reply is also raised to the framework listeners as a response event (id 13) carrying
-    /// the reply bytes; what the instrument reports on its own (patches, errors) reaches the user
-    /// and error listeners after the reply.
+    /// The framework listeners see each exchange as its packets: a request event (id 12: the
+    /// instrument's command id, 2 bytes, then the command), a response event (id 13) carrying the
+    /// reply bytes and one more for each data packet the instrument sends with it (patches); what
+    /// the instrument reports on its own (patches, errors) reaches the user and error listeners
+    /// after the reply. Connecting, the instrument tells its optics and density filter the same way.
     /// </summary>
     public class ThreadSafeInstrument : InstrumentConnection, IDisposable
     {
         /// <summary>The id of a response event (the program's ReceiverRawData records these).</summary>
         public const uint ResponseEventId = 13;
+
+        /// <summary>The id of a request event (ReceiverRawDataHelper reads the command id from these).</summary>
+        public const uint RequestEventId = 12;
+
+        /// <summary>The instrument connection that connected last (the scanning instrument's paper measurer measures through it).</summary>
+        internal static ThreadSafeInstrument LastConnected { get; private set; }
 
         private readonly object _commandLock = new object();
         private readonly InstrumentOptions _instrumentOptions;
@@ -76,6 +86,12 @@ namespace ATSIICore.Measurement
                 if (_instrument.Open(_connectionName))
                 {
                     _isConnected = true;
+                    LastConnected = this;
+                    foreach (KeyValuePair<ushort, byte[]> packet in _instrument.Handshake())
+                    {
+                        RaiseFrameworkEvent(new EventByteData(RequestEventId, BitConverter.GetBytes(packet.Key)));
+                        RaiseFrameworkEvent(new EventByteData(ResponseEventId, packet.Value));
+                    }
                     return true;
                 }
                 reply = InstrumentReply.Failure(ScanningInstrumentStandIn.ErrorCannotConnect,
@@ -143,14 +159,14 @@ namespace ATSIICore.Measurement
             }
             receivedBytes = (uint)length;
             statusCode = reply.Status;
-            RaiseEvents(reply, reply.Success || bReportFailure);
+            RaiseEvents(reply, reply.Success || bReportFailure, command);
             return reply.Success;
         }
 
         public bool SendAndReceiveDoNotCareAboutResponse(byte[] command, bool bReportFailure)
         {
             InstrumentReply reply = Send(command);
-            RaiseEvents(reply, reply.Success || bReportFailure);
+            RaiseEvents(reply, reply.Success || bReportFailure, command);
             return reply.Success;
         }
 
@@ -187,11 +203,20 @@ namespace ATSIICore.Measurement
             }
         }
 
-        private void RaiseEvents(InstrumentReply reply, bool raiseErrors = true)
+        private void RaiseEvents(InstrumentReply reply, bool raiseErrors = true, byte[] command = null)
         {
             try
             {
+                if (command != null)
+                {
+                    RaiseFrameworkEvent(new EventByteData(RequestEventId,
+                        BitConverter.GetBytes(ScanningInstrumentStandIn.CommandId(command)).Concat(command).ToArray()));
+                }
                 RaiseFrameworkEvent(new EventByteData(ResponseEventId, reply.Data));
+                foreach (EventByteData data in reply.Events.OfType<EventByteData>())
+                {
+                    RaiseFrameworkEvent(new EventByteData(ResponseEventId, data.Data));
+                }
                 foreach (Event ev in reply.Events)
                 {
                     var errorEvent = ev as ErrorEvent;

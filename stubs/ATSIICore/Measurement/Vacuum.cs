@@ -7,8 +7,9 @@ namespace ATSIICore.Measurement
 {
     /// <summary>
     /// VacuumEnabled follows what was last asked of the motor (the instrument switches it off by
-    /// itself after a while, which the program then records). When a command fails and errors are
-    /// to be reported, the errors the instrument raised are broadcast.
+    /// itself after a while, which the program then records). Switched on, the vacuum watcher's
+    /// time starts (it switches the vacuum off again when the program's idle shutdown is on). When
+    /// a command fails and errors are to be reported, the errors the instrument raised are broadcast.
     /// </summary>
     public class Vacuum
     {
@@ -26,6 +27,10 @@ namespace ATSIICore.Measurement
             if (Send(instrument, DriverCommand.EnableVacuum, bEnable, bReportErrors))
             {
                 VacuumEnabled = bEnable;
+                if (bEnable)
+                {
+                    VacuumWatcher.GetInstance().Start();
+                }
             }
         }
 
