@@ -16,7 +16,7 @@ namespace ATSII.Test.Jobs
 {
     /// <summary>
     /// The jobs the instrument stand-ins let the program run (issue 24's devices, 46's scan logs):
-    /// paper measurement, calibration check, Capricorn Cancel, the lost instrument and the
+    /// paper measurement, calibration check, the lost instrument and the
     /// ZoneControl startup connection, the station button, F3 and the vacuum's idle shutdown. The
     /// instruments measure the scan files of a folder of the test's: a.csv (the sample sheet) and
     /// b.csv (the same, every reflectance 0.8 times as high).
@@ -85,7 +85,7 @@ namespace ATSII.Test.Jobs
             program.Click(control);
         }
 
-        private static bool HasStoredSheet()
+        internal static bool HasStoredSheet()
         {
             var sheet = (Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement();
             return sheet != null && !sheet.IsEmpty();
@@ -141,30 +141,6 @@ namespace ATSII.Test.Jobs
                 File.Delete(checkFile);
                 if (report != null)
                     File.Delete(report);
-            }
-        }
-
-        /// <summary>Job 19: Capricorn Measure, then Cancel while the head moves: the scan stops, no sheet is stored.</summary>
-        [Test]
-        public void Job19_CapricornCancel_StopsTheScanAndStoresNoSheet()
-        {
-            using (var program = ProgramDriver.Start("Capricorn", false, m_scanFolder))
-            {
-                program.NewJob();
-                SetIni("ATSIIInst.ini", "Virtual Scanning Instrument", "PausePerRepeatMs", "3000");
-                var measure = program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
-                program.WaitUntil(() => measure.Enabled);
-                var started = DateTime.Now;
-                program.Click(measure);
-                program.WaitUntil(() => program.FindControl<Label>((Control)program.MainWindow.BottomToolbar, l => l.Visible && l.Text == "Cancel") != null);
-                // The user sees the head move, then presses Cancel: the instrument reports the cancel (its code 8198).
-                Thread.Sleep(1000);
-                program.Click(measure);
-                string message = program.AnswerMessageBox("OK");
-                StringAssert.Contains("cancelled", message);
-                StringAssert.Contains("8198", message);
-                Assert.Less((DateTime.Now - started).TotalSeconds, 9, "the scan of 4 repeats of 3 s each ran on");
-                Assert.IsFalse(program.OnUi(() => HasStoredSheet()));
             }
         }
 
@@ -313,6 +289,48 @@ namespace ATSII.Test.Jobs
             finally
             {
                 File.WriteAllText(instrumentSettings, saved);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Job 19 in a process of its own: a Capricorn program now and then leaves an error box at its
+    /// exit (the measurement conductor's finished event, issue 24), which the next programs of the
+    /// process would find in their way.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class CapricornCancelJobs
+    {
+        /// <summary>Job 19: Capricorn Measure, then Cancel while the head moves: the scan stops, no sheet is stored.</summary>
+        [Test]
+        public void Job19_CapricornCancel_StopsTheScanAndStoresNoSheet()
+        {
+            string scanFolder = Path.Combine(Path.GetTempPath(), "jt-cancel-" + Guid.NewGuid().ToString("N"));
+            DeviceJobs.WriteScanFiles(scanFolder);
+            try
+            {
+                using (var program = ProgramDriver.Start("Capricorn", false, scanFolder))
+                {
+                    program.NewJob();
+                    DeviceJobs.SetIni("ATSIIInst.ini", "Virtual Scanning Instrument", "PausePerRepeatMs", "3000");
+                    var measure = program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
+                    program.WaitUntil(() => measure.Enabled);
+                    var started = DateTime.Now;
+                    program.Click(measure);
+                    program.WaitUntil(() => program.FindControl<Label>((Control)program.MainWindow.BottomToolbar, l => l.Visible && l.Text == "Cancel") != null);
+                    // The user sees the head move, then presses Cancel: the instrument reports the cancel (its code 8198).
+                    Thread.Sleep(1000);
+                    program.Click(measure);
+                    string message = program.AnswerMessageBox("OK");
+                    StringAssert.Contains("cancelled", message);
+                    StringAssert.Contains("8198", message);
+                    Assert.Less((DateTime.Now - started).TotalSeconds, 9, "the scan of 4 repeats of 3 s each ran on");
+                    Assert.IsFalse(program.OnUi(() => DeviceJobs.HasStoredSheet()));
+                }
+            }
+            finally
+            {
+                Directory.Delete(scanFolder, true);
             }
         }
     }
