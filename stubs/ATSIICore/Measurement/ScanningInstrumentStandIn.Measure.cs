@@ -25,8 +25,8 @@ namespace ATSIICore.Measurement
     /// patch m-1, placed PatchOffset + (m - 1/2) PatchWidth mm from the sheet edge), then the end
     /// of the tier and the end of the measurement. The scanning instrument sends a patch as a
     /// TPatchMeasuredV2 (M0, M1 and M3 spectra), the Capricorn instrument as a
-    /// TCapricornPatchMeasured. The head moves repeat by repeat (a repeat: the colour bar's patches
-    /// the command names), PausePerRepeatMs each, and a cancel stops it between two repeats. The
+    /// TCapricornPatchMeasured. The head moves repeat by repeat (a repeat: the shortest period of the
+    /// colour bar's patches the command names), PausePerRepeatMs each, and a cancel stops it between two repeats. The
     /// Capricorn's solid colour bar measurement answers with readings
     /// along the bar (SamplesPerPatch per patch); its paper measurement reads the scan file's
     /// lightest patch, the spot measurement its first (or the patch a PaperPatch / SpotPatch
