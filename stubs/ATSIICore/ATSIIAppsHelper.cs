@@ -201,19 +201,26 @@ namespace ATSIICore
 
         /// <summary>
         /// Asks for the password in a modal prompt owned by parent and checks it against the
-        /// password configured in the ATS2 ini file. False when the user cancels or the password
-        /// does not match.
+        /// password configured in the ATS2 ini file. A wrong password is said so and asked
+        /// again (the callers just leave when this is false); false when the user cancels.
         /// </summary>
         public static bool Authenticate(string strTitle, IWin32Window parent)
         {
             string strConfigured = s_ats2IniFile == null ? string.Empty : s_ats2IniFile.GetPassword();
-            using (PasswordPrompt prompt = new PasswordPrompt(strTitle ?? "Password"))
+            while (true)
             {
-                if (prompt.ShowDialog(parent) != DialogResult.OK)
+                using (PasswordPrompt prompt = new PasswordPrompt(strTitle ?? "Password"))
                 {
-                    return false;
+                    if (prompt.ShowDialog(parent) != DialogResult.OK)
+                    {
+                        return false;
+                    }
+                    if (string.Equals(prompt.Password, strConfigured, StringComparison.Ordinal))
+                    {
+                        return true;
+                    }
                 }
-                return string.Equals(prompt.Password, strConfigured, StringComparison.Ordinal);
+                MessageBox.Show(parent, "The password is not correct.", strTitle ?? "Password", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

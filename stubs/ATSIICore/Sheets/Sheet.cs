@@ -129,7 +129,10 @@ namespace ATSIICore.Sheets
             return iMax;
         }
 
-        /// <summary>The whole measured colour bar, one segment per tier, its patches in zone order.</summary>
+        /// <summary>
+        /// The whole measured colour bar, one segment per tier, its patches in zone order; a patch
+        /// whose ink key was switched off afterwards is left out, as a scan leaves it out.
+        /// </summary>
         public virtual MeasuredColorBarSegment[] GetAllZones()
         {
             int iTiers = 0;
@@ -153,7 +156,10 @@ namespace ATSIICore.Sheets
                     }
                     for (int i = 0; i < segment.Count; i++)
                     {
-                        all[iTier].AddPatchMeasured(segment[i]);
+                        if (segment[i] == null || segment[i].Enabled)
+                        {
+                            all[iTier].AddPatchMeasured(segment[i]);
+                        }
                     }
                 }
             }
@@ -170,6 +176,28 @@ namespace ATSIICore.Sheets
         internal void AddZone(int iZoneNumber, MeasuredColorBarSegment[] segments)
         {
             m_zones[iZoneNumber] = segments;
+        }
+
+        /// <summary>The segments of a zone with the patches that count (those whose ink key is on).</summary>
+        internal static MeasuredColorBarSegment[] GetEnabledPatches(MeasuredColorBarSegment[] segments)
+        {
+            MeasuredColorBarSegment[] enabled = new MeasuredColorBarSegment[segments.Length];
+            for (int iTier = 0; iTier < segments.Length; iTier++)
+            {
+                if (segments[iTier] == null)
+                {
+                    continue;
+                }
+                enabled[iTier] = new MeasuredColorBarSegment();
+                for (int i = 0; i < segments[iTier].Count; i++)
+                {
+                    if (segments[iTier][i] == null || segments[iTier][i].Enabled)
+                    {
+                        enabled[iTier].AddPatchMeasured(segments[iTier][i]);
+                    }
+                }
+            }
+            return enabled;
         }
 
         private static bool HasPatches(MeasuredColorBarSegment[] segments)

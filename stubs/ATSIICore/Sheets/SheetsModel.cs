@@ -240,7 +240,7 @@ namespace ATSIICore.Sheets
             {
                 if (zoneDel != null)
                 {
-                    zoneDel(zone.Key, zone.Value);
+                    zoneDel(zone.Key, Sheet.GetEnabledPatches(zone.Value));
                 }
             }
 

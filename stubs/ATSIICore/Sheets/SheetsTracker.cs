@@ -1,4 +1,5 @@
 // Replacement for the maker's ATSIICore.Sheets.SheetsTracker, written from this program's calls.
+using System.Collections.Generic;
 using ATSIICore.Jobs;
 using ColorBar;
 
@@ -156,14 +157,18 @@ namespace ATSIICore.Sheets
                 return;
             }
             EPatchManagedStatus[][] status = inkWellKeyStatusTracker.GetInkKeyStatus();
-            foreach (MeasuredColorBarSegment segment in sheet.GetAllZones())
+            // Every measured patch, those switched off before too (GetAllZones leaves them out).
+            foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in sheet.Zones)
             {
-                for (int i = 0; i < segment.Count; i++)
+                foreach (MeasuredColorBarSegment segment in zone.Value)
                 {
-                    PatchMeasured patch = segment[i];
-                    if (patch != null)
+                    for (int i = 0; segment != null && i < segment.Count; i++)
                     {
-                        patch.Enabled = !IsKeyOff(status, patch.GetInkwellsForPatch(), patch.ZoneNumber);
+                        PatchMeasured patch = segment[i];
+                        if (patch != null)
+                        {
+                            patch.Enabled = !IsKeyOff(status, patch.GetInkwellsForPatch(), patch.ZoneNumber);
+                        }
                     }
                 }
             }
