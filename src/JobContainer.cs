@@ -426,6 +426,8 @@ namespace ATSII
 
         public void UpdateSheetOnKeysOnOffStatusChange(Sheet sheet, int iSheetIndex)
         {
+            // The zone averages stored with the sheet are that sheet's (not the one shown now).
+            UpdateZoneToAttributeMap(sheet);
             m_sheetKeyUpdater.UpdateSheet(Job.GetSheetsModelVisitor().GetZoneAveragesUpdater(), m_sheetsDataSource, Job, sheet, iSheetIndex);
         }
 
@@ -1389,8 +1391,9 @@ namespace ATSII
             try
             {
                 // The sheet is saved under its 1-based number: the controller index plus one.
-                m_sheetsDataSource.AddSheet(Job, Job, sheet, GetCurrentSheetNumber());
+                // The averages first, so that the stored sheet holds them.
                 UpdateSheetAveragesOnGraphsAndFileWriters(Job.GetSheetsModelVisitor(), sheet);
+                m_sheetsDataSource.AddSheet(Job, Job, sheet, GetCurrentSheetNumber());
             }
             catch (Exception e)
             {
@@ -2334,6 +2337,7 @@ namespace ATSII
             foreach (AttributeGeneratorTrackerCollectionItem attributeGeneratorCollectionItem in m_attrGenItemToCalculationItemMap.Keys)
             {
                 AveragedCalculationItem averagedCalculationItem = m_attrGenItemToCalculationItemMap[attributeGeneratorCollectionItem];
+                averagedCalculationItem.Clear();
                 // Averages are recalculated from the sheet's stored zones, starting at its minimum
                 // printed zone, and pushed into each generator's averaged item.
                 Hashtable htAverages = attributeGeneratorCollectionItem.GetAttributeGenerator().CalculateAverageValues(measuredColorBarSegments, sheet.GetMinPrintedZone());

@@ -13,7 +13,7 @@ namespace ATSIICore
 {
     /// <summary>
     /// Writes the core library's values into data store records and reads them back: colour
-    /// data, inks, and sheets with their measured patches.
+    /// data, inks, and sheets with their measured patches and zone averages.
     /// </summary>
     internal static class StoreRecords
     {
@@ -166,6 +166,22 @@ namespace ATSIICore
                     }
                 }
             }
+            List<Record> averages = record.GetList("Averages");
+            averages.Clear();
+            foreach (KeyValuePair<int, Dictionary<TColorKeyAndEAttribute, AverageCalculatedValue>> zone in sheet.ZoneAverages.Zones)
+            {
+                foreach (KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue> average in zone.Value)
+                {
+                    Record averageRecord = new Record(averages.Count.ToString());
+                    averageRecord.Set("Zone", zone.Key);
+                    averageRecord.Set("Color", average.Key.ColorKey.ColorName);
+                    averageRecord.Set("Group", average.Key.ColorKey.GroupName);
+                    averageRecord.Set("Attribute", (int)average.Key.AttrType);
+                    AverageCalculatedValue.Values values = average.Value.ActualValue;
+                    averageRecord.SetDoubles("Values", new[] { values.DValue1, values.DValue2, values.DValue3, values.DValue4 });
+                    averages.Add(averageRecord);
+                }
+            }
         }
 
         public static Sheet ReadSheet(Record record)
@@ -196,6 +212,14 @@ namespace ATSIICore
             foreach (KeyValuePair<int, MeasuredColorBarSegment[]> zone in zones)
             {
                 sheet.AddZone(zone.Key, zone.Value);
+            }
+            foreach (Record averageRecord in record.GetList("Averages"))
+            {
+                double[] values = averageRecord.GetDoubles("Values");
+                sheet.ZoneAverages.Set(averageRecord.GetInt("Zone"),
+                    new TColorKeyAndEAttribute(new ColorKey(averageRecord.GetString("Color"), averageRecord.GetString("Group")),
+                                               (EAttributeType)averageRecord.GetInt("Attribute")),
+                    new AverageCalculatedValue(At(values, 0), At(values, 1), At(values, 2), At(values, 3)));
             }
             return sheet;
         }

@@ -31,6 +31,12 @@ namespace ATSIICore.Calculations
             m_zoneValues.Remove(iZoneNumber);
         }
 
+        /// <summary>Drops every zone's value (before a sheet's averages are calculated anew).</summary>
+        public void Clear()
+        {
+            m_zoneValues.Clear();
+        }
+
         /// <summary>
         /// The attribute, colour and zone values, for the sheets model that keeps the averages.
         /// </summary>

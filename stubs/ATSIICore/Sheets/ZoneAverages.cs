@@ -20,6 +20,12 @@ namespace ATSIICore.Sheets
             return zone;
         }
 
+        /// <summary>The averages of every zone, in zone order (the data store keeps them with the sheet).</summary>
+        internal IEnumerable<KeyValuePair<int, Dictionary<TColorKeyAndEAttribute, AverageCalculatedValue>>> Zones
+        {
+            get { return m_zones; }
+        }
+
         internal bool IsEmpty
         {
             get { return m_zones.Count == 0; }
