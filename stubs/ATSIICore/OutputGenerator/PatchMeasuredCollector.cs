@@ -1,5 +1,6 @@
 // Replacement for the maker's ATSIICore.OutputGenerator.PatchMeasuredCollector, written from this program's calls.
 using System.Collections.Generic;
+using System.Linq;
 using ColorBar;
 
 namespace ATSIICore.OutputGenerator
@@ -35,6 +36,27 @@ namespace ATSIICore.OutputGenerator
             lock (_lock)
             {
                 return _colorbarIndexByPatch.ContainsKey(patchNumber);
+            }
+        }
+
+        /// <summary>The patches, one segment per colour bar; those whose zone the press manages (key off) marked as duds.</summary>
+        public virtual MeasuredColorBarSegment[] GetSegmentsWithManagedAsDuds()
+        {
+            lock (_lock)
+            {
+                var segments = new MeasuredColorBarSegment[_colorbarIndexByPatch.Values.DefaultIfEmpty(0).Max() + 1];
+                for (int i = 0; i < segments.Length; i++)
+                {
+                    segments[i] = new MeasuredColorBarSegment();
+                }
+                foreach (PatchMeasured patch in _patches)
+                {
+                    bool bManaged = _managedStatusByPatch[patch.PatchNumber] == EPatchManagedStatus.Disabled;
+                    segments[_colorbarIndexByPatch[patch.PatchNumber]].AddPatchMeasured(bManaged
+                        ? new PatchMeasured(patch, patch.MeasuredColorData, patch.MeasuredLeftmostStartPos, patch.MeasuredWidth, true)
+                        : patch);
+                }
+                return segments;
             }
         }
 

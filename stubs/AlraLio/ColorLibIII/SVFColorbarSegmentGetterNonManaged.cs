@@ -14,5 +14,11 @@ namespace AlraLio.ColorLibIII
         {
             m_patchMeasuredCollector = patchMeasuredCollector;
         }
+
+        /// <summary>The scan's patches as collected, one segment per colour bar; a patch the press manages is a dud.</summary>
+        public global::ColorBar.MeasuredColorBarSegment[] GetColorbarSegments(ATSIICore.Sheets.Sheet sheet)
+        {
+            return m_patchMeasuredCollector.GetSegmentsWithManagedAsDuds();
+        }
     }
 }

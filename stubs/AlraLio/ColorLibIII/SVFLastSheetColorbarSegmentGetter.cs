@@ -8,5 +8,9 @@ namespace AlraLio.ColorLibIII
     /// program only chooses an implementation and hands it on.</summary>
     public class SVFLastSheetColorbarSegmentGetter : ISVFColorbarSegmentGetter
     {
+        public global::ColorBar.MeasuredColorBarSegment[] GetColorbarSegments(ATSIICore.Sheets.Sheet sheet)
+        {
+            return sheet.GetAllZones();
+        }
     }
 }

@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Xml;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
 using ATSII.BestMatch;
@@ -11,6 +13,7 @@ using ATSII.Measurement;
 using ATSIICore.Calculations;
 using ATSIICore.Density;
 using ATSIICore.OutputGenerator;
+using ATSIICore.Sheets;
 using ATSIICore.TargetTolerance;
 using ATSIICore.Targets;
 using ATSIICore.Util;
@@ -27,7 +30,13 @@ namespace ATSIICore.Jobs.Profile
     /// The file is an INI-style text: a [Job] section (Project, Job, Side, Time, Zones,
     /// MinPrintedZone, MaxPrintedZone, MeasurementCondition), an [Ink n] section per ink well
     /// (Name, ActionTolerance, ControlTolerance, Targets = one value per zone), a [SheetAverages]
-    /// section, and [BestMatch] and [CTV] sections with one line per zone.
+    /// section (a line per colour and attribute: its average values, e.g. L*;a*;b*;ΔE of a ΔE),
+    /// and [BestMatch] and [CTV] sections with one line per zone.
+    ///
+    /// When the job loads with the post-scan files on, each measurement also writes an XML file
+    /// (the sheet's averages per zone and for the sheet, by colour and attribute) and an SVF
+    /// file (the measured patches: zone, type, inks, dud, Lab and reflectances) beside the CLC
+    /// file, with the extensions .xml and .svf.
     /// </summary>
     public class FileWriterVisitor : ICLFFileWriter
     {
@@ -36,6 +45,8 @@ namespace ATSIICore.Jobs.Profile
         private readonly CLCProcess m_clcProcess;
         private readonly FileWriterCLFFactory m_fileWriterCLFFactory;
         private readonly FileWriterCLFUtility m_fileWriterCLFUtility;
+        private readonly bool m_bWriteProfileFiles;
+        private readonly ISVFColorbarSegmentGetter m_colorbarSegmentGetter;
 
         private int m_iMinPrintedZone = -1;
         private int m_iMaxPrintedZone = -1;
@@ -55,6 +66,8 @@ namespace ATSIICore.Jobs.Profile
             m_clcProcess = clcProcess;
             m_fileWriterCLFFactory = fileWriterCLFFactory ?? new FileWriterCLFFactory();
             m_fileWriterCLFUtility = fileWriterCLFUtility ?? new FileWriterCLFUtility();
+            m_bWriteProfileFiles = bWriteProfileFiles;
+            m_colorbarSegmentGetter = colorbarSegmentGetter;
         }
 
         /// <summary>
@@ -68,6 +81,12 @@ namespace ATSIICore.Jobs.Profile
             if (m_clcOutputOptions != null && m_clcOutputOptions.ProduceCLCFile)
             {
                 WriteCLFFile(true);
+                Sheet sheet = m_job == null ? null : m_job.GetSheetsModelVisitor().GetLastNonEmptyElementForCurrentSide() as Sheet;
+                if (m_bWriteProfileFiles && sheet != null && !m_job.IsJobDefaultJob())
+                {
+                    WriteXMLFile(Path.ChangeExtension(CLFFilePath, ".xml"), sheet);
+                    WriteSVFFile(Path.ChangeExtension(CLFFilePath, ".svf"), sheet);
+                }
             }
         }
 
@@ -104,10 +123,7 @@ namespace ATSIICore.Jobs.Profile
             {
                 return;
             }
-            string strFile = m_clcOutputOptions != null && !string.IsNullOrEmpty(m_clcOutputOptions.CLCFile)
-                ? m_clcOutputOptions.CLCFile.Replace('\\', Path.DirectorySeparatorChar)
-                : m_fileWriterCLFUtility.GetDefaultFilePath(m_job);
-            using (TextWriter writer = m_fileWriterCLFFactory.CreateWriter(strFile))
+            using (TextWriter writer = m_fileWriterCLFFactory.CreateWriter(CLFFilePath))
             {
                 WriteJob(writer);
                 WriteInks(writer);
@@ -118,6 +134,16 @@ namespace ATSIICore.Jobs.Profile
             if (bLaunchCLC && m_clcProcess != null)
             {
                 m_clcProcess.CLCExecute();
+            }
+        }
+
+        private string CLFFilePath
+        {
+            get
+            {
+                return m_clcOutputOptions != null && !string.IsNullOrEmpty(m_clcOutputOptions.CLCFile)
+                    ? m_clcOutputOptions.CLCFile.Replace('\\', Path.DirectorySeparatorChar)
+                    : m_fileWriterCLFUtility.GetDefaultFilePath(m_job);
             }
         }
 
@@ -175,11 +201,119 @@ namespace ATSIICore.Jobs.Profile
                 return;
             }
             writer.WriteLine("[SheetAverages]");
-            foreach (DictionaryEntry entry in m_sheetAverages)
+            foreach (KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue> average in Sorted(m_sheetAverages.Cast<DictionaryEntry>()
+                .Select(e => new KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue>((TColorKeyAndEAttribute)e.Key, (AverageCalculatedValue)e.Value))))
             {
-                writer.WriteLine(entry.Key + "=" + FormatValue(entry.Value));
+                writer.WriteLine(average.Key.ColorKey.ColorName + "." + AttributeName(average.Key.AttrType) + "=" + FormatAverage(average.Value));
             }
             writer.WriteLine();
+        }
+
+        /// <summary>Averages by colour name, then attribute.</summary>
+        private static IEnumerable<KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue>> Sorted(
+            IEnumerable<KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue>> averages)
+        {
+            return averages.OrderBy(a => a.Key.ColorKey.ColorName, StringComparer.Ordinal).ThenBy(a => (int)a.Key.AttrType);
+        }
+
+        /// <summary>The first of an attribute's spellings (the enum gives several one value).</summary>
+        private static string AttributeName(EAttributeType eAttributeType)
+        {
+            return typeof(EAttributeType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .First(f => (EAttributeType)f.GetValue(null) == eAttributeType).Name;
+        }
+
+        /// <summary>An average's values separated by ';', those after the last number left out.</summary>
+        private string FormatAverage(AverageCalculatedValue average)
+        {
+            AverageCalculatedValue.Values values = average.ActualValue;
+            var parts = new List<string>(new[] { values.DValue1, values.DValue2, values.DValue3, values.DValue4 }.Select(m_fileWriterCLFUtility.Format));
+            while (parts.Count > 1 && parts[parts.Count - 1].Length == 0)
+            {
+                parts.RemoveAt(parts.Count - 1);
+            }
+            return string.Join(";", parts);
+        }
+
+        /// <summary>The sheet's averages: each zone's and the sheet's, by colour and attribute.</summary>
+        private void WriteXMLFile(string strFile, Sheet sheet)
+        {
+            using (TextWriter text = m_fileWriterCLFFactory.CreateWriter(strFile))
+            using (XmlWriter writer = XmlWriter.Create(text, new XmlWriterSettings { Indent = true }))
+            {
+                writer.WriteStartElement("PostScan");
+                writer.WriteAttributeString("Project", m_job.GetProjectName());
+                writer.WriteAttributeString("Job", m_job.GetJobName());
+                writer.WriteAttributeString("Side", m_job.IsSheetFront() ? "Front" : "Back");
+                writer.WriteAttributeString("Time", sheet.CreationTime.ToString("s", CultureInfo.InvariantCulture));
+                writer.WriteAttributeString("MinPrintedZone", m_iMinPrintedZone.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString("MaxPrintedZone", m_iMaxPrintedZone.ToString(CultureInfo.InvariantCulture));
+                foreach (KeyValuePair<int, Dictionary<TColorKeyAndEAttribute, AverageCalculatedValue>> zone in sheet.ZoneAverages.Zones)
+                {
+                    writer.WriteStartElement("Zone");
+                    writer.WriteAttributeString("Number", zone.Key.ToString(CultureInfo.InvariantCulture));
+                    WriteAverages(writer, zone.Value);
+                    writer.WriteEndElement();
+                }
+                if (m_sheetAverages != null)
+                {
+                    writer.WriteStartElement("Sheet");
+                    WriteAverages(writer, m_sheetAverages.Cast<DictionaryEntry>().Select(e =>
+                        new KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue>((TColorKeyAndEAttribute)e.Key, (AverageCalculatedValue)e.Value)));
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        private void WriteAverages(XmlWriter writer, IEnumerable<KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue>> averages)
+        {
+            foreach (KeyValuePair<TColorKeyAndEAttribute, AverageCalculatedValue> average in Sorted(averages))
+            {
+                writer.WriteStartElement("Average");
+                writer.WriteAttributeString("Color", average.Key.ColorKey.ColorName);
+                writer.WriteAttributeString("Attribute", AttributeName(average.Key.AttrType));
+                writer.WriteAttributeString("Values", FormatAverage(average.Value));
+                writer.WriteEndElement();
+            }
+        }
+
+        /// <summary>The measured patches of the colour bar segments the SVF getter gives, a line each.</summary>
+        private void WriteSVFFile(string strFile, Sheet sheet)
+        {
+            MeasuredColorBarSegment[] segments = m_colorbarSegmentGetter == null
+                ? sheet.GetAllZones()
+                : m_colorbarSegmentGetter.GetColorbarSegments(sheet);
+            using (TextWriter writer = m_fileWriterCLFFactory.CreateWriter(strFile))
+            {
+                writer.WriteLine("Tier,Zone,Patch,Type,Ink1,Ink2,Ink3,Tint1,Dud,L,a,b,Reflectances 400-700 nm");
+                for (int iTier = 0; iTier < segments.Length; iTier++)
+                {
+                    foreach (PatchMeasured patch in segments[iTier])
+                    {
+                        TPatchSignature tps = patch.GetTPatchSignature();
+                        var cells = new List<string>
+                        {
+                            (iTier + 1).ToString(CultureInfo.InvariantCulture), patch.ZoneNumber.ToString(CultureInfo.InvariantCulture),
+                            patch.PatchNumber.ToString(CultureInfo.InvariantCulture), tps.PatchType.ToString(),
+                            tps.IInkWell1.ToString(CultureInfo.InvariantCulture), tps.IInkWell2.ToString(CultureInfo.InvariantCulture),
+                            tps.IInkWell3.ToString(CultureInfo.InvariantCulture), tps.ITintPercent1.ToString(CultureInfo.InvariantCulture),
+                            patch.IsDud ? "1" : "0"
+                        };
+                        ColorData color = patch.MeasuredColorData;
+                        if (color != null && !color.IsNull)
+                        {
+                            var lab = color.GetLab();
+                            cells.AddRange(new[] { lab.L, lab.a, lab.b }.Select(m_fileWriterCLFUtility.Format));
+                            if (color.IsReflsAvailable())
+                            {
+                                cells.AddRange(color.GetRefls().Select(m_fileWriterCLFUtility.Format));
+                            }
+                        }
+                        writer.WriteLine(string.Join(",", cells));
+                    }
+                }
+            }
         }
 
         private void WriteBestMatch(TextWriter writer)
