@@ -1,5 +1,6 @@
 using System;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,40 +31,177 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        [Test, Ignore("Every job made from a template has id 0, so the sheets an earlier scan of the run stored under id 0 are listed too (the store keeps them): the report lists more than the one sheet")]
-        public void SheetReportListsTheMeasuredSheetsOfTheSide()
+        /// <summary>
+        /// Two scans: a.csv the sample sheet, b.csv the same with the left half of the bar (patches
+        /// 1-97 of 195) at 0.8 times the reflectance, so its cyan solid is denser there.
+        /// </summary>
+        private static string WriteScans()
         {
-            using (var program = ProgramDriver.Start())
+            string folder = Path.Combine(Path.GetTempPath(), "jt-reports-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
+            File.WriteAllLines(Path.Combine(folder, "a.csv"), lines);
+            File.WriteAllLines(Path.Combine(folder, "b.csv"), lines.Select(line =>
             {
-                Steps.NewJob(program, "Report");
-                Steps.Measure(program, 1);
-                var options = Steps.ClickOption(program, "_btnSheetReport");
-                var report = program.WaitForForm(f => f.Text.StartsWith("Sheet Report"));
-                StringAssert.Contains("/ Report (front)", program.OnUi(() => report.Text));
-                var sheets = program.FindControl<ListView>(report);
-                Assert.AreEqual(new[] { "1", "Make Ready" },
-                    program.OnUi(() => sheets.Items.Cast<ListViewItem>().Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text)
-                        .Single().Split('|')));
-                program.Click(program.FindControl<Button>(report, b => b.Text == "Cancel"));
-                program.WaitUntil(() => !report.Visible);
-                Steps.LoseFocus(program, options);
+                var cells = line.Split(',');
+                int patch;
+                if (cells.Length < 34 || !int.TryParse(cells[1], out patch) || patch > 97)
+                    return line;
+                return string.Join(",", cells.Take(3).Concat(cells.Skip(3).Select(c =>
+                    (double.Parse(c, CultureInfo.InvariantCulture) * 0.8).ToString("R", CultureInfo.InvariantCulture))));
+            }));
+            return folder;
+        }
+
+        /// <summary>The cells of the report's rows under the columns whose header starts with the ink's name.</summary>
+        private static string[][] InkCells(ProgramDriver program, ListView sheets, string ink)
+        {
+            return program.OnUi(() =>
+            {
+                var columns = sheets.Columns.Cast<ColumnHeader>().Where(c => c.Text.StartsWith(ink)).Select(c => c.Index).ToArray();
+                return sheets.Items.Cast<ListViewItem>().Select(i => columns.Select(c => i.SubItems[c].Text).ToArray()).ToArray();
+            });
+        }
+
+        [Test]
+        public void SheetReportGivesEachSheetsDensityTargetAndDeltaEPerInk()
+        {
+            string scans = WriteScans();
+            string file = Path.Combine(scans, "report.csv");
+            try
+            {
+                using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
+                {
+                    program.NewJob(jobName: "Report");
+                    program.Measure();
+                    program.Measure();
+                    var options = Steps.ClickOption(program, "_btnSheetReport");
+                    var report = program.WaitForForm(f => f.Text.StartsWith("Sheet Report"));
+                    StringAssert.Contains("/ Report (front)", program.OnUi(() => report.Text));
+                    var sheets = program.FindControl<ListView>(report);
+                    Assert.AreEqual(new[] { "1|Make Ready", "2|Make Ready" }, program.OnUi(() => sheets.Items.Cast<ListViewItem>()
+                        .Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text).ToArray()));
+                    // Cyan: density, target, dE; the sample's solid is near 1.47 against 1.44 and about
+                    // 13.8 off; the second scan's left half is log10(1.25) denser, the sheet 0.05.
+                    var cyan = InkCells(program, sheets, "Cyan").Select(r => r.Select(c => double.Parse(c, CultureInfo.CurrentCulture)).ToArray()).ToArray();
+                    Assert.AreEqual(1.47, cyan[0][0], 0.015);
+                    Assert.AreEqual(1.44, cyan[0][1], 0.005);
+                    Assert.AreEqual(13.8, cyan[0][2], 0.5);
+                    Assert.AreEqual(0.05, cyan[1][0] - cyan[0][0], 0.015);
+                    Assert.AreEqual(cyan[0][1], cyan[1][1]);
+                    // The report of the checked (last) sheet is saved.
+                    program.Click(program.FindControl<Button>(report, b => b.Text == "Save..."));
+                    var save = program.WaitForForm(f => f != report && program.FindControl<Button>(f, b => b.Text.Replace("&", "") == "Save") != null);
+                    program.OnUi(() => program.FindControl<ComboBox>(save, c => c.Text.EndsWith("_SheetReport.csv")).Text = file);
+                    program.Click(program.FindControl<Button>(save, b => b.Text.Replace("&", "") == "Save"));
+                    program.WaitUntil(() => !report.Visible);
+                    Steps.LoseFocus(program, options);
+                    var cyanLine = File.ReadAllLines(file).Single(l => l.Contains(",Cyan")).Split(',');
+                    Assert.AreEqual("2", cyanLine[3]);
+                    Assert.AreEqual(cyan[1][0], double.Parse(cyanLine[9], CultureInfo.InvariantCulture), 0.005);
+                    Assert.AreEqual(cyan[1][1], double.Parse(cyanLine[10], CultureInfo.InvariantCulture), 0.005);
+                    Assert.AreEqual(cyan[1][2], double.Parse(cyanLine[11], CultureInfo.InvariantCulture), 0.005);
+                }
+            }
+            finally
+            {
+                Directory.Delete(scans, true);
             }
         }
 
         [Test]
-        public void ScanWritesTheClcFileWhenThePostScanSettingsAskForIt()
+        public void ScanWritesTheClcXmlAndSvfFilesOfTheScanWhenThePostScanSettingsAskForIt()
         {
-            string clcFile = Path.Combine(Path.GetTempPath(), "jt-reports-post.clf");
-            File.Delete(clcFile);
-            using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + clcFile + ".none"))
-            using (var program = ProgramDriver.Start())
+            string scans = WriteScans();
+            string clcFile = Path.Combine(scans, "post.clf");
+            try
             {
-                Steps.NewJob(program, "PostScan");
-                Steps.Measure(program, 1);
-                program.WaitUntil(() => File.Exists(clcFile));
-                string text = File.ReadAllText(clcFile);
-                StringAssert.Contains("Job=PostScan", text);
-                StringAssert.Contains("[Ink 1]", text);
+                using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + clcFile + ".none"))
+                using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
+                {
+                    program.NewJob(jobName: "PostScan");
+                    program.Measure();
+                    program.Measure();
+                    // The files of the second scan: the cyan solid's sheet average as the graphs have it.
+                    string cyanDensity = program.OnUi(() =>
+                    {
+                        var sheet = (ATSIICore.Sheets.Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement();
+                        var zones = Enumerable.Range(sheet.GetMinPrintedZone(), sheet.GetMaxPrintedZone() - sheet.GetMinPrintedZone() + 1)
+                            .SelectMany(z => sheet.ZoneAverages.GetHashtableForZoneNumber(z))
+                            .Where(a => a.Key.ColorKey.ColorName.StartsWith("Cyan(") && a.Key.AttrType == ATSIICore.EAttributeType.Density);
+                        return zones.Average(a => a.Value.ActualValue.DValue1).ToString("0.000", CultureInfo.InvariantCulture);
+                    });
+                    // The files are written again once the scan is verified, with the sheet's averages.
+                    program.WaitUntil(() => File.Exists(clcFile) && File.ReadAllLines(clcFile).Contains("Cyan(1.1).Density=" + cyanDensity));
+                    string clc = File.ReadAllText(clcFile);
+                    StringAssert.Contains("Job=PostScan", clc);
+                    StringAssert.Contains("[Ink 1]", clc);
+                    var xml = System.Xml.Linq.XDocument.Load(Path.ChangeExtension(clcFile, ".xml"));
+                    Assert.AreEqual(cyanDensity, xml.Root.Element("Sheet").Elements("Average")
+                        .Single(a => (string)a.Attribute("Color") == "Cyan(1.1)" && (string)a.Attribute("Attribute") == "Density").Attribute("Values").Value);
+                    // The SVF's first patch (black solid, zone 2) has b.csv's reflectances of patch 1.
+                    string[] svf = File.ReadAllLines(Path.ChangeExtension(clcFile, ".svf"));
+                    Assert.AreEqual(196, svf.Length);
+                    var patch1 = File.ReadAllLines(Path.Combine(scans, "b.csv")).First(l => l.StartsWith("1,1,M0,")).Split(',').Skip(3)
+                        .Select(c => double.Parse(c, CultureInfo.InvariantCulture).ToString("0.000", CultureInfo.InvariantCulture));
+                    StringAssert.EndsWith("," + string.Join(",", patch1), svf[1]);
+                }
+            }
+            finally
+            {
+                Directory.Delete(scans, true);
+            }
+        }
+
+        [Test]
+        public void ManageKeysOffForExistingScansTakesTheZonesOffTheMeasuredSheets()
+        {
+            string scans = WriteScans();
+            try
+            {
+                using (Steps.IniValues("PressTool.ini", "Run To Numbers", "ManageKeysPasswordProtected=1"))
+                using (Steps.IniValues("ATS2.ini", "Options", "Password=secret"))
+                using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
+                {
+                    program.NewJob(jobName: "Keys");
+                    program.Measure();
+                    program.Measure();
+                    var options = Steps.ClickOption(program, "_btnManageKeys");
+                    // A wrong password is said so and asked again.
+                    program.Enter("wrong");
+                    Assert.AreEqual("The password is not correct.", program.AnswerMessageBox("OK"));
+                    program.Enter("secret");
+                    var keys = program.WaitForForm<ATSII.KeysOnOff.UI.DlgKeysOnOff>();
+                    var zones = program.FindControl<Control>(keys, c => c.Name == "m_pnlKeysViewDetailed");
+                    foreach (int index in new[] { 2, 3 })
+                    {
+                        var zone = program.FindControl<AlraLio.UI.SeriesHolder.PanelObjectContainer>(zones, c => c.Index == index);
+                        program.OnUi(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(zone, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) }));
+                    }
+                    program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnTurnOff"));
+                    program.Click(program.FindControl<Control>(keys, c => c.Name == "_ckbxApplyChangesToExistingScans"));
+                    program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
+                    program.WaitUntil(() => !keys.Visible);
+                    Steps.LoseFocus(program, options);
+                    // Sheet 1, shown again: the first graph (cyan density) has no bar in zones 3 and 4 (as
+                    // a scan with the keys off), one in zone 5; the sheet's averages leave them out too.
+                    program.Click(program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnScrollLeft"));
+                    program.WaitUntil(() => JobContainer.GetInstance().SheetController.GetCurrentIndex() == 0);
+                    Func<int, bool> hasBar = zone => program.OnUi(() => !((ATSII.Graphs.GraphModel)typeof(ATSII.Graphs.UI.PnlGraph)
+                        .GetField("m_graphModel", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .GetValue(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0]))[zone - 1].IsEmpty());
+                    Func<int, bool> hasCyan = zone => program.OnUi(() =>
+                        ((ATSIICore.Sheets.Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement()).ZoneAverages
+                            .GetHashtableForZoneNumber(zone).Keys.Any(k => k.ColorKey.ColorName.StartsWith("Cyan(") && k.AttrType == ATSIICore.EAttributeType.Density));
+                    program.WaitUntil(() => hasBar(5) && hasCyan(5));
+                    Assert.IsFalse(hasBar(3) || hasBar(4), "a bar in zone 3 or 4");
+                    Assert.IsFalse(hasCyan(3) || hasCyan(4), "an average in zone 3 or 4");
+                }
+            }
+            finally
+            {
+                Directory.Delete(scans, true);
             }
         }
 
@@ -137,7 +275,10 @@ namespace ATSII.Test.Jobs
         public static Form ClickOption(ProgramDriver program, string button)
         {
             ShowTopBar(program);
-            program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions"));
+            // A scan that has just ended enables the bar's buttons last.
+            var optionsButton = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnOptions");
+            program.WaitUntil(() => optionsButton.Enabled);
+            program.Click(optionsButton);
             var options = program.WaitForForm<FrmOptionsTopBar>();
             program.Click(program.FindControl<Control>(options, c => c.Name == button));
             return options;
