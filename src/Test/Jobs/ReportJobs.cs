@@ -240,9 +240,7 @@ namespace ATSII.Test.Jobs
             var jobInfo = program.WaitForForm<FrmJobInfo>();
             program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob"));
             program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
-            var chooser = program.WaitForForm<FrmProjectChooser>();
-            program.Click(program.FindControl<Control>(chooser, c => c.Name == "_btnNew"));
-            program.Enter(project);
+            program.ChooseProject(project);
             program.Enter(job);
             var jobName = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_lblJobName");
             program.WaitUntil(() => jobName.Text == job && !jobInfo.Visible, 60000);
