@@ -72,12 +72,12 @@ namespace ATSII.Test.Jobs
             {
                 using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
                 {
-                    program.NewJob(jobName: "Report");
+                    string job = program.NewJob();
                     program.Measure();
                     program.Measure();
                     var options = Steps.ClickOption(program, "_btnSheetReport");
                     var report = program.WaitForForm(f => f.Text.StartsWith("Sheet Report"));
-                    StringAssert.Contains("/ Report (front)", program.OnUi(() => report.Text));
+                    StringAssert.Contains("/ " + job + " (front)", program.OnUi(() => report.Text));
                     var sheets = program.FindControl<ListView>(report);
                     Assert.AreEqual(new[] { "1|Make Ready", "2|Make Ready" }, program.OnUi(() => sheets.Items.Cast<ListViewItem>()
                         .Select(i => i.SubItems[0].Text + "|" + i.SubItems[1].Text).ToArray()));
@@ -119,7 +119,7 @@ namespace ATSII.Test.Jobs
                 using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + clcFile + ".none"))
                 using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
                 {
-                    program.NewJob(jobName: "PostScan");
+                    string job = program.NewJob();
                     program.Measure();
                     program.Measure();
                     // The files of the second scan: the cyan solid's sheet average as the graphs have it.
@@ -131,16 +131,20 @@ namespace ATSII.Test.Jobs
                             .Where(a => a.Key.ColorKey.ColorName.StartsWith("Cyan(") && a.Key.AttrType == ATSIICore.EAttributeType.Density);
                         return zones.Average(a => a.Value.ActualValue.DValue1).ToString("0.000", CultureInfo.InvariantCulture);
                     });
-                    // The files are written again once the scan is verified, with the sheet's averages.
-                    program.WaitUntil(() => File.Exists(clcFile) && File.ReadAllLines(clcFile).Contains("Cyan(1.1).Density=" + cyanDensity));
+                    // The files are written again once the scan is verified, with the sheet's averages
+                    // (the SVF last); they are read once that write is over.
+                    string svfFile = Path.ChangeExtension(clcFile, ".svf");
+                    program.WaitUntil(() => File.Exists(svfFile) && File.ReadAllLines(clcFile).Contains("Cyan(1.1).Density=" + cyanDensity)
+                        && File.GetLastWriteTimeUtc(svfFile) >= File.GetLastWriteTimeUtc(clcFile));
+                    System.Threading.Thread.Sleep(1000);
                     string clc = File.ReadAllText(clcFile);
-                    StringAssert.Contains("Job=PostScan", clc);
+                    StringAssert.Contains("Job=" + job, clc);
                     StringAssert.Contains("[Ink 1]", clc);
                     var xml = System.Xml.Linq.XDocument.Load(Path.ChangeExtension(clcFile, ".xml"));
                     Assert.AreEqual(cyanDensity, xml.Root.Element("Sheet").Elements("Average")
                         .Single(a => (string)a.Attribute("Color") == "Cyan(1.1)" && (string)a.Attribute("Attribute") == "Density").Attribute("Values").Value);
                     // The SVF's first patch (black solid, zone 2) has b.csv's reflectances of patch 1.
-                    string[] svf = File.ReadAllLines(Path.ChangeExtension(clcFile, ".svf"));
+                    string[] svf = File.ReadAllLines(svfFile);
                     Assert.AreEqual(196, svf.Length);
                     var patch1 = File.ReadAllLines(Path.Combine(scans, "b.csv")).First(l => l.StartsWith("1,1,M0,")).Split(',').Skip(3)
                         .Select(c => double.Parse(c, CultureInfo.InvariantCulture).ToString("0.000", CultureInfo.InvariantCulture));
@@ -163,7 +167,7 @@ namespace ATSII.Test.Jobs
                 using (Steps.IniValues("ATS2.ini", "Options", "Password=secret"))
                 using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
                 {
-                    program.NewJob(jobName: "Keys");
+                    program.NewJob();
                     program.Measure();
                     program.Measure();
                     var options = Steps.ClickOption(program, "_btnManageKeys");
