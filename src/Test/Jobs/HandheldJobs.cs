@@ -64,7 +64,7 @@ namespace ATSII.Test.Jobs
         }
 
         [Test]
-        public void Job56_HandheldReading_OpensTheMeasurementDialogWithTheSpotsLab()
+        public void Job56_HandheldReading_ShowsTheSpotsLabAndDifferencesAndClosesWithTheX()
         {
             PressHandheldButton(m_driver.MainWindow);
             var dialog = m_driver.WaitForForm(f => f.GetType().Name == "FrmHandheldMeasurement");
@@ -74,7 +74,19 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(53.75, m_driver.OnUi(() => shown("m_LblTrialLValue")), 0.5);
             Assert.AreEqual(73.88, m_driver.OnUi(() => shown("m_LblTrialAValue")), 0.5);
             Assert.AreEqual(-41.88, m_driver.OnUi(() => shown("m_LblTrialBValue")), 0.5);
-            m_driver.OnUi(() => dialog.Close());
+
+            // Set Standard shows the differences to it, each under its own name.
+            m_driver.Click(m_driver.FindControl<Control>(dialog, c => c.Name == "m_BtnSetStandard"));
+            var deltaE = m_driver.FindControl<Control>(dialog, c => c.Name == "m_LblStandardDE");
+            m_driver.WaitUntil(() => deltaE.Visible);
+            Assert.AreEqual("ΔE", m_driver.OnUi(() => deltaE.Text));
+            Assert.AreEqual(0.0, m_driver.OnUi(() => shown("m_LblStandardDEValue")), 0.001);
+
+            // The frame's close button (x) closes the dialog.
+            var close = (Control)typeof(AlraLio.UI.TigerStudio.FrmTemplate)
+                .GetField("m_btnClose", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            m_driver.Click(close);
+            m_driver.WaitUntil(() => !dialog.Visible);
         }
     
 

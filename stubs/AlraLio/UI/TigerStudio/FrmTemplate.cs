@@ -13,8 +13,8 @@ namespace AlraLio.UI.TigerStudio
     /// <summary>
     /// The frame of the program's dialogs: a borderless form with its title (TitleText) at the top
     /// left and the info, help and close buttons at the top right. The help button raises
-    /// HelpAction; the close button raises CloseAction, or closes the form with Cancel when nothing
-    /// listens. CenterPanelVisible draws the panel that frames the content below the title.
+    /// HelpAction; the close button raises CloseAction and closes the form with Cancel (unless a
+    /// listener closed it). CenterPanelVisible draws the panel that frames the content below the title.
     /// AdjustFormToUsersResolution scales the form and its controls from the design size to the
     /// screen (ScreenResolution).
     /// </summary>
@@ -208,7 +208,8 @@ namespace AlraLio.UI.TigerStudio
             {
                 handler();
             }
-            else
+            // The form closes with Cancel unless a listener has closed it already.
+            if (!IsDisposed && !(Modal && DialogResult != DialogResult.None))
             {
                 DialogResult = DialogResult.Cancel;
                 Close();
