@@ -12,7 +12,8 @@ using Handheld;
 namespace ATSIICore.UI
 {
     /// <summary>
-    /// Lets a window measure with the virtual handheld: F9 in the window takes the next scan file
+    /// Lets a window measure with the virtual handheld: F9 in the window (or, when no control has the
+    /// keyboard focus, while the window is the active one) takes the next scan file
     /// (the format of ScanFile) of the folder "handheld" in the program's scan file folder (vsf),
     /// in name order and round again, and hands the first patch of its first strip to the
     /// handheld device manager as one reading per measurement condition (the row's Set) in the
@@ -24,7 +25,7 @@ namespace ATSIICore.UI
         private const string HandheldFolder = "handheld";
 
         private static readonly object s_lock = new object();
-        private static readonly HashSet<IKeyCallThrough> s_views = new HashSet<IKeyCallThrough>();
+        private static readonly Dictionary<IKeyCallThrough, Action> s_views = new Dictionary<IKeyCallThrough, Action>();
         private static int s_iNextFile;
 
         public virtual void CreateVirtualHandheldHelper(HandheldDeviceManager deviceManager, IKeyCallThrough view,
@@ -33,9 +34,14 @@ namespace ATSIICore.UI
             lock (s_lock)
             {
                 // One helper per window, however often the window starts listening.
-                if (!s_views.Add(view))
+                if (s_views.ContainsKey(view))
                 {
                     return;
+                }
+                s_views[view] = () => Measure(deviceManager, currentSystemCalSpaceType);
+                if (s_views.Count == 1)
+                {
+                    Application.AddMessageFilter(new NoFocusMeasureKeyFilter());
                 }
             }
             view.KeyPreview = true;
@@ -47,6 +53,35 @@ namespace ATSIICore.UI
                     Measure(deviceManager, currentSystemCalSpaceType);
                 }
             };
+        }
+
+        /// <summary>
+        /// The measure key pressed while no control of the program has the keyboard focus (Mono
+        /// leaves none after a dialog or message box closes) measures for the active window when
+        /// it listens to the handheld.
+        /// </summary>
+        private sealed class NoFocusMeasureKeyFilter : IMessageFilter
+        {
+            private const int WM_KEYDOWN = 0x0100;
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                Action measure = null;
+                IKeyCallThrough active = System.Windows.Forms.Form.ActiveForm as IKeyCallThrough;
+                if (m.Msg != WM_KEYDOWN || (System.Windows.Forms.Keys)(int)m.WParam != MeasureKey || Control.FromHandle(m.HWnd) != null || active == null)
+                {
+                    return false;
+                }
+                lock (s_lock)
+                {
+                    s_views.TryGetValue(active, out measure);
+                }
+                if (measure != null)
+                {
+                    measure();
+                }
+                return measure != null;
+            }
         }
 
         private static void Measure(HandheldDeviceManager deviceManager, ICurrentSystemCalSpaceType currentSystemCalSpaceType)
