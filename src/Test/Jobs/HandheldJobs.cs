@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ATSIICore.Connection.Handheld;
@@ -38,6 +39,13 @@ namespace ATSII.Test.Jobs
             m_driver.OnUi(() => window.BeginInvoke((MethodInvoker)(() =>
                 typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(window, new object[] { new KeyEventArgs(Keys.F9) }))));
+        }
+
+        private T OpenFromJobBar<T>(string panelName) where T : Form
+        {
+            var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == panelName);
+            m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+            return m_driver.WaitForForm<T>();
         }
 
         private FrmHandheldConnection OpenConnectionDialog()
@@ -108,6 +116,48 @@ namespace ATSII.Test.Jobs
             m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
             m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnCancel"));
             m_driver.WaitUntil(() => !sheetInfo.Visible);
+        }
+
+        /// <summary>Job 57 in Press &amp; Inks, up to its Save (as above): the spot becomes the ink of the chosen well.</summary>
+        [Test]
+        public void Job57_HandheldInPressAndInks_TheSpotBecomesTheWellsInk()
+        {
+            var pressInks = OpenFromJobBar<View.JobSetup.PressInks.FrmPressInks>("_pnlJobSetupPressInks");
+            Func<int, Control> well = number => m_driver.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
+                && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+            var inkName = m_driver.FindControl<Control>(pressInks, c => c.Name == "_lblColorNameLibrary");
+            m_driver.Click(well(5));
+            m_driver.WaitUntil(() => inkName.Text == "");
+
+            PressHandheldButton(pressInks);
+            m_driver.Enter("Spot magenta");
+            // The reading filled well 5 and selected the next one; well 5 now holds the spot.
+            m_driver.WaitUntil(() => inkName.Text == "");
+            m_driver.Click(well(5));
+            m_driver.WaitUntil(() => inkName.Text.EndsWith("Spot magenta"));
+            m_driver.Click(m_driver.FindControl<Control>(pressInks, c => c.Name == "_btnCancel"));
+            m_driver.WaitUntil(() => !pressInks.Visible);
+        }
+
+        /// <summary>Job 57 in a target editor: the spot's L*a*b* become the ink's L*, a*, b* targets.</summary>
+        [Test]
+        public void Job57_HandheldInTheTargetEditor_TheSpotsLabBecomesTheTarget()
+        {
+            var targets = OpenFromJobBar<View.JobSetup.FrmTargetsTolerances>("_pnlJobSetupTargets");
+            m_driver.Click(m_driver.FindControl<Button>(targets, b => b.Text == "Modify Target" && b.Visible));
+            var editor = m_driver.WaitForForm<View.JobSetup.TargetsTolerances.FrmPressToolTargetEditor>();
+            var grid = m_driver.FindControl<DataGridView>(editor);
+            Func<string, string> target = attribute => grid.Rows.Cast<DataGridViewRow>()
+                .First(r => (string)r.Cells[0].Value == "Cyan(1.1)" && (string)r.Cells[1].Value == attribute).Cells[3].Value.ToString();
+
+            PressHandheldButton(editor);
+            m_driver.WaitUntil(() => target("L1") == "53.75");
+            Assert.AreEqual("73.88", m_driver.OnUi(() => target("A_1")));
+            Assert.AreEqual("-41.88", m_driver.OnUi(() => target("B1")));
+            m_driver.Click(m_driver.FindControl<Control>(editor, c => c.Name == "_btnSave"));
+            m_driver.WaitUntil(() => !editor.Visible);
+            m_driver.Click(m_driver.FindControl<Control>(targets, c => c.Name == "_btnCancel"));
+            m_driver.WaitUntil(() => !targets.Visible);
         }
     }
 }
