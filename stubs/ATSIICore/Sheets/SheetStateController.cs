@@ -52,7 +52,7 @@ namespace ATSIICore.Sheets
             SetCurrentMode(ESheetState.Production);
         }
 
-        /// <summary>Gives the sheet at the index (0-based) of the current side a state.</summary>
+        /// <summary>Gives the sheet at the index (0-based) of the current side a state, also in the data store.</summary>
         public virtual void SetSheetAs(int iSheetIndex, ESheetState eSheetState)
         {
             Sheet sheet = m_sheetsModel == null ? null : m_sheetsModel.GetSheet(iSheetIndex);
@@ -61,6 +61,11 @@ namespace ATSIICore.Sheets
                 return;
             }
             sheet.SetState(eSheetState);
+            Jobs.IJobInfo job = m_sheetsModel.JobSheetSide as Jobs.IJobInfo;
+            if (job != null && !sheet.IsEmpty())
+            {
+                new SheetsDataSource().UpdateSheet(job, m_sheetsModel.JobSheetSide, sheet, iSheetIndex + 1);
+            }
             FireSheetStateChanged(iSheetIndex + 1, eSheetState);
         }
 

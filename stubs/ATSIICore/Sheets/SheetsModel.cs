@@ -287,6 +287,12 @@ namespace ATSIICore.Sheets
 
         #endregion
 
+        /// <summary>The job whose sheets these are.</summary>
+        internal IJobSheetSide JobSheetSide
+        {
+            get { return m_jobSheetSide; }
+        }
+
         internal bool IsSheetFront()
         {
             return m_jobSheetSide == null || m_jobSheetSide.IsSheetFront();
