@@ -34,10 +34,11 @@ namespace ColorRegionViewer
             m_regionHelper = regionHelper;
             m_shower = shower;
 
-            m_view.ExpectedLABCHPanelVisible = bExpectedColorVisible;
-            m_view.MeasuredLABCHPanelVisible = bMeasuredColorVisible;
+            // Density first: a view with one set of rows for both shows L*a*b*C*h when they are asked for.
             m_view.ExpectedDensityPanelVisible = bDensityVisible;
             m_view.MeasuredDensityPanelVisible = bDensityVisible;
+            m_view.ExpectedLABCHPanelVisible = bExpectedColorVisible;
+            m_view.MeasuredLABCHPanelVisible = bMeasuredColorVisible;
             if (bMeasuredIsSimulated)
                 m_view.SetMeasuredBarLabelTextToSimulated();
 
