@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using AlraLio.ColorEnumerations;
 using ATSIICore.JobUpdater;
+using ATSIICore.Inks;
 using ATSIICore.Jobs;
 using ATSIICore.Sheets;
 using ColorBar;
@@ -56,6 +57,7 @@ namespace ATSIICore.TargetTolerance
             double dControlTolerance, EPatchType ePatchType, int iInkWell, bool bFront, DeviceMeasurementCondition measCond)
         {
             SetData(GetSide(bFront), strColorName, eAttr, new TarTolData(dActionTolerance, dControlTolerance, dTarget, measCond));
+            GetSide(bFront).InkWells[new Key(strColorName, eAttr)] = iInkWell;
         }
 
         /// <summary>
@@ -107,11 +109,17 @@ namespace ATSIICore.TargetTolerance
 
         /// <summary>
         /// The values measured on the OK sheet (zone number to values) become the targets of the
-        /// colour's attribute on the current side.
+        /// colour's attribute on the current side, unless its ink well is not selected for the OK
+        /// sheet (it runs to its targets still).
         /// </summary>
         public virtual void SetOKSheetTargets(string strColorName, EAttributeType eAttr, IntToObjectMap zoneValues)
         {
             TarTol tarTol;
+            int iInkWell;
+            if (GetCurrentSide().InkWells.TryGetValue(new Key(strColorName, eAttr), out iInkWell) && !IsSelectedForMakeOK(iInkWell))
+            {
+                return;
+            }
             if (GetCurrentSide().TarTols.TryGetValue(new Key(strColorName, eAttr), out tarTol))
             {
                 tarTol.SetOKSheetTargets(zoneValues);
@@ -211,6 +219,10 @@ namespace ATSIICore.TargetTolerance
                 {
                     clone.m_sides[i].TarTols.Add(entry.Key, entry.Value.Clone());
                 }
+                foreach (KeyValuePair<Key, int> entry in m_sides[i].InkWells)
+                {
+                    clone.m_sides[i].InkWells.Add(entry.Key, entry.Value);
+                }
             }
             return clone;
         }
@@ -222,6 +234,15 @@ namespace ATSIICore.TargetTolerance
         private bool IsCurrentSideFront()
         {
             return m_jobSheetSide == null || m_jobSheetSide.IsSheetFront();
+        }
+
+        /// <summary>Whether the ink well of the current side is selected for setting the OK sheet (a well it doesn't have is).</summary>
+        private bool IsSelectedForMakeOK(int iInkWell)
+        {
+            InkWellsInterface inkWells = m_jobInkWellsTracker == null ? null : m_jobInkWellsTracker.GetInkWellsInterface();
+            bool[] selected = inkWells == null ? new bool[0] : inkWells.GetSelectedMakeOKInkStatuses();
+            int iIndex = inkWells == null ? -1 : iInkWell - inkWells.StartLocation;
+            return iIndex < 0 || iIndex >= selected.Length || selected[iIndex];
         }
 
         private Side GetCurrentSide()
@@ -266,6 +287,7 @@ namespace ATSIICore.TargetTolerance
         private sealed class Side
         {
             public readonly Dictionary<Key, TarTol> TarTols = new Dictionary<Key, TarTol>();
+            public readonly Dictionary<Key, int> InkWells = new Dictionary<Key, int>();
             public readonly OKSheetState OKSheetState = new OKSheetState();
             public ToleranceFactor ToleranceFactor;
         }
