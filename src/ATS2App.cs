@@ -1952,8 +1952,10 @@ namespace ATSII
             var colorDataSource = colorDataSourceFactory.CreateTemplateColorDataSource(job.GetIllumOBS(),
                 job.GetDensityStatus(), ApplicationOptions.ApplicationType);
             return new JobLoaderFromSolraRa(
-                new BelreroInkWellValidator(new BelreroSearchLibraryDeterminer(BelreroSearchLibrary.STD_LIBRARY,
-                    BelreroSearchLibrary.USR_LIBRARY, BelreroSearchLibrary.OTHER_LIBRARY, colorDataSource)),
+                new BelreroInkWellValidator(new BelreroSearchLibraryDeterminer(
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.STD_LIBRARY),
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.USR_LIBRARY),
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.OTHER_LIBRARY), colorDataSource)),
                 new FanDeckDataSourceFactory(), new JDFUtility(), new JDFJobParser(), ApplicationOptions.IsDensityOnly(),
                 new TestableApplicationOptions(), _pressToolOptionsIniFile, new JobNameUtility(),
                 ApplicationOptions.IsCapricorn(), colorDataSourceFactory, defaultSystemCalSpace);

@@ -21,7 +21,7 @@ namespace ATSII.JobLoading
         private readonly bool _bIsDensityOnlyApp;
         private readonly EApplicationType _applicationType;
         private readonly ATSIICore.IDefaultSystemCalSpaceType _defaultSystemCalSpace;
-        private const string JDFFilePath = @"JDFInbox\";
+        private const string JDFFilePath = "JDFInbox";
         private string _lastJDFFilePath = "";
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace ATSII.JobLoading
             }
 
             //Load project
-            strJDFFile = System.Windows.Forms.Application.StartupPath + "\\" + JDFFilePath + strJDFFile;
+            strJDFFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, JDFFilePath, strJDFFile);
             // Kept so GetLastJobFullFilePath can report the full path of the most recent JDF job
             // after loading returns.
             _lastJDFFilePath = strJDFFile;

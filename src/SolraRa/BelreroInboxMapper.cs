@@ -49,8 +49,7 @@ namespace SolraRa
 			ArrayList list = new ArrayList();
 			foreach(string strFileName in fileNames)
 			{
-				// Paths are joined with a backslash, so the inbox path must not end with one.
-				string strFullPath = m_belreroInbox.GetInboxPath()+ @"\" + strFileName;
+				string strFullPath = System.IO.Path.Combine(m_belreroInbox.GetInboxPath(), strFileName);
 
 				BelreroIniFile belreroIniFile = m_belreroIniFileFactory.CreateBelreroIniFile(strFullPath);
 
@@ -214,7 +213,7 @@ namespace SolraRa
 			for (int i = 0; i < iCount; ++i)
 			{
 				string strJobFile = m_belreroInboxMock.m_alFileName[i];
-				string strExpectedFullPath = INBOX_PATH_MOCK + @"\" + strJobFile;
+				string strExpectedFullPath = System.IO.Path.Combine(INBOX_PATH_MOCK, strJobFile);
                 string strJobName = string.Format("{0} / {1} ({2})", PROJECT_NAME_MOCK, JOB_NAME_MOCK, strJobFile);
 
                 Assert.AreEqual(strExpectedFullPath, m_belreroInboxMapper.GetBelreroFullPathFileName(strJobName));

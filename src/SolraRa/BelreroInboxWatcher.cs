@@ -50,6 +50,8 @@ namespace SolraRa
             // The watcher is created once; later calls only re-check state and re-enable events.
             if (_fsw == null)
             {
+                // The inbox is made beside the program when the other program has not made it yet.
+                Directory.CreateDirectory(_directory);
                 _fsw = new FileSystemWatcher(_directory, JOB_FILTER);
                 _fsw.NotifyFilter = NotifyFilters.FileName | NotifyFilters.LastWrite | NotifyFilters.CreationTime;
                 _fsw.IncludeSubdirectories = false;

@@ -384,15 +384,12 @@ namespace ATSIICore.Util
         #region External jobs
 
         /// <summary>
-        /// The Belrero application always takes its jobs from the Belrero inbox; other
-        /// applications take the type the file names (None when it names none).
+        /// The type the file names (None when it names none). The Belrero application takes its
+        /// Belrero jobs through a button of their own (KMS Job), so it too shows the other
+        /// external job button only for the type the file names.
         /// </summary>
         public virtual EExternalJobType GetExternalJobType(bool isBelrero)
         {
-            if (isBelrero)
-            {
-                return EExternalJobType.Belrero;
-            }
             return GetEnum(ExternalJobs, "ExternalJobType", EExternalJobType.None);
         }
 
@@ -404,6 +401,15 @@ namespace ATSIICore.Util
         public virtual string GetBelreroInboxDirectory()
         {
             return GetDirectory(ExternalJobs, "BelreroInboxDirectory", "BelreroInbox");
+        }
+
+        /// <summary>
+        /// The colour library that holds the inks a Belrero job file names in its search library
+        /// (STD, USR or OTHER); the library of the code's own name when the file names none.
+        /// </summary>
+        public virtual string GetBelreroSearchLibraryName(string searchLibrary)
+        {
+            return _iniFile.GetString(ExternalJobs, "Belrero" + searchLibrary + "Library", searchLibrary);
         }
 
         public virtual string GetSolrerexInboxDirectory()
