@@ -118,13 +118,14 @@ namespace ATSII.TopToolBar.Data
         private void InitClosedLoopEnabled()
         {
             // With IsBelrero only the CLC file option sets the initial state, and the Solrerex
-            // manager is not consulted. Otherwise either source being on makes it enabled.
+            // manager is not consulted; otherwise only the Solrerex closed loop does, as
+            // ToggleClosedLoop changes only it.
             if (_applicationOptions.IsBelrero)
             {
                 m_bClosedLoopEnabled = m_clcOptions.ProduceCLCFile;
                 return;
             }
-            m_bClosedLoopEnabled = m_clcOptions.ProduceCLCFile || m_solrerexClosedLoopManager.ClosedLoopEnabled;
+            m_bClosedLoopEnabled = m_solrerexClosedLoopManager.ClosedLoopEnabled;
         }
 
         /// <summary>
