@@ -36,5 +36,36 @@ namespace ATSII.Test.Jobs
                 StringAssert.Contains("ClosedLoopEnabled=1", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "PressTool.ini")));
             }
         }
+
+        /// <summary>
+        /// Jobs 49 and 50 in the Belrero edition: the closed-loop button turns the CLC file on, a
+        /// scan writes it, and Options' Run CLC runs the converter set in Pdcs32.ini on it.
+        /// </summary>
+        [Test]
+        public void BelreroClosedLoopWritesTheClcFileAndRunClcConvertsIt()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "jt-import-clc");
+            Directory.CreateDirectory(folder);
+            string clcFile = Path.Combine(folder, "press.clf"), converted = clcFile + ".sent", converter = Path.Combine(folder, "send.sh");
+            File.Delete(clcFile);
+            File.Delete(converted);
+            File.WriteAllText(converter, "#!/bin/sh\ncp \"$1\" '" + converted + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + converter).WaitForExit();
+            string pdcs = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "Pdcs32.ini");
+            using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=0", "CLCFile=" + clcFile, "CLCPath=" + converter))
+            using (var program = ProgramDriver.Start("IntelliTrax", true, null))
+            {
+                Steps.NewJob(program, "Closed loop", "Belrero");
+                Steps.ShowTopBar(program);
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop"));
+                program.WaitUntil(() => File.ReadAllText(pdcs).Contains("ProduceCLCFile=1"));
+                Steps.Measure(program, 1);
+                program.WaitUntil(() => File.Exists(clcFile));
+                StringAssert.Contains("Job=Closed loop", File.ReadAllText(clcFile));
+                var options = Steps.ClickOption(program, "_btnClosedLoopSet");
+                program.WaitUntil(() => File.Exists(converted));
+                Steps.LoseFocus(program, options);
+            }
+        }
     }
 }
