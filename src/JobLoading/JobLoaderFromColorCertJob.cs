@@ -36,7 +36,7 @@ namespace ATSIICore.ColorCert
         }
 
         /// <summary>
-        /// fName is the file's name in the ColorCert inbox (with or without .ccj).
+        /// fName is the name of the file in the ColorCert inbox, without .ccj.
         /// </summary>
         public override Job LoadJobFromFile(string fName, string strProjectName, IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
         {
@@ -45,7 +45,7 @@ namespace ATSIICore.ColorCert
                 throw new ArgumentNullException(nameof(fName));
             }
 
-            string strJobName = Path.GetFileNameWithoutExtension(fName);
+            string strJobName = fName;
             _lastColorCertFilePath = Path.Combine(pressToolIniFile.GetColorCertExternalJobDirectory(), strJobName + ".ccj");
             _lastColorCertJob = ((CCJParser)new ColorCertParserFactory(pressToolIniFile).ParseColorCertFile(strJobName)).JobData;
 
