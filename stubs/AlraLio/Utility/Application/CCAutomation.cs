@@ -1,14 +1,17 @@
 // Stand-in for the maker's AlraLio.Utility.Application.CCAutomation, the ColorCert scoring service, written from this program's calls.
 using System;
 using System.IO;
+using System.Xml.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace AlraLio.Utility.Application
 {
     /// <summary>
     /// The ColorCert scoring engine is not here. The rules of a .ccr file are read when the file
-    /// holds them as JSON; scoring, the PDF report and submitting answer false, and the error
-    /// text says that the service is not available.
+    /// holds them as JSON, those of a ColorCert job file (.ccj, XML) from its root's attributes
+    /// VisualAssessmentRequired, CheckBarcode and ScorecardURL (none: no visual check, no barcode,
+    /// no submitting); scoring, the PDF report and submitting answer false, and the error text
+    /// says that the service is not available.
     /// </summary>
     public class CCAutomation
     {
@@ -21,6 +24,18 @@ namespace AlraLio.Utility.Application
             try
             {
                 string text = File.ReadAllText(ccrPath);
+                if (text.TrimStart().StartsWith("<"))
+                {
+                    var rules = new JObject();
+                    foreach (XAttribute rule in XDocument.Parse(text).Root.Attributes())
+                    {
+                        if (rule.Name == "VisualAssessmentRequired" || rule.Name == "CheckBarcode")
+                            rules[rule.Name.LocalName] = (bool)rule;
+                        else if (rule.Name == "ScorecardURL")
+                            rules[rule.Name.LocalName] = rule.Value;
+                    }
+                    text = rules.ToString();
+                }
                 JObject.Parse(text);
                 jsonString = text;
                 return true;
