@@ -43,7 +43,7 @@ namespace ATSII.JobLoading
             return job;
         }
 
-        /// <summary>A job read from a job file is stored with its setup under an id of its own, its project being its template.</summary>
+        /// <summary>A job read from a job file is stored with its setup under an id of its own, made from the template it names (else its project).</summary>
         public override void UploadJob(Job templateJob, IConfigurationSettings configurationSettings, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
         {
             var jobDataSource = new JobDataSource();
@@ -52,7 +52,7 @@ namespace ATSII.JobLoading
             {
                 jobDataSource.DeleteJob(iJobID);
             }
-            iJobID = jobDataSource.AddJob(templateJob.GetProjectName(), templateJob.GetJobName(), templateJob.GetProjectName());
+            iJobID = jobDataSource.AddJob(templateJob.GetProjectName(), templateJob.GetJobName(), templateJob.ProjectTemplateName ?? templateJob.GetProjectName());
             jobDataSource.StoreJobSetup(iJobID, templateJob);
         }
 

@@ -579,6 +579,7 @@ namespace ATSII.JobLoading
 
             //Customize the name because Belrero Jobs require it
             job.SetJobName(_jobNameUtility.FormatJobName(kIniFile.GetJobName()));
+            job.ProjectTemplateName = strProjectName;
 
             //Add Sheet Info
             AddSheetInfo(kIniFile, job);

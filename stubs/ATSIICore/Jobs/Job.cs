@@ -387,6 +387,12 @@ namespace ATSIICore.Jobs
 
         public virtual string OriginalProjectLibraryName { get; set; }
 
+        /// <summary>
+        /// The project template a job read from a job file was made from, when its project is
+        /// another (a KMS or Solrerex job names its own project); null when its project is it.
+        /// </summary>
+        public virtual string ProjectTemplateName { get; set; }
+
         #endregion
 
         #region Sides
