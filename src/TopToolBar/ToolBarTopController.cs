@@ -2609,9 +2609,9 @@ namespace ATSII.TopToolBar
                     return;
                 }
                 
+                isDone = false;
                 Task.Factory.StartNew(() =>
                 {
-                    isDone = false;
                     OK = CCAutomation.ComputeScore(cxfPath, ccrPath);
                     if (OK)
                     {
@@ -2694,9 +2694,9 @@ namespace ATSII.TopToolBar
                     m_shower.PopupErrorMessageBox(m_resources.GetString("JOBSCORE_CXF_ERROR"), string.Empty);
                     return;
                 }
+                isDone = false;
                 Task.Factory.StartNew(() =>
                 {
-                    isDone = false;
                     OK = CCAutomation.CreatePDF(cxfPath, ccrPath, pdfPath);
                     if (OK)
                     {
@@ -2723,10 +2723,10 @@ namespace ATSII.TopToolBar
                 DialogResult result = frmJobScore.ShowDialog();
                 if (result == DialogResult.OK)
                 {
+                    isDone = false;
                     Task.Factory.StartNew(() =>
                     {
 
-                        isDone = false;
                         CxF3ScorecardWriter cxfWriter = new CxF3ScorecardWriter(new ApplicationInformation(this.GetType()));
                         var netProfilerEnabled = m_toolBarTopModel.IsNetProfilerJob &&
                                         !m_toolBarTopModel.IsNetProfilerExpired;
@@ -2829,9 +2829,12 @@ namespace ATSII.TopToolBar
         /// Shows a modal wait dialog. A timer every 250 ms advances its progress bar and disposes
         /// the dialog and the timer once isDone is set by the background task.
         /// </summary>
+        /// <summary>
+        /// Shows the wait dialog until isDone, which the caller resets before it starts the work
+        /// (a reset here lost a task that was done first, and the dialog stayed).
+        /// </summary>
         private void DoShowWaitDialog(string titleText)
         {
-            isDone = false;
             m_DlgWait = new GenericGUI.DlgWait();
             m_DlgWait.ShowInTaskbar = false;
             m_DlgWait.TitleText = titleText;

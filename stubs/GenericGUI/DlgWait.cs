@@ -1,6 +1,7 @@
 // Replacement for the maker's GenericGUI.DlgWait, written from this program's calls.
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace GenericGUI
@@ -14,6 +15,9 @@ namespace GenericGUI
     {
         private readonly Label m_lblTitle;
         private readonly ProgressBar m_progressBar;
+
+        private readonly Thread m_thread = Thread.CurrentThread;
+        private volatile bool m_ended;
 
         public DlgWait()
         {
@@ -61,13 +65,24 @@ namespace GenericGUI
             m_progressBar.PerformStep();
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (m_ended)
+                Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             // Callers dispose the dialog from their timer thread to end it; that is carried over
-            // to the dialog's own thread.
-            if (disposing && IsHandleCreated && !IsDisposed && InvokeRequired)
+            // to the dialog's own thread, or, before the dialog shows, to its showing (disposed
+            // then, its ShowDialog left the windows it had disabled disabled).
+            if (disposing && !IsDisposed && Thread.CurrentThread != m_thread)
             {
-                BeginInvoke((MethodInvoker)Dispose);
+                if (IsHandleCreated)
+                    BeginInvoke((MethodInvoker)Dispose);
+                else
+                    m_ended = true;
                 return;
             }
             base.Dispose(disposing);

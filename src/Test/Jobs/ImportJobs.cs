@@ -217,5 +217,125 @@ namespace ATSII.Test.Jobs
                 Steps.LoseFocus(program, options);
             }
         }
+
+        /// <summary>A ColorCert job file: a spot ink of its own colour and target in ink well 4.</summary>
+        private const string LabelCcj = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<ColorCertJob Name=\"Label\">\n" +
+            "  <Ink Number=\"1\" Name=\"Cyan\" ColorType=\"Cyan\"/>\n  <Ink Number=\"2\" Name=\"Magenta\" ColorType=\"Magenta\"/>\n" +
+            "  <Ink Number=\"3\" Name=\"Yellow\" ColorType=\"Yellow\"/>\n" +
+            "  <Ink Number=\"4\" Name=\"Reflex Blue\" ColorType=\"Spot\" L=\"25\" a=\"20\" b=\"-60\">\n" +
+            "    <TarTol Attribute=\"Density\" Target=\"1.60\" Action=\"0.10\" Control=\"0.15\"/>\n  </Ink>\n</ColorCertJob>\n";
+
+        /// <summary>
+        /// Jobs 8 and 43: the ColorCert inbox lists its jobs; the one picked loads with the file's
+        /// inks, colour and targets and is measured; its sheet score (after the scan and from the
+        /// Sheet Score button) goes up to the scorecard service, which answers that it is not
+        /// available. Job 54: the job locked by its scorecard shows the lock, whose click tells so.
+        /// </summary>
+        [Test]
+        public void ColorCertJobLoadsTheFilesInksAndTargetsAndIsScored()
+        {
+            string inbox = Inbox("ColorCertInbox"), job = "Label " + Stamp();
+            File.WriteAllText(Path.Combine(inbox, job + ".ccj"), LabelCcj);
+            File.WriteAllText(Path.Combine(inbox, "Brochure.ccj"), LabelCcj.Replace("Reflex Blue", "Black").Replace("Spot", "Black"));
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=ColorCert"))
+            using (var program = ProgramDriver.Start())
+            {
+                ImportExternalJob(program, job);
+                WaitForJob(program, job);
+                CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Reflex Blue" }, Inks(program));
+                Assert.AreEqual(1.60, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetTarTolsWrapper()
+                    .GetTarTol("Reflex Blue(1.4)", ATSIICore.EAttributeType.Density, true)
+                    .GetRunningToNumbersTarget(AlraLio.ColorEnumerations.DeviceMeasurementCondition.M0)), 1e-9);
+                var measure = program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnMeasure");
+                program.WaitUntil(() => measure.Enabled);
+                program.Click(measure);
+                StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
+                program.WaitUntil(() => program.MainWindow.Enabled);
+                Steps.ShowTopBar(program);
+                var sheetScore = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnSheetScore");
+                program.WaitUntil(() => sheetScore.Visible && sheetScore.Enabled, 60000);
+                program.Click(sheetScore);
+                // The service's answer shows once the wait for it has ended.
+                program.WaitUntil(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && !(f is GenericGUI.DlgWait)
+                    && f.Controls.Cast<Control>().Any(c => c is Button && c.Visible && c.Text.Replace("&", "") == "OK")), 60000);
+                StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
+
+                program.WaitUntil(() => program.MainWindow.Enabled);
+                program.OnUi(() =>
+                {
+                    JobContainer.GetInstance().SCSLockJob();
+                    JobContainer.GetInstance().LoadJob(JobContainer.GetInstance().GetJobDefinition());
+                });
+                var locked = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnLocked");
+                program.WaitUntil(() => locked.Visible);
+                program.Click(locked);
+                Assert.AreEqual("JOB_LOCKED", program.AnswerMessageBox("OK"));
+            }
+        }
+
+        /// <summary>Job 8 with a malformed ColorCert file: the program's error names the file and loads nothing.</summary>
+        [Test]
+        public void MalformedColorCertJobGivesTheProgramsError()
+        {
+            File.WriteAllText(Path.Combine(Inbox("ColorCertInbox"), "Broken.ccj"), LabelCcj.Substring(0, 120));
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=ColorCert"))
+            using (var program = ProgramDriver.Start())
+            {
+                ImportExternalJob(program, "Broken");
+                StringAssert.Contains("Broken.ccj is not a colour-certification job", program.AnswerMessageBox("OK"));
+                program.WaitForForm<FrmJobInfo>();
+            }
+        }
+
+        /// <summary>
+        /// Job 8 with a CIP4 JDF job ticket: the job takes the ticket's job id, its colorants (with
+        /// their L*a*b*) and its sheet's colour bar, and is measured.
+        /// </summary>
+        [Test]
+        public void JdfJobLoadsTheTicketsJobAndInks()
+        {
+            string job = "Poster " + Stamp();
+            string colors = string.Concat(new[] { "Cyan|56 -38 -48", "Magenta|47 73 -4", "Yellow|88 -6 92", "Black|17 0 1" }
+                .Select(c => "<Color Name=\"" + c.Split('|')[0] + "\" ColorBook=\"ISO 12647-2 Process\" Labs=\"" + c.Split('|')[1] + "\"/>"));
+            string strip = "<ColorControlStrip Center=\"1275 2850\" StripType=\"CMYK Standard Bar\"/>";
+            File.WriteAllText(Path.Combine(Inbox(Path.Combine(Application.StartupPath, "JDFInbox")), job + ".jdf"),
+                "<?xml version=\"1.0\"?><JDF xmlns=\"http://www.CIP4.org/JDFSchema_1_1\" Type=\"ConventionalPrinting\" JobID=\"" + job + "\">" +
+                "<ResourcePool><Media Dimension=\"2551 2891\"/><ConventionalPrintingParams WorkStyle=\"Simplex\"/>" +
+                "<ColorantControl><ColorantOrder><SeparationSpec Name=\"Cyan\"/><SeparationSpec Name=\"Magenta\"/>" +
+                "<SeparationSpec Name=\"Yellow\"/><SeparationSpec Name=\"Black\"/></ColorantOrder></ColorantControl>" +
+                "<ColorPool>" + colors + "</ColorPool><Layout><Sheet SurfaceContentsBox=\"0 0 2551 2891\">" +
+                "<Surface Side=\"Front\">" + strip + "</Surface><Surface Side=\"Back\">" + strip + "</Surface></Sheet></Layout>" +
+                "</ResourcePool></JDF>");
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=CIP4"))
+            using (var program = ProgramDriver.Start())
+            {
+                ImportExternalJob(program, job);
+                WaitForJob(program, job);
+                CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
+                Assert.AreEqual(56, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetInkWellsInterface(true).GetInk(1).GetInkColor().GetLab().L), 1e-6);
+                Steps.Measure(program, 1);
+            }
+        }
+
+        /// <summary>
+        /// Job 60: with the closed loop on, a job request dropped into the Solrerex inbox is taken
+        /// (and deleted) and its job loads with the request's project, name and inks, and is measured.
+        /// </summary>
+        [Test]
+        public void SolrerexInboxJobLoadsByItself()
+        {
+            string inbox = Inbox("SolrerexInbox"), job = "Order " + Stamp();
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ClosedLoopEnabled=1", "SolrerexInboxDirectory=SolrerexInbox"))
+            using (var program = ProgramDriver.Start())
+            {
+                string request = Path.Combine(inbox, "request.txt");
+                File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
+                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=s,1.42,Cyan,0\r\n2=s,1.48,Magenta,0\r\n3=s,1.02,Yellow,0\r\n4=s,1.80,Black,0\r\n");
+                program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
+                Assert.IsFalse(File.Exists(request));
+                CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
+                Steps.Measure(program, 1);
+            }
+        }
     }
 }
