@@ -107,6 +107,7 @@ namespace ATSII.Test.Jobs
             string inbox = Path.Combine(ProgramFolder, "BelreroInbox");
             if (Directory.Exists(inbox))
                 Directory.Delete(inbox, true);
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=None"))
             using (var program = ProgramDriver.Start("IntelliTrax", true, null))
             {
                 var jobInfo = program.WaitForForm<FrmJobInfo>();
