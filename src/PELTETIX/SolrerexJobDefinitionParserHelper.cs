@@ -114,9 +114,8 @@ namespace ATSII.PELTETIX
                     int iUnit = iRow;
                     string type = strSplit[0].Trim();
                     string strWeight = strSplit[1].Trim();
-                    // Field 2 is the ink's name. A row with fewer than four fields throws and is
-                    // rethrown below with the row shown.
-                    string strInkName = strSplit[2].Trim();
+                    // Field 2 is skipped. A row with fewer than four fields throws and is rethrown
+                    // below with the row shown.
                     string strFrontBackInk = strSplit[3].Trim();
                     string strMoveBack = strSplit.Length > 4 ? strSplit[4].Trim() : "";
 
@@ -141,12 +140,12 @@ namespace ATSII.PELTETIX
                         // The last argument is true only for type "p", in either case.
                         if (type.ToLower().Equals("p"))
                         {
-                            names.Add(SolrerexInkInformation.CreateInkInformation(iUnit, strInkName, strInkLibname, fWeight,
+                            names.Add(SolrerexInkInformation.CreateInkInformation(iUnit, type, strInkLibname, fWeight,
                                                                           bFront, iMoveBack,true));
                         }
                         else
                         {
-                            names.Add(SolrerexInkInformation.CreateInkInformation(iUnit, strInkName, strInkLibname, fWeight,
+                            names.Add(SolrerexInkInformation.CreateInkInformation(iUnit, type, strInkLibname, fWeight,
                                                                           bFront, iMoveBack,false));
                         }
                     }

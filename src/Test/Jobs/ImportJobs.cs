@@ -331,7 +331,7 @@ namespace ATSII.Test.Jobs
             {
                 string request = Path.Combine(inbox, "request.txt");
                 File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
-                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=s,1.42,Cyan,0\r\n2=s,1.48,Magenta,0\r\n3=s,1.02,Yellow,0\r\n4=s,1.80,Black,0\r\n");
+                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.42,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
                 program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
                 CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
