@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ATSIICore.Help;
+using AlraLio.Help.UI;
 using ATSII.Measurement.AlignmentDetection;
 using ColorRegionViewer;
 using AlraLio.UI;
@@ -31,6 +33,18 @@ namespace ATSII.Measurement.Capricorn
         public event GenericEventHandler KeepSheetEvent;
         public event GenericEventHandler DisableMisAlignmentDetectionEvent;
         public event GenericEventHandler CloseEvent;
+
+        public DlgCapricornMisAlignmentDetectionView()
+        {
+            InitializeComponent();
+            AdjustFormToUsersResolution();
+            eOnCloseEvent += OnCloseEventRequest;
+            eOnCancelEvent += OnCloseEventRequest;
+            m_lblDetailMessage.TextAlign = ContentAlignment.TopLeft;
+            scalableLabel2.TextAlign = ContentAlignment.TopLeft;
+            HelpEvent helpEvent = HelpHelper.CreateHelpEvent(GetType(), this, KBundlePT.HELP_MEASURE_WARNING);
+            eOnHelpEvent += helpEvent.DisplayHelpDialog;
+        }
 
         private void OnCloseEventRequest()
         {

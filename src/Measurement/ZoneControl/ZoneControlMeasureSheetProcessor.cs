@@ -593,6 +593,11 @@ namespace ATSII.Measurement.ZoneControl
 		private void PerformTaskListMeasurements()
 		{
 			ThreadUtilityLocalCulture.CreateAndStartThread(_viewHandler.LaunchMeasurementInProgressDialog, "Measurement in Progress Dialog", CultureManager.Culture);
+			// The scan starts once its dialog shows, so that what the scan prompts opens over the dialog.
+			while (!_viewHandler.IsDialogVisible())
+			{
+				Thread.Sleep(20);
+			}
 			_instrument.AbortScan();
 			LoadTaskListToDevice();
 			SendStartScanCommand();

@@ -230,6 +230,9 @@ namespace ATSIICore.Jobs
             m_bDensityOnlyJob = bDensityOnlyJob;
             VerifyAlignmentInProductionMode = bVerifyAlignmentInProductionMode;
             VerifyAlignmentInMakeReadyMode = bVerifyAlignmentInMakeReadyMode;
+            // ZoneControl checks each strip's scan under the same settings (the job's warning turns it off).
+            VerifyTaskScanInProductionMode = bVerifyAlignmentInProductionMode;
+            VerifyTaskScanInMakeReadyMode = bVerifyAlignmentInMakeReadyMode;
             m_ats2IniFile = ats2IniFile;
             m_eCalSpaceType = calSpaceType;
             IsG7SubstrateCompJob = bIsG7SubstrateCompJob;

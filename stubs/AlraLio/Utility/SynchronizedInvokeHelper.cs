@@ -16,7 +16,7 @@ namespace AlraLio.Utility
         /// </summary>
         public static void ExecuteOnCreateThread(ISynchronizeInvoke target, MethodInvoker action)
         {
-            if (target != null && target.InvokeRequired)
+            if (MustInvoke(target))
             {
                 target.Invoke(action, null);
             }
@@ -32,7 +32,7 @@ namespace AlraLio.Utility
         /// </summary>
         public static void BeginExecuteOnCreateThread(ISynchronizeInvoke target, MethodInvoker action)
         {
-            if (target != null && target.InvokeRequired)
+            if (MustInvoke(target))
             {
                 target.BeginInvoke(action, null);
             }
@@ -40,6 +40,26 @@ namespace AlraLio.Utility
             {
                 action();
             }
+        }
+
+        /// <summary>
+        /// As WinForms on .NET has it: a control neither of whose window handle nor its parents'
+        /// is created (not yet, or no longer) needs no invoke (Mono's InvokeRequired says it does).
+        /// </summary>
+        private static bool MustInvoke(ISynchronizeInvoke target)
+        {
+            if (target == null || !target.InvokeRequired)
+            {
+                return false;
+            }
+            for (var control = target as Control; control != null; control = control.Parent)
+            {
+                if (control.IsHandleCreated)
+                {
+                    return true;
+                }
+            }
+            return !(target is Control);
         }
     }
 }
