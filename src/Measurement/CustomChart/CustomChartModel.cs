@@ -144,6 +144,12 @@ namespace ATSII.Measurement.CustomChart
 			try
 			{
 				string chartName = chartData.TargetName;
+				// The chart is kept in a file of its name: a chart without one is not saved.
+				if (chartName.Length == 0)
+				{
+					_shower.PopupMessageBox(_resources.GetTranslatedString("Chart name cannot be blank"));
+					return;
+				}
 				_inputInformationWriter.Write(chartData, chartName);
 				// On rename the new file is written before the old one is deleted, so a failed
 				// write keeps the old chart.

@@ -29,6 +29,9 @@ namespace ATSII.Measurement.CustomChart
 			if (userClickedCancel || !success)
 				throw new CustomChartScanException(_customTargetDataHolder.NumberOfPages);
 			MeasuredPatchIterator measuredPatches = _measuredPatchIteratorFactory.CreateMeasuredPatchIterator(_customTargetDataHolder.ProfiledData, info.CustomTargetPatches);
+			// A scan of another chart (more or fewer patches than this one has) is a failed scan.
+			if (measuredPatches.NumberOfPatches != info.NumberOfPatches)
+				throw new CustomChartScanException(_customTargetDataHolder.NumberOfPages);
 			// The name returned is the M0 file's name with "_M0" replaced by "_Mx"; for example
 			// "Chart_M0.txt" becomes "Chart_Mx.txt".
 			string name = _cgatsWriter.Write(info.TargetName, DeviceMeasurementCondition.M0,

@@ -115,6 +115,8 @@ namespace ATSII.Measurement.CustomChart
 
 			Expect.Call(_measuredPatchIteratorFactoryMock.CreateMeasuredPatchIterator(measuredProfileMock, customTargetPatches)).
 				Return(_measuredPatchIteratorMock);
+			Expect.Call(_measuredPatchIteratorMock.NumberOfPatches).Return(13);
+			Expect.Call(_customTargetInputInfoMock.NumberOfPatches).Return(13);
 
 			// One CGATS file is written per measurement condition, M0 and M3, over the same
 			// iterator, and the iterator is reset before each pass.

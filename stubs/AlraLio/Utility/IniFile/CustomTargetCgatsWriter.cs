@@ -46,28 +46,21 @@ namespace AlraLio.Utility.IniFile
 
             EIllumObs illumObs = patches.IluminantObserver;
             List<string> rows = new List<string>();
-            bool hasCmyk = false;
-            int numberOfSets = 0;
+            int numberOfSets = patches.NumberOfPatches;
+            bool hasCmyk = numberOfSets > 0 && patches.HasCMYK;
+            // The iterator stands on its first patch and MoveNext steps to the next: each patch
+            // is read, then the iterator moves on, until MoveNext says there is none; a patch it
+            // stands on twice is written once.
             int lastPatchNumber = 0;
-            double[] lastRefls = null;
-            bool first = true;
-            while (patches.MoveNext())
+            for (bool more = numberOfSets > 0; more; more = patches.MoveNext())
             {
-                if (first)
+                int patchNumber = patches.PatchNumber;
+                double[] refls = Spectrum(patches, condition);
+                if (patchNumber != lastPatchNumber)
                 {
-                    hasCmyk = patches.HasCMYK;
-                    numberOfSets = patches.NumberOfPatches;
-                    first = false;
+                    rows.Add(Row(patchNumber, hasCmyk ? patches.CMYK : null, refls, illumObs, outputSpectralData));
+                    lastPatchNumber = patchNumber;
                 }
-                lastPatchNumber = patches.PatchNumber;
-                double[] cmyk = hasCmyk ? patches.CMYK : null;
-                lastRefls = Spectrum(patches, condition);
-                rows.Add(Row(lastPatchNumber, cmyk, lastRefls, illumObs, outputSpectralData));
-            }
-            // The iterator must still stand on the last patch written.
-            if (rows.Count > 0 && (patches.PatchNumber != lastPatchNumber || !ReferenceEquals(Spectrum(patches, condition), lastRefls)))
-            {
-                throw new InvalidOperationException("The patches changed while the chart was written");
             }
 
             string instrument = m_isBelrero ? "PDC-SII ICC" : outputSpectralData ? "IntelliTrax2" : "IntelliTrax ICC";
