@@ -197,7 +197,8 @@ namespace ATSIICore.Measurement
                     var errorEvent = ev as ErrorEvent;
                     if (errorEvent != null)
                     {
-                        if (raiseErrors || reply.IsScanError)
+                        // The Capricorn program reads a failed scan from the reply's status.
+                        if (raiseErrors || (reply.IsScanError && !IsCapricornInstrument))
                         {
                             RaiseErrorEvent(errorEvent);
                         }

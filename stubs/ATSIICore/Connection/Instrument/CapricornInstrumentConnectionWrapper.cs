@@ -57,7 +57,8 @@ namespace ATSIICore.Connection.Instrument
         }
 
         /// <summary>
-        /// Sends a command and waits for the reply (at most receiveBufferLength bytes).
+        /// Sends a command and waits for the reply (at most receiveBufferLength bytes); a failure is
+        /// in the result (its status), for the caller to report.
         /// </summary>
         public virtual SimpleResult SendAndReceive(byte[] command, int receiveBufferLength, int timeoutMs)
         {
@@ -65,7 +66,7 @@ namespace ATSIICore.Connection.Instrument
             uint receivedBytes = 0;
             uint statusCode = 0;
             bool success = _instrument.SendAndReceive(command, buffer, (uint)Math.Max(timeoutMs, 0), ref receivedBytes,
-                ref statusCode, true);
+                ref statusCode, false);
             var response = new byte[Math.Min(receivedBytes, (uint)buffer.Length)];
             Array.Copy(buffer, response, response.Length);
             return new SimpleResult(success, statusCode, response);
