@@ -648,6 +648,8 @@ namespace ATSII
 		private void btnContinuousMeasurement_Click(object sender, EventArgs e)
 		{
 			this.Visible = false;
+			// The button turns continuous measurement on and off; CMSelected tells which.
+			_btnContinuousMeasurement.Selected = !_btnContinuousMeasurement.Selected;
 
 			GenericEventHandlerHelper.FireEvent(eCMEvent);
 		}

@@ -2134,6 +2134,9 @@ namespace ATSII.TopToolBar
                 foreach(ColorAttributeTarget target in _savedTargets)
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
+                    // The targets kept are those of the side shown at job load: the other side has none of its colours.
+                    if (existing == null)
+                        continue;
                     double existingTarget = target.target;
                     double actionTolerance = existing.GetActionToleranceMax(measureCondition);
                     double controlTolerance = existing.GetControlToleranceMax(measureCondition);
@@ -2481,6 +2484,9 @@ namespace ATSII.TopToolBar
                 foreach (ColorAttributeTarget target in _savedSCCATargets)
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
+                    // As the static G7 targets, these are the targets of the side shown at job load.
+                    if (existing == null)
+                        continue;
                     double existingTarget = target.target;
                     // The tolerances are read back rather than saved, because SCCA-on writes 0/0
                     // tolerances for L/a/b. This method only puts the target values back.
