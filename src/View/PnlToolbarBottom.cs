@@ -71,6 +71,12 @@ namespace ATSII.View
 		private BtnLaunchExe _btnLaunchExe2;
 
 
+		/// <summary>
+		/// As WinForms on .NET has it: a bar whose window is gone (the program closing while a scan
+		/// ends) needs no invoke (Mono's InvokeRequired says it does, and the invoke then fails).
+		/// </summary>
+		bool IToolBarBottom.InvokeRequired => InvokeRequired && IsHandleCreated;
+
 		#region Constructors
 
 		public PnlToolbarBottom()

@@ -57,13 +57,23 @@ namespace ATSII.Test.Jobs
             return (int.Parse(cells[1]) - 1) / 13;
         }
 
-        /// <summary>Measure on the bottom bar, once the program takes a request (as the driver's Measure waits), without waiting for the scan's end.</summary>
+        /// <summary>Measure on the bottom bar, once the program takes a request, without waiting for the scan's end.</summary>
         private static Control Measure(ProgramDriver program)
+        {
+            var measure = Ready(program);
+            program.Click(measure);
+            return measure;
+        }
+
+        /// <summary>
+        /// Waits until the program takes a request (as the driver's Measure does): the scan before
+        /// has ended, also on the instrument's thread, so Exit finds the program idle.
+        /// </summary>
+        private static Control Ready(ProgramDriver program)
         {
             var measure = program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
             var ready = typeof(ProgramDriver).GetMethod("IsReadyToMeasure", BindingFlags.Instance | BindingFlags.NonPublic);
             program.WaitUntil(() => measure.Enabled && (bool)ready.Invoke(program, null), 60000);
-            program.Click(measure);
             return measure;
         }
 
@@ -95,6 +105,7 @@ namespace ATSII.Test.Jobs
                 program.WaitUntil(() => Sheets(program) == 2);
                 Assert.AreEqual(65, program.OnUi(() =>
                     ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement()).GetAllZones()[0].Count));
+                Ready(program);
             }
         }
 
@@ -124,6 +135,7 @@ namespace ATSII.Test.Jobs
                 var duds = program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement())
                     .GetAllZones()[0].Cast<ColorBar.PatchMeasured>().Where(p => p.IsDud).Select(p => p.ToString()).ToList());
                 Assert.GreaterOrEqual(duds.Count, 13);
+                Ready(program);
             }
         }
 
@@ -229,7 +241,8 @@ namespace ATSII.Test.Jobs
                 Measure(program);
                 barcode = program.WaitForForm<DlgScanBarcode>();
                 program.OnUi(() => barcode.Close());
-                program.WaitUntil(() => !barcode.Visible && measure.Enabled);
+                program.WaitUntil(() => !barcode.Visible);
+                Ready(program);
                 Assert.AreEqual(1, Sheets(program));
             }
         }
