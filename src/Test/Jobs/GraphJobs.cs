@@ -190,7 +190,7 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(2, m_driver.OnUi(() => JobContainer.GetInstance().SheetController.GetCurrentIndex()));
         }
 
-        [Test, Ignore("Fault of the program's G7 targets, left: SaveStaticG7Targets keeps the targets of the side shown at job load (Black(1.4) …); on the back side of a G7 perfecting job SetTargetsForStaticG7Mode looks them up on that side, finds none (its colours are Black(2.4) …) and the sheet load shows 'Object reference not set'")]
+        [Test]
         public void Job35_PerfectingSidesAndPages_ShowTheBackSideAndScrollTheGraphs()
         {
             StartWithSheets(1, "CMYK Perfecting");
