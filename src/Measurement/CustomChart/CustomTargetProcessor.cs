@@ -29,8 +29,10 @@ namespace ATSII.Measurement.CustomChart
 			if (userClickedCancel || !success)
 				throw new CustomChartScanException(_customTargetDataHolder.NumberOfPages);
 			MeasuredPatchIterator measuredPatches = _measuredPatchIteratorFactory.CreateMeasuredPatchIterator(_customTargetDataHolder.ProfiledData, info.CustomTargetPatches);
-			// A scan of another chart (more or fewer patches than this one has) is a failed scan.
-			if (measuredPatches.NumberOfPatches != info.NumberOfPatches)
+			// A chart without patches (nothing is scanned) or a scan of another chart (more or fewer
+			// patches than this one has) is a failed scan.
+			int chartPatches = info.NumberOfPatches;
+			if (chartPatches == 0 || measuredPatches.NumberOfPatches != chartPatches)
 				throw new CustomChartScanException(_customTargetDataHolder.NumberOfPages);
 			// The name returned is the M0 file's name with "_M0" replaced by "_Mx"; for example
 			// "Chart_M0.txt" becomes "Chart_Mx.txt".

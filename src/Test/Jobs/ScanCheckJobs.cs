@@ -141,7 +141,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 26: a 13-patch chart measured from a scan of it writes the scan's values; a scan of
-        /// the whole sheet is a failed scan of that chart; a chart without a name is not saved.
+        /// the whole sheet is a failed scan of that chart; a chart without patches or without a
+        /// name is not saved.
         /// </summary>
         [Test]
         public void CustomChartIsMeasuredFromAScanOfTheChart()
@@ -185,7 +186,18 @@ namespace ATSII.Test.Jobs
                     program.Click(program.FindControl<Control>(charts2, c => c.Name == "_btnCreate"));
                     program.Enter("");
                     var editor = program.WaitForForm(f => f.Name == "DlgCustomChartEditor");
-                    program.Click(program.FindControl<Control>(editor, c => c.Name == "btnSave"));
+                    var save = program.FindControl<Control>(editor, c => c.Name == "btnSave");
+                    program.Click(save);
+                    Assert.AreEqual("Invalid Chart Definition", program.AnswerMessageBox("OK"));
+                    var onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (var box in new[] { "btnPatchWidth=5", "btnPatchHeight=6", "btnNumberOfPatches=13", "btnChartWidth=65", "btnChartHeight=6" })
+                        program.OnUi(() =>
+                        {
+                            var text = editor.Controls.Find(box.Split('=')[0], true).Single().Controls.OfType<TextBox>().Single();
+                            text.Text = box.Split('=')[1];
+                            onKeyDown.Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
+                        });
+                    program.Click(save);
                     Assert.AreEqual("Chart name cannot be blank", program.AnswerMessageBox("OK"));
                     Assert.IsFalse(File.Exists(Path.Combine(ini, "Custom Charts", ".txt")));
                     program.OnUi(() => charts2.Close());

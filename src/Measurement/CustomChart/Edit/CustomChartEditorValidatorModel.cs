@@ -92,22 +92,23 @@ namespace ATSII.Measurement.CustomChart.Edit
 		}
 
 		/// <summary>
-		/// Fails when the rows needed for the patch layout are taller than the chart, for example 4
-		/// rows of height 15 = 60 &gt; 50.
+		/// Fails for a chart without patches (nothing to measure) and when the rows needed for the
+		/// patch layout are taller than the chart, for example 4 rows of height 15 = 60 &gt; 50.
 		/// </summary>
 		public bool AreProfileParametersValid(ICustomTargetInputInformation chartData)
 		{
 			TProfileParameters paramIn = chartData.ProfileParams;
 			double targetHeight = chartData.TargetHeight;
 
-			chartCalculator.Initialize(chartData.NumberOfPatches,
+			int numberOfPatches = chartData.NumberOfPatches;
+			chartCalculator.Initialize(numberOfPatches,
 				eApertureType.Square,
 				chartData.TargetWidth,
 				paramIn.PatchWidth,
 				paramIn.PatchHeight,
 				(int)targetHeight);
 
-			if (chartCalculator.RowCount * chartCalculator.PatchHeight > targetHeight)
+			if (numberOfPatches == 0 || chartCalculator.RowCount * chartCalculator.PatchHeight > targetHeight)
 			{
 				string caption = resources.GetTranslatedString("Custom Chart Parameters Error");
 				string message = resources.GetTranslatedString("Invalid Chart Definition");
