@@ -50,9 +50,6 @@ namespace ATSII.Test.Jobs
         [TestCase("ZoneControl")]
         public void MeasureAddsASheetWithTheScanFilesValues(string applicationType)
         {
-            // ZoneControl's recognition takes the sample's G7 gray patches for duds (their targets are
-            // estimated), which its scan check would ask about (ScanCheckJobs shows that prompt).
-            using (applicationType == "ZoneControl" ? Steps.IniValues("PressTool.ini", "Measurement", "VerifyColorbarAlignmentInMakeReadyMode=0") : null)
             using (var program = ProgramDriver.Start(applicationType, false, m_scanFolder))
             {
                 program.NewJob();
