@@ -1,6 +1,5 @@
 // Replacement for the maker's ATSIICore.Errors.SimpleResultErrorChecker, written from this program's calls: turns the
 // outcome of a Capricorn command into the error the user is shown.
-using System.Collections.Generic;
 using System.Globalization;
 using ATSIICore.Measurement.Capricorn;
 
@@ -23,8 +22,9 @@ namespace ATSIICore.Errors
         }
 
         /// <summary>
-        /// Null when the command succeeded. Else the status is an instrument error code, named by
-        /// the program's instrument error strings.
+        /// Null when the command succeeded. Else the status is an instrument error code, described
+        /// as the program's instrument errors describe it (a cancelled measurement as such, any
+        /// other code by the instrument error strings).
         /// </summary>
         public virtual Error GetError(SimpleResult result)
         {
@@ -32,18 +32,8 @@ namespace ATSIICore.Errors
             {
                 return null;
             }
-            var resources = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool();
-            string code = result.StatusCode.ToString(CultureInfo.InvariantCulture);
-            string text;
-            try
-            {
-                text = ATSII.ResourceBundleITraxErrors.GetResourceBundleITraxErrors().GetString(code);
-            }
-            catch (KeyNotFoundException)
-            {
-                text = string.Format(resources.GetString("No Details given for instrument error code [{0}]"), code);
-            }
-            return new Error(resources.GetString("Instrument Error"), text);
+            var error = new ATSII.Errors.IntelliTraxErrorInstrument(0, 0, result.StatusCode.ToString(CultureInfo.InvariantCulture));
+            return new Error(error.Description, error.Detail);
         }
     }
 }
