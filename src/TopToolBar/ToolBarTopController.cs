@@ -2134,9 +2134,6 @@ namespace ATSII.TopToolBar
                 foreach(ColorAttributeTarget target in _savedTargets.Where(t => t.front == m_job.IsSheetFront()))
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
-                    // The targets kept are those of the side shown at job load: the other side has none of its colours.
-                    if (existing == null)
-                        continue;
                     double existingTarget = target.target;
                     double actionTolerance = existing.GetActionToleranceMax(measureCondition);
                     double controlTolerance = existing.GetControlToleranceMax(measureCondition);
@@ -2494,9 +2491,6 @@ namespace ATSII.TopToolBar
                 foreach (ColorAttributeTarget target in _savedSCCATargets.Where(t => t.front == m_job.IsSheetFront()))
                 {
                     TarTol existing = tarTols.GetTarTol(target.colorName, target.attr, m_job.IsSheetFront());
-                    // As the static G7 targets, these are the targets of the side shown at job load.
-                    if (existing == null)
-                        continue;
                     double existingTarget = target.target;
                     // The tolerances are read back rather than saved, because SCCA-on writes 0/0
                     // tolerances for L/a/b. This method only puts the target values back.
@@ -2845,11 +2839,8 @@ namespace ATSII.TopToolBar
         System.Threading.Timer m_timer;
         /// <summary>
         /// Shows a modal wait dialog. A timer every 250 ms advances its progress bar and disposes
-        /// the dialog and the timer once isDone is set by the background task.
-        /// </summary>
-        /// <summary>
-        /// Shows the wait dialog until isDone, which the caller resets before it starts the work
-        /// (a reset here lost a task that was done first, and the dialog stayed).
+        /// the dialog and the timer once isDone is set by the background task; the caller resets
+        /// isDone before it starts the work (a reset here lost a task that was done first).
         /// </summary>
         private void DoShowWaitDialog(string titleText)
         {
