@@ -134,7 +134,7 @@ namespace JobData
         /// record keeps in place of the project's: the inks of each side ("InksFront"/"InksBack",
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
-        /// SheetAlignment and AlignmentOffsetMM.
+        /// SheetAlignment and AlignmentOffsetMM, and the press a job file gave ("Press").
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -154,7 +154,8 @@ namespace JobData
                 project.dAlignmentOffsetMM = stored.GetDouble("AlignmentOffsetMM", project.dAlignmentOffsetMM);
             }
 
-            Press press = pressLoader.LoadPress(project.StrPress);
+            List<Record> storedPress = stored == null ? new List<Record>() : stored.GetList("Press");
+            Press press = storedPress.Count > 0 ? PressLibrary.Data.PressDataSource.ReadPress(storedPress[0]) : pressLoader.LoadPress(project.StrPress);
             ColorDataSource colors = m_colorDataSourceFactory.CreateTemplateColorDataSource(project.EIllObs, project.EDensityStatus, applicationType);
             var colorBars = new AlraLio.ColorBar.ColorBarDataSourceFactory().CreateTemplateColorBarDataSource();
             ECalSpaceType calSpaceType = project.CalSpaceType != ECalSpaceType.DEFAULT || m_defaultSystemCalSpaceType == null

@@ -139,8 +139,8 @@ namespace ATSIICore.JobUpdater
 
         /// <summary>
         /// Stores the setup of a job in the record of the id given, as the job updater stores
-        /// each part: the inks of each side, the colour bars and where they print, the sheet
-        /// length, the papers and the sheet alignment.
+        /// each part: the inks of each side, the colour bars and where they print, the press, the
+        /// sheet length, the papers and the sheet alignment.
         /// </summary>
         public void StoreJobSetup(int jobID, Job job)
         {
@@ -152,6 +152,9 @@ namespace ATSIICore.JobUpdater
                 StoreRecords.WriteInks(record.GetList("InksBack"), job.GetInkWellsInterface(false));
             }
             DBJobUpdater.WriteColorBars(record, job);
+            record.GetList("Press").Clear();
+            record.GetList("Press").Add(new Record("0"));
+            PressLibrary.Data.PressDataSource.WritePress(record.GetList("Press")[0], job.Press);
             record.Set("SheetLength", job.GetSheetLength());
             DBJobUpdater.WriteSheetInfo(record, job);
             jobs.Save();

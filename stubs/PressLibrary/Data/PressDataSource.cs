@@ -37,8 +37,14 @@ namespace PressLibrary.Data
             if (record == null)
                 throw new ApplicationException(string.Format("The press \"{0}\" is not in the press library.", strPressName));
 
+            return ReadPress(record);
+        }
+
+        /// <summary>The press a record keeps (the fields above).</summary>
+        internal static Press ReadPress(Record record)
+        {
             return PressFactory.Create(
-                record.GetString("Name", strPressName),
+                record.GetString("Name", string.Empty),
                 record.GetString("Description", string.Empty),
                 record.GetEnum("PressType", EPressType.Single),
                 record.GetInt("InkUnits", 0),
@@ -48,6 +54,21 @@ namespace PressLibrary.Data
                 record.GetBool("TopZoneAscending", true),
                 record.GetBool("BottomZoneAscending", true),
                 record.GetInt("TumblerLocation", -1));
+        }
+
+        /// <summary>Writes the press into the record as the press library keeps one (a job keeps the press a job file gave).</summary>
+        internal static void WritePress(Record record, Press press)
+        {
+            record.Set("Name", press.GetPressName());
+            record.Set("Description", press.Description);
+            record.Set("PressType", press.GetPressType());
+            record.Set("InkUnits", press.GetInkUnits());
+            record.Set("ZoneWidth", press.ZoneWidth);
+            record.Set("AlleyZoneWidth", press.AlleyZoneWidth);
+            record.Set("ZoneCount", press.ZoneCount);
+            record.Set("TopZoneAscending", press.UseTopZoneAscending());
+            record.Set("BottomZoneAscending", !(press is PressSuperPerfected) || ((PressSuperPerfected)press).UseBottomZoneAscending());
+            record.Set("TumblerLocation", press is PressPerfected ? ((PressPerfected)press).TumblerLocation : -1);
         }
     }
 }
