@@ -229,7 +229,7 @@ namespace ATSII.ColorBars
             return false;
         }
 
-        private Record ToRecord(ColorBarDefinition cbd, string strId)
+        internal Record ToRecord(ColorBarDefinition cbd, string strId)
         {
             var record = new Record(strId);
             if (m_jobId.HasValue)
@@ -262,7 +262,7 @@ namespace ATSII.ColorBars
             return record;
         }
 
-        private static ColorBarDefinition ToColorBarDefinition(Record record)
+        internal static ColorBarDefinition ToColorBarDefinition(Record record)
         {
             var segment = new ColorBarSegment();
             foreach (Record patchRecord in record.GetList(LIST_PATCHES))

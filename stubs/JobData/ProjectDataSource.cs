@@ -166,8 +166,8 @@ namespace JobData
             bool bAssumePaperBeforeColorBar = record == null || record.GetBool("AssumePaperBeforeColorBar", true);
 
             InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true, stored);
-            ColorBarDefinition barFront = LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
-            ColorBarDefinition barFrontTop = LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
+            ColorBarDefinition barFront = StoredColorBarDefinition(stored, "Front", 0) ?? LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
+            ColorBarDefinition barFrontTop = StoredColorBarDefinition(stored, "Front", 1) ?? LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
             TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true, stored);
             var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, true, barFront, barFrontTop);
             var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
@@ -195,8 +195,8 @@ namespace JobData
             else
             {
                 InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false, stored);
-                ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
-                ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
+                ColorBarDefinition barBack = StoredColorBarDefinition(stored, "Back", 0) ?? LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
+                ColorBarDefinition barBackTop = StoredColorBarDefinition(stored, "Back", 1) ?? LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
                 TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false, stored);
                 job = new JobPerfecting(iJobID, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
@@ -483,6 +483,16 @@ namespace JobData
             segment.Patches.Clear();
             for (int key = 1; key <= iNumberOfKeys; key++)
                 segment.Add(Patch.CreatePatch(model.GetTPatchSignature(), dKeyWidth, model.HeightMM, model.Enabled, key));
+        }
+
+        /// <summary>
+        /// The stored job's colour bar of that side and tier as it was saved (patches flopped,
+        /// shifted or edited); null when the record keeps only its name.
+        /// </summary>
+        private static ColorBarDefinition StoredColorBarDefinition(Record stored, string strSide, int iTier)
+        {
+            Record bar = stored == null ? null : stored.GetList("ColorBars" + strSide).Find(b => b.GetInt("Tier") == iTier);
+            return bar == null || bar.GetList("Patches").Count == 0 ? null : ATSII.ColorBars.ColorBarDataSource.ToColorBarDefinition(bar);
         }
 
         /// <summary>The name of the stored job's colour bar of that side and tier, else the project's.</summary>

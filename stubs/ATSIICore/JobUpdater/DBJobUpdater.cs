@@ -19,10 +19,14 @@ namespace ATSIICore.JobUpdater
         {
         }
 
-        /// <summary>The names of the colour bars of each side and where they are.</summary>
+        /// <summary>
+        /// The colour bars of each side as the colour bar dialog leaves them (name, patches,
+        /// positions) and where they are; the job's stored sheets are removed, as its Save warns.
+        /// </summary>
         public void UpdateColorBars(Job job)
         {
             Update(job.GetJobID(), record => WriteColorBars(record, job));
+            SheetsDataSource.DeleteSheetsOfJob(job.GetJobID());
         }
 
         internal static void WriteColorBars(Record record, Job job)
@@ -36,34 +40,28 @@ namespace ATSIICore.JobUpdater
             record.Set("ColorbarLocationFront", job.GetFrontSideColorBarLocation());
         }
 
-        /// <summary>Stores every sheet of the job again (both sides), numbered from 1, and the sheet info: the papers and the sheet alignment.</summary>
+        /// <summary>
+        /// Stores the sheet info (the papers and the sheet alignment) and removes the job's stored
+        /// sheets, as Sheet Info's Save warns (ZoneControl empties the sheets before it calls this).
+        /// </summary>
         public void UpdateSheets(Job job)
         {
             Update(job.GetJobID(), record => WriteSheetInfo(record, job));
             SheetsDataSource.DeleteSheetsOfJob(job.GetJobID());
-            SheetsDataSource sheetsDataSource = new SheetsDataSource();
-            SheetsModel sheetsModel = job.GetSheetsModelVisitor();
-            foreach (bool bFront in job.IsPerfecting() ? new[] { true, false } : new[] { true })
-            {
-                ArrayList sheets = sheetsModel.GetSheets(bFront);
-                SideOf side = new SideOf(job, bFront);
-                for (int i = 0; i < sheets.Count; i++)
-                {
-                    Sheet sheet = (Sheet)sheets[i];
-                    if (!sheet.IsEmpty())
-                    {
-                        sheetsDataSource.AddSheet(job, side, sheet, i + 1);
-                    }
-                }
-            }
         }
 
-        /// <summary>Stores the inks of each side (already set on the job) and which wells changed.</summary>
+        /// <summary>
+        /// Stores the inks of each side (already set on the job), the colour bars (their patches
+        /// follow the inks moved) and which wells changed; the job's stored sheets are removed,
+        /// as Press &amp; Inks' Save warns.
+        /// </summary>
         public void UpdatePressAndInks(Job job, ArrayList alInkWellChangeInstructionsFront, ArrayList alInkWellChangeInstructionsBack,
                                        ICollection coHandheldTargetColors)
         {
+            SheetsDataSource.DeleteSheetsOfJob(job.GetJobID());
             Update(job.GetJobID(), record =>
             {
+                WriteColorBars(record, job);
                 StoreRecords.WriteInks(record.GetList("InksFront"), job.GetInkWellsInterface(true));
                 WriteChangedWells(record, "Front", alInkWellChangeInstructionsFront);
                 if (job.IsPerfecting())
@@ -180,9 +178,8 @@ namespace ATSIICore.JobUpdater
             {
                 if (colorBars[i] != null)
                 {
-                    Record bar = new Record(i.ToString());
+                    Record bar = new ATSII.ColorBars.ColorBarDataSource().ToRecord(colorBars[i], i.ToString());
                     bar.Set("Tier", i);
-                    bar.Set("Name", colorBars[i].Name);
                     names.Add(bar);
                 }
             }
@@ -199,33 +196,6 @@ namespace ATSIICore.JobUpdater
                 }
             }
             record.SetDoubles("ChangedWells" + strSide, wells);
-        }
-
-        /// <summary>One side of a job, for storing its sheets.</summary>
-        private class SideOf : IJobSheetSide
-        {
-            private readonly Job m_job;
-            private readonly bool m_bFront;
-
-            public SideOf(Job job, bool bFront)
-            {
-                m_job = job;
-                m_bFront = bFront;
-            }
-
-            public bool IsPerfecting()
-            {
-                return m_job.IsPerfecting();
-            }
-
-            public bool IsSheetFront()
-            {
-                return m_bFront;
-            }
-
-            public void ToggleSheetFrontBack()
-            {
-            }
         }
     }
 }
