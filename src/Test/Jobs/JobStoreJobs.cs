@@ -1,17 +1,27 @@
 using System.Linq;
 using System.Windows.Forms;
+using ATSII.JobLoading;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
+using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
 using ATSIICore;
+using ATSIICore.ColorLibrary;
+using ATSIICore.JobLoading;
 using ATSIICore.Jobs;
+using ATSIICore.Measurement.Capricorn;
+using ATSIICore.Util;
+using AlraLio.Utility;
+using InstrumentDriver;
+using ColorBar;
 using NUnit.Framework;
+using PressInterface;
 
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The jobs kept in the data store (jobs.md §3: 7, 10 and the Save of 14 and 16), through
-    /// the running program.
+    /// The jobs kept in the data store (jobs.md §3: 7, 9's upload, 10 and the Save of 12, 14 and
+    /// 16), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class JobStoreJobs
@@ -71,7 +81,7 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 16's Save: the job is reloaded with the sheet not centred at the key offset chosen,
-        /// and keeps them after a restart.
+        /// without its sheet (as Save warns), and keeps them after a restart.
         /// </summary>
         [Test]
         public void SheetInfoSave_ReloadsTheJobAndKeepsItsAlignment()
@@ -82,6 +92,7 @@ namespace ATSII.Test.Jobs
                 using (var program = ProgramDriver.Start())
                 {
                     Steps.NewJob(program, "Sheet info", "Store");
+                    Steps.Measure(program, 1);
                     Job before = Job(program);
                     var sheetInfo = Open<FrmSheetInfo>(program, "_pnlJobSetupSheetInfo");
                     program.Click(Named(program, sheetInfo, "_btnSheetNonCentered"));
@@ -97,29 +108,132 @@ namespace ATSII.Test.Jobs
                 }
                 using (var program = ProgramDriver.Start())
                 {
-                    var jobInfo = program.WaitForForm<FrmJobInfo>();
-                    program.Click(Named(program, jobInfo, "_btnContinueJob"));
-                    Pick(program, jobInfo, "_lstbxProjects", "Store");
-                    Pick(program, jobInfo, "_lstbxJobs", "Sheet info");
-                    program.WaitUntil(() => !jobInfo.Visible && Job(program).GetJobName() == "Sheet info", 60000);
+                    ContinueJob(program, "Store", "Sheet info");
                     Assert.AreEqual(ESheetAlignment.Offset, Job(program).GetPressSheet().GetPressSheetAlignment());
                     Assert.AreEqual(offset, Job(program).GetPressSheet().GetAlignmentOffsetMM(), 1e-9);
                 }
             }
         }
 
-        /// <summary>Job 14's Save: the colour bar flopped, the job is reloaded (the same job, read again from the store).</summary>
+        /// <summary>
+        /// Job 14's Save: the colour bar flopped, the job is reloaded (the same job, read again
+        /// from the store) with the bar flopped and without its sheet, and keeps the bar so after
+        /// a restart.
+        /// </summary>
         [Test]
-        public void ColourBarsSave_ReloadsTheJob()
+        public void ColourBarsSave_ReloadsTheJobWithTheBarFlopped()
         {
-            using (var program = ProgramDriver.Start())
+            using (ProgramDriver.KeepData())
             {
-                Steps.NewJob(program, "Setup", "Store");
-                Job before = Job(program);
-                var colourBars = Open<FrmPressToolColorbars>(program, "_pnlJobSetupColorbars");
-                program.Click(Named(program, colourBars, "_btnFlop"));
-                Save(program, colourBars, before, () => program.AnswerMessageBox("Yes"));
-                Assert.AreEqual("Setup", Job(program).GetJobName());
+                string[] bar;
+                using (var program = ProgramDriver.Start())
+                {
+                    Steps.NewJob(program, "Setup", "Store");
+                    Steps.Measure(program, 1);
+                    Job before = Job(program);
+                    bar = Bar(before).Reverse().ToArray();
+                    var colourBars = Open<FrmPressToolColorbars>(program, "_pnlJobSetupColorbars");
+                    program.Click(Named(program, colourBars, "_btnFlop"));
+                    Save(program, colourBars, before, () => program.AnswerMessageBox("Yes"));
+                    CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                }
+                using (var program = ProgramDriver.Start())
+                {
+                    ContinueJob(program, "Store", "Setup");
+                    CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 12's Save: Cyan moved right (it changes places with Magenta, and the bar's patches
+        /// follow it) and the library's Cyan chosen for well 4; the job is reloaded with those
+        /// inks and without its sheet, and keeps them after a restart.
+        /// </summary>
+        [Test]
+        public void PressAndInksSave_ReloadsTheJobWithTheInksChosen()
+        {
+            using (ProgramDriver.KeepData())
+            {
+                var inks = new[] { "Magenta", "Cyan", "Yellow", "Cyan" };
+                string[] bar;
+                using (var program = ProgramDriver.Start())
+                {
+                    Steps.NewJob(program, "Inks", "Store");
+                    Steps.Measure(program, 1);
+                    Job before = Job(program);
+                    bar = Bar(before).Select(p => p.Replace(" 1 ", " 0 ").Replace(" 2 ", " 1 ").Replace(" 0 ", " 2 ")).ToArray();
+                    var pressInks = Open<FrmPressInks>(program, "_pnlJobSetupPressInks");
+                    program.Click(Well(program, pressInks, 1));
+                    program.WaitUntil(() => Named(program, pressInks, "_btnMoveRight").Enabled);
+                    program.Click(Named(program, pressInks, "_btnMoveRight"));
+                    program.Click(Well(program, pressInks, 4));
+                    program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
+                    program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
+                    Save(program, pressInks, before, () =>
+                    {
+                        var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
+                        program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+                    });
+                    CollectionAssert.AreEqual(inks, Inks(program));
+                    CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                }
+                using (var program = ProgramDriver.Start())
+                {
+                    ContinueJob(program, "Store", "Inks");
+                    CollectionAssert.AreEqual(inks, Inks(program));
+                    CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 9's upload: a job read from a job file on a press of its own (a KMS job's JDF gives
+        /// the press its zones and units) is stored with that press, and Continue Job gives it
+        /// back on that press after a restart.
+        /// </summary>
+        [Test]
+        public void ImportedJob_KeepsThePressOfItsJobFile()
+        {
+            using (ProgramDriver.KeepData())
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    program.WaitForForm<FrmJobInfo>();
+                    program.OnUi(delegate
+                    {
+                        JobChooserBusinessLogic jobChooser = null;
+                        GenericEventWithArgumentHandler<JobChooserBusinessLogic> take = logic => jobChooser = logic;
+                        ATS2App._jobSetupController.JobChooserBusinessLogicCreated += take;
+                        ATS2App._jobSetupController.FireJobChooserBusinessLogicCreated();
+                        ATS2App._jobSetupController.JobChooserBusinessLogicCreated -= take;
+                        jobChooser.LoadJobFromFile(new JobFileOnAPressOfItsOwn(), "Order.job", "CMYK Sheetfed", "Order 1");
+                    });
+                    Assert.AreEqual(40, Job(program).Press.ZoneCount);
+                }
+                using (var program = ProgramDriver.Start())
+                {
+                    ContinueJob(program, "CMYK Sheetfed", "Order 1");
+                    Assert.AreEqual(40, Job(program).Press.ZoneCount);
+                    Assert.AreEqual(30.0, Job(program).Press.ZoneWidth);
+                }
+            }
+        }
+
+        /// <summary>A job file's job: the template's, on a press of 40 zones of 30 mm.</summary>
+        private class JobFileOnAPressOfItsOwn : JobLoaderFromFile
+        {
+            public override Job LoadJobFromFile(string fName, string strProjectName, IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
+            {
+                return new JobData.ProjectDataSourceFactory()
+                    .CreateTemplateProjectDataSource(configurationSettings, pressToolIniFile, ats2INIFile, new ColorDataSourceFactory(), new DefaultSystemCalSpaceTypeMock())
+                    .CreateJobFromProject(strProjectName, strProjectName, new PressLoaderFromMemory(PressFactory.Create("KMS press", "", EPressType.Single, 4, 30.0, 30.0, 40, true, true, -1)),
+                                          false, false, true, ApplicationOptions.ApplicationType, opticsType);
+            }
+
+            public override string GetLastJobFullFilePath()
+            {
+                return "";
             }
         }
 
@@ -146,6 +260,35 @@ namespace ATSII.Test.Jobs
         private static Job Job(ProgramDriver program)
         {
             return program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+        }
+
+        /// <summary>The front bar's patches: kind and ink wells.</summary>
+        private static string[] Bar(Job job)
+        {
+            return job.GetColorBarDefinitions(true)[0].ColorBarSegment.Patches.Cast<Patch>().Select(p => p.GetTPatchSignature())
+                .Select(t => t.PatchType + " " + t.IInkWell1 + " " + t.IInkWell2 + " " + t.IInkWell3 + " ").ToArray();
+        }
+
+        /// <summary>The inks of the job's front ink wells 1 to 4.</summary>
+        private static string[] Inks(ProgramDriver program)
+        {
+            return program.OnUi(() => Enumerable.Range(1, 4).Select(well => Job(program).GetInkWellsInterface(true).GetInk(well).GetColorName()).ToArray());
+        }
+
+        private static Control Well(ProgramDriver program, Form pressInks, int number)
+        {
+            return program.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
+                && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        /// <summary>Job Info (open since the start) → Continue Job → the project → the job; waits for it to load.</summary>
+        private static void ContinueJob(ProgramDriver program, string project, string job)
+        {
+            var jobInfo = program.WaitForForm<FrmJobInfo>();
+            program.Click(Named(program, jobInfo, "_btnContinueJob"));
+            Pick(program, jobInfo, "_lstbxProjects", project);
+            Pick(program, jobInfo, "_lstbxJobs", job);
+            program.WaitUntil(() => !jobInfo.Visible && Job(program).GetJobName() == job, 60000);
         }
 
         /// <summary>Picks the item of the list once it shows; gives back the items listed.</summary>
@@ -175,14 +318,17 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// The dialog's Save and the answer to its warning; waits for the job to be loaded again
-        /// (a new job object of the same id) and the main window to take clicks again.
+        /// (a new job object of the same id) without the sheets its warning says it removes, and
+        /// the main window to take clicks again.
         /// </summary>
         private static void Save(ProgramDriver program, Form dialog, Job before, System.Action answer)
         {
             program.Click(Named(program, dialog, "_btnSave"));
             answer();
+            var sheet = Named(program, program.MainWindow, "_lblSheetNumber");
             program.WaitUntil(() => !dialog.Visible && Job(program) != before && program.MainWindow.Enabled, 60000);
             Assert.AreEqual(before.GetJobID(), Job(program).GetJobID());
+            program.WaitUntil(() => sheet.Text == "SHEET 0 OF 0");
         }
 
         private static Control Named(ProgramDriver program, Control root, string name)
