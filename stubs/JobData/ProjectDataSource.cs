@@ -134,7 +134,8 @@ namespace JobData
         /// record keeps in place of the project's: the inks of each side ("InksFront"/"InksBack",
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
-        /// SheetAlignment and AlignmentOffsetMM, and the press a job file gave ("Press").
+        /// SheetAlignment and AlignmentOffsetMM, the on/off status of the keys ("InkKeysFront"/
+        /// "InkKeysBack") and the press a job file gave ("Press").
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -170,7 +171,7 @@ namespace JobData
             ColorBarDefinition barFrontTop = StoredColorBarDefinition(stored, "Front", 1) ?? LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
             TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true, stored);
             var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, true, barFront, barFrontTop);
-            var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
+            var trackerFront = LoadInkKeys(stored, "Front", new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront));
             var attributes = new AttributeTracker(new PressToolGraphOptions(m_pressToolIniFile));
             var pressSheet = new PressSheet(project.eSheetAlignment, project.DSheetLength, project.dAlignmentOffsetMM);
 
@@ -201,7 +202,7 @@ namespace JobData
                 job = new JobPerfecting(iJobID, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
                     bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
-                    trackerFront, new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack), paperFront, paperBack,
+                    trackerFront, LoadInkKeys(stored, "Back", new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack)), paperFront, paperBack,
                     m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
                     m_pressToolIniFile.GetKLValueForDeltaECIE94(), m_pressToolIniFile.GetKCValueForDeltaECIE94(),
                     m_pressToolIniFile.GetKLValueForDeltaECIE2000(), m_pressToolIniFile.GetKCValueForDeltaECIE2000(),
@@ -493,6 +494,19 @@ namespace JobData
         {
             Record bar = stored == null ? null : stored.GetList("ColorBars" + strSide).Find(b => b.GetInt("Tier") == iTier);
             return bar == null || bar.GetList("Patches").Count == 0 ? null : ATSII.ColorBars.ColorBarDataSource.ToColorBarDefinition(bar);
+        }
+
+        /// <summary>
+        /// The tracker with the on/off status of the side's keys the stored job keeps
+        /// ("InkKeysFront"/"InkKeysBack", [ink well][key - 1]) when they are for its ink wells and keys.
+        /// </summary>
+        private static InkWellKeyStatusTracker LoadInkKeys(Record stored, string strSide, InkWellKeyStatusTracker tracker)
+        {
+            List<Record> rows = stored == null ? new List<Record>() : stored.GetList("InkKeys" + strSide);
+            EPatchManagedStatus[][] status = rows.ConvertAll(row => Array.ConvertAll(row.GetDoubles("Keys"), key => (EPatchManagedStatus)(int)key)).ToArray();
+            if (status.Length > 0 && status.Length == tracker.GetInkKeyStatus().Length && Array.TrueForAll(status, keys => keys.Length == tracker.GetNumberOfKeys()))
+                tracker.SetInkKeyStatus(status);
+            return tracker;
         }
 
         /// <summary>The name of the stored job's colour bar of that side and tier, else the project's.</summary>

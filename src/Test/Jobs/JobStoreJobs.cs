@@ -189,8 +189,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 9's upload: a job read from a job file on a press of its own (a KMS job's JDF gives
-        /// the press its zones and units) is stored with that press, and Continue Job gives it
-        /// back on that press after a restart.
+        /// the press its zones and units, and turns off the keys that print nothing) is stored
+        /// with that press and its keys, and Continue Job gives it back so after a restart.
         /// </summary>
         [Test]
         public void ImportedJob_KeepsThePressOfItsJobFile()
@@ -216,19 +216,23 @@ namespace ATSII.Test.Jobs
                     ContinueJob(program, "CMYK Sheetfed", "Order 1");
                     Assert.AreEqual(40, Job(program).Press.ZoneCount);
                     Assert.AreEqual(30.0, Job(program).Press.ZoneWidth);
+                    var keys = Job(program).GetInkWellKeyStatusTracker(true).GetInkKeyStatus();
+                    Assert.AreEqual(new[] { EPatchManagedStatus.Enabled, EPatchManagedStatus.Disabled }, keys[0].Skip(3).Take(2).ToArray());
                 }
             }
         }
 
-        /// <summary>A job file's job: the template's, on a press of 40 zones of 30 mm.</summary>
+        /// <summary>A job file's job: the template's, on a press of 40 zones of 30 mm, key 5 off.</summary>
         private class JobFileOnAPressOfItsOwn : JobLoaderFromFile
         {
             public override Job LoadJobFromFile(string fName, string strProjectName, IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
             {
-                return new JobData.ProjectDataSourceFactory()
+                Job job = new JobData.ProjectDataSourceFactory()
                     .CreateTemplateProjectDataSource(configurationSettings, pressToolIniFile, ats2INIFile, new ColorDataSourceFactory(), new DefaultSystemCalSpaceTypeMock())
                     .CreateJobFromProject(strProjectName, strProjectName, new PressLoaderFromMemory(PressFactory.Create("KMS press", "", EPressType.Single, 4, 30.0, 30.0, 40, true, true, -1)),
                                           false, false, true, ApplicationOptions.ApplicationType, opticsType);
+                job.GetInkWellKeyStatusTracker(true).SetAllInksEnabled(5, EPatchManagedStatus.Disabled);
+                return job;
             }
 
             public override string GetLastJobFullFilePath()

@@ -98,23 +98,24 @@ namespace ATSIICore.JobUpdater
         /// <summary>The on/off status of every key of every ink well of the side shown now ([ink well][key - 1]).</summary>
         public void UpdateInkKeyOnOffStatus(IJobInfo jobInfo, IJobSheetSide jobSheetSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus)
         {
-            string strList = "InkKeys" + Side(jobSheetSide);
-            Update(jobInfo.GetJobID(), record =>
+            Update(jobInfo.GetJobID(), record => WriteInkKeys(record, Side(jobSheetSide), arrInkKeyOnOffStatus));
+        }
+
+        internal static void WriteInkKeys(Record record, string strSide, EPatchManagedStatus[][] arrInkKeyOnOffStatus)
+        {
+            List<Record> rows = record.GetList("InkKeys" + strSide);
+            rows.Clear();
+            for (int i = 0; i < arrInkKeyOnOffStatus.Length; i++)
             {
-                List<Record> rows = record.GetList(strList);
-                rows.Clear();
-                for (int i = 0; i < arrInkKeyOnOffStatus.Length; i++)
+                Record row = new Record(i.ToString());
+                List<double> keys = new List<double>();
+                foreach (EPatchManagedStatus status in arrInkKeyOnOffStatus[i])
                 {
-                    Record row = new Record(i.ToString());
-                    List<double> keys = new List<double>();
-                    foreach (EPatchManagedStatus status in arrInkKeyOnOffStatus[i])
-                    {
-                        keys.Add((int)status);
-                    }
-                    row.SetDoubles("Keys", keys);
-                    rows.Add(row);
+                    keys.Add((int)status);
                 }
-            });
+                row.SetDoubles("Keys", keys);
+                rows.Add(row);
+            }
         }
 
         public void UpdateWideToleranceFactor(Job job)

@@ -139,17 +139,19 @@ namespace ATSIICore.JobUpdater
 
         /// <summary>
         /// Stores the setup of a job in the record of the id given, as the job updater stores
-        /// each part: the inks of each side, the colour bars and where they print, the press, the
-        /// sheet length, the papers and the sheet alignment.
+        /// each part: the inks of each side and the on/off status of their keys, the colour bars
+        /// and where they print, the press, the sheet length, the papers and the sheet alignment.
         /// </summary>
         public void StoreJobSetup(int jobID, Job job)
         {
             RecordTable jobs = Jobs;
             Record record = jobs.GetOrAdd(jobID.ToString());
             StoreRecords.WriteInks(record.GetList("InksFront"), job.GetInkWellsInterface(true));
+            DBJobUpdater.WriteInkKeys(record, "Front", job.GetInkWellKeyStatusTracker(true).GetInkKeyStatus());
             if (job.IsPerfecting())
             {
                 StoreRecords.WriteInks(record.GetList("InksBack"), job.GetInkWellsInterface(false));
+                DBJobUpdater.WriteInkKeys(record, "Back", job.GetInkWellKeyStatusTracker(false).GetInkKeyStatus());
             }
             DBJobUpdater.WriteColorBars(record, job);
             record.GetList("Press").Clear();
