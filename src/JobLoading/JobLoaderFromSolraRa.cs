@@ -579,7 +579,6 @@ namespace ATSII.JobLoading
 
             //Customize the name because Belrero Jobs require it
             job.SetJobName(_jobNameUtility.FormatJobName(kIniFile.GetJobName()));
-            job.ProjectTemplateName = strProjectName;
 
             //Add Sheet Info
             AddSheetInfo(kIniFile, job);

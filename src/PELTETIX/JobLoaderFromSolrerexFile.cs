@@ -54,7 +54,6 @@ namespace ATSII.PELTETIX
             _jobCustomizer.UpdateProjectInks(project, press, jobDefinition);
             var job = _projectDataSourceFactory.CreateTemplateProjectDataSource(configurationSettings, pressToolIniFile, ats2INIFile, _colorDataSourceFactory, _defaultSystemCalSpaceType).CreateJobFromProject(project, jobDefinition.GetProjectName(), new PressLoaderFromMemory(press), LoadUseDensityOnlyDuringMakeReady(jobDefinition.GetProjectName()), _applicationTypeSettings.IsDensityOnly, false, _applicationTypeSettings.ApplicationType, opticsType);
             job.SetJobName(_jobNameUtility.FormatJobName(jobDefinition.GetJobName()));
-            job.ProjectTemplateName = project.StrName;
             UpdateJobKeysOnOff(job, jobDefinition.GetManageKeyInformation());
             // A job with no back paper passes an empty paper name for the back side; that name is
             // only used when the job is perfecting.

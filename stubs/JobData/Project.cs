@@ -19,6 +19,9 @@ namespace JobData
         public string StrName;
         public string StrPress;
 
+        /// <summary>The name of the template the project was read as (a job loader may rename the project).</summary>
+        internal string TemplateName;
+
         public string[] ArrStrFrontInkColorNames;
         public string[] ArrStrFrontColorLibraryNames;
         public string[] ArrStrBackInkColorNames;

@@ -79,6 +79,7 @@ namespace JobData
 
             var project = new Project(true);
             project.StrName = record.GetString("Name", strProjectName);
+            project.TemplateName = project.StrName;
             project.StrPress = record.GetString("Press", string.Empty);
             ReadInks(record.GetList("FrontInks"), out project.ArrStrFrontInkColorNames, out project.ArrStrFrontColorLibraryNames);
             ReadInks(record.GetList("BackInks"), out project.ArrStrBackInkColorNames, out project.ArrStrBackColorLibraryNames);
@@ -218,6 +219,7 @@ namespace JobData
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
             }
             job.SetTarTolsWrapper(CreateTarTols(job));
+            job.ProjectTemplateName = project.TemplateName ?? project.StrName;
             if (stored != null && stored.Has("ColorbarLocationFront"))
                 job.SetFrontSideColorBarLocation(stored.GetEnum("ColorbarLocationFront", EColorbarLocation.Bottom));
             if (stored != null && stored.Has("ColorbarLocationBack") && job is JobPerfecting)

@@ -391,8 +391,8 @@ namespace ATSIICore.Jobs
         public virtual string OriginalProjectLibraryName { get; set; }
 
         /// <summary>
-        /// The project template a job read from a job file was made from, when its project is
-        /// another (a KMS or Solrerex job names its own project); null when its project is it.
+        /// The project template the job was made from (a job read from a KMS or Solrerex job file
+        /// names a project of its own); set by the project data source that makes the job.
         /// </summary>
         public virtual string ProjectTemplateName { get; set; }
 
