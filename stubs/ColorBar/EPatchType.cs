@@ -54,8 +54,9 @@ namespace ColorBar
         IsoExtraOverprint = EPATCHTYPE_3_COLOR_SOLID_INK,
         eThreeInk = EPATCHTYPE_3_COLOR_SOLID_INK,
         Solid3Overprint = EPATCHTYPE_3_COLOR_SOLID_INK,
-        eMULTI3COLOR = EPATCHTYPE_3_COLOR_SOLID_INK,
         UberColor = EPATCHTYPE_3_COLOR_SOLID_INK,
+        // The "3 color overprint" the G7 code takes as the darkest colour beside the black solid.
+        eOVERTONE = EPATCHTYPE_3_COLOR_SOLID_INK,
         // Four inks printed together
         eFourInk = 4,
         // Paper: no ink
@@ -90,7 +91,9 @@ namespace ColorBar
         ePrintContrast = 21,
         eGamutPatch = 22,
         eNON_SOLID = 23,
-        eOVERTONE = 24,
+        // The paper zone of a G7 bar: unprinted patches whose average the G7 code (SCCA,
+        // dynamic G7) takes as the measured paper.
+        eMULTI3COLOR = 24,
         eTypeTone = 25,
         eTypeSpectra18 = 26,
         eTypeIntelliTrax = 27,

@@ -380,8 +380,9 @@ namespace JobData
         }
 
         /// <summary>
-        /// A target colour for every patch signature of the bars: the paper, the solids and tints of
-        /// the inks, their overprints and grey balances, made from the inks' colour data. A patch
+        /// A target colour for every patch signature of the bars: the paper (also of a G7 bar's paper
+        /// zone), the solids and tints of the inks, their overprints of two and three and grey
+        /// balances, made from the inks' colour data. A patch
         /// whose ink wells hold no ink has no target. Each target colour has a name of its own (the
         /// targets and tolerances are kept by name): what it is, with the side and the ink well of
         /// its first ink, "Cyan(1.1)", "Cyan 50%(1.1)", "Cyan/Magenta(1.1)",
@@ -411,7 +412,7 @@ namespace JobData
         private static TargetColor CreateTargetColor(TPatchSignature tps, InkWellsInterface inkWells, TargetColor paper, bool bFront,
                                                      List<string> names)
         {
-            if (tps.PatchType == EPatchType.Paper)
+            if (tps.PatchType == EPatchType.Paper || tps.PatchType == EPatchType.eMULTI3COLOR)
                 return paper;
             Ink ink1 = tps.IInkWell1 < 0 ? null : inkWells.GetInk(tps.IInkWell1);
             Ink ink2 = tps.IInkWell2 < 0 ? null : inkWells.GetInk(tps.IInkWell2);
@@ -435,6 +436,13 @@ namespace JobData
                                      TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink1.GetColorName(), bFront, tps.IInkWell1), ink1.GetColorGroupName(), ink1.GetInkColor(),
                                      TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink2.GetColorName(), bFront, tps.IInkWell2), ink2.GetColorGroupName(), ink2.GetInkColor()),
                                  ink1.GetColorName() + "/" + ink2.GetColorName(), bFront, tps.IInkWell1, names);
+                case EPatchType.EPATCHTYPE_3_COLOR_SOLID_INK:
+                    string strSolid3 = ink1.GetColorName() + "/" + ink2.GetColorName() + "/" + ink3.GetColorName();
+                    return Named(TargetColor.CreateOverprint(strSolid3,
+                                     TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink1.GetColorName(), bFront, tps.IInkWell1), ink1.GetColorGroupName(), ink1.GetInkColor(),
+                                     TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink2.GetColorName(), bFront, tps.IInkWell2), ink2.GetColorGroupName(), ink2.GetInkColor(),
+                                     TargetColorNamer.CreateSheetSideInkWellSolidColorName(ink3.GetColorName(), bFront, tps.IInkWell3), ink3.GetColorGroupName(), ink3.GetInkColor()),
+                                 strSolid3, bFront, tps.IInkWell1, names);
                 case EPatchType.GrayBalance:
                     string strGray = Tint(ink1, tps.ITintPercent1) + "/" + Tint(ink2, tps.ITintPercent2) + "/" + Tint(ink3, tps.ITintPercent3);
                     return Named(TargetColor.CreateGrayBalance(strGray,

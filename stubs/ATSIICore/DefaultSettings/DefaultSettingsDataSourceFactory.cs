@@ -80,7 +80,8 @@ namespace ATSIICore.DefaultSettings
                     control = 5.0;
                 }
                 // LAB_*_DIFF_NEEDED: a gray patch's cyan, magenta and yellow density targets.
-                else if (named("DENSIT") || named("DELTAD") || named("_NEEDED"))
+                // ETRANSN, ETRANSKN: the G7 neutral densities of grays and black tints.
+                else if (named("DENSIT") || named("DELTAD") || named("_NEEDED") || names.Contains("ETRANSN") || names.Contains("ETRANSKN"))
                 {
                     action = 0.05;
                     control = 0.10;

@@ -13,7 +13,7 @@ namespace ATSIICore.Targets
     /// Gives a new target (a colour not yet in the job) its targets and tolerances: the targets
     /// that follow from the colour data are computed from it (densities, L*a*b*, dot gain from the
     /// tint's density with the job's Yule-Nielsen factor, the tint's tone value, print contrast,
-    /// hue error, apparent trap), the others and all tolerances come from the default settings. Tints and overprints
+    /// hue error, apparent trap, G7 neutral density), the others and all tolerances come from the default settings. Tints and overprints
     /// are taken as TargetColor.GetCombinedColor estimates them on the paper.
     /// </summary>
     public class TarTolTargetCalculator : ITarTolTargetCalculator
@@ -104,6 +104,11 @@ namespace ATSIICore.Targets
             if (eAttr == EAttributeType.b)
             {
                 return color.GetLab().b;
+            }
+            if ((eAttr == EAttributeType.eTransN || eAttr == EAttributeType.eTransKN) && paperColor != null)
+            {
+                // G7's neutral density of a gray or black tint: relative to the paper, from L*.
+                return new Calculations.DynamicG7().GetTargetNDFromTargetLValue(paperColor.GetLab().L, color.GetLab().L);
             }
             if (eAttr == EAttributeType.HueError)
             {

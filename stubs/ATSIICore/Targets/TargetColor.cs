@@ -131,6 +131,19 @@ namespace ATSIICore.Targets
         }
 
         /// <summary>
+        /// The overprint of three solids (a 3-colour solid).
+        /// </summary>
+        public static TargetColor CreateOverprint(string strColorName,
+            string strColor1Name, string strColor1GroupName, ColorData color1Data,
+            string strColor2Name, string strColor2GroupName, ColorData color2Data,
+            string strColor3Name, string strColor3GroupName, ColorData color3Data)
+        {
+            return new TargetColor(strColorName, strColor1GroupName, EPatchType.EPATCHTYPE_3_COLOR_SOLID_INK, EDensityResponse.Visual, null,
+                CreateSolid(strColor1Name, strColor1GroupName, color1Data), CreateSolid(strColor2Name, strColor2GroupName, color2Data),
+                CreateSolid(strColor3Name, strColor3GroupName, color3Data), -1, 0, null);
+        }
+
+        /// <summary>
         /// A gray balance patch: three tints of three inks.
         /// </summary>
         public static TargetColor CreateGrayBalance(string strColorName,
@@ -329,8 +342,8 @@ namespace ATSIICore.Targets
         /// makes a tint look darker than its dot: about 15 % more at a 50 % dot); an overprint or a
         /// gray balance patch as its inks laid over one another, each filtering the light the
         /// paper reflects (the reflectances inside the ink layer, without the light the surface
-        /// reflects, multiplied relative to the paper's; the second ink of a solid overprint takes
-        /// on the first at an 80 % trap).
+        /// reflects, multiplied relative to the paper's; each later ink of a solid overprint takes
+        /// on those below at an 80 % trap).
         /// </summary>
         public virtual ColorData GetCombinedColor(TargetColor paper, DeviceMeasurementCondition measCond)
         {
@@ -361,7 +374,7 @@ namespace ATSIICore.Targets
                     parts.Add(part.GetCombinedColor(paper, measCond));
                 }
             }
-            return Overprint(parts, paperSpectrum, m_eColorType == EPatchType.Overprint ? TRAP : 1.0, measCond);
+            return Overprint(parts, paperSpectrum, m_eColorType == EPatchType.GrayBalance ? 1.0 : TRAP, measCond);
         }
 
         /// <summary>The Yule-Nielsen factor tints are estimated with (offset on coated paper).</summary>
@@ -480,7 +493,8 @@ namespace ATSIICore.Targets
         /// <summary>
         /// What is scored on a patch of this colour (an attribute generator each), with the delta E
         /// of the formula given. The L*, a*, b* targets (the delta E is scored against them), the
-        /// gray patch's density targets and the paper's lightness are kept as targets only.
+        /// gray patch's density targets, the G7 neutral densities and the paper's lightness are kept as
+        /// targets only.
         /// </summary>
         public virtual EAttributeType[] GetValidAttributeTypes(EDeltaECalculation deltaECalculation,
             IValidPrintContrast validPrintContrast, EStandardType standardType)
@@ -505,7 +519,7 @@ namespace ATSIICore.Targets
             EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
             EAttributeType.eActionToleranceD, EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA,
             EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
-            EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
+            EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED, EAttributeType.eTransN, EAttributeType.eTransKN
         };
 
         private static readonly EAttributeType[] AllDeltaEAttributes =
@@ -550,6 +564,8 @@ namespace ATSIICore.Targets
                     // makes for the patch's density generator, so that one comes first.
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_DENSITY_DIFFERENCE);
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN);
+                    // The black tint's G7 neutral density target, which dynamic G7 rewrites.
+                    attributes.Add(EAttributeType.eTransKN);
                 }
             }
             else if (m_eColorType == EPatchType.Overprint)
@@ -570,6 +586,8 @@ namespace ATSIICore.Targets
                     // The weighted delta L target and tolerances the G7 trait scores the patch's
                     // lightness against (JobContainer reads them under this name).
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA);
+                    // The gray's G7 neutral density target, which dynamic G7 rewrites.
+                    attributes.Add(EAttributeType.eTransN);
                 }
             }
             attributes.AddRange(deltaEAttributes);
