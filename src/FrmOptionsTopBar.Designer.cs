@@ -768,6 +768,7 @@ namespace ATSII
 			{
 				_lblG7ModeToggle.Text = _resBundle.GetString("StaticG7");
 			}
+			btnG7DynamicToggle.Selected = !btnG7DynamicToggle.Selected;
 
 			GenericEventHandlerHelper.FireEvent(DynamicG7ButtonClicked);
 		}
