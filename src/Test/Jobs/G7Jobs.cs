@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -87,6 +88,50 @@ namespace ATSII.Test.Jobs
             var dialog = program.WaitForForm(f => f.GetType().DeclaringType == typeof(CommonDialog));
             program.Click(program.FindControl<Button>(dialog, b => b.Text == "OK"));
             program.WaitUntil(() => !dialog.Visible);
+        }
+
+        /// <summary>
+        /// Job 39 on a job of the template "G7 Sheetfed", whose bar prints the 3-colour solids and
+        /// the paper zone, measured from the G7 sample scan (vsf/g7).
+        /// </summary>
+        [Test]
+        public void OnASheetOfTheG7TemplateDynamicG7AndSCCAChangeTheTargetsAndTheIniKeepsThem()
+        {
+            using (var program = ProgramDriver.Start("IntelliTrax", false, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "g7")))
+            {
+                program.NewJob("G7 Sheetfed");
+                var job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                var cond = program.OnUi(() => job.ColorimetricMeasurementCondition);
+                string gray = program.OnUi(() => job.GetTargetColors().Single(t => t.ColorType == ColorBar.EPatchType.GrayBalance && t.TintPercent1 == 50).ColorName);
+                string paper = program.OnUi(() => job.GetPaper(true).ColorName);
+                Func<string, EAttributeType, double> target = (name, attr) =>
+                    program.OnUi(() => job.GetTarTolsWrapper().GetTarTol(name, attr, true).GetTarget(0, cond));
+                double staticN = target(gray, EAttributeType.eTransN), staticPaperL = target(paper, EAttributeType.eTransL);
+                Assert.That(staticN, Is.GreaterThan(0.3).And.LessThan(0.8));
+
+                // A G7 job without a colour-cert file measures with both on.
+                program.Measure();
+                Func<bool> dynamicG7 = () => ATSIIAppsHelper.GetATS2IniFile().GetDynamicG7();
+                Func<bool> scca = () => ATSIIAppsHelper.GetATS2IniFile().GetSCCA();
+                program.WaitUntil(() => dynamicG7() && scca());
+                double dynamicN = target(gray, EAttributeType.eTransN), sccaPaperL = target(paper, EAttributeType.eTransL);
+                Assert.Greater(Math.Abs(dynamicN - staticN), 0.005);
+                Assert.Greater(Math.Abs(sccaPaperL - staticPaperL), 0.2);
+
+                Steps.ClickOption(program, "btnG7DynamicToggle");
+                program.WaitUntil(() => !dynamicG7());
+                Assert.AreEqual(staticN, target(gray, EAttributeType.eTransN), 1e-9);
+                Steps.ClickOption(program, "btnG7DynamicToggle");
+                program.WaitUntil(dynamicG7);
+                Assert.AreEqual(dynamicN, target(gray, EAttributeType.eTransN), 1e-9);
+
+                Steps.ClickOption(program, "btnSCCAToggle");
+                program.WaitUntil(() => !scca());
+                Assert.AreEqual(staticPaperL, target(paper, EAttributeType.eTransL), 1e-9);
+                Steps.ClickOption(program, "btnSCCAToggle");
+                program.WaitUntil(scca);
+                Assert.AreEqual(sccaPaperL, target(paper, EAttributeType.eTransL), 1e-9);
+            }
         }
 
         [Test]
