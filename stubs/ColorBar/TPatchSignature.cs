@@ -92,13 +92,13 @@ namespace ColorBar
 
         /// <summary>
         /// The same signature with every use of one ink well changed to another. Only the slots
-        /// the kind prints are looked at (paper none, a solid or tint one, an overprint two, the
-        /// others three): a swap parks an ink well on -1, which an unused slot also holds.
+        /// the kind prints are looked at (paper and a G7 bar's paper zone none, a solid or tint one,
+        /// an overprint two, the others three): a swap parks an ink well on -1, which an unused slot also holds.
         /// </summary>
         internal TPatchSignature ReplaceInkWell(int iOldInkWell, int iNewInkWell)
         {
             int[] inkWells = (int[])m_iInkWells.Clone();
-            int iSlots = m_ePatchType == EPatchType.Paper ? 0 : m_ePatchType == EPatchType.Solid || m_ePatchType == EPatchType.Tint ? 1
+            int iSlots = m_ePatchType == EPatchType.Paper || m_ePatchType == EPatchType.eMULTI3COLOR ? 0 : m_ePatchType == EPatchType.Solid || m_ePatchType == EPatchType.Tint ? 1
                 : m_ePatchType == EPatchType.Overprint ? 2 : inkWells.Length;
             for (int i = 0; i < iSlots; i++)
             {
