@@ -1357,6 +1357,11 @@ namespace ATSII
                 new ApplicationInformation(this.GetType()), cbrBuilder, measureProfile, _isBelreroApplication, !bAutoVacuumShutdownModeEnabled,
                 new HandheldDeviceManagerInstanceGetter().GetInstance(), _appLoader.Shower,
                 _pressToolOptionsIniFile.BarcodeRequired && ApplicationOptions.IsBarcodeEnabled());
+            // The program's own idle shutdown switches the vacuum off the set time after it went on.
+            if (bAutoVacuumShutdownModeEnabled)
+            {
+                VacuumWatcher.GetInstance().Configure(_instrument4400, vacuumMotorControl, _pressToolOptionsIniFile.GetAutoVacuumShutdownMilliSeconds());
+            }
             return new Instrument4400InstrumentHolder(_instrument4400, _instrumentOptions);
         }
 
@@ -1953,8 +1958,10 @@ namespace ATSII
             var colorDataSource = colorDataSourceFactory.CreateTemplateColorDataSource(job.GetIllumOBS(),
                 job.GetDensityStatus(), ApplicationOptions.ApplicationType);
             return new JobLoaderFromSolraRa(
-                new BelreroInkWellValidator(new BelreroSearchLibraryDeterminer(BelreroSearchLibrary.STD_LIBRARY,
-                    BelreroSearchLibrary.USR_LIBRARY, BelreroSearchLibrary.OTHER_LIBRARY, colorDataSource)),
+                new BelreroInkWellValidator(new BelreroSearchLibraryDeterminer(
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.STD_LIBRARY),
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.USR_LIBRARY),
+                    _pressToolOptionsIniFile.GetBelreroSearchLibraryName(BelreroSearchLibrary.OTHER_LIBRARY), colorDataSource)),
                 new FanDeckDataSourceFactory(), new JDFUtility(), new JDFJobParser(), ApplicationOptions.IsDensityOnly(),
                 new TestableApplicationOptions(), _pressToolOptionsIniFile, new JobNameUtility(),
                 ApplicationOptions.IsCapricorn(), colorDataSourceFactory, defaultSystemCalSpace);

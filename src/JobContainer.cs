@@ -426,6 +426,8 @@ namespace ATSII
 
         public void UpdateSheetOnKeysOnOffStatusChange(Sheet sheet, int iSheetIndex)
         {
+            // The zone averages stored with the sheet are that sheet's (not the one shown now).
+            UpdateZoneToAttributeMap(sheet);
             m_sheetKeyUpdater.UpdateSheet(Job.GetSheetsModelVisitor().GetZoneAveragesUpdater(), m_sheetsDataSource, Job, sheet, iSheetIndex);
         }
 
@@ -1389,8 +1391,9 @@ namespace ATSII
             try
             {
                 // The sheet is saved under its 1-based number: the controller index plus one.
-                m_sheetsDataSource.AddSheet(Job, Job, sheet, GetCurrentSheetNumber());
+                // The averages first, so that the stored sheet holds them.
                 UpdateSheetAveragesOnGraphsAndFileWriters(Job.GetSheetsModelVisitor(), sheet);
+                m_sheetsDataSource.AddSheet(Job, Job, sheet, GetCurrentSheetNumber());
             }
             catch (Exception e)
             {
@@ -2004,8 +2007,9 @@ namespace ATSII
                 colorbarSegGetter = new SVFLastSheetColorbarSegmentGetter();
             }
             // The CLC options and flags used here come from SetCLCOutputOptions, which must be
-            // called before a job is loaded for the file writer to see them.
-            m_fileWriterVisitor = new FileWriterVisitor(job, m_bBelreroApplication, _isCapricorn, m_clcOutputOptions, new CLCProcess(m_clcOutputOptions), m_eAttrTypePatchSignatureToDensityCollectorMap, m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap, m_fileWriterCLFFactory, m_jobAndDensityInfoHolderFactory, _ats2IniFile, m_fileWriterCLFUtility, false, colorbarSegGetter, _pressToolIniFile, _fileLocationHelper);
+            // called before a job is loaded for the file writer to see them. The XML and SVF files
+            // go with the post-scan files ([Post Scan Files] ProduceCLCFile).
+            m_fileWriterVisitor = new FileWriterVisitor(job, m_bBelreroApplication, _isCapricorn, m_clcOutputOptions, new CLCProcess(m_clcOutputOptions), m_eAttrTypePatchSignatureToDensityCollectorMap, m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap, m_fileWriterCLFFactory, m_jobAndDensityInfoHolderFactory, _ats2IniFile, m_fileWriterCLFUtility, m_clcOutputOptions != null && m_clcOutputOptions.ProduceCLCFile, colorbarSegGetter, _pressToolIniFile, _fileLocationHelper);
 
         }
 
@@ -2334,6 +2338,7 @@ namespace ATSII
             foreach (AttributeGeneratorTrackerCollectionItem attributeGeneratorCollectionItem in m_attrGenItemToCalculationItemMap.Keys)
             {
                 AveragedCalculationItem averagedCalculationItem = m_attrGenItemToCalculationItemMap[attributeGeneratorCollectionItem];
+                averagedCalculationItem.Clear();
                 // Averages are recalculated from the sheet's stored zones, starting at its minimum
                 // printed zone, and pushed into each generator's averaged item.
                 Hashtable htAverages = attributeGeneratorCollectionItem.GetAttributeGenerator().CalculateAverageValues(measuredColorBarSegments, sheet.GetMinPrintedZone());

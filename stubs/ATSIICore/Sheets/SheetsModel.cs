@@ -240,7 +240,7 @@ namespace ATSIICore.Sheets
             {
                 if (zoneDel != null)
                 {
-                    zoneDel(zone.Key, zone.Value);
+                    zoneDel(zone.Key, Sheet.GetEnabledPatches(zone.Value));
                 }
             }
 
@@ -286,6 +286,12 @@ namespace ATSIICore.Sheets
         }
 
         #endregion
+
+        /// <summary>The job whose sheets these are.</summary>
+        internal IJobSheetSide JobSheetSide
+        {
+            get { return m_jobSheetSide; }
+        }
 
         internal bool IsSheetFront()
         {
