@@ -1,4 +1,4 @@
-// Replacement for the maker's JobData.ProjectDataSource, written from this program's calls.
+﻿// Replacement for the maker's JobData.ProjectDataSource, written from this program's calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -385,8 +385,9 @@ namespace JobData
 
         /// <summary>
         /// A target colour for every patch signature of the bars: the paper, the solids and tints of
-        /// the inks, their overprints and grey balances, made from the inks' colour data. A patch
-        /// whose ink wells hold no ink has no target. Each target colour has a name of its own (the
+        /// the inks, their overprints and grey balances, made from the inks' colour data, and the
+        /// solid of every ink the bars don't print (an ink given to an empty well has its targets
+        /// as the others). A patch whose ink wells hold no ink has no target. Each target colour has a name of its own (the
         /// targets and tolerances are kept by name): what it is, with the side and the ink well of
         /// its first ink, "Cyan(1.1)", "Cyan 50%(1.1)", "Cyan/Magenta(1.1)",
         /// "Cyan 50%/Magenta 40%/Yellow 40%(1.1)"; the paper is named after its side.
@@ -408,6 +409,13 @@ namespace JobData
                     if (target != null)
                         map.Add(patch.GetTPatchSignature(), target);
                 }
+            }
+            Ink[] inks = inkWells.GetAllInks();
+            for (int i = 0; i < inks.Length; i++)
+            {
+                TPatchSignature solid = new TPatchSignatureUtility().CreateSolidPatch(inkWells.StartLocation + i);
+                if (inks[i] != null && !map.ContainsKey(solid))
+                    map.Add(solid, CreateTargetColor(solid, inkWells, paper, bFront, names));
             }
             return map;
         }

@@ -1,4 +1,4 @@
-using System.Linq;
+﻿using System.Linq;
 using System.Windows.Forms;
 using ATSII.JobLoading;
 using ATSII.View.JobSetup;
@@ -147,15 +147,17 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 12's Save: Cyan moved right (it changes places with Magenta, and the bar's patches
-        /// follow it) and the library's Cyan chosen for well 4; the job is reloaded with those
-        /// inks and without its sheet, and keeps them after a restart.
+        /// follow it), the library's Cyan chosen for well 4 and its Magenta for the empty well 5
+        /// (which the bar doesn't print); the job is reloaded with those inks, the new one with its
+        /// targets shown in the top bar, and without its sheet; it measures, and keeps the inks
+        /// after a restart.
         /// </summary>
         [Test]
         public void PressAndInksSave_ReloadsTheJobWithTheInksChosen()
         {
             using (ProgramDriver.KeepData())
             {
-                var inks = new[] { "Magenta", "Cyan", "Yellow", "Cyan" };
+                var inks = new[] { "Magenta", "Cyan", "Yellow", "Cyan", "Magenta" };
                 string[] bar;
                 using (var program = ProgramDriver.Start())
                 {
@@ -169,6 +171,8 @@ namespace ATSII.Test.Jobs
                     program.Click(Named(program, pressInks, "_btnMoveRight"));
                     program.Click(Well(program, pressInks, 4));
                     program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
+                    program.Click(Well(program, pressInks, 5));
+                    program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Magenta");
                     program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
                     Save(program, pressInks, before, () =>
                     {
@@ -177,6 +181,10 @@ namespace ATSII.Test.Jobs
                     });
                     CollectionAssert.AreEqual(inks, Inks(program));
                     CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                    string added = Job(program).GetInkWellsInterface(true).GetInk(5).InkUniqueName;
+                    Assert.IsNotNull(Job(program).GetTarTolsWrapper().GetTarTol(added, EAttributeType.DENSITY_ABSOLUTE, true));
+                    program.WaitUntil(() => Named(program, program.MainWindow.JobToolsToolbar, "_lblTarget5").Visible);
+                    Steps.Measure(program, 1);
                 }
                 using (var program = ProgramDriver.Start())
                 {
@@ -273,10 +281,10 @@ namespace ATSII.Test.Jobs
                 .Select(t => t.PatchType + " " + t.IInkWell1 + " " + t.IInkWell2 + " " + t.IInkWell3 + " ").ToArray();
         }
 
-        /// <summary>The inks of the job's front ink wells 1 to 4.</summary>
+        /// <summary>The inks of the job's front ink wells 1 to 5.</summary>
         private static string[] Inks(ProgramDriver program)
         {
-            return program.OnUi(() => Enumerable.Range(1, 4).Select(well => Job(program).GetInkWellsInterface(true).GetInk(well).GetColorName()).ToArray());
+            return program.OnUi(() => Enumerable.Range(1, 5).Select(well => Job(program).GetInkWellsInterface(true).GetInk(well).GetColorName()).ToArray());
         }
 
         private static Control Well(ProgramDriver program, Form pressInks, int number)
