@@ -117,9 +117,9 @@ namespace JobData
         /// <summary>
         /// A new job made from a project: the press the project names (through pressLoader), the
         /// inks of each side and the papers from the colour libraries, the project's colour bars
-        /// from the colour bar templates, a target colour for every kind of patch the bars print,
-        /// and the targets and tolerances of every target colour and of the papers (see
-        /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
+        /// from the colour bar templates, a target colour for every kind of patch the bars print
+        /// and for every ink's solid, and the targets and tolerances of every target colour and
+        /// of the papers (see CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
         /// shifted to the side's ink wells as the colour bar dialog shifts it.
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
