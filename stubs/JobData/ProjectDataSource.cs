@@ -1,4 +1,4 @@
-// Replacement for the maker's JobData.ProjectDataSource, written from this program's calls.
+﻿// Replacement for the maker's JobData.ProjectDataSource, written from this program's calls.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -117,9 +117,9 @@ namespace JobData
         /// <summary>
         /// A new job made from a project: the press the project names (through pressLoader), the
         /// inks of each side and the papers from the colour libraries, the project's colour bars
-        /// from the colour bar templates, a target colour for every kind of patch the bars print,
-        /// and the targets and tolerances of every target colour and of the papers (see
-        /// CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
+        /// from the colour bar templates, a target colour for every kind of patch the bars print
+        /// and for every ink's solid, and the targets and tolerances of every target colour and
+        /// of the papers (see CreateTarTols). A perfected press gives a two-sided job. With ink bump, each bar is
         /// shifted to the side's ink wells as the colour bar dialog shifts it.
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
@@ -386,7 +386,8 @@ namespace JobData
         /// <summary>
         /// A target colour for every patch signature of the bars: the paper (also of a G7 bar's paper
         /// zone), the solids and tints of the inks, their overprints of two and three and grey
-        /// balances, made from the inks' colour data. A patch
+        /// balances, made from the inks' colour data, and the solid of every ink the bars don't
+        /// print (an ink given to an empty well has its targets as the others). A patch
         /// whose ink wells hold no ink has no target. Each target colour has a name of its own (the
         /// targets and tolerances are kept by name): what it is, with the side and the ink well of
         /// its first ink, "Cyan(1.1)", "Cyan 50%(1.1)", "Cyan/Magenta(1.1)",
@@ -409,6 +410,13 @@ namespace JobData
                     if (target != null)
                         map.Add(patch.GetTPatchSignature(), target);
                 }
+            }
+            Ink[] inks = inkWells.GetAllInks();
+            for (int i = 0; i < inks.Length; i++)
+            {
+                TPatchSignature solid = new TPatchSignatureUtility().CreateSolidPatch(inkWells.StartLocation + i);
+                if (inks[i] != null && !map.ContainsKey(solid))
+                    map.Add(solid, CreateTargetColor(solid, inkWells, paper, bFront, names));
             }
             return map;
         }
