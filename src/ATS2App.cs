@@ -1944,7 +1944,9 @@ namespace ATSII
             var jobLoadTaskRunner = new JobLoadTaskRunner(shower, new SynchronizedInvoker(), _frmMain,
                 applicationIdleExecutor, CreateAutoArchiveAsyncLauncher());
             solrerexInboxHandler.JobLoadEvent += jobLoadTaskRunner.OnJobLoadEvent;
-            return new SolrerexClosedLoopManager(_pressToolOptionsIniFile, fileUtility, new FileSystemWatcherWrapper(),
+            // A dropped file is told of as created, then changed: the consolidator makes that one event.
+            return new SolrerexClosedLoopManager(_pressToolOptionsIniFile, fileUtility, new FileSystemWatcherConsolidator(
+                new FileSystemWatcherWrapper(), new FileSystemWatcherConsolidatorHelper(new Clock(), 1000), new SynchronizedTimer(250)),
                 solrerexInboxHandler, new DirectoryLister());
         }
 

@@ -320,7 +320,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 60: with the closed loop on, a job request dropped into the Solrerex inbox is taken
-        /// (and deleted) and its job loads with the request's project, name and inks, and is measured.
+        /// (and deleted) and its job loads once, with the request's project, name and inks, with no
+        /// box after it (the file's created and changed were two requests), and is measured.
         /// </summary>
         [Test]
         public void SolrerexInboxJobLoadsByItself()
@@ -329,11 +330,19 @@ namespace ATSII.Test.Jobs
             using (Steps.IniValues("PressTool.ini", "External Jobs", "ClosedLoopEnabled=1", "SolrerexInboxDirectory=SolrerexInbox"))
             using (var program = ProgramDriver.Start())
             {
+                int loads = 0;
+                program.OnUi(() => JobContainer.GetInstance().JobLoadedEvent += () => loads++);
                 string request = Path.Combine(inbox, "request.txt");
+                // Made, then written: the watcher tells of the file as created, then changed.
+                File.WriteAllText(request, "");
+                System.Threading.Thread.Sleep(100);
                 File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
                     "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.42,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
                 program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
+                System.Threading.Thread.Sleep(3000);
+                Assert.AreEqual(1, program.OnUi(() => loads));
+                Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f != program.MainWindow)));
                 CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
                 Steps.Measure(program, 1);
             }
