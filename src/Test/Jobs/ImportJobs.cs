@@ -229,7 +229,8 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// Jobs 8 and 43: the ColorCert inbox lists its jobs; the one picked loads with the file's
         /// inks, colour and targets and is measured; its sheet score (after the scan and from the
-        /// Sheet Score button) goes up to the scorecard service, which answers that it is not
+        /// Sheet Score button) and, with a production sheet, its job score (after the scan and from
+        /// the Job Score button) go up to the scorecard service, which answers that it is not
         /// available. Job 54: the job locked by its scorecard shows the lock, whose click tells so.
         /// </summary>
         [Test]
@@ -261,6 +262,18 @@ namespace ATSII.Test.Jobs
                     && f.Controls.Cast<Control>().Any(c => c is Button && c.Visible && c.Text.Replace("&", "") == "OK")), 60000);
                 StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
 
+                // A production sheet: its scan scores the sheet, then the job; so does Job Score.
+                program.WaitUntil(() => program.MainWindow.Enabled);
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnProduction" && c.Visible));
+                program.Click(measure);
+                StringAssert.Contains("_002.cxf", program.AnswerMessageBox("OK", 60000));
+                StringAssert.Contains(job + "_CMYK Sheetfed.cxf", program.AnswerMessageBox("OK", 60000));
+                var jobScore = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnJobScore");
+                program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled, 60000);
+                program.Click(jobScore);
+                StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
+                program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled);
+
                 program.WaitUntil(() => program.MainWindow.Enabled);
                 program.OnUi(() =>
                 {
@@ -270,7 +283,7 @@ namespace ATSII.Test.Jobs
                 var locked = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnLocked");
                 program.WaitUntil(() => locked.Visible);
                 program.Click(locked);
-                Assert.AreEqual("JOB_LOCKED", program.AnswerMessageBox("OK"));
+                StringAssert.Contains("This job is locked", program.AnswerMessageBox("OK"));
             }
         }
 
