@@ -71,25 +71,6 @@ namespace ATSII.Test.Jobs
             program.Click(program.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
         }
 
-        /// <summary>
-        /// Job Info → New Job → CMYK Sheetfed → (the project chooser's New, when it lists stored
-        /// projects) → project "Imports" → the job's name; waits for the job.
-        /// </summary>
-        private static void NewJob(ProgramDriver program, string job)
-        {
-            var jobInfo = program.WaitForForm<FrmJobInfo>();
-            var newJob = program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob");
-            program.WaitUntil(() => newJob.Enabled);
-            program.Click(newJob);
-            program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
-            var next = program.WaitForForm(f => f is FrmProjectChooser || f.Text == "Enter Project Name" || f.Controls.Cast<Control>().Any(c => c.Text == "Enter Project Name"));
-            if (next is FrmProjectChooser)
-                program.Click(program.FindControl<Control>(next, c => c.Name == "_btnNew"));
-            program.Enter("Imports");
-            program.Enter(job);
-            WaitForJob(program, job);
-        }
-
         private static void WaitForJob(ProgramDriver program, string job)
         {
             program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job
@@ -206,7 +187,7 @@ namespace ATSII.Test.Jobs
             using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=0", "CLCFile=" + clcFile, "CLCPath=" + converter))
             using (var program = ProgramDriver.Start("IntelliTrax", true, null))
             {
-                NewJob(program, "Closed loop " + Stamp());
+                program.NewJob(jobName: "Closed loop " + Stamp());
                 Steps.ShowTopBar(program);
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop"));
                 program.WaitUntil(() => File.ReadAllText(pdcs).Contains("ProduceCLCFile=1"));
