@@ -259,13 +259,13 @@ namespace ATSII.TopToolBar
             }
             if (m_job.ColorCertFilename != "")
             {
-                string outputDirectory = fileLocation.GetIniFileDirectory() + "\\WIP CCJs";
+                string outputDirectory = Path.Combine(fileLocation.GetIniFileDirectory(), "WIP CCJs");
                 string sanitizedJobName = CxF3ScorecardWriter.SanitizeFilename(m_toolBarTopModel.JobName);
                 string sanitizedProjectName = CxF3ScorecardWriter.SanitizeFilename(m_toolBarTopModel.ProjectName);
 
-                string cxfJobLevelPath = string.Format("{0}\\{1}_{2}.cxf", outputDirectory, sanitizedJobName, sanitizedProjectName);
-                string ccjPath = string.Format("{0}\\{1}_{2}_OUT.ccj", outputDirectory, sanitizedJobName, sanitizedProjectName);
-                string pdfPath = string.Format("{0}\\Scorecard\\{1}_{2}.pdf", outputDirectory, sanitizedJobName, sanitizedProjectName);
+                string cxfJobLevelPath = Path.Combine(outputDirectory, string.Format("{0}_{1}.cxf", sanitizedJobName, sanitizedProjectName));
+                string ccjPath = Path.Combine(outputDirectory, string.Format("{0}_{1}_OUT.ccj", sanitizedJobName, sanitizedProjectName));
+                string pdfPath = Path.Combine(outputDirectory, "Scorecard", string.Format("{0}_{1}.pdf", sanitizedJobName, sanitizedProjectName));
                 if (File.Exists(cxfJobLevelPath))
                 {
                     File.Delete(cxfJobLevelPath);
@@ -285,19 +285,19 @@ namespace ATSII.TopToolBar
                 if (okSheetCount > 0)
                 {
 
-                    string scorecardDirectory = outputDirectory + "\\Scorecard";
+                    string scorecardDirectory = Path.Combine(outputDirectory, "Scorecard");
                     if (!Directory.Exists(scorecardDirectory))
                     {
                         Directory.CreateDirectory(scorecardDirectory);
                     }
                     string colorCertFileName = Path.GetFileName(JobContainer.GetInstance().GetJobDefinition().ColorCertFilename);
-                    string ccrPath = string.Format("{0}\\{1}", outputDirectory, colorCertFileName);
+                    string ccrPath = Path.Combine(outputDirectory, colorCertFileName);
                     if (!File.Exists(ccrPath))
                     {
                         byte[] colorCertFile = JobContainer.GetInstance().GetJobDefinition().ColorCertFile;
                         File.WriteAllBytes(ccrPath, colorCertFile);
                     }
-                    cxfJobLevelPath = string.Format("{0}\\{1}_{2}.cxf", outputDirectory, sanitizedJobName, sanitizedProjectName);
+                    cxfJobLevelPath = Path.Combine(outputDirectory, string.Format("{0}_{1}.cxf", sanitizedJobName, sanitizedProjectName));
                     CallAutomationTool(cxfJobLevelPath, ccrPath, pdfPath, -1);
                 }
                 m_jobScoresJson = "";
@@ -789,14 +789,14 @@ namespace ATSII.TopToolBar
                         var sheet = (Sheet)m_toolBarTopModel.SheetController.GetCurrentElement();
                         sheet.VisualScoresJson = visualScores;
                     }
-                    string outputDirectory = fileLocation.GetIniFileDirectory() + "\\WIP CCJs";
-                    string scorecardDirectory = outputDirectory + "\\Scorecard";
+                    string outputDirectory = Path.Combine(fileLocation.GetIniFileDirectory(), "WIP CCJs");
+                    string scorecardDirectory = Path.Combine(outputDirectory, "Scorecard");
                     if (!Directory.Exists(scorecardDirectory))
                     {
                         Directory.CreateDirectory(scorecardDirectory);
                     }
                     string colorCertFileName = Path.GetFileName(JobContainer.GetInstance().GetJobDefinition().ColorCertFilename);
-                    string ccrPath = string.Format("{0}\\{1}", outputDirectory, colorCertFileName);
+                    string ccrPath = Path.Combine(outputDirectory, colorCertFileName);
                     if (!File.Exists(ccrPath))
                     {
                         byte[] colorCertFile = JobContainer.GetInstance().GetJobDefinition().ColorCertFile;
@@ -805,7 +805,7 @@ namespace ATSII.TopToolBar
 
                     // Sheet CxF name has a three-digit sheet suffix. For example, sheet 7 gives
                     // Job_Project_007.cxf.
-                    string cxfPath = string.Format("{0}\\{1}_{2}_{3:000}.cxf", outputDirectory, sanitizedJobName, sanitizedProjectName, m_toolBarTopModel.CurrentSheetNumber);
+                    string cxfPath = Path.Combine(outputDirectory, string.Format("{0}_{1}_{2:000}.cxf", sanitizedJobName, sanitizedProjectName, m_toolBarTopModel.CurrentSheetNumber));
                     CallAutomationTool(cxfPath, ccrPath, string.Empty, m_toolBarTopModel.CurrentSheetNumber);
                     // Blocks until the background sheet score finishes, so the job score below
                     // includes this sheet. CallAutomationTool sets the flag on every path.
@@ -818,10 +818,10 @@ namespace ATSII.TopToolBar
                     // A job score needs at least one production sheet.
                     if (okSheetCount > 0)
                     {
-                        cxfPath = string.Format("{0}\\{1}_{2}.cxf", outputDirectory, sanitizedJobName, sanitizedProjectName);
+                        cxfPath = Path.Combine(outputDirectory, string.Format("{0}_{1}.cxf", sanitizedJobName, sanitizedProjectName));
                         // The sheet-number argument is ignored by the format. The PDF name is per
                         // job.
-                        string pdfpath = string.Format("{0}\\{1}_{2}.pdf", scorecardDirectory, sanitizedJobName, sanitizedProjectName, m_toolBarTopModel.CurrentSheetNumber);
+                        string pdfpath = Path.Combine(scorecardDirectory, string.Format("{0}_{1}.pdf", sanitizedJobName, sanitizedProjectName, m_toolBarTopModel.CurrentSheetNumber));
                         CallAutomationTool(cxfPath, ccrPath, pdfpath, -1);
                     }
                 }
@@ -1073,7 +1073,7 @@ namespace ATSII.TopToolBar
             string colorCertFileName = Path.GetFileName(JobContainer.GetInstance().GetJobDefinition().ColorCertFilename);
             if (!string.IsNullOrEmpty(colorCertFileName))
             {
-                ccrPath = string.Format("{0}\\{1}", outputDirectory, colorCertFileName);
+                ccrPath = Path.Combine(outputDirectory, colorCertFileName);
                 byte[] colorCertFile = JobContainer.GetInstance().GetJobDefinition().ColorCertFile;
                 try
                 {
@@ -2602,14 +2602,14 @@ namespace ATSII.TopToolBar
             {
                 string outputDirectory = fileLocation.GetIniFileDirectory();
                 string colorCertFileName = Path.GetFileName(JobContainer.GetInstance().GetJobDefinition().ColorCertFilename);
-                string ccrPath = string.Format("{0}\\{1}", outputDirectory, colorCertFileName);
+                string ccrPath = Path.Combine(outputDirectory, colorCertFileName);
                 if (!File.Exists(ccrPath))
                 {
                     byte[] colorCertFile = JobContainer.GetInstance().GetJobDefinition().ColorCertFile;
                     File.WriteAllBytes(ccrPath, colorCertFile);
                 }
                 // Unlike the scoring path, this CxF uses unsanitized names and the ini directory.
-                string cxfPath = string.Format("{0}\\{1}_{2}_{3:000}.cxf", fileLocation.GetIniFileDirectory(), m_toolBarTopModel.JobName, m_toolBarTopModel.ProjectName, m_toolBarTopModel.CurrentSheetNumber);
+                string cxfPath = Path.Combine(fileLocation.GetIniFileDirectory(), string.Format("{0}_{1}_{2:000}.cxf", m_toolBarTopModel.JobName, m_toolBarTopModel.ProjectName, m_toolBarTopModel.CurrentSheetNumber));
                 CxF3ScorecardWriter cxfWriter = new CxF3ScorecardWriter(new ApplicationInformation(this.GetType()));
                 var netProfilerEnabled = m_toolBarTopModel.IsNetProfilerJob &&
                                     !m_toolBarTopModel.IsNetProfilerExpired;
@@ -2669,21 +2669,21 @@ namespace ATSII.TopToolBar
             }
             string sanitizedJobName = CxF3ScorecardWriter.SanitizeFilename(m_toolBarTopModel.JobName);
             string sanitizedProjectName = CxF3ScorecardWriter.SanitizeFilename(m_toolBarTopModel.ProjectName);
-            string outputDirectory = fileLocation.GetIniFileDirectory() + "\\WIP CCJs";
-            string scorecardDirectory = outputDirectory + "\\Scorecard";
+            string outputDirectory = Path.Combine(fileLocation.GetIniFileDirectory(), "WIP CCJs");
+            string scorecardDirectory = Path.Combine(outputDirectory, "Scorecard");
             if (!Directory.Exists(scorecardDirectory))
             {
                 Directory.CreateDirectory(scorecardDirectory);
             }
             string colorCertFileName = Path.GetFileName(JobContainer.GetInstance().GetJobDefinition().ColorCertFilename);
-            string ccrPath = string.Format("{0}\\{1}", outputDirectory, colorCertFileName);
+            string ccrPath = Path.Combine(outputDirectory, colorCertFileName);
             if (!File.Exists(ccrPath))
             {
                 byte[] colorCertFile = JobContainer.GetInstance().GetJobDefinition().ColorCertFile;
                 File.WriteAllBytes(ccrPath, colorCertFile);
             }
-            string cxfPath = string.Format("{0}\\{1}_{2}.cxf", outputDirectory, sanitizedJobName, sanitizedProjectName);
-            string pdfPath = string.Format("{0}\\Scorecard\\{1}_{2}.pdf", outputDirectory, sanitizedJobName, sanitizedProjectName);
+            string cxfPath = Path.Combine(outputDirectory, string.Format("{0}_{1}.cxf", sanitizedJobName, sanitizedProjectName));
+            string pdfPath = Path.Combine(outputDirectory, "Scorecard", string.Format("{0}_{1}.pdf", sanitizedJobName, sanitizedProjectName));
             CCAutomation CCAutomation = new CCAutomation();
             if (string.IsNullOrEmpty(JobContainer.GetInstance().JobScoresJson) ||
                 !File.Exists(pdfPath))

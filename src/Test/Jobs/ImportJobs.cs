@@ -254,6 +254,7 @@ namespace ATSII.Test.Jobs
                 program.Click(jobScore);
                 StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
                 program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled);
+                Assert.IsTrue(File.Exists(Path.Combine(ProgramFolder, "ini", "WIP CCJs", job + "_CMYK Sheetfed.cxf")));
 
                 program.WaitUntil(() => program.MainWindow.Enabled);
                 program.OnUi(() =>
