@@ -2839,11 +2839,8 @@ namespace ATSII.TopToolBar
         System.Threading.Timer m_timer;
         /// <summary>
         /// Shows a modal wait dialog. A timer every 250 ms advances its progress bar and disposes
-        /// the dialog and the timer once isDone is set by the background task.
-        /// </summary>
-        /// <summary>
-        /// Shows the wait dialog until isDone, which the caller resets before it starts the work
-        /// (a reset here lost a task that was done first, and the dialog stayed).
+        /// the dialog and the timer once isDone is set by the background task; the caller resets
+        /// isDone before it starts the work (a reset here lost a task that was done first).
         /// </summary>
         private void DoShowWaitDialog(string titleText)
         {

@@ -79,6 +79,7 @@ namespace JobData
 
             var project = new Project(true);
             project.StrName = record.GetString("Name", strProjectName);
+            project.TemplateName = project.StrName;
             project.StrPress = record.GetString("Press", string.Empty);
             ReadInks(record.GetList("FrontInks"), out project.ArrStrFrontInkColorNames, out project.ArrStrFrontColorLibraryNames);
             ReadInks(record.GetList("BackInks"), out project.ArrStrBackInkColorNames, out project.ArrStrBackColorLibraryNames);
@@ -134,7 +135,8 @@ namespace JobData
         /// record keeps in place of the project's: the inks of each side ("InksFront"/"InksBack",
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
-        /// SheetAlignment and AlignmentOffsetMM.
+        /// SheetAlignment and AlignmentOffsetMM, the on/off status of the keys ("InkKeysFront"/
+        /// "InkKeysBack") and the press a job file gave ("Press").
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -154,7 +156,8 @@ namespace JobData
                 project.dAlignmentOffsetMM = stored.GetDouble("AlignmentOffsetMM", project.dAlignmentOffsetMM);
             }
 
-            Press press = pressLoader.LoadPress(project.StrPress);
+            List<Record> storedPress = stored == null ? new List<Record>() : stored.GetList("Press");
+            Press press = storedPress.Count > 0 ? PressLibrary.Data.PressDataSource.ReadPress(storedPress[0]) : pressLoader.LoadPress(project.StrPress);
             ColorDataSource colors = m_colorDataSourceFactory.CreateTemplateColorDataSource(project.EIllObs, project.EDensityStatus, applicationType);
             var colorBars = new AlraLio.ColorBar.ColorBarDataSourceFactory().CreateTemplateColorBarDataSource();
             ECalSpaceType calSpaceType = project.CalSpaceType != ECalSpaceType.DEFAULT || m_defaultSystemCalSpaceType == null
@@ -165,11 +168,11 @@ namespace JobData
             bool bAssumePaperBeforeColorBar = record == null || record.GetBool("AssumePaperBeforeColorBar", true);
 
             InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true, stored);
-            ColorBarDefinition barFront = LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
-            ColorBarDefinition barFrontTop = LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
+            ColorBarDefinition barFront = StoredColorBarDefinition(stored, "Front", 0) ?? LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
+            ColorBarDefinition barFrontTop = StoredColorBarDefinition(stored, "Front", 1) ?? LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
             TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true, stored);
             var mapFront = CreateTargetColorMap(inkWellsFront, paperFront, true, barFront, barFrontTop);
-            var trackerFront = new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront);
+            var trackerFront = LoadInkKeys(stored, "Front", new InkWellKeyStatusTracker(press.ZoneCount, inkWellsFront));
             var attributes = new AttributeTracker(new PressToolGraphOptions(m_pressToolIniFile));
             var pressSheet = new PressSheet(project.eSheetAlignment, project.DSheetLength, project.dAlignmentOffsetMM);
 
@@ -194,13 +197,13 @@ namespace JobData
             else
             {
                 InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false, stored);
-                ColorBarDefinition barBack = LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
-                ColorBarDefinition barBackTop = LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
+                ColorBarDefinition barBack = StoredColorBarDefinition(stored, "Back", 0) ?? LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
+                ColorBarDefinition barBackTop = StoredColorBarDefinition(stored, "Back", 1) ?? LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
                 TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false, stored);
                 job = new JobPerfecting(iJobID, strNewProjectName, attributes, inkWellsFront, inkWellsBack, (PressSuperPerfected)press,
                     project.DSheetLength, project.EDensityStatus, project.EIllObs, m_pressToolIniFile.GetDeltaECalculation(),
                     bUseDensityOnlyDuringMakeReady, false, bAssumePaperBeforeColorBar, barFront, barBack, barFrontTop, barBackTop,
-                    trackerFront, new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack), paperFront, paperBack,
+                    trackerFront, LoadInkKeys(stored, "Back", new InkWellKeyStatusTracker(press.ZoneCount, inkWellsBack)), paperFront, paperBack,
                     m_pressToolIniFile.GetKLValueForDeltaECMC(), m_pressToolIniFile.GetKCValueForDeltaECMC(),
                     m_pressToolIniFile.GetKLValueForDeltaECIE94(), m_pressToolIniFile.GetKCValueForDeltaECIE94(),
                     m_pressToolIniFile.GetKLValueForDeltaECIE2000(), m_pressToolIniFile.GetKCValueForDeltaECIE2000(),
@@ -216,6 +219,7 @@ namespace JobData
                     m_pressToolIniFile.GetSystemColorimetricMeasurementCondition(), m_pressToolIniFile.GetSystemDensitometricMeasurementCondition());
             }
             job.SetTarTolsWrapper(CreateTarTols(job));
+            job.ProjectTemplateName = project.TemplateName ?? project.StrName;
             if (stored != null && stored.Has("ColorbarLocationFront"))
                 job.SetFrontSideColorBarLocation(stored.GetEnum("ColorbarLocationFront", EColorbarLocation.Bottom));
             if (stored != null && stored.Has("ColorbarLocationBack") && job is JobPerfecting)
@@ -484,6 +488,29 @@ namespace JobData
             segment.Patches.Clear();
             for (int key = 1; key <= iNumberOfKeys; key++)
                 segment.Add(Patch.CreatePatch(model.GetTPatchSignature(), dKeyWidth, model.HeightMM, model.Enabled, key));
+        }
+
+        /// <summary>
+        /// The stored job's colour bar of that side and tier as it was saved (patches flopped,
+        /// shifted or edited); null when the record keeps only its name.
+        /// </summary>
+        private static ColorBarDefinition StoredColorBarDefinition(Record stored, string strSide, int iTier)
+        {
+            Record bar = stored == null ? null : stored.GetList("ColorBars" + strSide).Find(b => b.GetInt("Tier") == iTier);
+            return bar == null || bar.GetList("Patches").Count == 0 ? null : ATSII.ColorBars.ColorBarDataSource.ToColorBarDefinition(bar);
+        }
+
+        /// <summary>
+        /// The tracker with the on/off status of the side's keys the stored job keeps
+        /// ("InkKeysFront"/"InkKeysBack", [ink well][key - 1]) when they are for its ink wells and keys.
+        /// </summary>
+        private static InkWellKeyStatusTracker LoadInkKeys(Record stored, string strSide, InkWellKeyStatusTracker tracker)
+        {
+            List<Record> rows = stored == null ? new List<Record>() : stored.GetList("InkKeys" + strSide);
+            EPatchManagedStatus[][] status = rows.ConvertAll(row => Array.ConvertAll(row.GetDoubles("Keys"), key => (EPatchManagedStatus)(int)key)).ToArray();
+            if (status.Length > 0 && status.Length == tracker.GetInkKeyStatus().Length && Array.TrueForAll(status, keys => keys.Length == tracker.GetNumberOfKeys()))
+                tracker.SetInkKeyStatus(status);
+            return tracker;
         }
 
         /// <summary>The name of the stored job's colour bar of that side and tier, else the project's.</summary>

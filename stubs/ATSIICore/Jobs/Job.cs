@@ -230,6 +230,9 @@ namespace ATSIICore.Jobs
             m_bDensityOnlyJob = bDensityOnlyJob;
             VerifyAlignmentInProductionMode = bVerifyAlignmentInProductionMode;
             VerifyAlignmentInMakeReadyMode = bVerifyAlignmentInMakeReadyMode;
+            // ZoneControl checks each strip's scan under the same settings (the job's warning turns it off).
+            VerifyTaskScanInProductionMode = bVerifyAlignmentInProductionMode;
+            VerifyTaskScanInMakeReadyMode = bVerifyAlignmentInMakeReadyMode;
             m_ats2IniFile = ats2IniFile;
             m_eCalSpaceType = calSpaceType;
             IsG7SubstrateCompJob = bIsG7SubstrateCompJob;
@@ -388,8 +391,8 @@ namespace ATSIICore.Jobs
         public virtual string OriginalProjectLibraryName { get; set; }
 
         /// <summary>
-        /// The project template a job read from a job file was made from, when its project is
-        /// another (a KMS or Solrerex job names its own project); null when its project is it.
+        /// The project template the job was made from (a job read from a KMS or Solrerex job file
+        /// names a project of its own); set by the project data source that makes the job.
         /// </summary>
         public virtual string ProjectTemplateName { get; set; }
 
