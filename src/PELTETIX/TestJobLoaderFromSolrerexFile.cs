@@ -61,7 +61,6 @@ namespace ATSII.PELTETIX
 			// passed to LoadPress.
 			Project project = new Project(true);
 			project.StrPress = "default press name";
-			project.StrName = "template name";
 			Press press_loaded = Mocks.CreateMock<Press>();
 			TargetColor paper_loaded = Mocks.CreateMock<TargetColor>();
 			InkWellKeyStatusTracker key_status = Mocks.CreateMock<InkWellKeyStatusTracker>();
@@ -103,7 +102,6 @@ namespace ATSII.PELTETIX
 			Expect.Call(job_definition.GetJobName()).Return("job name");
 			Expect.Call(_jobNameUtility.FormatJobName("job name")).Return("formatted job name");
 			job.SetJobName("formatted job name");
-			job.ProjectTemplateName = "template name";
 
 			/* Manage keys */
 			Expect.Call(job.GetInkWellKeyStatusTracker(true)).Return(key_status);
