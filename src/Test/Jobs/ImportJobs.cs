@@ -246,6 +246,7 @@ namespace ATSII.Test.Jobs
                 // A production sheet: its scan scores the sheet, then the job; so does Job Score.
                 program.WaitUntil(() => program.MainWindow.Enabled);
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnProduction" && c.Visible));
+                program.WaitUntilReadyToMeasure();
                 program.Click(measure);
                 StringAssert.Contains("_002.cxf", program.AnswerMessageBox("OK", 60000));
                 StringAssert.Contains(job + "_CMYK Sheetfed.cxf", program.AnswerMessageBox("OK", 60000));

@@ -397,6 +397,12 @@ namespace ATSII.Test.Jobs
             return OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement());
         }
 
+        /// <summary>Waits until the program takes a measurement request, as Measure does before its click.</summary>
+        public void WaitUntilReadyToMeasure(int timeoutMs = 60000)
+        {
+            WaitUntil(IsReadyToMeasure, timeoutMs);
+        }
+
         /// <summary>The user types starting zone 1 (and Enter) into each strip of the scan dialog that has none.</summary>
         private static void TypeStartingZones(Control strip)
         {
