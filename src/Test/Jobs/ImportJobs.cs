@@ -71,25 +71,6 @@ namespace ATSII.Test.Jobs
             program.Click(program.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
         }
 
-        /// <summary>
-        /// Job Info → New Job → CMYK Sheetfed → (the project chooser's New, when it lists stored
-        /// projects) → project "Imports" → the job's name; waits for the job.
-        /// </summary>
-        private static void NewJob(ProgramDriver program, string job)
-        {
-            var jobInfo = program.WaitForForm<FrmJobInfo>();
-            var newJob = program.FindControl<Control>(jobInfo, c => c.Name == "_btnNewJob");
-            program.WaitUntil(() => newJob.Enabled);
-            program.Click(newJob);
-            program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
-            var next = program.WaitForForm(f => f is FrmProjectChooser || f.Text == "Enter Project Name" || f.Controls.Cast<Control>().Any(c => c.Text == "Enter Project Name"));
-            if (next is FrmProjectChooser)
-                program.Click(program.FindControl<Control>(next, c => c.Name == "_btnNew"));
-            program.Enter("Imports");
-            program.Enter(job);
-            WaitForJob(program, job);
-        }
-
         private static void WaitForJob(ProgramDriver program, string job)
         {
             program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job
@@ -206,7 +187,7 @@ namespace ATSII.Test.Jobs
             using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=0", "CLCFile=" + clcFile, "CLCPath=" + converter))
             using (var program = ProgramDriver.Start("IntelliTrax", true, null))
             {
-                NewJob(program, "Closed loop " + Stamp());
+                program.NewJob(jobName: "Closed loop " + Stamp());
                 Steps.ShowTopBar(program);
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop"));
                 program.WaitUntil(() => File.ReadAllText(pdcs).Contains("ProduceCLCFile=1"));
@@ -229,7 +210,8 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// Jobs 8 and 43: the ColorCert inbox lists its jobs; the one picked loads with the file's
         /// inks, colour and targets and is measured; its sheet score (after the scan and from the
-        /// Sheet Score button) goes up to the scorecard service, which answers that it is not
+        /// Sheet Score button) and, with a production sheet, its job score (after the scan and from
+        /// the Job Score button) go up to the scorecard service, which answers that it is not
         /// available. Job 54: the job locked by its scorecard shows the lock, whose click tells so.
         /// </summary>
         [Test]
@@ -261,6 +243,20 @@ namespace ATSII.Test.Jobs
                     && f.Controls.Cast<Control>().Any(c => c is Button && c.Visible && c.Text.Replace("&", "") == "OK")), 60000);
                 StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
 
+                // A production sheet: its scan scores the sheet, then the job; so does Job Score.
+                program.WaitUntil(() => program.MainWindow.Enabled);
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnProduction" && c.Visible));
+                program.WaitUntilReadyToMeasure();
+                program.Click(measure);
+                StringAssert.Contains("_002.cxf", program.AnswerMessageBox("OK", 60000));
+                StringAssert.Contains(job + "_CMYK Sheetfed.cxf", program.AnswerMessageBox("OK", 60000));
+                var jobScore = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnJobScore");
+                program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled, 60000);
+                program.Click(jobScore);
+                StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
+                program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled);
+                Assert.IsTrue(File.Exists(Path.Combine(ProgramFolder, "ini", "WIP CCJs", job + "_CMYK Sheetfed.cxf")));
+
                 program.WaitUntil(() => program.MainWindow.Enabled);
                 program.OnUi(() =>
                 {
@@ -270,7 +266,7 @@ namespace ATSII.Test.Jobs
                 var locked = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnLocked");
                 program.WaitUntil(() => locked.Visible);
                 program.Click(locked);
-                Assert.AreEqual("JOB_LOCKED", program.AnswerMessageBox("OK"));
+                StringAssert.Contains("This job is locked", program.AnswerMessageBox("OK"));
             }
         }
 
@@ -320,7 +316,8 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 60: with the closed loop on, a job request dropped into the Solrerex inbox is taken
-        /// (and deleted) and its job loads with the request's project, name and inks, and is measured.
+        /// (and deleted) and its job loads once, with the request's project, name and inks, with no
+        /// box after it (the file's created and changed were two requests), and is measured.
         /// </summary>
         [Test]
         public void SolrerexInboxJobLoadsByItself()
@@ -329,11 +326,19 @@ namespace ATSII.Test.Jobs
             using (Steps.IniValues("PressTool.ini", "External Jobs", "ClosedLoopEnabled=1", "SolrerexInboxDirectory=SolrerexInbox"))
             using (var program = ProgramDriver.Start())
             {
+                int loads = 0;
+                program.OnUi(() => JobContainer.GetInstance().JobLoadedEvent += () => loads++);
                 string request = Path.Combine(inbox, "request.txt");
+                // Made, then written: the watcher tells of the file as created, then changed.
+                File.WriteAllText(request, "");
+                System.Threading.Thread.Sleep(100);
                 File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
                     "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.42,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
                 program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
+                System.Threading.Thread.Sleep(3000);
+                Assert.AreEqual(1, program.OnUi(() => loads));
+                Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f != program.MainWindow)));
                 CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
                 Steps.Measure(program, 1);
             }
