@@ -68,7 +68,6 @@ namespace ATSIICore
                 case EAttributeType.DeltaECIE2000:
                 case EAttributeType.DeltaECMC:
                 case EAttributeType.CIEDE2000_G7:
-                case EAttributeType.CIEDE2000_G7_Tint:
                 case EAttributeType.ColorBarGrayBalanceDeltaE:
                 case EAttributeType.FIDELITY_DELTA_E:
                 case EAttributeType.FIDELITY_DELTA_E_CMYK:

@@ -85,6 +85,8 @@ namespace ATSIICore
         // A G7 side's black tints: JobContainer gives the neutral tint density trait its target
         // and Lab targets under this name.
         EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN = 15,
+        // The G7 view (G7AttributeFilter) picks the black neutral tints under this name.
+        CIEDE2000_G7_Tint = 15,
         ColorTemperatureVariation = 16,
         CTV = 16,
         ECTV = 16,
@@ -125,7 +127,6 @@ namespace ATSIICore
         Brightness = 44,
         CHROMATIC_STRENGTH_GRAY_BALANCE = 45,
         CIEDE2000_G7 = 46,
-        CIEDE2000_G7_Tint = 47,
         // The G7 gray balance patch (AttributeTraitG7): JobContainer gives it the CMY density, Lab
         // and delta L tolerances under EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE, GraphManager draws
         // it under eG7GrayBalancePatches, and the gray balance trait reads its neutral density
@@ -134,6 +135,9 @@ namespace ATSIICore
         eG7GrayBalancePatches = 48,
         EATTRIBUTETYPE_CIELABBYCH_DIFFERENCE = 48,
         NeutralPrintDensity = 48,
+        // The G7 and G7 gray views (G7AttributeFilter) pick the gray balance patches under these.
+        eGrayBalanceHIFull = 48,
+        eSinglePatch = 48,
         ColorBarAttribute = 51,
         ColorBarGrayBalanceDeltaE = 52,
         ColorBarTrap = 53,
@@ -194,8 +198,6 @@ namespace ATSIICore
         eActionToleranceD = 116,
         eApparentDensity = 117,
         eESP = 118,
-        eGrayBalanceHIFull = 120,
-        eSinglePatch = 121,
         eTransKN = 122,
         eTransN = 123,
         eVisual = 124,
