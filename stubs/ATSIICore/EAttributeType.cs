@@ -87,6 +87,8 @@ namespace ATSIICore
         EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN = 15,
         // The G7 view (G7AttributeFilter) picks the black neutral tints under this name.
         CIEDE2000_G7_Tint = 15,
+        // Their G7 neutral density target, which dynamic G7 rewrites and the trait scores against.
+        eTransKN = 15,
         ColorTemperatureVariation = 16,
         CTV = 16,
         ECTV = 16,
@@ -138,6 +140,8 @@ namespace ATSIICore
         // The G7 and G7 gray views (G7AttributeFilter) pick the gray balance patches under these.
         eGrayBalanceHIFull = 48,
         eSinglePatch = 48,
+        // Its G7 neutral density target, which dynamic G7 rewrites and the trait scores against.
+        eTransN = 48,
         ColorBarAttribute = 51,
         ColorBarGrayBalanceDeltaE = 52,
         ColorBarTrap = 53,
@@ -198,8 +202,6 @@ namespace ATSIICore
         eActionToleranceD = 116,
         eApparentDensity = 117,
         eESP = 118,
-        eTransKN = 122,
-        eTransN = 123,
         eVisual = 124,
     }
 }

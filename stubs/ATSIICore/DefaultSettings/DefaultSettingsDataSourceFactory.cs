@@ -74,7 +74,7 @@ namespace ATSIICore.DefaultSettings
                     .Select(n => n.ToUpperInvariant()).ToArray();
                 Func<string, bool> named = part => names.Any(n => n.Contains(part));
 
-                if (named("DOTGAIN") || named("DOT_GAIN") || named("CTV") || named("TINT") || named("DOT"))
+                if ((named("DOTGAIN") || named("DOT_GAIN") || named("CTV") || named("TINT") || named("DOT")) && !names.Contains("ETRANSKN"))
                 {
                     action = 3.0;
                     control = 5.0;

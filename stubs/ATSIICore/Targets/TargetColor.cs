@@ -493,8 +493,7 @@ namespace ATSIICore.Targets
         /// <summary>
         /// What is scored on a patch of this colour (an attribute generator each), with the delta E
         /// of the formula given. The L*, a*, b* targets (the delta E is scored against them), the
-        /// gray patch's density targets, the G7 neutral densities and the paper's lightness are kept as
-        /// targets only.
+        /// gray patch's density targets and the paper's lightness are kept as targets only.
         /// </summary>
         public virtual EAttributeType[] GetValidAttributeTypes(EDeltaECalculation deltaECalculation,
             IValidPrintContrast validPrintContrast, EStandardType standardType)
@@ -519,7 +518,7 @@ namespace ATSIICore.Targets
             EAttributeType.L, EAttributeType.a, EAttributeType.b, EAttributeType.L_LIGHTNESS, EAttributeType.OverprintColorError,
             EAttributeType.eActionToleranceD, EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA,
             EAttributeType.EATTRIBUTETYPE_LAB_L_DIFF_NEEDED, EAttributeType.EATTRIBUTETYPE_LAB_A_DIFF_NEEDED,
-            EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED, EAttributeType.eTransN, EAttributeType.eTransKN
+            EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED
         };
 
         private static readonly EAttributeType[] AllDeltaEAttributes =
@@ -563,9 +562,8 @@ namespace ATSIICore.Targets
                     // The neutral tint density trait reads the density collector that JobContainer
                     // makes for the patch's density generator, so that one comes first.
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_DENSITY_DIFFERENCE);
+                    // Its target is the black tint's G7 neutral density (eTransKN), which dynamic G7 rewrites.
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_NEUTRAL_TINT_DOT_GAIN);
-                    // The black tint's G7 neutral density target, which dynamic G7 rewrites.
-                    attributes.Add(EAttributeType.eTransKN);
                 }
             }
             else if (m_eColorType == EPatchType.Overprint)
@@ -582,12 +580,11 @@ namespace ATSIICore.Targets
                 attributes.Add(EAttributeType.EATTRIBUTETYPE_LAB_B_DIFF_NEEDED);
                 if (bG7)
                 {
+                    // Its target is the gray's G7 neutral density (eTransN), which dynamic G7 rewrites.
                     attributes.Add(EAttributeType.eG7GrayBalancePatches);
                     // The weighted delta L target and tolerances the G7 trait scores the patch's
                     // lightness against (JobContainer reads them under this name).
                     attributes.Add(EAttributeType.EATTRIBUTETYPE_CMY_GRAYBALANCE_ANGLE_DELTA);
-                    // The gray's G7 neutral density target, which dynamic G7 rewrites.
-                    attributes.Add(EAttributeType.eTransN);
                 }
             }
             attributes.AddRange(deltaEAttributes);
