@@ -129,6 +129,8 @@ namespace ATSII.UI
 			// The Tag carries the view id, so handlers can tell which view a button stands for,
 			// even when two views share a button type.
 			button.Tag = viewId;
+			// The button's caption is the view's name in the press tool's text.
+			button.Text = ResourceBundlePressTool.GetResourceBundlePressTool().GetString(viewId.ToString());
 
 			return button;
 		}
