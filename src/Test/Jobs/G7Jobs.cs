@@ -5,6 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ATSII.Graphs;
+using ATSII.Graphs.UI;
+using ATSII.UI;
 using ATSII.ZoneCalculationEngine;
 using ATSIICore;
 using ATSIICore.Targets;
@@ -147,6 +150,60 @@ namespace ATSII.Test.Jobs
 
                 StringAssert.Contains(ResourceBundlePressTool.GetResourceBundlePressTool().GetString("DynamicG7MissingDataError"), message);
                 Assert.IsFalse(program.OnUi(() => ATSIIAppsHelper.GetATS2IniFile().GetDynamicG7()));
+            }
+        }
+
+        /// <summary>
+        /// Job 31 on a G7 side: the G7 page plots the gray balance patches and the black neutral
+        /// tints, the G7 Gray page the middle gray (HC, 50/40/40), each as the patch's neutral
+        /// density (from L*, relative to the paper) against its G7 target; More... captions its
+        /// graph sets.
+        /// </summary>
+        [Test]
+        public void TheG7PagesPlotTheScansNeutralDensitiesAgainstTheirG7TargetsAndMoreCaptionsItsGraphSets()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "G7 pages", "G7");
+                Steps.Measure(program, 1);
+                Steps.ShowTopBar(program);
+                Func<string, EGraphView, PnlGraph[]> page = (button, view) =>
+                {
+                    program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == button && c.Visible));
+                    program.WaitUntil(() => JobContainer.GetInstance().GraphManager.CurrentGraphSetView == view);
+                    return program.OnUi(() => JobContainer.GetInstance().GraphManager.GetVisibleGraphs());
+                };
+                var g7 = page("_btnG7", EGraphView.G7_Full).GroupBy(g => g.GraphAttribute).ToDictionary(g => g.Key, g => g.Count());
+                Assert.AreEqual(3, g7[EAttributeType.eG7GrayBalancePatches]);
+                Assert.AreEqual(3, g7[EAttributeType.eNeutralTintDensity]);
+
+                var hc = page("_btnG7Gray", EGraphView.G7_Gray).Single();
+                var model = (GraphModel)typeof(PnlGraph).GetField("m_graphModel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(hc);
+                var job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                double target = program.OnUi(() => job.GetTarTolsWrapper().GetTarTol(job.GetTargetColors()
+                    .Single(t => t.ColorType == ColorBar.EPatchType.GrayBalance && t.TintPercent1 == 50).ColorName, EAttributeType.eTransN)
+                    .GetTarget(0, job.ColorimetricMeasurementCondition));
+                Assert.That(target, Is.GreaterThan(0.3).And.LessThan(0.8));
+                // The neutral densities of the sheet's HC patches, from their L* and the paper's.
+                Func<double, double> y = l => Math.Pow((l + 16) / 116, 3);
+                var scanned = program.OnUi(() => JobContainer.GetInstance().SheetsModel.GetSheet(0).GetAllZones()
+                    .SelectMany(z => Enumerable.Range(0, z.Count).Select(k => z[k]))
+                    .Where(p => !p.IsDud && p.GetTPatchSignature().PatchType == ColorBar.EPatchType.GrayBalance && p.GetTPatchSignature().ITintPercent1 == 50)
+                    .Select(p => -Math.Log10(y(p.MeasuredColorData.GetLab().L) / y(job.GetPaperColorData().GetLab().L))).ToArray());
+                var plotted = program.OnUi(() => model.GetValuesForAllZones().Where(v => !v.IsEmpty() && !v.bDud).ToArray());
+                Assert.IsNotEmpty(plotted);
+                foreach (var value in plotted)
+                {
+                    Assert.That(value.dValues[0], Is.InRange(scanned.Min() - 0.011, scanned.Max() + 0.011));
+                    Assert.AreEqual(value.dValues[0] - target, value.dDiffValues[0], 0.011);
+                }
+
+                program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnMore" && c.Visible));
+                var more = program.WaitForForm<AlraLio.Help.UI.FrmButtonCollection>();
+                var captions = program.OnUi(() => more.Controls.Cast<Control>().Select(c => c.Text).ToArray());
+                Assert.IsNotEmpty(captions);
+                Assert.That(captions, Is.All.Not.Empty);
+                CollectionAssert.Contains(captions, "Paper");
             }
         }
     }
