@@ -5,6 +5,7 @@ using ATSIICore.Database;
 using ATSIICore.JobList;
 using ATSIICore.JobUpdater;
 using ATSIICore.Sheets;
+using ATSIICore.TargetTolerance;
 using ATSIICore.ColorLibrary;
 using ATSIICore.JobLoading;
 using ATSIICore.Jobs;
@@ -43,7 +44,7 @@ namespace ATSII.JobLoading
             return job;
         }
 
-        /// <summary>A job read from a job file is stored with its setup under an id of its own, made from the template it names (else its project).</summary>
+        /// <summary>A job read from a job file is stored with its setup and its targets under an id of its own, made from the template it names (else its project).</summary>
         public override void UploadJob(Job templateJob, IConfigurationSettings configurationSettings, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)
         {
             var jobDataSource = new JobDataSource();
@@ -54,6 +55,20 @@ namespace ATSII.JobLoading
             }
             iJobID = jobDataSource.AddJob(templateJob.GetProjectName(), templateJob.GetJobName(), templateJob.ProjectTemplateName ?? templateJob.GetProjectName());
             jobDataSource.StoreJobSetup(iJobID, templateJob);
+            // The job's targets and tolerances that differ from those it is read back with are stored as the targets dialog stores them.
+            Job storedJob = CreateJob(jobDataSource.GetTemplateProject(iJobID), templateJob.GetProjectName(), templateJob.GetJobName(), iJobID, templateJob.DensityOnlyJob, ApplicationOptions.ApplicationType, configurationSettings, null, pressToolIniFile, ats2INIFile);
+            DBTarTolDataSource tarTols = new TarTolDataSourceFactory().CreateCurrentTarTolDataSource(iJobID);
+            for (int iSide = 0; iSide < (templateJob.IsPerfecting() ? 2 : 1); iSide++)
+            {
+                foreach (var tarTol in templateJob.GetTarTolsWrapper().GetAll(iSide == 0))
+                {
+                    TarTol storedTarTol = storedJob.GetTarTolsWrapper().FindTarTol(tarTol.Key.Key, tarTol.Key.Value, iSide == 0);
+                    if (storedTarTol == null || !storedTarTol.GetTarTolDataClone().Equals(tarTol.Value.GetTarTolDataClone()))
+                    {
+                        tarTols.StoreTarTolData(tarTol.Value.GetTarTolDataClone().PutIntoList(), tarTol.Key.Key, string.Empty, tarTol.Key.Value);
+                    }
+                }
+            }
         }
 
         public override Job LoadExistingJob(string strProject, string strJobName, bool bIsAppDensityOnlyMode, EApplicationType applicationType, IConfigurationSettings configurationSettings, IInstrumentOpticsType opticsType, PressToolOptionsFromIniFile pressToolIniFile, ATS2IniFile ats2INIFile)

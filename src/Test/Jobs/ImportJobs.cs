@@ -50,12 +50,21 @@ namespace ATSII.Test.Jobs
                 .Select(ink => ink == null ? null : ink.GetColorName()).ToArray());
         }
 
-        /// <summary>Job Info → the external job button → CMYK Sheetfed → the job of the inbox of that name.</summary>
-        private static void ImportExternalJob(ProgramDriver program, string job)
+        /// <summary>The density target of the loaded job's colour (front), as the Targets bar shows it.</summary>
+        private static double DensityTarget(ProgramDriver program, string color)
+        {
+            return program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetTarTolsWrapper().GetTarTol(color, ATSIICore.EAttributeType.Density, true)
+                .GetRunningToNumbersTarget(JobContainer.GetInstance().GetJobDefinition().DensitometricMeasurementCondition));
+        }
+
+        /// <summary>Job Info → the external job button (or the one named) → CMYK Sheetfed → the job of the inbox of that name.</summary>
+        private static void ImportExternalJob(ProgramDriver program, string job, string button = "_btnExternalJob")
         {
             var jobInfo = program.WaitForForm<FrmJobInfo>();
-            program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnExternalJob"));
-            program.ClickItem(program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects"), "CMYK Sheetfed");
+            program.Click(program.FindControl<Control>(jobInfo, c => c.Name == button));
+            var projects = program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxProjects");
+            program.WaitUntil(() => program.ItemsOf(projects).Contains("CMYK Sheetfed"));
+            program.ClickItem(projects, "CMYK Sheetfed");
             var jobs = program.FindControl<Control>(jobInfo, c => c.Name == "_lstbxJobs");
             program.WaitUntil(() => program.ItemsOf(jobs).Contains(job));
             program.ClickItem(jobs, job);
@@ -333,13 +342,14 @@ namespace ATSII.Test.Jobs
                 File.WriteAllText(request, "");
                 System.Threading.Thread.Sleep(100);
                 File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
-                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.42,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
+                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.23,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
                 program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
                 System.Threading.Thread.Sleep(3000);
                 Assert.AreEqual(1, program.OnUi(() => loads));
                 Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible && f != program.MainWindow)));
                 CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
+                Assert.AreEqual(1.23, DensityTarget(program, "Cyan(1.1)"), 1e-9);
                 Steps.Measure(program, 1);
             }
         }

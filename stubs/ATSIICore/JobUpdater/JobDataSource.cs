@@ -93,7 +93,7 @@ namespace ATSIICore.JobUpdater
             jobs.Save();
         }
 
-        /// <summary>Removes the job and its sheets.</summary>
+        /// <summary>Removes the job, its sheets and its targets (a new job may take its id).</summary>
         public void DeleteJob(int jobID)
         {
             RecordTable jobs = Jobs;
@@ -102,6 +102,11 @@ namespace ATSIICore.JobUpdater
                 jobs.Save();
             }
             SheetsDataSource.DeleteSheetsOfJob(jobID);
+            RecordTable tarTols = DataStore.Current.GetTable(ATSII.TarTols.Data.DBTarTolDataSource.TABLE);
+            if (tarTols.RemoveAll(r => r.GetInt("JobID", -1) == jobID).Count > 0)
+            {
+                tarTols.Save();
+            }
         }
 
         public void RenameJob(int jobID, string newJobName)
