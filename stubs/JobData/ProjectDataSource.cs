@@ -136,7 +136,8 @@ namespace JobData
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
         /// SheetAlignment and AlignmentOffsetMM, the on/off status of the keys ("InkKeysFront"/
-        /// "InkKeysBack") and the press a job file gave ("Press").
+        /// "InkKeysBack"), the press a job file gave ("Press") and the ColorCert rules file
+        /// ("ColorCertFilename", "ColorCertFile").
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -220,6 +221,11 @@ namespace JobData
             }
             job.SetTarTolsWrapper(CreateTarTols(job));
             job.ProjectTemplateName = project.TemplateName ?? project.StrName;
+            if (stored != null && stored.Has("ColorCertFilename"))
+            {
+                job.ColorCertFilename = stored.GetString("ColorCertFilename", string.Empty);
+                job.ColorCertFile = Convert.FromBase64String(stored.GetString("ColorCertFile", string.Empty));
+            }
             if (stored != null && stored.Has("ColorbarLocationFront"))
                 job.SetFrontSideColorBarLocation(stored.GetEnum("ColorbarLocationFront", EColorbarLocation.Bottom));
             if (stored != null && stored.Has("ColorbarLocationBack") && job is JobPerfecting)

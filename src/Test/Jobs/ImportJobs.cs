@@ -222,6 +222,7 @@ namespace ATSII.Test.Jobs
         /// Sheet Score button) and, with a production sheet, its job score (after the scan and from
         /// the Job Score button) go up to the scorecard service, which answers that it is not
         /// available. Job 54: the job locked by its scorecard shows the lock, whose click tells so.
+        /// After a restart, Continue Job loads the job with the file's targets and its score buttons.
         /// </summary>
         [Test]
         public void ColorCertJobLoadsTheFilesInksAndTargetsAndIsScored()
@@ -276,6 +277,17 @@ namespace ATSII.Test.Jobs
                 program.WaitUntil(() => locked.Visible);
                 program.Click(locked);
                 StringAssert.Contains("This job is locked", program.AnswerMessageBox("OK"));
+
+                // After a restart, Continue Job gives the job back with the file's targets and rules (its score buttons).
+                program.Exit();
+                using (var again = ProgramDriver.Start())
+                {
+                    ImportExternalJob(again, job, "_btnContinueJob");
+                    WaitForJob(again, job);
+                    Assert.AreEqual(1.60, DensityTarget(again, "Reflex Blue(1.4)"), 1e-9);
+                    Steps.ShowTopBar(again);
+                    again.WaitUntil(() => again.FindControl<Control>(again.MainWindow.TopToolbar, c => c.Name == "_btnSheetScore").Visible);
+                }
             }
         }
 

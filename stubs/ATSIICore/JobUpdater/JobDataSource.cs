@@ -145,7 +145,8 @@ namespace ATSIICore.JobUpdater
         /// <summary>
         /// Stores the setup of a job in the record of the id given, as the job updater stores
         /// each part: the inks of each side and the on/off status of their keys, the colour bars
-        /// and where they print, the press, the sheet length, the papers and the sheet alignment.
+        /// and where they print, the press, the sheet length, the papers and the sheet alignment, and the
+        /// ColorCert rules file the job is scored by (its name and contents).
         /// </summary>
         public void StoreJobSetup(int jobID, Job job)
         {
@@ -164,6 +165,8 @@ namespace ATSIICore.JobUpdater
             PressLibrary.Data.PressDataSource.WritePress(record.GetList("Press")[0], job.Press);
             record.Set("SheetLength", job.GetSheetLength());
             DBJobUpdater.WriteSheetInfo(record, job);
+            record.Set("ColorCertFilename", job.ColorCertFilename);
+            record.Set("ColorCertFile", Convert.ToBase64String(job.ColorCertFile));
             jobs.Save();
         }
 
