@@ -16,10 +16,9 @@ namespace ATSII.UI
         #region Private Fields
 
         /// <summary>
-        /// Holds the enum's default until a button is clicked, so closing with the close button
-        /// leaves that default as the result.
+        /// Cancel until a button is clicked, so closing with the close button cancels.
         /// </summary>
-        private DuplicateJobOptionsChoices _selectedChoice;
+        private DuplicateJobOptionsChoices _selectedChoice = DuplicateJobOptionsChoices.Cancel;
 
         #endregion Private Fields
 

@@ -49,7 +49,7 @@ namespace ATSII.UI
             // Blocks until the operator picks an action or closes the dialog; the DialogResult is
             // ignored because the choice is carried by SelectedChoice.
             prompt.ShowDialog(_owner);
-            // If the dialog was closed without a button, this returns the default enum value.
+            // If the dialog was closed without a button, this returns Cancel.
             return prompt.SelectedChoice;
         }
 

@@ -44,7 +44,10 @@ namespace ATSII.Test.Jobs
         private T OpenFromJobBar<T>(string panelName) where T : Form
         {
             var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == panelName);
-            m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+            var header = m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader");
+            // The job bar is enabled once the job that SetUp made has loaded.
+            m_driver.WaitUntil(() => header.Enabled);
+            m_driver.Click(header);
             return m_driver.WaitForForm<T>();
         }
 
@@ -106,9 +109,7 @@ namespace ATSII.Test.Jobs
         [Test]
         public void Job57_HandheldInSheetInfo_TheSpotBecomesThePaper()
         {
-            var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupSheetInfo");
-            m_driver.Click(m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
-            var sheetInfo = m_driver.WaitForForm<View.JobSetup.SheetInfo.FrmSheetInfo>();
+            var sheetInfo = OpenFromJobBar<View.JobSetup.SheetInfo.FrmSheetInfo>("_pnlJobSetupSheetInfo");
             var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
             Assert.IsFalse(m_driver.OnUi(() => paperName.Text.Contains("Handheld")));
 

@@ -110,7 +110,7 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// Job 9: the job of the KMS inbox loads with the file's project, name and inks and is
-        /// measured; the same job a second time asks what to do with the job of that name.
+        /// measured; the same job a second time asks what to do with the job of that name, and its x cancels.
         /// </summary>
         [Test]
         public void KmsJobLoadsTheInboxJobAndAsksWhenItIsTakenAgain()
@@ -136,6 +136,10 @@ namespace ATSII.Test.Jobs
                     Assert.IsTrue(program.OnUi(() => prompt.Controls.Find(button, true).Single().Visible), button);
                 program.OnUi(() => prompt.Close());
                 program.WaitUntil(() => !prompt.Visible);
+                // Its x cancels: the job keeps its measured sheet.
+                System.Threading.Thread.Sleep(2000);
+                var sheetLabel = program.FindControl<Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+                Assert.AreEqual("SHEET 1 OF 1", program.OnUi(() => sheetLabel.Text));
             }
         }
 

@@ -116,8 +116,10 @@ namespace AlraLio.UI
                 return 10f;
             }
             points = float.Parse(number.Value, System.Globalization.CultureInfo.InvariantCulture);
-            // e.g. "eFont12x12": the first number is the size.
-            return name.IndexOf("px", StringComparison.OrdinalIgnoreCase) >= 0 ? points * 0.75f : points;
+            // e.g. "eFont12x12": the first number is the size; "…px" and "AlraLioFont18" (the custom
+            // chart editor's, in 18-pixel labels) count pixels.
+            return name.IndexOf("px", StringComparison.OrdinalIgnoreCase) >= 0 || name.StartsWith("AlraLioFont")
+                ? points * 0.75f : points;
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace AlraLio.UI.Scalable.Control
         private Font m_fntDesign;
         private Color m_clrBorder = Color.Black;
         private bool m_bPaintBorder;
+        private static readonly bool s_bMono = Type.GetType("Mono.Runtime") != null;
 
         public ScalableLabel()
         {
@@ -127,6 +128,18 @@ namespace AlraLio.UI.Scalable.Control
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            // Mono's label leaves out a line of text taller than the label (the custom chart editor's
+            // labels); Windows draws it, cut at the label's edges.
+            if (s_bMono && Font.Height > ClientSize.Height && !string.IsNullOrEmpty(Text))
+            {
+                TextFormatFlags align = TextFormatFlags.SingleLine;
+                string alignment = TextAlign.ToString();
+                align |= alignment.EndsWith("Center") ? TextFormatFlags.HorizontalCenter
+                    : alignment.EndsWith("Right") ? TextFormatFlags.Right : TextFormatFlags.Left;
+                align |= alignment.StartsWith("Middle") ? TextFormatFlags.VerticalCenter
+                    : alignment.StartsWith("Bottom") ? TextFormatFlags.Bottom : TextFormatFlags.Top;
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, align);
+            }
             if (m_bPaintBorder)
             {
                 using (Pen pen = new Pen(m_clrBorder))
