@@ -74,7 +74,15 @@ namespace ATSII.Test.Jobs
         private static Form OpenInstrumentConnection(ProgramDriver program)
         {
             var panel = program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_pnlInstrumentConnection");
-            program.Click(program.FindControl<PictureBox>(panel, p => p.Visible));
+            // The connection pictures swap while the program shows a changed connection: the one
+            // shown is clicked at once.
+            program.WaitUntil(() =>
+            {
+                var picture = panel.Controls.OfType<PictureBox>().FirstOrDefault(p => p.Visible);
+                if (picture != null)
+                    program.Click(picture);
+                return picture != null;
+            });
             return program.WaitForForm(f => f.Text == "Instrument Connection");
         }
 

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AlraLio.ColorEnumerations;
 using AlraLio.UI.Scalable.Form;
@@ -57,8 +58,8 @@ namespace ATSIICore.UI
 
         /// <summary>
         /// The measure key pressed while no control of the program has the keyboard focus (Mono
-        /// leaves none after a dialog or message box closes) measures for the active window when
-        /// it listens to the handheld.
+        /// leaves none after a dialog or message box closes) measures for the active window (without
+        /// a window manager, the listening window shown last) when it listens to the handheld.
         /// </summary>
         private sealed class NoFocusMeasureKeyFilter : IMessageFilter
         {
@@ -68,12 +69,22 @@ namespace ATSIICore.UI
             {
                 Action measure = null;
                 IKeyCallThrough active = System.Windows.Forms.Form.ActiveForm as IKeyCallThrough;
-                if (m.Msg != WM_KEYDOWN || (System.Windows.Forms.Keys)(int)m.WParam != MeasureKey || Control.FromHandle(m.HWnd) != null || active == null)
+                if (m.Msg != WM_KEYDOWN || (System.Windows.Forms.Keys)(int)m.WParam != MeasureKey || Control.FromHandle(m.HWnd) != null)
                 {
                     return false;
                 }
                 lock (s_lock)
                 {
+                    // Without a window manager no window is the active one: the listening window
+                    // shown last takes the key.
+                    if (active == null)
+                    {
+                        active = s_views.Keys.LastOrDefault(v => v is System.Windows.Forms.Form && ((System.Windows.Forms.Form)v).Visible);
+                    }
+                    if (active == null)
+                    {
+                        return false;
+                    }
                     s_views.TryGetValue(active, out measure);
                 }
                 if (measure != null)
