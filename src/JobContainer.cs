@@ -2008,8 +2008,8 @@ namespace ATSII
             }
             // The CLC options and flags used here come from SetCLCOutputOptions, which must be
             // called before a job is loaded for the file writer to see them. The XML and SVF files
-            // go with the post-scan files ([Post Scan Files] ProduceCLCFile).
-            m_fileWriterVisitor = new FileWriterVisitor(job, m_bBelreroApplication, _isCapricorn, m_clcOutputOptions, new CLCProcess(m_clcOutputOptions), m_eAttrTypePatchSignatureToDensityCollectorMap, m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap, m_fileWriterCLFFactory, m_jobAndDensityInfoHolderFactory, _ats2IniFile, m_fileWriterCLFUtility, m_clcOutputOptions != null && m_clcOutputOptions.ProduceCLCFile, colorbarSegGetter, _pressToolIniFile, _fileLocationHelper);
+            // go with the post-scan files, whenever [Post Scan Files] ProduceCLCFile is on.
+            m_fileWriterVisitor = new FileWriterVisitor(job, m_bBelreroApplication, _isCapricorn, m_clcOutputOptions, new CLCProcess(m_clcOutputOptions), m_eAttrTypePatchSignatureToDensityCollectorMap, m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap, m_fileWriterCLFFactory, m_jobAndDensityInfoHolderFactory, _ats2IniFile, m_fileWriterCLFUtility, true, colorbarSegGetter, _pressToolIniFile, _fileLocationHelper);
 
         }
 

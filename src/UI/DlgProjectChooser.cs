@@ -295,8 +295,8 @@ namespace ATSII.UI
 			virtualKeyboard.SetValue(strDefaultValue);
 
 			virtualKeyboard.ShowDialog(this);
-			// The keyboard is modal, so its value is read only after it closes, and it is returned
-			// however the keyboard was closed.
+			// The keyboard is modal, so its value is read only after it closes (null when it was
+			// cancelled).
 			return virtualKeyboard.GetValue();
 		}
 

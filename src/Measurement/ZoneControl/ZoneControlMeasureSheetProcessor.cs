@@ -592,9 +592,10 @@ namespace ATSII.Measurement.ZoneControl
 		/// </summary>
 		private void PerformTaskListMeasurements()
 		{
-			ThreadUtilityLocalCulture.CreateAndStartThread(_viewHandler.LaunchMeasurementInProgressDialog, "Measurement in Progress Dialog", CultureManager.Culture);
-			// The scan starts once its dialog shows, so that what the scan prompts opens over the dialog.
-			while (!_viewHandler.IsDialogVisible())
+			Thread dialogThread = ThreadUtilityLocalCulture.CreateAndStartThread(_viewHandler.LaunchMeasurementInProgressDialog, "Measurement in Progress Dialog", CultureManager.Culture);
+			// The scan starts once its dialog shows (or its thread has ended without it), so that
+			// what the scan prompts opens over the dialog.
+			while (!_viewHandler.IsDialogVisible() && dialogThread.IsAlive)
 			{
 				Thread.Sleep(20);
 			}

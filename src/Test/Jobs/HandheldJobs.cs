@@ -43,11 +43,7 @@ namespace ATSII.Test.Jobs
 
         private T OpenFromJobBar<T>(string panelName) where T : Form
         {
-            var panel = m_driver.FindControl<Control>(m_driver.MainWindow.JobToolsToolbar, c => c.Name == panelName);
-            var header = m_driver.FindControl<Control>(panel, c => c.Name == "_lblHeader");
-            // The job bar is enabled once the job that SetUp made has loaded.
-            m_driver.WaitUntil(() => header.Enabled);
-            m_driver.Click(header);
+            JobSetupJobs.OpenFromJobBar(m_driver, panelName);
             return m_driver.WaitForForm<T>();
         }
 

@@ -314,7 +314,7 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>A click on the job bar's panel (its header); the top bar's slider brings the job bar up first.</summary>
-        private static void OpenFromJobBar(ProgramDriver program, string panel)
+        internal static void OpenFromJobBar(ProgramDriver program, string panel)
         {
             if (!program.OnUi(() => program.MainWindow.JobToolsToolbar.Visible))
                 program.Click(Named(program, program.MainWindow.TopToolbar, "_btnLeftSlider"));

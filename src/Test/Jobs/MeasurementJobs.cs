@@ -85,7 +85,7 @@ namespace ATSII.Test.Jobs
     [TestFixture, NonParallelizable]
     public class ScanFileJobs
     {
-        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, no sheet is added.</summary>
+        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, shown once, and no sheet is added.</summary>
         [Test]
         public void ScanFileBrokenShowsTheInstrumentError()
         {
@@ -97,9 +97,13 @@ namespace ATSII.Test.Jobs
                 using (var program = ProgramDriver.Start("Capricorn", false, scanFolder))
                 {
                     program.NewJob();
-                    program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                    var measure = program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
+                    program.Click(measure);
                     string message = program.AnswerMessageBox("OK");
                     StringAssert.Contains("16647", message);
+                    program.WaitUntil(() => measure.Enabled);
+                    System.Threading.Thread.Sleep(2000);
+                    Assert.Throws<TimeoutException>(() => program.AnswerMessageBox("OK", 1000));
                     Assert.IsTrue(program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement() ?? new Sheet()).IsEmpty()));
                 }
             }

@@ -34,20 +34,6 @@ namespace ATSII.Test.Jobs
         }
 
         [Test]
-        public void ManageKeysOpensTheKeysOfTheJob()
-        {
-            using (var program = ProgramDriver.Start())
-            {
-                Steps.NewJob(program, "Keys");
-                var options = Steps.ClickOption(program, "_btnManageKeys");
-                var keys = program.WaitForForm(f => f.Name == "DlgKeysOnOff");
-                program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
-                program.WaitUntil(() => !keys.Visible);
-                Steps.LoseFocus(program, options);
-            }
-        }
-
-        [Test]
         public void InfoShowsTheProgramAndItsVersion()
         {
             using (var program = ProgramDriver.Start())

@@ -14,10 +14,10 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The checks around a scan (jobs 21, 23, 26, 27 and a broken scan file), through the running
+    /// The checks around a scan (jobs 21, 23, 26, 27), through the running
     /// program, with scan files made from the sample sheet (15 repeats of 13 patches): a short bar
     /// (5 repeats), duds on the edges (first and last repeat paper), a 13-patch chart, a darker
-    /// sheet (0.8 times the reflectances), a malformed row.
+    /// sheet (0.8 times the reflectances).
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ScanCheckJobs
@@ -207,23 +207,6 @@ namespace ATSII.Test.Jobs
             finally
             {
                 File.Delete(chart);
-            }
-        }
-
-        /// <summary>A scan file with a malformed row: Capricorn shows its instrument error once.</summary>
-        [Test]
-        public void CapricornBrokenScanFileShowsItsErrorOnce()
-        {
-            WriteScan("a.csv", c => c[1] == "50" && c[2] == "M1" ? c.Take(10).Concat(new[] { "x.y" }).Concat(c.Skip(11)).ToArray() : c);
-            using (var program = ProgramDriver.Start("Capricorn", false, m_folder))
-            {
-                program.NewJob();
-                var measure = Measure(program);
-                StringAssert.Contains("16647", program.AnswerMessageBox("OK"));
-                program.WaitUntil(() => measure.Enabled);
-                System.Threading.Thread.Sleep(2000);
-                Assert.Throws<TimeoutException>(() => program.AnswerMessageBox("OK", 1000));
-                Assert.AreEqual(0, Sheets(program));
             }
         }
 

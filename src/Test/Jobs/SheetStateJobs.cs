@@ -64,7 +64,7 @@ namespace ATSII.Test.Jobs
                 var job = JobContainer.GetInstance().GetJobDefinition();
                 return new SheetsDataSource().LoadSheets(job.GetJobID(), job.GetSheetSideIDs()[0]).Select(s => s.GetState()).ToArray();
             });
-            Assert.AreEqual(ESheetState.eSS_Production, stored[1]);
+            Assert.AreEqual(new[] { ESheetState.eSS_MakeReady, ESheetState.eSS_Production }, stored);
         }
 
         [Test]

@@ -149,8 +149,7 @@ namespace ATSII.View.JobSetup
             dlg.SetTitle(strTitle);
             dlg.SetValue(strDefaultValue);
             dlg.ShowDialog(this);
-            // Returns whatever the keyboard holds when the dialog closes; the dialog result is not
-            // checked.
+            // Returns what the keyboard holds when the dialog closes, null when it was cancelled.
             return dlg.GetValue();
         }
 

@@ -59,7 +59,7 @@ namespace ATSIICore.UI
         /// <summary>
         /// The measure key pressed while no control of the program has the keyboard focus (Mono
         /// leaves none after a dialog or message box closes) measures for the active window (without
-        /// a window manager, the listening window shown last) when it listens to the handheld.
+        /// a window manager, the visible listening window opened last) when it listens to the handheld.
         /// </summary>
         private sealed class NoFocusMeasureKeyFilter : IMessageFilter
         {
@@ -75,11 +75,12 @@ namespace ATSIICore.UI
                 }
                 lock (s_lock)
                 {
-                    // Without a window manager no window is the active one: the listening window
-                    // shown last takes the key.
-                    if (active == null)
+                    // Without a window manager no window is the active one: the visible listening
+                    // window opened last takes the key.
+                    if (System.Windows.Forms.Form.ActiveForm == null)
                     {
-                        active = s_views.Keys.LastOrDefault(v => v is System.Windows.Forms.Form && ((System.Windows.Forms.Form)v).Visible);
+                        active = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                            .LastOrDefault(f => f.Visible && f is IKeyCallThrough && s_views.ContainsKey((IKeyCallThrough)f)) as IKeyCallThrough;
                     }
                     if (active == null)
                     {

@@ -80,12 +80,17 @@ namespace ATSIICore.Jobs.Profile
             m_iMaxPrintedZone = iMaxPrintedZone;
             if (m_clcOutputOptions != null && m_clcOutputOptions.ProduceCLCFile)
             {
-                WriteCLFFile(true);
+                // The CLC program is run once all three files of the scan are written.
+                WriteCLFFile(false);
                 Sheet sheet = m_job == null ? null : m_job.GetSheetsModelVisitor().GetLastNonEmptyElementForCurrentSide() as Sheet;
                 if (m_bWriteProfileFiles && sheet != null && !m_job.IsJobDefaultJob())
                 {
                     WriteXMLFile(Path.ChangeExtension(CLFFilePath, ".xml"), sheet);
                     WriteSVFFile(Path.ChangeExtension(CLFFilePath, ".svf"), sheet);
+                }
+                if (m_job != null && !m_job.IsJobDefaultJob() && m_clcProcess != null)
+                {
+                    m_clcProcess.CLCExecute();
                 }
             }
         }
