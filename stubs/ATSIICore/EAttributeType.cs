@@ -124,7 +124,8 @@ namespace ATSIICore
         AT_L_STAR = 39,
         AT_TINT_RATIO = 40,
         Attribute = 41,
-        BESTFIT = 42,
+        // The best match (TarTolsModifier retargets to it under this name).
+        BESTFIT = BestMatch,
         BlackControlBar = 43,
         Brightness = 44,
         CHROMATIC_STRENGTH_GRAY_BALANCE = 45,
@@ -146,7 +147,9 @@ namespace ATSIICore
         ColorBarGrayBalanceDeltaE = 52,
         ColorBarTrap = 53,
         CurveFit = 54,
-        CustomTint1 = 55,
+        // The solid's density as the retarget attribute: its targets for single keys and the
+        // best-match retarget (TarTolsModifier, TarTolsLogic) are kept under this name.
+        CustomTint1 = Density,
         DeltaD = 58,
         DeltaDCorrected = 59,
         DeltaDIso1 = 60,

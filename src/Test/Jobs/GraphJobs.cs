@@ -236,6 +236,29 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual("1.60", m_driver.OnUi(() => Model(cyan).GetTarget()));
         }
 
+        /// <summary>Job 36: the retarget button of the Closest Colorimetric Match graph makes the best match the ink's density target.</summary>
+        [Test]
+        public void Job36_BestMatchRetarget_TheBestMatchIsTheInksTarget()
+        {
+            StartWithSheets(1);
+            m_driver.Click(TopBar("_btnBestMatch"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            var retarget = m_driver.FindControl<Control>(cyan, c => c.Name == "_btnRetarget");
+            m_driver.WaitUntil(() => retarget.Enabled && model.HasBestMatchData());
+            string target = m_driver.OnUi(() => model.GetTarget());
+
+            m_driver.Click(retarget);
+            m_driver.WaitUntil(() => model.GetTarget() != target);
+            Assert.AreEqual(m_driver.OnUi(() => model.GetBestMatchOptimalDensity()), m_driver.OnUi(() => model.GetTarget()));
+            // The job keeps it: its density record in Data/TarTols.xml holds the new target.
+            var stored = System.Xml.Linq.XDocument.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TarTols.xml"))
+                .Root.Elements("Record").Select(r => r.Elements("Field").ToDictionary(f => (string)f.Attribute("name"), f => f.Value))
+                .Single(r => r["ColorName"] == "Cyan(1.1)" && (EAttributeType)Enum.Parse(typeof(EAttributeType), r["Attribute"]) == EAttributeType.Density);
+            Assert.AreEqual(model.GetTarget(), double.Parse(stored["Target"], System.Globalization.CultureInfo.InvariantCulture).ToString("F2"));
+        }
+
         [Test]
         public void Job37_ScannedSheetInfo_SavesTheMemoAndTheState()
         {

@@ -74,7 +74,9 @@ namespace ATSIICore.DefaultSettings
                     .Select(n => n.ToUpperInvariant()).ToArray();
                 Func<string, bool> named = part => names.Any(n => n.Contains(part));
 
-                if ((named("DOTGAIN") || named("DOT_GAIN") || named("CTV") || named("TINT") || named("DOT")) && !names.Contains("ETRANSKN"))
+                // CUSTOMTINT1 is a name of the solid's density (the retarget attribute), no tint.
+                if ((named("DOTGAIN") || named("DOT_GAIN") || named("CTV") || named("TINT") || named("DOT")) && !names.Contains("ETRANSKN")
+                    && !names.Contains("CUSTOMTINT1"))
                 {
                     action = 3.0;
                     control = 5.0;
