@@ -299,6 +299,7 @@ namespace JobData
                     }
                 }
             }
+            DBSpecificKeyTargetsDataSource.ReadSpecificKeyTargets(m_store, job.GetJobID(), tarTols);
             return tarTols;
         }
 

@@ -259,6 +259,52 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(model.GetTarget(), double.Parse(stored["Target"], System.Globalization.CultureInfo.InvariantCulture).ToString("F2"));
         }
 
+        /// <summary>
+        /// Job 36: a press on a zone of a density graph opens the keypad; the typed target is that
+        /// zone's alone, also after Exit, a start and Continue Job.
+        /// </summary>
+        [Test]
+        public void Job36_TargetForAKey_IsThatZonesTargetAfterARestart()
+        {
+            double[] typed, continued;
+            using (ProgramDriver.KeepData())
+            {
+                StartWithSheets(1);
+                var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+                var zones = m_driver.FindControl<PnlInsightGraph>(cyan);
+                m_driver.OnUi(() => zones.BeginInvoke((MethodInvoker)(() => typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(zones, new object[] { new MouseEventArgs(MouseButtons.Left, 1, zones.Width / 2, zones.Height / 2, 0) }))));
+                var keyPad = m_driver.WaitForForm<DlgNumericKeyPad>();
+                foreach (var key in new[] { "C", "1", ".", "6", "Enter" })
+                    m_driver.Click(m_driver.FindControl<Button>(keyPad, b => b.Text == key));
+                m_driver.WaitUntil(() => !keyPad.Visible && Targets(cyan).Contains(1.6));
+                typed = m_driver.OnUi(() => Targets(cyan));
+
+                m_driver.Dispose();
+                m_driver = ProgramDriver.Start();
+                var jobInfo = m_driver.WaitForForm<View.JobSetup.FrmJobInfo>();
+                m_driver.Click(In(jobInfo, "_btnContinueJob"));
+                foreach (var item in new[] { "_lstbxProjects:Jobs", "_lstbxJobs:Graphs" })
+                {
+                    var list = In(jobInfo, item.Split(':')[0]);
+                    m_driver.WaitUntil(() => m_driver.ItemsOf(list).Contains(item.Split(':')[1]));
+                    m_driver.ClickItem(list, item.Split(':')[1]);
+                }
+                m_driver.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == "Graphs", 60000);
+                continued = m_driver.OnUi(() => Targets(Graphs.GetVisibleGraphs()[0]));
+                m_driver.Dispose();
+                m_driver = null;
+            }
+            Assert.AreEqual(1, typed.Count(t => t == 1.6));
+            Assert.AreEqual(typed, continued);
+        }
+
+        /// <summary>The target of each zone of a graph.</summary>
+        private static double[] Targets(PnlGraph graph)
+        {
+            return Enumerable.Range(1, Model(graph).Zones).Select(Model(graph).GetActualTarget).ToArray();
+        }
+
         [Test]
         public void Job37_ScannedSheetInfo_SavesTheMemoAndTheState()
         {

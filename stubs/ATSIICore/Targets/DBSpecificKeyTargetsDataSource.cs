@@ -1,6 +1,7 @@
 // Replacement for the maker's ATSIICore.Targets.DBSpecificKeyTargetsDataSource, written from this program's calls.
 using System.Globalization;
 using ATSIICore.Database;
+using ATSIICore.TargetTolerance;
 
 namespace ATSIICore.Targets
 {
@@ -35,6 +36,25 @@ namespace ATSIICore.Targets
             table.RemoveAll(r => r.GetInt("JobID") == iJobID && r["ColorName"] == strColorName
                 && r["ColorGroupName"] == strColorGroupName && r.GetEnum("Attribute", EAttributeType.Unknown) == eAttr);
             table.Save();
+        }
+
+        /// <summary>
+        /// Gives the colours of a job loaded again their stored key targets, on each side whose
+        /// tolerance of the attribute takes key targets (the job's TarTols records are read back
+        /// so too).
+        /// </summary>
+        internal static void ReadSpecificKeyTargets(DataStore store, int iJobID, TarTolsWrapper tarTols)
+        {
+            foreach (Record record in store.GetTable(TABLE).FindAll(r => r.GetInt("JobID", -1) == iJobID))
+            {
+                foreach (bool bFront in new[] { true, false })
+                {
+                    var tarTol = tarTols.FindTarTol(record.GetString("ColorName"), record.GetEnum("Attribute", EAttributeType.Unknown),
+                        bFront) as ATSII.TarTols.TarTolRetarget;
+                    if (tarTol != null)
+                        tarTol.SetSpecificKeyTarget(record.GetInt("Key"), record.GetDouble("Target"));
+                }
+            }
         }
     }
 }
