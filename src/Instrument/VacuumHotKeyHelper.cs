@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using ATSII.Measurement;
 using GenericGUI;
@@ -9,9 +11,11 @@ namespace ATSII.Instrument
     /// <summary>
     /// Class to handle vacuum hotkey
     /// </summary>
-    public class VacuumHotKeyHelper: IVacuumHotKeyHelper
+    public class VacuumHotKeyHelper: IVacuumHotKeyHelper, IMessageFilter
     {
         #region Fields
+
+        private readonly List<IKeyCallThrough> m_forms = new List<IKeyCallThrough>();
 
         private IVacuumMotorControl m_vacuumMotorControl;
         private bool m_bHotKeyEnabled;
@@ -28,6 +32,7 @@ namespace ATSII.Instrument
             m_vacuumMotorControl = iVacuumMotorControl;
             m_bHotKeyEnabled = true;
             AddVacuumHotKeyListener(frm);
+            Application.AddMessageFilter(this);
         }
 
         #endregion
@@ -46,6 +51,7 @@ namespace ATSII.Instrument
             // Calling this again on the same form subscribes twice, and each F3 then toggles
             // twice.
             frm.KeyDown += HandleKeyDown;
+            m_forms.Add(frm);
         }
         
         /// <summary>
@@ -56,6 +62,7 @@ namespace ATSII.Instrument
         public void RemoveVacuumHotKeyListener(IKeyCallThrough frm)
         {
             frm.KeyDown -= HandleKeyDown;
+            m_forms.Remove(frm);
         }
 
         /// <summary>
@@ -65,6 +72,26 @@ namespace ATSII.Instrument
         public void EnableHotKey(bool bEnable)
         {
             m_bHotKeyEnabled = bEnable;
+        }
+
+        /// <summary>
+        /// F3 pressed while no control has the keyboard focus and no form is active (Mono leaves
+        /// none after a dialog closes when no window manager runs) goes to the visible listening form
+        /// opened last.
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != 0x0100 || (int)m.WParam != (int)Keys.F3 || Control.FromHandle(m.HWnd) != null || Form.ActiveForm != null)
+            {
+                return false;
+            }
+            object frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && m_forms.Contains(f as IKeyCallThrough));
+            if (frm == null)
+            {
+                return false;
+            }
+            HandleKeyDown(frm, new KeyEventArgs(Keys.F3));
+            return true;
         }
         #endregion
 

@@ -239,7 +239,7 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        /// <summary>Jobs 29 and 62: F3 switches the vacuum on; the program's idle shutdown switches it off the ini's milliseconds later.</summary>
+        /// <summary>Jobs 29 and 62: F3 (after a dialog has closed) switches the vacuum on; the program's idle shutdown switches it off the ini's milliseconds later.</summary>
         [Test]
         public void Job29_62_F3SwitchesTheVacuumOnAndTheIdleShutdownOff()
         {
@@ -254,10 +254,10 @@ namespace ATSII.Test.Jobs
                     program.NewJob();
                     var vacuum = (Instrument4400)ThreadSafeInstrument.LastConnected;
                     Assert.IsFalse(vacuum.IsVacuumEnabled());
-                    program.OnUi(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(program.MainWindow, new object[] { new KeyEventArgs(Keys.F3) }));
                     var on = DateTime.Now;
-                    Assert.IsTrue(vacuum.IsVacuumEnabled());
+                    // The job name's prompt has closed: F3 goes where Mono's keyboard sends it.
+                    program.Key(Keys.F3);
+                    program.WaitUntil(() => vacuum.IsVacuumEnabled());
                     program.WaitUntil(() => !vacuum.IsVacuumEnabled(), 10000);
                     Assert.GreaterOrEqual((DateTime.Now - on).TotalMilliseconds, 1400);
                 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using ATSII.View;
@@ -266,6 +267,35 @@ namespace ATSII.Test.Jobs
                     }
                 });
             });
+        }
+
+        [StructLayout(LayoutKind.Sequential, Size = 192)]
+        private struct XKeyEvent
+        {
+            public int Type; public IntPtr Serial; public int SendEvent; public IntPtr Display, Window, Root, Subwindow, Time;
+            public int X, Y, XRoot, YRoot; public uint State, Keycode; public int SameScreen;
+        }
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern IntPtr XStringToKeysym(string name);
+        [DllImport("libX11")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, ref XKeyEvent e);
+        [DllImport("libX11")] private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// The user's key (press and release) from the X server, as the keyboard's: Mono gives it to the
+        /// control that has its keyboard focus (none after a dialog has closed, without a window manager).
+        /// </summary>
+        public void Key(Keys key)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            var e = new XKeyEvent { Display = display, Window = OnUi(() => MainWindow.Handle), SameScreen = 1,
+                Keycode = XKeysymToKeycode(display, XStringToKeysym(key.ToString())) };
+            foreach (int type in new[] { 2, 3 })
+            {
+                e.Type = type;
+                XSendEvent(display, e.Window, false, IntPtr.Zero, ref e);
+            }
+            XCloseDisplay(display);
         }
 
         /// <summary>Waits until the condition, evaluated on the program's thread, holds.</summary>
