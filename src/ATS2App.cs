@@ -1990,6 +1990,10 @@ namespace ATSII
                 Text = string.Format("{0}\n{1}", _resBundle.GetString("ATS2App.Press Tool"),
                     GetType().Assembly.GetName().Version)
             });
+            // Without a title bar only its button (or Enter, Escape) closes the box.
+            var btnOK = new Button { Text = _resBundle.GetString("OK"), DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            aboutBox.Controls.Add(btnOK);
+            aboutBox.AcceptButton = aboutBox.CancelButton = btnOK;
             return aboutBox;
         }
         #region panel and panelscroll

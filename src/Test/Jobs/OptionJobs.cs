@@ -43,7 +43,8 @@ namespace ATSII.Test.Jobs
                 var about = program.WaitForForm(f => f.GetType() == typeof(AlraLio.UI.Scalable.Form.ScalableForm));
                 StringAssert.Contains(typeof(ATS2App).Assembly.GetName().Version.ToString(),
                     program.OnUi(() => program.FindControl<Label>(about).Text));
-                program.OnUi(() => about.Close());
+                program.Click(program.FindControl<Button>(about));
+                program.WaitUntil(() => !about.Visible);
                 Steps.LoseFocus(program, options);
             }
         }
