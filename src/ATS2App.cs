@@ -434,8 +434,11 @@ namespace ATSII
             var stationButtonEnabler = _jobContainer.GetStationButtonPushedReceiver();
             var capricornMeasurementMode = _jobContainer.GetCapricornMeasurementMode();
             _calMonitor = new CalibrationMonitor(_instrumentHolder.GetCalibrate());
+            // A stored paper reading: the side shown is loaded again, so the values its graphs
+            // calculate relative to the paper (CTV, G7) are made with the reading.
             _capricornPaperInfoModel = new MeasureCapricornPaperInfoModel(GetPaperMeasurer(),
-                () => _jobContainer.GetJobDefinition(), shower);
+                () => _jobContainer.GetJobDefinition(), shower,
+                () => _jobContainer.LoadSideOfPerfectingPress(_jobContainer.GetJobDefinition().IsSheetFront(), true));
             _deActionHandler = new DEActionHandler(_jobContainer.DeltaEInfoModel, stationButtonEnabler, _jobContainer,
                 _frmMain, shower, new ControlPrinter(), _pressToolOptionsIniFile);
             _measurementCompleteErrorHandler = new MeasurementCompleteErrorHandler(shower,

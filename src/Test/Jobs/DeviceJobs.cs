@@ -99,20 +99,46 @@ namespace ATSII.Test.Jobs
             return sheet != null && !sheet.IsEmpty();
         }
 
-        /// <summary>Job 22: Connection → Measure Paper → OK: the job's paper is the scan's paper patch (its lightest).</summary>
+        /// <summary>
+        /// Job 22: Connection → Measure Paper. From a broken scan file its error is shown once: the
+        /// next Measure shows none and stores its sheet. From b.csv the job's paper is the scan's
+        /// paper patch (its lightest), and the shown sheet's CTV graphs (relative to the paper) change.
+        /// </summary>
         [Test]
-        public void Job22_MeasurePaper_TheJobsPaperIsTheScansPaperPatch()
+        public void Job22_MeasurePaper_ShowsAFailureOnceAndTheMeasuredPaperInTheGraphs()
         {
+            File.WriteAllText(Path.Combine(m_scanFolder, "0.csv"), "broken\n");
             using (var program = ProgramDriver.Start("IntelliTrax", false, m_scanFolder))
             {
                 program.NewJob();
+                var connection = OpenInstrumentConnection(program);
+                Press(program, connection, "Measure Paper");
+                // OK on the prompt, then on the error (the prompt may still be closing).
+                while (!program.AnswerMessageBox("OK").Contains("[16647]"))
+                {
+                }
+                Press(program, connection, "Close");
+                Assert.AreEqual(1, program.Measure(20000));
+                Steps.ShowTopBar(program);
+                var moreButton = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnMore" && c.Visible);
+                program.WaitUntil(() => moreButton.Enabled);
+                program.Click(moreButton);
+                var more = program.WaitForForm<AlraLio.Help.UI.FrmButtonCollection>();
+                program.Click(program.FindControl<ATSII.View.TopToolbar.BtnSCTV>(more));
+                var percents = program.WaitForForm(f => f is AlraLio.Help.UI.FrmButtonCollection && f != more);
+                program.Click(program.FindControl<Control>(percents, c => c.Text == "50"));
+                var graphs = JobContainer.GetInstance().GraphManager;
+                program.WaitUntil(() => graphs.CurrentGraphSetView == ATSII.UI.EGraphView.CTV);
+                Func<double?[]> ctv = () => graphs.GetVisibleGraphs().SelectMany(GraphJobs.Plotted).ToArray();
+                var before = program.OnUi(ctv);
+                Assert.IsTrue(before.Any(v => v.HasValue));
                 Press(program, OpenInstrumentConnection(program), "Measure Paper");
                 program.AnswerMessageBox("OK");
-                double[] paper = M0Of(Path.Combine(m_scanFolder, "a.csv"), 7);
+                double[] paper = M0Of(Path.Combine(m_scanFolder, "b.csv"), 7);
                 program.WaitUntil(() =>
                 {
                     var refls = JobContainer.GetInstance().GetJobDefinition().GetPaperColorData().GetRefls();
-                    return refls != null && refls.Zip(paper, (a, b) => Math.Abs(a - b)).All(d => d < 1e-9);
+                    return refls != null && refls.Zip(paper, (a, b) => Math.Abs(a - b)).All(d => d < 1e-9) && !ctv().SequenceEqual(before);
                 });
             }
         }

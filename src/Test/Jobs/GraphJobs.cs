@@ -94,7 +94,7 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>What a graph plots, zone by zone (null where a zone has no value).</summary>
-        private static double?[] Plotted(PnlGraph graph)
+        internal static double?[] Plotted(PnlGraph graph)
         {
             var model = Model(graph);
             return model.GetValuesForAllZones()

@@ -11,19 +11,23 @@ namespace ATSIICore.CapricornPaperInfo
     /// The paper reading becomes the paper of the current job side (its reflectances under M0, with
     /// the job's illuminant, status and calibration space) and, from the Capricorn instrument, the
     /// paper info its colour bar measurements carry. Launch asks the user to place the instrument
-    /// on the paper and measures it; so does a push of the station button in paper mode.
+    /// on the paper and measures it; so does a push of the station button in paper mode. A reading
+    /// Launch stored is followed by paperStored (the program shows the job's side again, so its
+    /// values relative to the paper are calculated with the reading).
     /// </summary>
     public class MeasureCapricornPaperInfoModel : IMeasureCapricornPaperInfoModel, IMeasureCapricornPaperInfoLauncher
     {
         private readonly ICapricornPaperMeasurer _measurer;
         private readonly Func<Job> _currentJob;
         private readonly Shower _shower;
+        private readonly Action _paperStored;
 
-        public MeasureCapricornPaperInfoModel(ICapricornPaperMeasurer measurer, Func<Job> currentJob, Shower shower)
+        public MeasureCapricornPaperInfoModel(ICapricornPaperMeasurer measurer, Func<Job> currentJob, Shower shower, Action paperStored)
         {
             _measurer = measurer;
             _currentJob = currentJob;
             _shower = shower;
+            _paperStored = paperStored;
         }
 
         public bool DoMeasurePaper(CapricornPaperMeasurement measurement)
@@ -47,9 +51,10 @@ namespace ATSIICore.CapricornPaperInfo
         public void Launch()
         {
             var resources = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool();
-            if (_shower.PopupOkCancelMessageBoxWithTitle(resources.GetString("MEASURE_PAPER"), resources.GetString("MEASURE_PAPER")))
+            if (_shower.PopupOkCancelMessageBoxWithTitle(resources.GetString("MEASURE_PAPER"), resources.GetString("MEASURE_PAPER"))
+                && MeasureAndStore())
             {
-                MeasureAndStore();
+                _paperStored();
             }
         }
 
@@ -59,20 +64,22 @@ namespace ATSIICore.CapricornPaperInfo
             MeasureAndStore();
         }
 
-        private void MeasureAndStore()
+        private bool MeasureAndStore()
         {
             var resources = AlraLio.ATS.Localization.ResourceBundlePressTool.GetResourceBundlePressTool();
             try
             {
-                if (!DoMeasurePaper(_measurer.MeasurePaper()))
+                if (DoMeasurePaper(_measurer.MeasurePaper()))
                 {
-                    _shower.PopupErrorMessageBox(resources.GetString("PaperMeasurementFailed"), string.Empty);
+                    return true;
                 }
+                _shower.PopupErrorMessageBox(resources.GetString("PaperMeasurementFailed"), string.Empty);
             }
             catch (Exception ex)
             {
                 _shower.PopupErrorMessageBox(resources.GetString("PaperMeasurementFailed"), ex.Message);
             }
+            return false;
         }
     }
 }

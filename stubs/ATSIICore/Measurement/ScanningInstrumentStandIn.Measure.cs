@@ -269,7 +269,8 @@ namespace ATSIICore.Measurement
             }
             catch (Exception ex)
             {
-                return InstrumentReply.ScanFailure(ErrorScanData, ex.Message);
+                // Not a scan of the sheet: the paper measurer reads the failure from the reply and shows it.
+                return InstrumentReply.Failure(ErrorScanData, ex.Message);
             }
             var measurement = new TCapricornPaperMeasurement
             {
