@@ -93,14 +93,21 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>
+        /// Jobs 44 and 50: each scan writes the CLC file (named as README's example, relative to the
+        /// program's folder) with its XML and SVF files, and runs the converter, kept outside the
+        /// program's folder, on it: the converter copies the file it is given.
+        /// </summary>
         [Test]
         public void ScanWritesTheClcXmlAndSvfFilesOfTheScanWhenThePostScanSettingsAskForIt()
         {
             string scans = WriteScans();
-            string clcFile = Path.Combine(scans, "post.clf");
+            string clcFile = "CLF/" + Path.GetFileName(scans) + ".clf", converter = Path.Combine(scans, "send.sh"), sent = Path.Combine(scans, "sent.clf");
+            File.WriteAllText(converter, "#!/bin/sh\ncp \"$1\" '" + sent + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + converter).WaitForExit();
             try
             {
-                using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + clcFile + ".none"))
+                using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + converter))
                 using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
                 {
                     string job = program.NewJob();
@@ -133,11 +140,13 @@ namespace ATSII.Test.Jobs
                     var patch1 = File.ReadAllLines(Path.Combine(scans, "b.csv")).First(l => l.StartsWith("1,1,M0,")).Split(',').Skip(3)
                         .Select(c => double.Parse(c, CultureInfo.InvariantCulture).ToString("0.000", CultureInfo.InvariantCulture));
                     StringAssert.EndsWith("," + string.Join(",", patch1), svf[1]);
+                    program.WaitUntil(() => File.Exists(sent) && File.ReadAllText(sent) == clc);
                 }
             }
             finally
             {
                 Directory.Delete(scans, true);
+                Directory.Delete("CLF", true);
             }
         }
 

@@ -20,7 +20,9 @@ namespace ATSIICore.Calculations
         }
 
         /// <summary>
-        /// Starts the program with the file as its argument; does nothing when either is missing.
+        /// Starts the program, in its own folder, with the file as its argument: the full path of the
+        /// file the writer wrote (a relative name lies under the program's working folder); does
+        /// nothing when either is missing.
         /// </summary>
         public virtual void CLCExecute()
         {
@@ -30,6 +32,7 @@ namespace ATSIICore.Calculations
             {
                 return;
             }
+            strFile = Path.GetFullPath(strFile.Replace('\\', Path.DirectorySeparatorChar));
             var startInfo = new ProcessStartInfo(strExecutable, "\"" + strFile + "\"")
             {
                 UseShellExecute = false,
