@@ -239,10 +239,21 @@ namespace ATSII.Test.Jobs
             }
         }
 
-        /// <summary>Jobs 29 and 62: F3 (after a dialog has closed) switches the vacuum on; the program's idle shutdown switches it off the ini's milliseconds later.</summary>
+        /// <summary>Jobs 29 and 62: F3 (after a dialog has closed) switches the vacuum on, after a scan (the firmware has switched it off: the scan log) and with the program's idle shutdown, which switches it off the ini's milliseconds later.</summary>
         [Test]
         public void Job29_62_F3SwitchesTheVacuumOnAndTheIdleShutdownOff()
         {
+            string log = Path.Combine(ProgramFolder, "Logs", "LogFile_Front_001.log");
+            Func<int> ons = () => File.ReadLines(log).Count(l => l.EndsWith("The instrument's vacuum is on."));
+            using (var program = ProgramDriver.Start("IntelliTrax", false, m_scanFolder))
+            {
+                program.NewJob();
+                program.Measure();
+                program.WaitUntilReadyToMeasure();
+                int before = ons();
+                program.Key(Keys.F3);
+                program.WaitUntil(() => ons() > before);
+            }
             string pressTool = Path.Combine(ProgramFolder, "ini", "PressTool.ini");
             string saved = File.ReadAllText(pressTool);
             SetIni("PressTool.ini", "Vacuum", "AutoVacuumShutdownModeEnabled", "1");

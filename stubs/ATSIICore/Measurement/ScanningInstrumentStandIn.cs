@@ -28,6 +28,8 @@ namespace ATSIICore.Measurement
     ///                         measures repeat by repeat and can be cancelled between two
     ///   StationButtonFile=    a file name: when a file of that name appears in the scan folder, the
     ///                         instrument takes it away and its station button is pushed
+    /// Its firmware switches the vacuum off after each measurement (when the solenoid is released)
+    /// unless the program shuts it down itself (PressTool.ini [Vacuum] AutoVacuumShutdownModeEnabled=1).
     /// The instrument lives on this machine: it answers to localhost, a loopback address or this
     /// machine's name, on any port, while its scan folder is there (removing the folder unplugs it:
     /// it no longer answers, not even the keep-alive).
@@ -58,6 +60,7 @@ namespace ATSIICore.Measurement
         private int _nextFileIndex;
         private volatile bool _cancelRequested;
         private bool _vacuumOn;
+        private readonly bool _firmwareShutsVacuumOff;
 
         public ScanningInstrumentStandIn(string settingsFile, bool defaultPolarized)
         {
@@ -65,6 +68,8 @@ namespace ATSIICore.Measurement
             _defaultPolarized = defaultPolarized;
             _scanFolder = ScanFile.ResolveFolder(_settings.GetString(Section, "ScanFolder", ScanFile.DefaultFolder));
             _scanFile = _settings.GetString(Section, "ScanFile", string.Empty);
+            _firmwareShutsVacuumOff = !INIFileFactory.CreateSpecifiedDirectoryINIFile(Path.GetDirectoryName(settingsFile), "PressTool.ini")
+                .GetBool("Vacuum", "AutoVacuumShutdownModeEnabled", false);
         }
 
         public bool IsOpen { get; private set; }
@@ -125,7 +130,12 @@ namespace ATSIICore.Measurement
                     case CommandLEDReset.Name:
                     // The job's paper for D65 (sent before each scan): the stand-in measures from files and keeps none.
                     case ATSII.Driver.Commands.CommandSetD65Paper.COMMAND_NAME:
+                        return InstrumentReply.Ok(new byte[0]);
                     case DriverCommand.EnableVacuumSolenoid:
+                        if (_firmwareShutsVacuumOff && ATSIIDriverBase.ReadParameters(command)[0] == 0)
+                        {
+                            SetVacuum(new byte[0]);
+                        }
                         return InstrumentReply.Ok(new byte[0]);
                     case DriverCommand.KeepAlive:
                         return KeepAlive();
