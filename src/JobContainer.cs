@@ -1434,6 +1434,11 @@ namespace ATSII
                 // $ 1.2 - JobEditor: set sheet average for clf
                 m_fileWriterVisitor.SetSheetAverages(htGraphAverages);
             }
+            else
+            {
+                // No sheet (an empty side): the graphs show no average, not the last one's.
+                m_graphManager.SetSheetAverageValues(null);
+            }
         }
 
         //$ 1.7 Added DEInfo

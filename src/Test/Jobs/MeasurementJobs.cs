@@ -63,6 +63,13 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>True when the graph plots a value for some zone.</summary>
+        internal static bool Plotted(ATSII.Graphs.UI.PnlGraph graph)
+        {
+            var model = (ATSII.Graphs.GraphModel)typeof(ATSII.Graphs.UI.PnlGraph).GetField("m_graphModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(graph);
+            return model.GetValuesForAllZones().Any(v => !v.IsEmpty());
+        }
+
         /// <summary>The reflectances of the current sheet's first cyan solid (ink well 1).</summary>
         private static double[] CyanSolidRefls()
         {

@@ -83,4 +83,46 @@ namespace ATSII.Test.Jobs
             Assert.IsFalse(tarTols.GetTarTol("Magenta(1.2)", EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToOKSheet);
         }
     }
+
+    /// <summary>
+    /// Job 7: Continue Job shows the job's own sheets: a perfecting job measured on the front its
+    /// last front sheet and its graphs (the back has none), an unmeasured job no sheet average.
+    /// </summary>
+    [TestFixture, NonParallelizable]
+    public class ContinueJobSheetJobs
+    {
+        [Test]
+        public void ContinueJob_ShowsTheJobsLastSheetOrNone()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                string empty = program.NewJob();
+                string job = program.NewJob("CMYK Perfecting");
+                Steps.Measure(program, 1);
+                Steps.Measure(program, 2);
+                ContinueJob(program, "CMYK Perfecting", job, "SHEET 2 OF 2");
+                Assert.IsTrue(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
+                ContinueJob(program, "CMYK Sheetfed", empty, "SHEET 0 OF 0");
+                var average = program.FindControl<Control>(program.OnUi(() => JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0]), c => c.Name == "m_lblAverageValue");
+                Assert.IsFalse(program.OnUi(() => average.Visible));
+            }
+        }
+
+        /// <summary>Job Info (from the job bar) → Continue Job → the project → the job; waits for the sheet label.</summary>
+        private static void ContinueJob(ProgramDriver program, string project, string job, string sheetLabel)
+        {
+            JobSetupJobs.OpenFromJobBar(program, "_pnlJobSetupJobInfo");
+            var jobInfo = program.WaitForForm<View.JobSetup.FrmJobInfo>();
+            program.Click(program.FindControl<Control>(jobInfo, c => c.Name == "_btnContinueJob"));
+            foreach (var pick in new[] { new[] { "_lstbxProjects", project }, new[] { "_lstbxJobs", job } })
+            {
+                var list = program.FindControl<Control>(jobInfo, c => c.Name == pick[0]);
+                program.WaitUntil(() => program.ItemsOf(list).Contains(pick[1]));
+                program.ClickItem(list, pick[1]);
+            }
+            var label = program.FindControl<Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+            program.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
+            program.WaitUntil(() => label.Text == sheetLabel);
+        }
+    }
 }

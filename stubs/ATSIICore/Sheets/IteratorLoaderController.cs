@@ -4,6 +4,7 @@ namespace ATSIICore.Sheets
     /// <summary>
     /// Steps through the sheets of the current side of a job's sheets model: which sheet is
     /// shown (0-based index; sheet numbers are the index plus one), loading another, deleting.
+    /// Each side of a perfecting job keeps its own current sheet.
     /// </summary>
     public class IteratorLoaderController
     {
@@ -11,7 +12,14 @@ namespace ATSIICore.Sheets
         private const int NO_ELEMENT = -1;
 
         private SheetsModel m_sheetsModel;
-        private int m_iCurrentIndex = NO_ELEMENT;
+        private readonly int[] m_iCurrentIndexOfSide = { NO_ELEMENT, NO_ELEMENT };
+
+        /// <summary>The current sheet's index on the side shown now (front or back).</summary>
+        private int m_iCurrentIndex
+        {
+            get { return m_iCurrentIndexOfSide[IsFront() ? 0 : 1]; }
+            set { m_iCurrentIndexOfSide[IsFront() ? 0 : 1] = value; }
+        }
 
         /// <summary>For controllers that answer for themselves (mocks).</summary>
         protected IteratorLoaderController()
@@ -23,11 +31,17 @@ namespace ATSIICore.Sheets
             ReInit(sheetsModel);
         }
 
-        /// <summary>Works on another sheets model; the last sheet becomes the current one (nothing is loaded).</summary>
+        /// <summary>Works on another sheets model; the last sheet of each side becomes its current one (nothing is loaded).</summary>
         public virtual void ReInit(SheetsModel sheetsModel)
         {
             m_sheetsModel = sheetsModel;
-            m_iCurrentIndex = GetNumberOfElement() - 1;
+            m_iCurrentIndexOfSide[0] = sheetsModel == null ? NO_ELEMENT : sheetsModel.GetSheets(true).Count - 1;
+            m_iCurrentIndexOfSide[1] = sheetsModel == null ? NO_ELEMENT : sheetsModel.GetSheets(false).Count - 1;
+        }
+
+        private bool IsFront()
+        {
+            return m_sheetsModel == null || m_sheetsModel.IsSheetFront();
         }
 
         /// <summary>Works on another sheets model and loads the sheet with that number (1-based).</summary>
