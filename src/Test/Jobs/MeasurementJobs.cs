@@ -92,18 +92,24 @@ namespace ATSII.Test.Jobs
     [TestFixture, NonParallelizable]
     public class ScanFileJobs
     {
-        /// <summary>A scan file that is no scan file: Measure ends in the program's instrument error, shown once, and no sheet is added.</summary>
+        /// <summary>
+        /// A scan file that is no scan file after a good one: Measure ends in the program's
+        /// instrument error, shown once, no sheet is added and the graph still shows the sheet.
+        /// </summary>
         [Test]
         public void ScanFileBrokenShowsTheInstrumentError()
         {
             string scanFolder = Path.Combine(Path.GetTempPath(), "jt-broken-scan-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(scanFolder);
-            File.WriteAllText(Path.Combine(scanFolder, "a.csv"), "Strip,Patch,Set,400\n1,1,M1,not a number\n");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"), Path.Combine(scanFolder, "a.csv"));
+            File.WriteAllText(Path.Combine(scanFolder, "b.csv"), "Strip,Patch,Set,400\n1,1,M1,not a number\n");
             try
             {
                 using (var program = ProgramDriver.Start("Capricorn", false, scanFolder))
                 {
                     program.NewJob();
+                    Assert.AreEqual(1, program.Measure());
+                    program.WaitUntilReadyToMeasure();
                     var measure = program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
                     program.Click(measure);
                     string message = program.AnswerMessageBox("OK");
@@ -111,12 +117,33 @@ namespace ATSII.Test.Jobs
                     program.WaitUntil(() => measure.Enabled);
                     System.Threading.Thread.Sleep(2000);
                     Assert.Throws<TimeoutException>(() => program.AnswerMessageBox("OK", 1000));
-                    Assert.IsTrue(program.OnUi(() => ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement() ?? new Sheet()).IsEmpty()));
+                    Assert.AreEqual(1, program.OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement()));
+                    Assert.IsTrue(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
                 }
             }
             finally
             {
                 Directory.Delete(scanFolder, true);
+            }
+        }
+
+        /// <summary>ZoneControl: a scan cancelled at its strip (Cancel, Yes) leaves the bar and the graph on the sheet shown before.</summary>
+        [Test]
+        public void CancelledScanShowsTheSheetAgain()
+        {
+            using (var program = ProgramDriver.Start("ZoneControl"))
+            {
+                program.NewJob();
+                Assert.AreEqual(1, program.Measure());
+                program.WaitUntilReadyToMeasure();
+                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
+                program.WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible));
+                program.Click(program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnCancel"));
+                program.AnswerMessageBox("Yes");
+                var label = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+                program.WaitUntil(() => !strip.Visible && label.Text == "SHEET 1 OF 1");
+                Assert.IsTrue(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
             }
         }
     }

@@ -167,7 +167,10 @@ namespace ATSIICore.Sheets
             return true;
         }
 
-        /// <summary>Deletes the last sheet of the side (a measurement that did not complete).</summary>
+        /// <summary>
+        /// Deletes the last sheet of the side (a measurement that did not complete) and shows the
+        /// current sheet again: the measurement's start had cleared the listeners (graphs).
+        /// </summary>
         public virtual bool DeleteLastElement()
         {
             if (m_sheetsModel == null || !m_sheetsModel.RemoveSheet(GetNumberOfElement() - 1))
@@ -178,6 +181,7 @@ namespace ATSIICore.Sheets
             {
                 m_iCurrentIndex = GetNumberOfElement() - 1;
             }
+            ReloadCurrent();
             return true;
         }
     }
