@@ -173,12 +173,7 @@ namespace ATSII.Test.Jobs
                     program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
                     program.Click(Well(program, pressInks, 5));
                     program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Magenta");
-                    program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
-                    Save(program, pressInks, before, () =>
-                    {
-                        var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
-                        program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
-                    });
+                    SavePressAndInks(program, pressInks);
                     CollectionAssert.AreEqual(inks, Inks(program));
                     CollectionAssert.AreEqual(bar, Bar(Job(program)));
                     string added = Job(program).GetInkWellsInterface(true).GetInk(5).InkUniqueName;
@@ -192,6 +187,43 @@ namespace ATSII.Test.Jobs
                     CollectionAssert.AreEqual(inks, Inks(program));
                     CollectionAssert.AreEqual(bar, Bar(Job(program)));
                 }
+            }
+        }
+
+        /// <summary>
+        /// Job 12's Save with one ink in two wells: Cyan put in well 5 too, well 1's density target
+        /// edited, then well 5's Cyan moved to well 6: each well keeps its own targets.
+        /// </summary>
+        [Test]
+        public void PressAndInksSave_KeepsTheTargetsOfEachWellOfAnInk()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Two wells", "Store");
+                var pressInks = Open<FrmPressInks>(program, "_pnlJobSetupPressInks");
+                program.Click(Well(program, pressInks, 5));
+                program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
+                SavePressAndInks(program, pressInks);
+                var targets = Open<FrmTargetsTolerances>(program, "_pnlJobSetupTargets");
+                // Cyan(1.1)'s page shows first, its density first; the user types 1.50 into its target.
+                var grid = program.FindControl<DataGridView>(targets, g => g.Visible);
+                program.OnUi(delegate
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[2];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "1.50";
+                    grid.EndEdit();
+                });
+                program.Click(Named(program, targets, "_btnSave"));
+                program.WaitUntil(() => !targets.Visible);
+                double moved = DensityTarget(program, "Cyan(1.5)");
+                pressInks = Open<FrmPressInks>(program, "_pnlJobSetupPressInks");
+                program.Click(Well(program, pressInks, 5));
+                program.WaitUntil(() => Named(program, pressInks, "_btnMoveRight").Enabled);
+                program.Click(Named(program, pressInks, "_btnMoveRight"));
+                SavePressAndInks(program, pressInks);
+                Assert.AreEqual(1.50, DensityTarget(program, "Cyan(1.1)"), 1e-9);
+                Assert.AreEqual(moved, DensityTarget(program, "Cyan(1.6)"), 1e-9);
             }
         }
 
@@ -291,6 +323,22 @@ namespace ATSII.Test.Jobs
         {
             return program.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
                 && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        /// <summary>Press &amp; Inks' Save and Save on its warning; waits for the job to be loaded again.</summary>
+        private static void SavePressAndInks(ProgramDriver program, Form pressInks)
+        {
+            program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
+            Save(program, pressInks, Job(program), () =>
+            {
+                var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
+                program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+            });
+        }
+
+        private static double DensityTarget(ProgramDriver program, string color)
+        {
+            return program.OnUi(() => Job(program).GetTarTolsWrapper().GetTarTol(color, EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToNumbersTarget);
         }
 
         /// <summary>Job Info (open since the start) → Continue Job → the project → the job; waits for it to load.</summary>

@@ -982,7 +982,8 @@ namespace ATSIICore.Jobs
         /// After the inks were moved to other ink wells, their colours are named after their new
         /// wells, so the targets loaded for them are the defaults. Each colour gets back the targets
         /// and tolerances it had in its old well (saved before the move), in the job and in the
-        /// data store.
+        /// data store: a colour whose name was saved stayed in its well and keeps its own; a moved
+        /// one takes those of a well its ink has left (one ink in two wells keeps each well's own).
         /// </summary>
         public virtual void FixTarTolsAfterInkReorder(TarTolsWrapper savedTarTols)
         {
@@ -994,22 +995,28 @@ namespace ATSIICore.Jobs
             for (int i = 0; i < m_sides.Length; i++)
             {
                 bool bFront = i == 0;
+                var current = new List<KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol>>(m_tarTolsWrapper.GetAll(bFront));
+                var currentNames = new HashSet<string>(current.Select(entry => entry.Key.Key));
+                var savedNames = new HashSet<string>();
                 var saved = new Dictionary<KeyValuePair<string, EAttributeType>, KeyValuePair<string, TarTol>>();
                 foreach (KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol> entry in savedTarTols.GetAll(bFront))
                 {
+                    savedNames.Add(entry.Key.Key);
+                    if (currentNames.Contains(entry.Key.Key))
+                    {
+                        continue;
+                    }
                     string strInk = TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(entry.Key.Key);
                     saved[new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value)] =
                         new KeyValuePair<string, TarTol>(entry.Key.Key, entry.Value);
                 }
-                var current = new List<KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol>>(m_tarTolsWrapper.GetAll(bFront));
                 foreach (KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol> entry in current)
                 {
                     string strColorName = entry.Key.Key;
                     string strInk = TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(strColorName);
                     KeyValuePair<string, TarTol> old;
-                    if (strInk == strColorName ||
-                        !saved.TryGetValue(new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value), out old) ||
-                        old.Key == strColorName)
+                    if (strInk == strColorName || savedNames.Contains(strColorName) ||
+                        !saved.TryGetValue(new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value), out old))
                     {
                         continue;
                     }
