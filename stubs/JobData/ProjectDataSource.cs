@@ -136,8 +136,10 @@ namespace JobData
         /// with their colours), the colour bars ("ColorBarsFront"/"ColorBarsBack", by tier), their
         /// locations, the papers ("PaperFront"/"PaperBack", with their colours), SheetLength,
         /// SheetAlignment and AlignmentOffsetMM, the on/off status of the keys ("InkKeysFront"/
-        /// "InkKeysBack"), the press a job file gave ("Press") and the ColorCert rules file
-        /// ("ColorCertFilename", "ColorCertFile").
+        /// "InkKeysBack"), the wells chosen for Make OK ("MakeOKInkWellsFront"/"MakeOKInkWellsBack"),
+        /// the press a job file gave ("Press"), the ColorCert rules file ("ColorCertFilename",
+        /// "ColorCertFile"), the scorecard's lock ("ScorecardServerLock") and Use Y Position
+        /// ("XYManualEnabledFront"/"XYManualEnabledBack").
         /// </summary>
         public virtual Job CreateJobFromProject(Project project, string strNewProjectName, PressLoader pressLoader,
                                                 bool bUseDensityOnlyDuringMakeReady, bool bIsAppDensityOnlyMode, bool bInkBumpEnabled,
@@ -168,7 +170,7 @@ namespace JobData
             Record record = string.IsNullOrEmpty(project.StrName) ? null : m_store.GetTable(PROJECTS_TABLE).FindBy("Name", project.StrName);
             bool bAssumePaperBeforeColorBar = record == null || record.GetBool("AssumePaperBeforeColorBar", true);
 
-            InkWellsInterface inkWellsFront = LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true, stored);
+            InkWellsInterface inkWellsFront = LoadMakeOK(stored, "Front", LoadInkWells(colors, project.ArrStrFrontInkColorNames, project.ArrStrFrontColorLibraryNames, true, stored));
             ColorBarDefinition barFront = StoredColorBarDefinition(stored, "Front", 0) ?? LoadColorBar(colorBars, project.StrColorBarFrontBottom, press, bInkBumpEnabled, inkWellsFront);
             ColorBarDefinition barFrontTop = StoredColorBarDefinition(stored, "Front", 1) ?? LoadColorBar(colorBars, project.StrColorBarFrontTop, press, bInkBumpEnabled, inkWellsFront);
             TargetColor paperFront = LoadPaper(colors, project.StrPaperReflColName, project.StrPaperReflLibName, project, true, stored);
@@ -197,7 +199,7 @@ namespace JobData
             }
             else
             {
-                InkWellsInterface inkWellsBack = LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false, stored);
+                InkWellsInterface inkWellsBack = LoadMakeOK(stored, "Back", LoadInkWells(colors, project.ArrStrBackInkColorNames, project.ArrStrBackColorLibraryNames, false, stored));
                 ColorBarDefinition barBack = StoredColorBarDefinition(stored, "Back", 0) ?? LoadColorBar(colorBars, project.StrColorBarBackBottom, press, bInkBumpEnabled, inkWellsBack);
                 ColorBarDefinition barBackTop = StoredColorBarDefinition(stored, "Back", 1) ?? LoadColorBar(colorBars, project.StrColorBarBackTop, press, bInkBumpEnabled, inkWellsBack);
                 TargetColor paperBack = LoadPaper(colors, project.StrBackPaperReflColName, project.StrBackPaperReflLibName, project, false, stored);
@@ -221,6 +223,10 @@ namespace JobData
             }
             job.SetTarTolsWrapper(CreateTarTols(job));
             job.ProjectTemplateName = project.TemplateName ?? project.StrName;
+            job.ScorecardServerJobLocked = stored != null && stored.GetBool("ScorecardServerLock", false);
+            LoadXYManualEnabled(stored, true, job);
+            if (job.IsPerfecting())
+                LoadXYManualEnabled(stored, false, job);
             if (stored != null && stored.Has("ColorCertFilename"))
             {
                 job.ColorCertFilename = stored.GetString("ColorCertFilename", string.Empty);
@@ -533,6 +539,34 @@ namespace JobData
             if (status.Length > 0 && status.Length == tracker.GetInkKeyStatus().Length && Array.TrueForAll(status, keys => keys.Length == tracker.GetNumberOfKeys()))
                 tracker.SetInkKeyStatus(status);
             return tracker;
+        }
+
+        /// <summary>
+        /// The ink wells with those the stored job keeps chosen for Make OK ("MakeOKInkWellsFront"/
+        /// "MakeOKInkWellsBack", 1 or 0 a well from the first); a well it names none for stays chosen.
+        /// </summary>
+        private static InkWellsInterface LoadMakeOK(Record stored, string strSide, InkWellsInterface inkWells)
+        {
+            if (stored != null)
+                inkWells.SetSelectedForMakeOK(Array.ConvertAll(stored.GetDoubles("MakeOKInkWells" + strSide), well => well != 0));
+            return inkWells;
+        }
+
+        /// <summary>
+        /// Use Y Position of a side as the stored job keeps it ("XYManualEnabledFront"/
+        /// "XYManualEnabledBack"); a side using it takes the positions last saved (PressTool.ini
+        /// [Manual Tracking]) into its first bar, as the job's reload after a Save gives them.
+        /// </summary>
+        private void LoadXYManualEnabled(Record stored, bool bFront, Job job)
+        {
+            if (stored == null || !stored.GetBool("XYManualEnabled" + (bFront ? "Front" : "Back")))
+                return;
+            ColorBarDefinition colorBar = job.GetColorBarDefinitions(bFront)[0];
+            colorBar.X1Position = m_pressToolIniFile.GetDefaultX1Position();
+            colorBar.X2Position = m_pressToolIniFile.GetDefaultX2Position();
+            colorBar.Y1Position = m_pressToolIniFile.GetDefaultY1Position();
+            colorBar.Y2Position = m_pressToolIniFile.GetDefaultY2Position();
+            job.GetSide(bFront).XYManualEnabled = true;
         }
 
         /// <summary>The name of the stored job's colour bar of that side and tier, else the project's.</summary>

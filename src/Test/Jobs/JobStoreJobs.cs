@@ -1,10 +1,12 @@
 ﻿using System.Linq;
 using System.Windows.Forms;
 using ATSII.JobLoading;
+using ATSII.Retarget;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
+using ATSII.XYPosition.UI;
 using ATSIICore;
 using ATSIICore.ColorLibrary;
 using ATSIICore.JobLoading;
@@ -21,7 +23,7 @@ namespace ATSII.Test.Jobs
 {
     /// <summary>
     /// The jobs kept in the data store (jobs.md §3: 7, 9's upload, 10 and the Save of 12, 14 and
-    /// 16), through the running program.
+    /// 16; what a job keeps of 38 and 54), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class JobStoreJobs
@@ -228,6 +230,57 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
+        /// What a job keeps over a restart: the ink wells left out of Make OK (job 38: the next Make
+        /// OK leaves magenta to its target) and Use Y Position set with no other change (job 14);
+        /// and a job locked by its scorecard shows the lock icon, which tells so (job 54).
+        /// </summary>
+        [Test]
+        public void AfterARestart_JobsKeepTheirMakeOkWellsYPositionAndLock()
+        {
+            using (ProgramDriver.KeepData())
+            using (Steps.IniValues("PressTool.ini", "Manual Tracking"))
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    Steps.NewJob(program, "Locked", "Store");
+                    // What the program does on the scorecard's lock (the scorecard stand-in never locks).
+                    program.OnUi(() => JobContainer.GetInstance().SCSLockJob());
+                    OpenJobInfo(program);
+                    Steps.NewJob(program, "Kept", "Store");
+                    var colourBars = Open<FrmPressToolColorbars>(program, "_pnlJobSetupColorbars");
+                    program.Click(program.FindControl<CheckBox>(colourBars, c => c.Visible && c.Text == "Use Y Position"));
+                    var xy = program.WaitForForm<DlgXYPosition>();
+                    program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
+                    program.Click(Named(program, xy, "m_btnSave"));
+                    program.WaitUntil(() => !xy.Visible);
+                    program.Click(Named(program, colourBars, "_btnSave"));
+                    program.WaitUntil(() => !colourBars.Visible);
+                    Steps.Measure(program, 1);
+                    MakeOk(program, 2);
+                }
+                using (var program = ProgramDriver.Start())
+                {
+                    ContinueJob(program, "Store", "Kept");
+                    Assert.IsTrue(program.OnUi(() => Job(program).GetXYManualEnabled()));
+                    Assert.AreEqual(300, program.OnUi(() => Job(program).GetColorBarDefinitions()[0].X2Position), 1e-9);
+                    Steps.Measure(program, 2);
+                    MakeOk(program);
+                    var tarTols = program.OnUi(() => Job(program).GetTarTolsWrapper());
+                    program.WaitUntil(() => tarTols.GetTarTol("Cyan(1.1)", EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToOKSheet);
+                    Assert.IsFalse(tarTols.GetTarTol("Magenta(1.2)", EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToOKSheet);
+
+                    OpenJobInfo(program);
+                    ContinueJob(program, "Store", "Locked");
+                    Steps.ShowTopBar(program);
+                    var locked = Named(program, program.MainWindow.TopToolbar, "_btnLocked");
+                    program.WaitUntil(() => locked.Visible);
+                    program.Click(locked);
+                    StringAssert.Contains("This job is locked", program.AnswerMessageBox("OK"));
+                }
+            }
+        }
+
+        /// <summary>
         /// Job 9's upload: a job read from a job file on a press of its own (a KMS job's JDF gives
         /// the press its zones and units, and turns off the keys that print nothing) is stored
         /// with that press and its keys, and Continue Job gives it back so after a restart.
@@ -323,6 +376,17 @@ namespace ATSII.Test.Jobs
         {
             return program.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
                 && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        /// <summary>Make OK on the sheet shown, the ink wells given clicked (left out) first, and OK.</summary>
+        private static void MakeOk(ProgramDriver program, params int[] leftOut)
+        {
+            program.Click(Named(program, (Control)program.MainWindow.BottomToolbar, "_btnMakeOk"));
+            var retarget = program.WaitForForm<DlgRetargetView>();
+            foreach (int well in leftOut)
+                program.Click(Well(program, retarget, well));
+            program.Click(Named(program, retarget, "m_btnOK"));
+            program.WaitUntil(() => !retarget.Visible);
         }
 
         /// <summary>Press &amp; Inks' Save and Save on its warning; waits for the job to be loaded again.</summary>

@@ -52,8 +52,8 @@ namespace ATSIICore.JobUpdater
 
         /// <summary>
         /// Stores the inks of each side (already set on the job), the colour bars (their patches
-        /// follow the inks moved) and which wells changed; the job's stored sheets are removed,
-        /// as Press &amp; Inks' Save warns.
+        /// follow the inks moved), which wells changed and the wells chosen for Make OK (Press &amp;
+        /// Inks chooses them all again); the job's stored sheets are removed, as its Save warns.
         /// </summary>
         public void UpdatePressAndInks(Job job, ArrayList alInkWellChangeInstructionsFront, ArrayList alInkWellChangeInstructionsBack,
                                        ICollection coHandheldTargetColors)
@@ -64,10 +64,12 @@ namespace ATSIICore.JobUpdater
                 WriteColorBars(record, job);
                 StoreRecords.WriteInks(record.GetList("InksFront"), job.GetInkWellsInterface(true));
                 WriteChangedWells(record, "Front", alInkWellChangeInstructionsFront);
+                WriteInkWellsForMakeOK(record, "Front", job.GetInkWellsInterface(true));
                 if (job.IsPerfecting())
                 {
                     StoreRecords.WriteInks(record.GetList("InksBack"), job.GetInkWellsInterface(false));
                     WriteChangedWells(record, "Back", alInkWellChangeInstructionsBack);
+                    WriteInkWellsForMakeOK(record, "Back", job.GetInkWellsInterface(false));
                 }
                 record.Set("HandheldColorsAdded", coHandheldTargetColors == null ? 0 : coHandheldTargetColors.Count);
             });
@@ -129,12 +131,17 @@ namespace ATSIICore.JobUpdater
         /// </summary>
         public void UpdateInkWellsForMakeOK(IJobInfo jobInfo, InkWellsInterface inkWellsInterface, bool bIsFront)
         {
+            Update(jobInfo.GetJobID(), record => WriteInkWellsForMakeOK(record, bIsFront ? "Front" : "Back", inkWellsInterface));
+        }
+
+        private static void WriteInkWellsForMakeOK(Record record, string strSide, InkWellsInterface inkWellsInterface)
+        {
             List<double> wells = new List<double>();
             foreach (bool bSelected in inkWellsInterface.GetSelectedMakeOKInkStatuses())
             {
                 wells.Add(bSelected ? 1 : 0);
             }
-            Update(jobInfo.GetJobID(), record => record.SetDoubles("MakeOKInkWells" + (bIsFront ? "Front" : "Back"), wells));
+            record.SetDoubles("MakeOKInkWells" + strSide, wells);
         }
 
         internal static void WriteSheetInfo(Record record, Job job)

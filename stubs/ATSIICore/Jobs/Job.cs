@@ -7,6 +7,7 @@ using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
 using AlraLio.Utility;
 using ATSIICore.CapricornPaperInfo;
+using ATSIICore.Database;
 using ATSIICore.Inks;
 using ATSIICore.JobUpdater;
 using ATSIICore.Jobs.Profile;
@@ -570,6 +571,24 @@ namespace ATSIICore.Jobs
         public virtual void SetXYManualEnabled(bool bEnabled)
         {
             CurrentSide.XYManualEnabled = bEnabled;
+            StoreXYManualEnabled(m_bFrontShown || m_sides.Length == 1, bEnabled);
+        }
+
+        /// <summary>
+        /// Keeps a side's Use Y Position in the stored job's record ("XYManualEnabledFront"/
+        /// "XYManualEnabledBack"; the colour bar dialog's Save sets it, with no other change too),
+        /// which the job's loader reads back. A job not stored keeps it only here.
+        /// </summary>
+        protected void StoreXYManualEnabled(bool bFront, bool bEnabled)
+        {
+            RecordTable jobs = DataStore.Current.GetTable(JobDataSource.JOBS_TABLE);
+            Record record = jobs.Get(m_iJobID.ToString());
+            string strField = "XYManualEnabled" + (bFront ? "Front" : "Back");
+            if (record != null && record.GetBool(strField) != bEnabled)
+            {
+                record.Set(strField, bEnabled);
+                jobs.Save();
+            }
         }
 
         public virtual RecognitionScanHolder GetRecognitionScanHolder()
@@ -1110,7 +1129,7 @@ namespace ATSIICore.Jobs
         }
 
         /// <summary>
-        /// For JobPerfecting: the data of a side.
+        /// For JobPerfecting (and the job's loader): the data of a side.
         /// </summary>
         internal SheetSide GetSide(bool bFront)
         {

@@ -107,6 +107,7 @@ namespace ATSIICore.Jobs
         public virtual void SetXYManualEnabled(bool bFront, bool bEnabled)
         {
             GetSide(bFront).XYManualEnabled = bEnabled;
+            StoreXYManualEnabled(bFront, bEnabled);
         }
 
         public virtual void SetPaper(TargetColor paper, bool bFront)
