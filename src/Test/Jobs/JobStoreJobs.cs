@@ -1,10 +1,12 @@
 ﻿using System.Linq;
 using System.Windows.Forms;
 using ATSII.JobLoading;
+using ATSII.Retarget;
 using ATSII.View.JobSetup;
 using ATSII.View.JobSetup.Colorbars;
 using ATSII.View.JobSetup.PressInks;
 using ATSII.View.JobSetup.SheetInfo;
+using ATSII.XYPosition.UI;
 using ATSIICore;
 using ATSIICore.ColorLibrary;
 using ATSIICore.JobLoading;
@@ -21,7 +23,7 @@ namespace ATSII.Test.Jobs
 {
     /// <summary>
     /// The jobs kept in the data store (jobs.md §3: 7, 9's upload, 10 and the Save of 12, 14 and
-    /// 16), through the running program.
+    /// 16; what a job keeps of 38 and 54), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class JobStoreJobs
@@ -173,12 +175,7 @@ namespace ATSII.Test.Jobs
                     program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
                     program.Click(Well(program, pressInks, 5));
                     program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Magenta");
-                    program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
-                    Save(program, pressInks, before, () =>
-                    {
-                        var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
-                        program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
-                    });
+                    SavePressAndInks(program, pressInks);
                     CollectionAssert.AreEqual(inks, Inks(program));
                     CollectionAssert.AreEqual(bar, Bar(Job(program)));
                     string added = Job(program).GetInkWellsInterface(true).GetInk(5).InkUniqueName;
@@ -191,6 +188,94 @@ namespace ATSII.Test.Jobs
                     ContinueJob(program, "Store", "Inks");
                     CollectionAssert.AreEqual(inks, Inks(program));
                     CollectionAssert.AreEqual(bar, Bar(Job(program)));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 12's Save with one ink in two wells: Cyan put in well 5 too, well 1's density target
+        /// edited, then well 5's Cyan moved to well 6: each well keeps its own targets.
+        /// </summary>
+        [Test]
+        public void PressAndInksSave_KeepsTheTargetsOfEachWellOfAnInk()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.NewJob(program, "Two wells", "Store");
+                var pressInks = Open<FrmPressInks>(program, "_pnlJobSetupPressInks");
+                program.Click(Well(program, pressInks, 5));
+                program.ClickItem(Named(program, pressInks, "_lstBoxTargets"), "Cyan");
+                SavePressAndInks(program, pressInks);
+                var targets = Open<FrmTargetsTolerances>(program, "_pnlJobSetupTargets");
+                // Cyan(1.1)'s page shows first, its density first; the user types 1.50 into its target.
+                var grid = program.FindControl<DataGridView>(targets, g => g.Visible);
+                program.OnUi(delegate
+                {
+                    grid.CurrentCell = grid.Rows[0].Cells[2];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "1.50";
+                    grid.EndEdit();
+                });
+                program.Click(Named(program, targets, "_btnSave"));
+                program.WaitUntil(() => !targets.Visible);
+                double moved = DensityTarget(program, "Cyan(1.5)");
+                pressInks = Open<FrmPressInks>(program, "_pnlJobSetupPressInks");
+                program.Click(Well(program, pressInks, 5));
+                program.WaitUntil(() => Named(program, pressInks, "_btnMoveRight").Enabled);
+                program.Click(Named(program, pressInks, "_btnMoveRight"));
+                SavePressAndInks(program, pressInks);
+                Assert.AreEqual(1.50, DensityTarget(program, "Cyan(1.1)"), 1e-9);
+                Assert.AreEqual(moved, DensityTarget(program, "Cyan(1.6)"), 1e-9);
+            }
+        }
+
+        /// <summary>
+        /// What a job keeps over a restart: the ink wells left out of Make OK (job 38: the next Make
+        /// OK leaves magenta to its target) and Use Y Position set with no other change (job 14);
+        /// and a job locked by its scorecard shows the lock icon, which tells so (job 54).
+        /// </summary>
+        [Test]
+        public void AfterARestart_JobsKeepTheirMakeOkWellsYPositionAndLock()
+        {
+            using (ProgramDriver.KeepData())
+            using (Steps.IniValues("PressTool.ini", "Manual Tracking"))
+            {
+                using (var program = ProgramDriver.Start())
+                {
+                    Steps.NewJob(program, "Locked", "Store");
+                    // What the program does on the scorecard's lock (the scorecard stand-in never locks).
+                    program.OnUi(() => JobContainer.GetInstance().SCSLockJob());
+                    OpenJobInfo(program);
+                    Steps.NewJob(program, "Kept", "Store");
+                    var colourBars = Open<FrmPressToolColorbars>(program, "_pnlJobSetupColorbars");
+                    program.Click(program.FindControl<CheckBox>(colourBars, c => c.Visible && c.Text == "Use Y Position"));
+                    var xy = program.WaitForForm<DlgXYPosition>();
+                    program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
+                    program.Click(Named(program, xy, "m_btnSave"));
+                    program.WaitUntil(() => !xy.Visible);
+                    program.Click(Named(program, colourBars, "_btnSave"));
+                    program.WaitUntil(() => !colourBars.Visible);
+                    Steps.Measure(program, 1);
+                    MakeOk(program, 2);
+                }
+                using (var program = ProgramDriver.Start())
+                {
+                    ContinueJob(program, "Store", "Kept");
+                    Assert.IsTrue(program.OnUi(() => Job(program).GetXYManualEnabled()));
+                    Assert.AreEqual(300, program.OnUi(() => Job(program).GetColorBarDefinitions()[0].X2Position), 1e-9);
+                    Steps.Measure(program, 2);
+                    MakeOk(program);
+                    var tarTols = program.OnUi(() => Job(program).GetTarTolsWrapper());
+                    program.WaitUntil(() => tarTols.GetTarTol("Cyan(1.1)", EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToOKSheet);
+                    Assert.IsFalse(tarTols.GetTarTol("Magenta(1.2)", EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToOKSheet);
+
+                    OpenJobInfo(program);
+                    ContinueJob(program, "Store", "Locked");
+                    Steps.ShowTopBar(program);
+                    var locked = Named(program, program.MainWindow.TopToolbar, "_btnLocked");
+                    program.WaitUntil(() => locked.Visible);
+                    program.Click(locked);
+                    StringAssert.Contains("This job is locked", program.AnswerMessageBox("OK"));
                 }
             }
         }
@@ -291,6 +376,33 @@ namespace ATSII.Test.Jobs
         {
             return program.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
                 && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == number);
+        }
+
+        /// <summary>Make OK on the sheet shown, the ink wells given clicked (left out) first, and OK.</summary>
+        private static void MakeOk(ProgramDriver program, params int[] leftOut)
+        {
+            program.Click(Named(program, (Control)program.MainWindow.BottomToolbar, "_btnMakeOk"));
+            var retarget = program.WaitForForm<DlgRetargetView>();
+            foreach (int well in leftOut)
+                program.Click(Well(program, retarget, well));
+            program.Click(Named(program, retarget, "m_btnOK"));
+            program.WaitUntil(() => !retarget.Visible);
+        }
+
+        /// <summary>Press &amp; Inks' Save and Save on its warning; waits for the job to be loaded again.</summary>
+        private static void SavePressAndInks(ProgramDriver program, Form pressInks)
+        {
+            program.WaitUntil(() => Named(program, pressInks, "_btnSave").Enabled);
+            Save(program, pressInks, Job(program), () =>
+            {
+                var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
+                program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+            });
+        }
+
+        private static double DensityTarget(ProgramDriver program, string color)
+        {
+            return program.OnUi(() => Job(program).GetTarTolsWrapper().GetTarTol(color, EAttributeType.ATTR_TYPE_INK_DENSITY).RunningToNumbersTarget);
         }
 
         /// <summary>Job Info (open since the start) → Continue Job → the project → the job; waits for it to load.</summary>

@@ -7,6 +7,7 @@ using AlraLio.ColorEnumerations;
 using AlraLio.ColorMath;
 using AlraLio.Utility;
 using ATSIICore.CapricornPaperInfo;
+using ATSIICore.Database;
 using ATSIICore.Inks;
 using ATSIICore.JobUpdater;
 using ATSIICore.Jobs.Profile;
@@ -570,6 +571,24 @@ namespace ATSIICore.Jobs
         public virtual void SetXYManualEnabled(bool bEnabled)
         {
             CurrentSide.XYManualEnabled = bEnabled;
+            StoreXYManualEnabled(m_bFrontShown || m_sides.Length == 1, bEnabled);
+        }
+
+        /// <summary>
+        /// Keeps a side's Use Y Position in the stored job's record ("XYManualEnabledFront"/
+        /// "XYManualEnabledBack"; the colour bar dialog's Save sets it, with no other change too),
+        /// which the job's loader reads back. A job not stored keeps it only here.
+        /// </summary>
+        protected void StoreXYManualEnabled(bool bFront, bool bEnabled)
+        {
+            RecordTable jobs = DataStore.Current.GetTable(JobDataSource.JOBS_TABLE);
+            Record record = jobs.Get(m_iJobID.ToString());
+            string strField = "XYManualEnabled" + (bFront ? "Front" : "Back");
+            if (record != null && record.GetBool(strField) != bEnabled)
+            {
+                record.Set(strField, bEnabled);
+                jobs.Save();
+            }
         }
 
         public virtual RecognitionScanHolder GetRecognitionScanHolder()
@@ -982,7 +1001,8 @@ namespace ATSIICore.Jobs
         /// After the inks were moved to other ink wells, their colours are named after their new
         /// wells, so the targets loaded for them are the defaults. Each colour gets back the targets
         /// and tolerances it had in its old well (saved before the move), in the job and in the
-        /// data store.
+        /// data store: a colour whose name was saved stayed in its well and keeps its own; a moved
+        /// one takes those of a well its ink has left (one ink in two wells keeps each well's own).
         /// </summary>
         public virtual void FixTarTolsAfterInkReorder(TarTolsWrapper savedTarTols)
         {
@@ -994,22 +1014,28 @@ namespace ATSIICore.Jobs
             for (int i = 0; i < m_sides.Length; i++)
             {
                 bool bFront = i == 0;
+                var current = new List<KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol>>(m_tarTolsWrapper.GetAll(bFront));
+                var currentNames = new HashSet<string>(current.Select(entry => entry.Key.Key));
+                var savedNames = new HashSet<string>();
                 var saved = new Dictionary<KeyValuePair<string, EAttributeType>, KeyValuePair<string, TarTol>>();
                 foreach (KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol> entry in savedTarTols.GetAll(bFront))
                 {
+                    savedNames.Add(entry.Key.Key);
+                    if (currentNames.Contains(entry.Key.Key))
+                    {
+                        continue;
+                    }
                     string strInk = TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(entry.Key.Key);
                     saved[new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value)] =
                         new KeyValuePair<string, TarTol>(entry.Key.Key, entry.Value);
                 }
-                var current = new List<KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol>>(m_tarTolsWrapper.GetAll(bFront));
                 foreach (KeyValuePair<KeyValuePair<string, EAttributeType>, TarTol> entry in current)
                 {
                     string strColorName = entry.Key.Key;
                     string strInk = TargetColorNamer.RemoveSheetSideInkWellStringFromColorName(strColorName);
                     KeyValuePair<string, TarTol> old;
-                    if (strInk == strColorName ||
-                        !saved.TryGetValue(new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value), out old) ||
-                        old.Key == strColorName)
+                    if (strInk == strColorName || savedNames.Contains(strColorName) ||
+                        !saved.TryGetValue(new KeyValuePair<string, EAttributeType>(strInk, entry.Key.Value), out old))
                     {
                         continue;
                     }
@@ -1103,7 +1129,7 @@ namespace ATSIICore.Jobs
         }
 
         /// <summary>
-        /// For JobPerfecting: the data of a side.
+        /// For JobPerfecting (and the job's loader): the data of a side.
         /// </summary>
         internal SheetSide GetSide(bool bFront)
         {
