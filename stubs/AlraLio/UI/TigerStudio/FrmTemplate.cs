@@ -201,6 +201,27 @@ namespace AlraLio.UI.TigerStudio
             }
         }
 
+        /// <summary>
+        /// As in .NET, a dialog shown modally starts without a DialogResult (Mono keeps the last
+        /// one), and hiding it ends its ShowDialog (Mono ends the loop but leaves the forms it
+        /// disabled for the dialog disabled, so the dialog is closed with Cancel instead).
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && Modal)
+            {
+                DialogResult = DialogResult.None;
+            }
+            if (!value && Modal && DialogResult == DialogResult.None)
+            {
+                DialogResult = DialogResult.Cancel;
+            }
+            else
+            {
+                base.SetVisibleCore(value);
+            }
+        }
+
         private void OnCloseClicked(object sender, EventArgs e)
         {
             Action handler = CloseAction;
