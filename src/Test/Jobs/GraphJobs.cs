@@ -129,6 +129,20 @@ namespace ATSII.Test.Jobs
                 Assert.IsNotEmpty(gains);
                 Assert.That(gains, Is.All.InRange(5.0, 40.0));
             }
+
+            // The tint picked closes the pop-ups, from More -> CTV too; More opens one copy again.
+            Func<int> popUps = () => m_driver.OnUi(() => Application.OpenForms.OfType<FrmButtonCollection>().Count(f => f.Visible));
+            Assert.AreEqual(0, popUps());
+            m_driver.Click(TopBar("_btnMore"));
+            more = m_driver.WaitForForm<FrmButtonCollection>();
+            m_driver.Click(m_driver.FindControl<View.TopToolbar.BtnSCTV>(more));
+            percents = m_driver.WaitForForm(f => f is FrmButtonCollection && f != more);
+            m_driver.Click(In(percents, "50"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.CTV);
+            Assert.AreEqual(0, popUps());
+            m_driver.Click(TopBar("_btnMore"));
+            m_driver.WaitForForm<FrmButtonCollection>();
+            Assert.AreEqual(1, popUps());
         }
 
         [Test]

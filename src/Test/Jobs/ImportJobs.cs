@@ -207,9 +207,8 @@ namespace ATSII.Test.Jobs
                 Steps.Measure(program, 1);
                 program.WaitUntil(() => File.Exists(clcFile));
                 StringAssert.Contains("Job=Closed loop ", File.ReadAllText(clcFile));
-                var options = Steps.ClickOption(program, "_btnClosedLoopSet");
+                Steps.ClickOption(program, "_btnClosedLoopSet");
                 program.WaitUntil(() => File.Exists(converted));
-                Steps.LoseFocus(program, options);
             }
         }
 

@@ -29,7 +29,6 @@ namespace ATSII.Test.Jobs
                 Assert.AreEqual(new[] { "enabled", "enabled", "disabled", "enabled", "hidden", "hidden" },
                     new[] { "_btnPrint", "_btnManageKeys", "_btnSheetReport", "_btnCustomChartScan", "_btnClosedLoopSet", "_btnContinuousMeasurement" }
                         .Select(state).ToArray());
-                Steps.LoseFocus(program, options);
             }
         }
 
@@ -44,7 +43,7 @@ namespace ATSII.Test.Jobs
                 StringAssert.Contains(typeof(ATS2App).Assembly.GetName().Version.ToString(),
                     program.OnUi(() => program.FindControl<Label>(about).Text));
                 program.OnUi(() => about.Close());
-                Steps.LoseFocus(program, options);
+                program.WaitUntil(() => options.IsDisposed);
             }
         }
 
@@ -128,8 +127,8 @@ namespace ATSII.Test.Jobs
                     var charts = program.WaitForForm(f => f.Name == "DlgCustomChartSelection");
                     var list = program.FindControl<ListBox>(charts);
                     CollectionAssert.Contains(program.OnUi(() => list.Items.Cast<object>().Select(i => i.ToString()).ToArray()), "JtReports Chart");
-                    program.OnUi(() => charts.Close());
-                    Steps.LoseFocus(program, options);
+                    Steps.ClickClose(program, charts);
+                    program.WaitUntil(() => !charts.Visible && options.IsDisposed);
                 }
             }
             finally

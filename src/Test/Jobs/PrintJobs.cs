@@ -40,7 +40,7 @@ namespace ATSII.Test.Jobs
                 Assert.AreEqual(Enumerable.Repeat(1, pages).ToArray(), pdfs.Select(PrintedPdfs.PageCount).ToArray());
                 foreach (string pdf in pdfs)
                     Assert.Greater(PrintedPdfs.ColouredPixels(pdf), 200, pdf + " shows no graph");
-                Steps.LoseFocus(program, options);
+                program.WaitUntil(() => options.IsDisposed);
             }
         }
     }

@@ -78,8 +78,7 @@ namespace ATSII.Test.Jobs
                     var save = program.WaitForForm(f => f != report && program.FindControl<Button>(f, b => b.Text.Replace("&", "") == "Save") != null);
                     program.OnUi(() => program.FindControl<ComboBox>(save, c => c.Text.EndsWith("_SheetReport.csv")).Text = file);
                     program.Click(program.FindControl<Button>(save, b => b.Text.Replace("&", "") == "Save"));
-                    program.WaitUntil(() => !report.Visible);
-                    Steps.LoseFocus(program, options);
+                    program.WaitUntil(() => !report.Visible && options.IsDisposed);
                     var cyanLine = File.ReadAllLines(file).Single(l => l.Contains(",Cyan")).Split(',');
                     Assert.AreEqual("2", cyanLine[3]);
                     Assert.AreEqual(cyan[1][0], double.Parse(cyanLine[9], CultureInfo.InvariantCulture), 0.005);
@@ -170,8 +169,7 @@ namespace ATSII.Test.Jobs
                     program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnTurnOff"));
                     program.Click(program.FindControl<Control>(keys, c => c.Name == "_ckbxApplyChangesToExistingScans"));
                     program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
-                    program.WaitUntil(() => !keys.Visible);
-                    Steps.LoseFocus(program, options);
+                    program.WaitUntil(() => !keys.Visible && options.IsDisposed);
                     // Sheet 1, shown again: the first graph (cyan density) has no bar in zones 3 and 4 (as
                     // a scan with the keys off), one in zone 5; the sheet's averages leave them out too.
                     program.Click(program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnScrollLeft"));
@@ -270,15 +268,11 @@ namespace ATSII.Test.Jobs
             return options;
         }
 
-        /// <summary>
-        /// The pop-up loses the focus, as when the user touches the main window again (a window
-        /// manager tells the pop-up so; Xvfb has none): it closes.
-        /// </summary>
-        public static void LoseFocus(ProgramDriver program, Form popup)
+        /// <summary>The user's click on the x of a dialog's frame (FrmTemplate), which closes it.</summary>
+        public static void ClickClose(ProgramDriver program, Form dialog)
         {
-            program.OnUi(() => typeof(Form).GetMethod("OnDeactivate", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(popup, new object[] { EventArgs.Empty }));
-            program.WaitUntil(() => popup.IsDisposed);
+            program.Click((Control)typeof(AlraLio.UI.TigerStudio.FrmTemplate)
+                .GetField("m_btnClose", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog));
         }
 
         /// <summary>

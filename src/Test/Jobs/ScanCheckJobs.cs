@@ -162,6 +162,8 @@ namespace ATSII.Test.Jobs
                 using (var program = ProgramDriver.Start("IntelliTrax", false, m_folder))
                 {
                     program.NewJob();
+                    // A good measurement closes the dialog and the main window answers again (the next
+                    // round's Options); after a failed one the dialog's x closes it. The pop-up is gone.
                     foreach (string expected in new[] { "successfully measured", "Failed to scan custom chart JtScanCheck13" })
                     {
                         var options = Steps.ClickOption(program, "_btnCustomChartScan");
@@ -171,9 +173,12 @@ namespace ATSII.Test.Jobs
                         program.WaitUntil(() => measure.Enabled);
                         program.Click(measure);
                         StringAssert.Contains(expected, program.AnswerMessageBox("OK", 60000));
-                        if (charts.Visible)
-                            program.OnUi(() => charts.Close());
-                        Steps.LoseFocus(program, options);
+                        if (expected.StartsWith("Failed"))
+                        {
+                            program.WaitUntil(() => charts.Enabled);
+                            Steps.ClickClose(program, charts);
+                        }
+                        program.WaitUntil(() => !charts.Visible && options.IsDisposed);
                     }
                     var rows = File.ReadAllLines(measured).SkipWhile(l => l != "BEGIN_DATA").Skip(1).TakeWhile(l => l != "END_DATA").ToArray();
                     Assert.AreEqual(13, rows.Length);
@@ -200,8 +205,8 @@ namespace ATSII.Test.Jobs
                     program.Click(save);
                     Assert.AreEqual("Chart name cannot be blank", program.AnswerMessageBox("OK"));
                     Assert.IsFalse(File.Exists(Path.Combine(ini, "Custom Charts", ".txt")));
-                    program.OnUi(() => charts2.Close());
-                    Steps.LoseFocus(program, options2);
+                    Steps.ClickClose(program, charts2);
+                    program.WaitUntil(() => !charts2.Visible && options2.IsDisposed);
                 }
             }
             finally

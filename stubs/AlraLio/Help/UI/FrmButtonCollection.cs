@@ -12,7 +12,7 @@ namespace AlraLio.Help.UI
     /// above the other, all of its width. A click on a button is passed on with the button as
     /// sender; when the window loses the focus it says so, and its owner closes it.
     /// </summary>
-    public class FrmButtonCollection : Form
+    public class FrmButtonCollection : AlraLio.UI.Scalable.Form.ScalableForm
     {
         private int m_width = 100;
 
