@@ -285,6 +285,8 @@ namespace ATSII.Graphs.UI
 			}
 
 			m_graphModel.GraphMode = graphMode;
+			// Before the view's own set-up, which may show another target (the best match's).
+			SetTargetToleranceInfo();
 			if (m_graphModel.DifferenceMode)
 			{
 				SetPanelInformationToDifferenceView();
@@ -293,7 +295,6 @@ namespace ATSII.Graphs.UI
 			{
 				SetPanelInformationToAbsoluteView();
 			}
-			SetTargetToleranceInfo();
 			ExecuteOnCreateThread(delegate { m_pnlDataGraph.Refresh(); });
 		}
 
@@ -379,7 +380,7 @@ namespace ATSII.Graphs.UI
 			m_pnlDataGraph.Size = new Size(Math.Max(0, Width - m_pnlInkInformation.Width), Height);
 			if (m_graphModel != null)
 			{
-				SetTargetToleranceInfo();
+				UpdateGraphRange();
 			}
 		}
 

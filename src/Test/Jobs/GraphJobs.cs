@@ -262,10 +262,13 @@ namespace ATSII.Test.Jobs
             var retarget = m_driver.FindControl<Control>(cyan, c => c.Name == "_btnRetarget");
             m_driver.WaitUntil(() => retarget.Enabled && model.HasBestMatchData());
             string target = m_driver.OnUi(() => model.GetTarget());
+            // The value at the top left of the graph is the best match, before the retarget too.
+            var label = m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblTargetValue");
+            string shown = m_driver.OnUi(() => label.Text);
 
             m_driver.Click(retarget);
             m_driver.WaitUntil(() => model.GetTarget() != target);
-            Assert.AreEqual(m_driver.OnUi(() => model.GetBestMatchOptimalDensity()), m_driver.OnUi(() => model.GetTarget()));
+            Assert.AreEqual(shown, m_driver.OnUi(() => model.GetTarget()));
             // The job keeps it: its density record in Data/TarTols.xml holds the new target.
             var stored = System.Xml.Linq.XDocument.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "TarTols.xml"))
                 .Root.Elements("Record").Select(r => r.Elements("Field").ToDictionary(f => (string)f.Attribute("name"), f => f.Value))
