@@ -653,9 +653,9 @@ namespace ATSII
             isDone = false;
             if (!ATSIIAppsHelper.IsTestMode())
             {
-                // The wait dialog runs on its own task so the load below can run on this thread
-                // meanwhile. In test mode no dialog is shown, and the timer that reads isDone is
-                // never started.
+                // The wait dialog is started from its own task so the load below can run on this
+                // thread meanwhile; the shower shows it on this thread once it is free. In test
+                // mode no dialog is shown, and the timer that reads isDone is never started.
                 Task.Factory.StartNew(() => DoShowWaitDialog(ResourceBundlePressTool.GetResourceBundlePressTool().GetString("JOBLOAD_WAIT")));
             }
 
@@ -694,8 +694,6 @@ namespace ATSII
 
         private void DoShowWaitDialog(string titleText)
         {
-            // Set again here because this method runs on the task started by ReloadJob.
-            isDone = false;
             m_DlgWait = new DlgWait();
             m_DlgWait.ShowInTaskbar = false;
             m_DlgWait.TitleText = titleText;
@@ -707,8 +705,9 @@ namespace ATSII
                 0,
                 250);
 
-            // Shows the wait dialog from this background task; the timer callback disposes it when
-            // loading finishes.
+            // Shows the wait dialog (on the program's thread: the shower carries it there from this
+            // task); the timer callback disposes it when loading finishes. isDone is not cleared
+            // here: ReloadJob has, and a load done before this task ran would keep the box up.
             GenericGUI.Shower.ShowSafeDlg(m_DlgWait, null);
         }
 

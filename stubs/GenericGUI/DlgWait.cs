@@ -16,7 +16,7 @@ namespace GenericGUI
         private readonly Label m_lblTitle;
         private readonly ProgressBar m_progressBar;
 
-        private readonly Thread m_thread = Thread.CurrentThread;
+        private volatile Thread m_thread = Thread.CurrentThread;
         private volatile bool m_ended;
 
         public DlgWait()
@@ -52,17 +52,27 @@ namespace GenericGUI
         /// </summary>
         public void IncrementProgressBar()
         {
-            if (IsDisposed)
+            // Before it shows there is no bar to move.
+            if (IsDisposed || !IsHandleCreated)
                 return;
-            if (InvokeRequired)
+            if (Thread.CurrentThread != m_thread)
             {
-                if (IsHandleCreated)
-                    BeginInvoke((MethodInvoker)IncrementProgressBar);
+                BeginInvoke((MethodInvoker)IncrementProgressBar);
                 return;
             }
             if (m_progressBar.Value >= m_progressBar.Maximum)
                 m_progressBar.Value = m_progressBar.Minimum;
             m_progressBar.PerformStep();
+        }
+
+        /// <summary>
+        /// The dialog's own thread is the one that made it until a thread makes its window to show
+        /// it (a worker's wait box is shown on the program's thread).
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            m_thread = Thread.CurrentThread;
+            base.OnHandleCreated(e);
         }
 
         protected override void OnShown(EventArgs e)
@@ -78,12 +88,12 @@ namespace GenericGUI
             // to the dialog's own thread: one shown modally is closed there, so its ShowDialog ends
             // as usual and enables again the windows it disabled; one not shown yet closes as it
             // shows (disposed then, its ShowDialog left the windows it had disabled disabled).
+            // The end is noted first, so one whose window is being made meanwhile closes as it shows.
             if (disposing && !IsDisposed && Thread.CurrentThread != m_thread)
             {
+                m_ended = true;
                 if (IsHandleCreated)
                     BeginInvoke(Modal ? (MethodInvoker)Close : Dispose);
-                else
-                    m_ended = true;
                 return;
             }
             base.Dispose(disposing);

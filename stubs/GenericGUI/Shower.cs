@@ -247,12 +247,19 @@ namespace GenericGUI
 
         /// <summary>
         /// Shows a dialog modally (over parent when given) and returns how it was closed; a dialog
-        /// that is disposed while shown (as wait dialogs are) counts as cancelled.
+        /// that is disposed while shown (as wait dialogs are) counts as cancelled. Called from a
+        /// worker thread (the job reload's wait box), it is shown on the thread of the parent, else
+        /// of the program's first window: under Mono a modal loop on a second thread disables the
+        /// program's windows from there and races with the program's thread over their painting
+        /// (Hwnd.AddInvalidArea throws), and the loop that throws leaves them disabled.
         /// </summary>
         public static DialogResult ShowSafeDlg(Form dialog, IWin32Window parent)
         {
             if (dialog == null)
                 throw new ArgumentNullException("dialog");
+            Control uiControl = parent as Control ?? FirstProgramWindow();
+            if (uiControl != null && uiControl.IsHandleCreated && !uiControl.IsDisposed && uiControl.InvokeRequired)
+                return (DialogResult)uiControl.Invoke(new Func<DialogResult>(() => ShowSafeDlg(dialog, parent)));
             try
             {
                 if (dialog.IsDisposed)
@@ -268,6 +275,20 @@ namespace GenericGUI
         public static DialogResult ShowSafeDlg(Form dialog)
         {
             return ShowSafeDlg(dialog, null);
+        }
+
+        private static Form FirstProgramWindow()
+        {
+            // Mono adds and removes open forms under this lock.
+            lock (Application.OpenForms)
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.IsHandleCreated && !form.IsDisposed)
+                        return form;
+                }
+            }
+            return null;
         }
 
         #endregion

@@ -217,6 +217,56 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
+        /// Jobs 12, 14, 16: Save after a change, again and again in Press &amp; Inks, Colour bars
+        /// and Sheet Info, reloads the job each time behind the "Loading the job..." box, which
+        /// closes, and the main window takes clicks again.
+        /// </summary>
+        [Test]
+        public void SavesInTheSetupDialogsEachReloadTheJobAndLeaveTheMainWindowAnswering()
+        {
+            // Mono's window system drops the clicks on a window a modal box has disabled there.
+            var takesClicks = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic);
+            using (var program = ProgramDriver.Start())
+            {
+                NewJob(program, "CMYK Sheetfed", null, "Acme", "Job 1");
+                for (int save = 0; save < 21; save++)
+                {
+                    Job before = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                    Form dialog;
+                    string warning = null;
+                    if (save % 3 == 0)
+                    {
+                        OpenFromJobBar(program, "_pnlJobSetupPressInks");
+                        dialog = program.WaitForForm<FrmPressInks>();
+                        program.Click(program.OnUi(() => InkWell(dialog, 5)));
+                        ClickItem(program, dialog, "_lstBoxTargets", save % 2 == 0 ? "Cyan" : "Magenta");
+                        warning = "Save Press and Inks Information";
+                    }
+                    else if (save % 3 == 1)
+                    {
+                        OpenFromJobBar(program, "_pnlJobSetupColorbars");
+                        dialog = program.WaitForForm<FrmPressToolColorbars>();
+                        program.Click(Named(program, dialog, "_btnFlop"));
+                    }
+                    else
+                    {
+                        OpenFromJobBar(program, "_pnlJobSetupSheetInfo");
+                        dialog = program.WaitForForm<FrmSheetInfo>();
+                        program.Click(Named(program, dialog, save % 2 == 0 ? "_btnSheetNonCentered" : "_btnSheetCentered"));
+                        warning = "Save Sheet Information";
+                    }
+                    program.Click(Named(program, dialog, "_btnSave"));
+                    if (warning == null)
+                        program.AnswerMessageBox("Yes");
+                    else
+                        program.Click(program.FindControl<Button>(program.WaitForForm(f => f.Text == warning), b => b.Text == "Save"));
+                    program.WaitUntil(() => !dialog.Visible && JobContainer.GetInstance().GetJobDefinition() != before
+                        && (bool)takesClicks.Invoke(null, new object[] { program.MainWindow.Handle }), 30000);
+                }
+            }
+        }
+
+        /// <summary>
         /// Job 61: opening Job Info (the program opens it at the start) archives the jobs not
         /// changed for a year, with their sheets, when the archive is due (AutoArchive.ini).
         /// </summary>
