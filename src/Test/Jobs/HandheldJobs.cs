@@ -33,12 +33,10 @@ namespace ATSII.Test.Jobs
             m_driver.Dispose();
         }
 
-        private void PressHandheldButton(Form window)
+        private void PressHandheldButton()
         {
-            // The handheld's measure button: F9 in a window that listens to the handheld.
-            m_driver.OnUi(() => window.BeginInvoke((MethodInvoker)(() =>
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(window, new object[] { new KeyEventArgs(Keys.F9) }))));
+            // The handheld's measure button: F9, which the window in front listens to.
+            m_driver.Key(Keys.F9);
         }
 
         private T OpenFromJobBar<T>(string panelName) where T : Form
@@ -73,7 +71,7 @@ namespace ATSII.Test.Jobs
         [Test]
         public void Job56_HandheldReading_ShowsTheSpotsLabAndDifferencesAndClosesWithTheX()
         {
-            PressHandheldButton(m_driver.MainWindow);
+            PressHandheldButton();
             var dialog = m_driver.WaitForForm(f => f.GetType().Name == "FrmHandheldMeasurement");
 
             // The trial is the spot's L*a*b* (D50/2°), as the sample's magenta solid measures.
@@ -109,7 +107,7 @@ namespace ATSII.Test.Jobs
             var paperName = m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_lblColorNameLibrary" && c.Visible);
             Assert.IsFalse(m_driver.OnUi(() => paperName.Text.Contains("Handheld")));
 
-            PressHandheldButton(sheetInfo);
+            PressHandheldButton();
             m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
             m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnCancel"));
             m_driver.WaitUntil(() => !sheetInfo.Visible);
@@ -126,7 +124,7 @@ namespace ATSII.Test.Jobs
             m_driver.Click(well(5));
             m_driver.WaitUntil(() => inkName.Text == "");
 
-            PressHandheldButton(pressInks);
+            PressHandheldButton();
             m_driver.Enter("Spot magenta");
             // The reading filled well 5 and selected the next one; well 5 now holds the spot.
             m_driver.WaitUntil(() => inkName.Text == "");
@@ -147,7 +145,7 @@ namespace ATSII.Test.Jobs
             Func<string, string> target = attribute => grid.Rows.Cast<DataGridViewRow>()
                 .First(r => (string)r.Cells[0].Value == "Cyan(1.1)" && (string)r.Cells[1].Value == attribute).Cells[3].Value.ToString();
 
-            PressHandheldButton(editor);
+            PressHandheldButton();
             m_driver.WaitUntil(() => target("L1") == "53.75");
             Assert.AreEqual("73.88", m_driver.OnUi(() => target("A_1")));
             Assert.AreEqual("-41.88", m_driver.OnUi(() => target("B1")));

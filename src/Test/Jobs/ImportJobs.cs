@@ -134,7 +134,7 @@ namespace ATSII.Test.Jobs
                 var prompt = program.WaitForForm(f => f.Name == "DlgDuplicateJobOptionsPrompt");
                 foreach (string button in new[] { "m_btnOverwriteJob", "m_btnRenameJob", "m_btnContinueJob", "m_btnRunAgainJob" })
                     Assert.IsTrue(program.OnUi(() => prompt.Controls.Find(button, true).Single().Visible), button);
-                program.OnUi(() => prompt.Close());
+                Steps.ClickClose(program, prompt);
                 program.WaitUntil(() => !prompt.Visible);
                 // Its x cancels: the job keeps its measured sheet.
                 System.Threading.Thread.Sleep(2000);
@@ -172,7 +172,7 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 var jobInfo = program.WaitForForm<FrmJobInfo>();
-                program.OnUi(() => jobInfo.Close());
+                Steps.ClickClose(program, jobInfo);
                 Steps.ShowTopBar(program);
                 var closedLoop = program.FindControl<AlraLio.UI.Scalable.Control.ScalableButton>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop");
                 Assert.IsFalse(program.OnUi(() => closedLoop.Selected));

@@ -186,12 +186,8 @@ namespace ATSII.Test.Jobs
                 program.WaitUntil(() => DeltaETolerances(program, targets).All(t => t == "2.50/5.00"));
 
                 var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
-                program.OnUi(delegate
-                {
-                    var text = Descendants(wideTolerance).OfType<TextBox>().First();
-                    text.Text = "1.5";
-                    typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { EventArgs.Empty });
-                });
+                program.Touch(program.FindControl<TextBox>(wideTolerance));
+                program.Type("1.5");
                 program.Click(Named(program, targets, "_btnSave"));
                 program.WaitUntil(() => !targets.Visible);
 
@@ -245,7 +241,7 @@ namespace ATSII.Test.Jobs
                     StringAssert.Contains("id=\"901\"", File.ReadAllText(files[2]));
                     StringAssert.DoesNotContain("id=\"901\"", File.ReadAllText(files[0]));
                     StringAssert.Contains("id=\"902\"", File.ReadAllText(files[0]));
-                    program.OnUi(() => jobInfo.Close());
+                    Steps.ClickClose(program, jobInfo);
                 }
             }
             finally

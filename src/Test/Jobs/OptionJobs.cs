@@ -64,7 +64,7 @@ namespace ATSII.Test.Jobs
                 using (var program = ProgramDriver.Start())
                 {
                     var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
-                    program.OnUi(() => jobInfo.Close());
+                    Steps.ClickClose(program, jobInfo);
                     Steps.ShowTopBar(program);
                     program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnHelp"));
                     program.WaitUntil(() => File.Exists(opened) && File.ReadAllText(opened).Trim().Length > 0);
@@ -85,11 +85,12 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start("Capricorn"))
             {
                 var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
-                program.OnUi(() => jobInfo.Close());
+                Steps.ClickClose(program, jobInfo);
                 Steps.ShowTopBar(program);
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnHelp"));
                 var videos = program.WaitForForm<FrmVideoTutorials>();
-                program.OnUi(() => videos.Close());
+                program.Touch(program.MainWindow);
+                program.WaitUntil(() => videos.IsDisposed);
             }
         }
 
@@ -105,7 +106,7 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
-                program.OnUi(() => jobInfo.Close());
+                Steps.ClickClose(program, jobInfo);
                 program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnLaunchExe"));
                 program.WaitUntil(() => File.Exists(done));
             }
@@ -147,7 +148,7 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 var jobInfo = program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>();
-                program.OnUi(() => jobInfo.Close());
+                Steps.ClickClose(program, jobInfo);
                 Steps.ShowTopBar(program);
                 var closedLoop = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnClosedLoop");
                 program.Click(closedLoop);

@@ -284,17 +284,51 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// The user's key (press and release) from the X server, as the keyboard's: Mono gives it to the
         /// control that has its keyboard focus (none after a dialog has closed, without a window manager).
+        /// Enter is the X key Return.
         /// </summary>
         public void Key(Keys key)
         {
+            Press(key == Keys.Enter ? "Return" : key.ToString());
+        }
+
+        /// <summary>
+        /// The user selects what the box with the keyboard focus holds (Ctrl+A), types the text
+        /// (digits, letters, points) and Enter, with keys as Key's.
+        /// </summary>
+        public void Type(string text)
+        {
+            Send(OnUi(() => MainWindow.Handle), 2, "Control_L");
+            Press("a");
+            Send(OnUi(() => MainWindow.Handle), 3, "Control_L");
+            foreach (char c in text)
+                Press(c == '.' ? "period" : c.ToString());
+            Press("Return");
+        }
+
+        /// <summary>
+        /// The user's touch (left button press and release in its middle) from the X server, as the
+        /// mouse's: a box touched takes the keyboard focus, a pop-up loses it.
+        /// </summary>
+        public void Touch(Control control)
+        {
+            var at = OnUi(() => new { control.Handle, X = control.Width / 2, Y = control.Height / 2 });
+            Send(at.Handle, 4, null, at.X, at.Y);
+            Send(at.Handle, 5, null, at.X, at.Y);
+        }
+
+        private void Press(string keysym)
+        {
+            Send(OnUi(() => MainWindow.Handle), 2, keysym);
+            Send(OnUi(() => MainWindow.Handle), 3, keysym);
+        }
+
+        /// <summary>An X event of that type (2/3 key press/release, 4/5 button press/release) to the window.</summary>
+        private static void Send(IntPtr window, int type, string keysym, int x = 0, int y = 0)
+        {
             IntPtr display = XOpenDisplay(IntPtr.Zero);
-            var e = new XKeyEvent { Display = display, Window = OnUi(() => MainWindow.Handle), SameScreen = 1,
-                Keycode = XKeysymToKeycode(display, XStringToKeysym(key.ToString())) };
-            foreach (int type in new[] { 2, 3 })
-            {
-                e.Type = type;
-                XSendEvent(display, e.Window, false, IntPtr.Zero, ref e);
-            }
+            var e = new XKeyEvent { Type = type, Display = display, Window = window, SameScreen = 1, X = x, Y = y, Time = (IntPtr)Environment.TickCount,
+                Keycode = keysym == null ? 1u : XKeysymToKeycode(display, XStringToKeysym(keysym)) };
+            XSendEvent(display, e.Window, false, IntPtr.Zero, ref e);
             XCloseDisplay(display);
         }
 
@@ -414,7 +448,7 @@ namespace ATSII.Test.Jobs
                 {
                     var accept = FindControl<Control>(strip, c => c.Name == "_btnAcceptMeasurement");
                     WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible), timeoutMs);
-                    OnUi(() => TypeStartingZones(strip));
+                    TypeStartingZones(strip);
                     WaitUntil(() => accept.Enabled, timeoutMs);
                     Click(accept);
                 }
@@ -433,17 +467,16 @@ namespace ATSII.Test.Jobs
             WaitUntil(IsReadyToMeasure, timeoutMs);
         }
 
-        /// <summary>The user types starting zone 1 (and Enter) into each strip of the scan dialog that has none.</summary>
-        private static void TypeStartingZones(Control strip)
+        /// <summary>The user touches the starting zone of each strip of the scan dialog that has none and types 1 (and Enter).</summary>
+        public void TypeStartingZones(Control strip)
         {
-            var onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
-            foreach (var zone in strip.Controls.Find("_startingZoneNumericBtn", true).OfType<AlraLio.UI.TigerStudio.NumericEditBox>())
+            foreach (var zone in OnUi(() => strip.Controls.Find("_startingZoneNumericBtn", true).OfType<AlraLio.UI.TigerStudio.NumericEditBox>().ToArray()))
             {
-                if (zone.GetValue() >= 1)
+                if (OnUi(() => zone.GetValue()) >= 1)
                     continue;
-                var text = Find<TextBox>(zone, null);
-                text.Text = "1";
-                onKeyDown.Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
+                Touch(FindControl<TextBox>(zone));
+                Type("1");
+                WaitUntil(() => zone.GetValue() == 1);
             }
         }
 

@@ -126,8 +126,7 @@ namespace ATSII.Test.Jobs
                     program.WaitUntil(() => !prompt.Visible);
                 }
                 var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
-                program.OnUi(() => typeof(ProgramDriver).GetMethod("TypeStartingZones", BindingFlags.Static | BindingFlags.NonPublic)
-                    .Invoke(null, new object[] { strip }));
+                program.TypeStartingZones(strip);
                 var accept = program.FindControl<Control>(strip, c => c.Name == "_btnAcceptMeasurement");
                 program.WaitUntil(() => accept.Enabled);
                 program.Click(accept);
@@ -194,14 +193,11 @@ namespace ATSII.Test.Jobs
                     var save = program.FindControl<Control>(editor, c => c.Name == "btnSave");
                     program.Click(save);
                     Assert.AreEqual("Invalid Chart Definition", program.AnswerMessageBox("OK"));
-                    var onKeyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
                     foreach (var box in new[] { "btnPatchWidth=5", "btnPatchHeight=6", "btnNumberOfPatches=13", "btnChartWidth=65", "btnChartHeight=6" })
-                        program.OnUi(() =>
-                        {
-                            var text = editor.Controls.Find(box.Split('=')[0], true).Single().Controls.OfType<TextBox>().Single();
-                            text.Text = box.Split('=')[1];
-                            onKeyDown.Invoke(text, new object[] { new KeyEventArgs(Keys.Enter) });
-                        });
+                    {
+                        program.Touch(program.FindControl<TextBox>(program.FindControl<Control>(editor, c => c.Name == box.Split('=')[0])));
+                        program.Type(box.Split('=')[1]);
+                    }
                     program.Click(save);
                     Assert.AreEqual("Chart name cannot be blank", program.AnswerMessageBox("OK"));
                     Assert.IsFalse(File.Exists(Path.Combine(ini, "Custom Charts", ".txt")));
@@ -236,11 +232,11 @@ namespace ATSII.Test.Jobs
                     .GetMethod("OnScanInfoClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, null))));
                 var info = program.WaitForForm<FrmScannedSheetInfo>();
                 Assert.AreEqual("4006381333931", program.OnUi(() => info.Controls.Find("_lblBarcodeValue", true).Single().Text));
-                program.OnUi(() => info.Close());
+                Steps.ClickClose(program, info);
 
                 Measure(program);
                 barcode = program.WaitForForm<DlgScanBarcode>();
-                program.OnUi(() => barcode.Close());
+                Steps.ClickClose(program, barcode);
                 program.WaitUntil(() => !barcode.Visible);
                 Ready(program);
                 Assert.AreEqual(1, Sheets(program));

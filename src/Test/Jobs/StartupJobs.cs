@@ -33,7 +33,7 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start())
             {
                 var jobInfo = program.WaitForForm<FrmJobInfo>();
-                program.OnUi(() => jobInfo.Close());
+                Steps.ClickClose(program, jobInfo);
                 var main = program.MainWindow;
                 program.Click(program.FindControl<System.Windows.Forms.Control>(main.TopToolbar, c => c.Name == "_btnLeftSlider"));
                 program.WaitUntil(() => main.JobToolsToolbar.Visible && !main.TopToolbar.Visible);
