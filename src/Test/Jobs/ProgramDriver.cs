@@ -150,6 +150,12 @@ namespace ATSII.Test.Jobs
                     Thread.Sleep(100);
                 }
                 driver.m_pump = driver.OnUi(() => { var pump = new Control(); pump.CreateControl(); return pump.Handle != IntPtr.Zero ? pump : null; });
+                // The program opens Job Info on its first idle: the start ends after that idle.
+                bool idle = false;
+                EventHandler onIdle = null;
+                onIdle = (sender, e) => { idle = true; Application.Idle -= onIdle; };
+                driver.OnUi(() => Application.Idle += onIdle);
+                driver.WaitUntil(() => idle, StartTimeoutMs);
             }
             catch
             {
