@@ -146,12 +146,7 @@ namespace ATSII.Test.Jobs
 
                     // XY manual tracking: Use Y Position asks for the bar's positions; Save (which
                     // deletes the sheets) reloads the job with Tail, the Y position and the positions.
-                    program.Click(program.FindControl<CheckBox>(colorBars, c => c.Visible && c.Text == "Use Y Position"));
-                    var xy = program.WaitForForm<DlgXYPosition>();
-                    program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
-                    program.Click(Named(program, xy, "m_btnSave"));
-                    program.WaitUntil(() => !xy.Visible);
-                    program.Click(Named(program, colorBars, "_btnSave"));
+                    UseYPositionAndSave(program, colorBars);
                     program.AnswerMessageBox("Yes");
                     program.WaitUntil(() => !colorBars.Visible && JobContainer.GetInstance().GetJobDefinition().GetXYManualEnabled(), 60000);
                     Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
@@ -389,6 +384,20 @@ namespace ATSII.Test.Jobs
         private static List<string> ItemNamesOf(Control form, string list)
         {
             return Descendants(Named(form, list)).OfType<ListBox>().First().Items.Cast<object>().Select(o => o.ToString()).ToList();
+        }
+
+        /// <summary>
+        /// Colour bars: Use Y Position, the bar's X1/Y1/X2/Y2 (10, 5, 300, 6 mm) saved, then the
+        /// dialog's Save.
+        /// </summary>
+        public static void UseYPositionAndSave(ProgramDriver program, Form colorBars)
+        {
+            program.Click(program.FindControl<CheckBox>(colorBars, c => c.Visible && c.Text == "Use Y Position"));
+            var xy = program.WaitForForm<DlgXYPosition>();
+            program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
+            program.Click(Named(program, xy, "m_btnSave"));
+            program.WaitUntil(() => !xy.Visible);
+            program.Click(Named(program, colorBars, "_btnSave"));
         }
 
         private static Control Named(ProgramDriver program, Control root, string name)
