@@ -43,7 +43,7 @@ namespace ATSII.Measurement.ZoneControl
             HelpVisible = false;
 
             // The title-bar close action is routed to the same cancel request as the Cancel
-            // button, so both paths mark the dialog as closing first.
+            // button.
             CloseAction += FireCancelRequest;
 
             AdjustFormToUsersResolution();
@@ -90,7 +90,6 @@ namespace ATSII.Measurement.ZoneControl
         /// </summary>
         private void FireCancelRequest()
         {
-            _dialogClosing = true;
             CancelMeasurementRequestedEvent();
         }
 
@@ -393,9 +392,8 @@ namespace ATSII.Measurement.ZoneControl
 
         private void _btnCancel_Click(object sender, EventArgs e)
         {
-            // Cancel is requested before the close is queued, and both paths set the closing flag.
+            // The processor closes the dialog when the cancel goes ahead; a declined cancel keeps it.
             FireCancelRequest();
-            CloseDialog();
         }
     }
 }

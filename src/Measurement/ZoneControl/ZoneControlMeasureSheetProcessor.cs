@@ -487,6 +487,7 @@ namespace ATSII.Measurement.ZoneControl
 
 				if (!ATSIIAppsHelper.IsAutoScan() && !ShowConfirmCancelPrompt())  //If not automatic scanner and the user does not confirm the cancel, keep scanning
 				{
+					_alreadyCanceled = false;
 					return;
 				}
 

@@ -146,5 +146,26 @@ namespace ATSII.Test.Jobs
                 Assert.IsTrue(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
             }
         }
+
+        /// <summary>ZoneControl: a cancel declined at the strip (Cancel, No) keeps the scan, whose Accept gives the sheet.</summary>
+        [Test]
+        public void DeclinedCancelKeepsTheScan()
+        {
+            using (var program = ProgramDriver.Start("ZoneControl"))
+            {
+                program.NewJob();
+                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
+                program.WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible));
+                program.Click(program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnCancel"));
+                program.AnswerMessageBox("No");
+                program.TypeStartingZones(strip);
+                var accept = program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnAcceptMeasurement");
+                program.WaitUntil(() => accept.Enabled);
+                program.Click(accept);
+                var label = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+                program.WaitUntil(() => !strip.Visible && label.Text == "SHEET 1 OF 1");
+            }
+        }
     }
 }
