@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorEnumerations.ColorStructs;
+using AlraLio.ColorMath;
 
 namespace Handheld
 {
@@ -60,7 +61,12 @@ namespace Handheld
             DeviceMeasurementCondition colorimetricMeasurementCondition,
             DeviceMeasurementCondition densometricMeasurementCondition)
         {
-
+            ColorimetricMCs = new List<DeviceMeasurementCondition> { colorimetricMeasurementCondition };
+            DensometricMCs = new List<DeviceMeasurementCondition> { densometricMeasurementCondition };
+            _labVals.Add(colorimetricMeasurementCondition, lab);
+            _lchVals.Add(colorimetricMeasurementCondition, ColorLib.CIELabToCIELCh(ref lab));
+            _densityVals.Add(densometricMeasurementCondition, new DENSITYSTRUCT(density.v, density.c, density.m, density.y, density.r, density.g, density.b, density.h1, density.h2));
+            _calSpaceTypes.Add(colorimetricMeasurementCondition, calSpaceType);
         }
 
         /// <summary>Initializes this measurement.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -92,6 +93,53 @@ namespace ATSII.Test.Jobs
                 .GetField("m_btnClose", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
             m_driver.Click(close);
             m_driver.WaitUntil(() => !dialog.Visible);
+        }
+
+        /// <summary>
+        /// Job 56's Auto Standard: the job's nearest ink (a library colour of Lab only) becomes the
+        /// standard, after the magenta spot and after a cyan one (the sample sheet's cyan solid,
+        /// the handheld folder's only spot then); the standard column shows the differences and ΔE
+        /// to it and follows the next reading.
+        /// </summary>
+        [Test]
+        public void Job56_AutoStandard_TakesTheNearestInkForEachReading()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "handheld");
+            string magenta = Path.Combine(folder, "magenta.csv"), cyan = Path.Combine(folder, "cyan.csv");
+            string[] sheet = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "vsf", "sheet-nominal.csv"));
+            byte[] magentaSpot = File.ReadAllBytes(magenta);
+            try
+            {
+                PressHandheldButton();
+                var dialog = m_driver.WaitForForm(f => f.GetType().Name == "FrmHandheldMeasurement");
+                Func<string, double> shown = name => double.Parse(m_driver.FindControl<Control>(dialog, c => c.Name == name).Text);
+                var autoStandard = m_driver.FindControl<Control>(dialog, c => c.Name == "m_BtnAutoStandard");
+                var deltaE = m_driver.FindControl<Control>(dialog, c => c.Name == "m_LblStandardDEValue");
+
+                // Magenta (53.75, 73.88, -41.88) against the library's magenta (48, 74, -3).
+                m_driver.Click(autoStandard);
+                m_driver.WaitUntil(() => deltaE.Visible);
+                Assert.AreEqual(-38.88, m_driver.OnUi(() => shown("m_LblStandardBValue")), 0.01);
+                Assert.AreEqual(39.30, m_driver.OnUi(() => shown("m_LblStandardDEValue")), 0.01);
+
+                // The cyan spot against magenta, then against the library's cyan (55, -37, -50).
+                File.WriteAllLines(cyan, sheet.Where(l => l.StartsWith("Strip,") || l.StartsWith("1,2,")));
+                File.Delete(magenta);
+                PressHandheldButton();
+                m_driver.WaitUntil(() => shown("m_LblTrialAValue") < 0);
+                Assert.AreEqual(-120.02, m_driver.OnUi(() => shown("m_LblStandardAValue")), 0.01);
+                m_driver.Click(autoStandard);
+                m_driver.WaitUntil(() => shown("m_LblStandardDEValue") < 39);
+                Assert.AreEqual(-9.02, m_driver.OnUi(() => shown("m_LblStandardAValue")), 0.01);
+                Assert.AreEqual(13.46, m_driver.OnUi(() => shown("m_LblStandardDEValue")), 0.01);
+                Steps.ClickClose(m_driver, dialog);
+                m_driver.WaitUntil(() => !dialog.Visible);
+            }
+            finally
+            {
+                File.Delete(cyan);
+                File.WriteAllBytes(magenta, magentaSpot);
+            }
         }
     
 
