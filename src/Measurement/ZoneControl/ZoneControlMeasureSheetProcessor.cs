@@ -937,7 +937,8 @@ namespace ATSII.Measurement.ZoneControl
 			_patternRecognition.ApplyDudDetection(taskIndex, recognizedScanData);
 
 			// In auto scan, zones come from the patch receiver and are only placed on a
-			// recognition scan. Each patch is located at its centre: sheetEdgeToFirstPatch +
+			// recognition scan; the job's colour bar keeps them for the later scans.
+			// Each patch is located at its centre: sheetEdgeToFirstPatch +
 			// MeasuredLeftmostStartPos + width/2. For example, with an edge offset of 12, a start
 			// of 40 and a width of 6, the position is 55. The width of the first patch is used for
 			// every patch.
@@ -957,6 +958,7 @@ namespace ATSII.Measurement.ZoneControl
 						throw new ZoneControlScanException(String.Format(GetString(error), patch.PatchNumber), (string.Empty));
 					}
 					patch.UpdateZone(zone);
+					_jobInfoHolder.GetColorBarDefinitions()[0].GetPatch(patch.PatchNumber - 1).ZoneNumber = zone;
 				}
 			}
 

@@ -383,38 +383,64 @@ namespace ATSII.Test.Jobs
     /// <summary>
     /// Job 20 in a process of its own (the AutoScan mode, once set at a ZoneControl start, stays
     /// for the process): the Laser button keeps the laser on until the scan; Measure measures the
-    /// sheet without the strip dialog.
+    /// sheet without the strip dialog, sheet after sheet.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class AutoScanJobs
     {
+        private string m_scanFolder;
+        private IDisposable m_autoScan;
+
+        [SetUp]
+        public void SetAutoScan()
+        {
+            m_scanFolder = Path.Combine(Path.GetTempPath(), "jt-autoscan-" + Guid.NewGuid().ToString("N"));
+            DeviceJobs.WriteScanFiles(m_scanFolder);
+            m_autoScan = Steps.IniValues("PressTool.ini", "Measurement", "ScanningDeviceType=eST_AutoScan");
+        }
+
+        [TearDown]
+        public void PutBack()
+        {
+            m_autoScan.Dispose();
+            Directory.Delete(m_scanFolder, true);
+        }
+
         [Test]
         public void Job20_AutoScan_LaserAndMeasure()
         {
-            string scanFolder = Path.Combine(Path.GetTempPath(), "jt-autoscan-" + Guid.NewGuid().ToString("N"));
-            DeviceJobs.WriteScanFiles(scanFolder);
-            string pressTool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ini", "PressTool.ini");
-            string saved = File.ReadAllText(pressTool);
-            DeviceJobs.SetIni("PressTool.ini", "Measurement", "ScanningDeviceType", "eST_AutoScan");
-            try
+            using (var program = ProgramDriver.Start("ZoneControl", false, m_scanFolder))
             {
-                using (var program = ProgramDriver.Start("ZoneControl", false, scanFolder))
-                {
-                    program.NewJob();
-                    var laser = program.FindControl<ATSII.View.Controls.BtnLaser>((Control)program.MainWindow.BottomToolbar);
-                    program.Click(laser);
-                    // The bar asks the scanner every 500 ms whether its laser is on.
-                    Thread.Sleep(1200);
-                    Assert.IsTrue(program.OnUi(() => laser.Selected));
-                    // The auto scanner measures the sheet with no strip to accept.
-                    Steps.Measure(program, 1);
-                    Assert.IsFalse(program.OnUi(() => laser.Selected));
-                }
+                program.NewJob();
+                var laser = program.FindControl<ATSII.View.Controls.BtnLaser>((Control)program.MainWindow.BottomToolbar);
+                program.Click(laser);
+                // The bar asks the scanner every 500 ms whether its laser is on.
+                Thread.Sleep(1200);
+                Assert.IsTrue(program.OnUi(() => laser.Selected));
+                // The auto scanner measures the sheet with no strip to accept.
+                Steps.Measure(program, 1);
+                Assert.IsFalse(program.OnUi(() => laser.Selected));
             }
-            finally
+        }
+
+        /// <summary>
+        /// Job 20: three Measures in a row (a.csv, b.csv, a.csv): the scans after the first (which
+        /// recognises the bar) give sheets 2 and 3, each with its file's values.
+        /// </summary>
+        [Test]
+        public void Job20_AutoScan_MeasuresSheetAfterSheet()
+        {
+            using (var program = ProgramDriver.Start("ZoneControl", false, m_scanFolder))
             {
-                File.WriteAllText(pressTool, saved);
-                Directory.Delete(scanFolder, true);
+                program.NewJob();
+                Steps.Measure(program, 1);
+                double[] first = program.OnUi(() => MeasurementJobs.CyanSolidRefls());
+                Steps.Measure(program, 2);
+                double[] second = program.OnUi(() => MeasurementJobs.CyanSolidRefls());
+                Steps.Measure(program, 3);
+                CollectionAssert.AreEqual(first, program.OnUi(() => MeasurementJobs.CyanSolidRefls()));
+                for (int i = 0; i < first.Length; i++)
+                    Assert.AreEqual(first[i] * 0.8, second[i], 1e-6 * first[i], "reflectance " + i);
             }
         }
     }

@@ -71,7 +71,7 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>The reflectances of the current sheet's first cyan solid (ink well 1).</summary>
-        private static double[] CyanSolidRefls()
+        internal static double[] CyanSolidRefls()
         {
             var sheet = (Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement();
             var patches = sheet.GetAllZones()[0];
