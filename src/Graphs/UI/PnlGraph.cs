@@ -285,8 +285,8 @@ namespace ATSII.Graphs.UI
 			}
 
 			m_graphModel.GraphMode = graphMode;
-			// Before the view's own set-up, which may show another target (the best match's).
-			SetTargetToleranceInfo();
+			// As a range change (a graph may put its own target back, the best match's), before the view's set-up.
+			UpdateGraphRange();
 			if (m_graphModel.DifferenceMode)
 			{
 				SetPanelInformationToDifferenceView();

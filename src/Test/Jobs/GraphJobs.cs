@@ -276,6 +276,27 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(model.GetTarget(), double.Parse(stored["Target"], System.Globalization.CultureInfo.InvariantCulture).ToString("F2"));
         }
 
+        /// <summary>Job 36: in Actual the Closest Colorimetric Match graph shows the best match, in the Best Match view and expanded.</summary>
+        [Test]
+        public void Job36_BestMatchInActual_ShowsTheBestMatch()
+        {
+            StartWithSheets(1);
+            m_driver.Click(TopBar("_btnBestMatch"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            Func<PnlGraph, string> shown = g => m_driver.OnUi(() => m_driver.FindControl<Control>(g, c => c.Name == "m_lblTargetValue").Text);
+            m_driver.WaitUntil(() => model.HasBestMatchData() && shown(cyan) == model.GetBestMatchOptimalDensity());
+            string best = shown(cyan);
+
+            m_driver.Click(TopBar("_btnActual"));
+            m_driver.WaitUntil(() => Graphs.GraphMode == EGraphMode.Actual);
+            Assert.AreEqual(best, shown(cyan));
+            m_driver.Click(m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblCalculation"));
+            m_driver.WaitUntil(() => Graphs.GetVisibleGraphs().Any(g => !(g is PnlGraphBestMatch)));
+            Assert.AreEqual(best, shown(m_driver.OnUi(() => Graphs.GetVisibleGraphs().OfType<PnlGraphBestMatch>().First())));
+        }
+
         /// <summary>
         /// Job 36: a press on a zone of a density graph opens the keypad; the typed target is that
         /// zone's alone, also after Exit, a start and Continue Job.
