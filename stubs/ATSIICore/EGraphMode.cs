@@ -6,7 +6,8 @@ namespace ATSIICore
         Actual,
         DensitometerWithTolerances,
         Difference,
-        Relative,
+        // The difference mode (PressToolDefaults gives every mode but Actual back under this name).
+        Relative = Difference,
         eAverage,
     }
 }

@@ -175,6 +175,24 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(cyan)));
         }
 
+        /// <summary>Job 32: the expanded view of a graph keeps Difference, chosen before, lit and plotted.</summary>
+        [Test]
+        public void Job32_ExpandedView_KeepsDifference()
+        {
+            StartWithSheets(1);
+            var difference = (AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnDifference");
+            m_driver.Click(difference);
+            m_driver.WaitUntil(() => difference.Selected);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var differences = m_driver.OnUi(() => Plotted(cyan));
+
+            m_driver.Click(m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblCalculation"));
+            m_driver.WaitUntil(() => Graphs.GetVisibleGraphs().Any(g => g is PnlGraphBestMatch));
+            Assert.AreEqual(EGraphMode.Difference, m_driver.OnUi(() => Graphs.GraphMode));
+            Assert.IsTrue(m_driver.OnUi(() => difference.Selected && !((AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnActual")).Selected));
+            Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(Graphs.GetVisibleGraphs()[0])));
+        }
+
         [Test]
         public void Job33_Production_TheNextSheetIsAProductionSheet()
         {
