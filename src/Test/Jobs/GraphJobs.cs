@@ -175,6 +175,24 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(cyan)));
         }
 
+        /// <summary>Job 32: the expanded view of a graph keeps Difference, chosen before, lit and plotted.</summary>
+        [Test]
+        public void Job32_ExpandedView_KeepsDifference()
+        {
+            StartWithSheets(1);
+            var difference = (AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnDifference");
+            m_driver.Click(difference);
+            m_driver.WaitUntil(() => difference.Selected);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var differences = m_driver.OnUi(() => Plotted(cyan));
+
+            m_driver.Click(m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblCalculation"));
+            m_driver.WaitUntil(() => Graphs.GetVisibleGraphs().Any(g => g is PnlGraphBestMatch));
+            Assert.AreEqual(EGraphMode.Difference, m_driver.OnUi(() => Graphs.GraphMode));
+            Assert.IsTrue(m_driver.OnUi(() => difference.Selected && !((AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnActual")).Selected));
+            Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(Graphs.GetVisibleGraphs()[0])));
+        }
+
         [Test]
         public void Job33_Production_TheNextSheetIsAProductionSheet()
         {
@@ -274,6 +292,27 @@ namespace ATSII.Test.Jobs
                 .Root.Elements("Record").Select(r => r.Elements("Field").ToDictionary(f => (string)f.Attribute("name"), f => f.Value))
                 .Single(r => r["ColorName"] == "Cyan(1.1)" && (EAttributeType)Enum.Parse(typeof(EAttributeType), r["Attribute"]) == EAttributeType.Density);
             Assert.AreEqual(model.GetTarget(), double.Parse(stored["Target"], System.Globalization.CultureInfo.InvariantCulture).ToString("F2"));
+        }
+
+        /// <summary>Job 36: in Actual the Closest Colorimetric Match graph shows the best match, in the Best Match view and expanded.</summary>
+        [Test]
+        public void Job36_BestMatchInActual_ShowsTheBestMatch()
+        {
+            StartWithSheets(1);
+            m_driver.Click(TopBar("_btnBestMatch"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch);
+            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
+            var model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            Func<PnlGraph, string> shown = g => m_driver.OnUi(() => m_driver.FindControl<Control>(g, c => c.Name == "m_lblTargetValue").Text);
+            m_driver.WaitUntil(() => model.HasBestMatchData() && shown(cyan) == model.GetBestMatchOptimalDensity());
+            string best = shown(cyan);
+
+            m_driver.Click(TopBar("_btnActual"));
+            m_driver.WaitUntil(() => Graphs.GraphMode == EGraphMode.Actual);
+            Assert.AreEqual(best, shown(cyan));
+            m_driver.Click(m_driver.FindControl<Control>(cyan, c => c.Name == "m_lblCalculation"));
+            m_driver.WaitUntil(() => Graphs.GetVisibleGraphs().Any(g => !(g is PnlGraphBestMatch)));
+            Assert.AreEqual(best, shown(m_driver.OnUi(() => Graphs.GetVisibleGraphs().OfType<PnlGraphBestMatch>().First())));
         }
 
         /// <summary>
