@@ -93,6 +93,43 @@ namespace ATSII.Test.Jobs
     public class ScanFileJobs
     {
         /// <summary>
+        /// A first scan the program refuses (Sheet Info: not centred at key 5 and a half, so the
+        /// bar reaches past the press): after its message the bar reads SHEET 0 OF 0 and the graph
+        /// shows none of the scan's bars.
+        /// </summary>
+        [Test]
+        public void RefusedFirstScanLeavesTheGraphsEmpty()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                program.NewJob();
+                JobSetupJobs.OpenFromJobBar(program, "_pnlJobSetupSheetInfo");
+                var sheetInfo = program.WaitForForm<ATSII.View.JobSetup.SheetInfo.FrmSheetInfo>();
+                program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnSheetNonCentered"));
+                // Key 5 takes a touch once Not Centered has enabled the keys; the touch selects it.
+                var key5 = program.FindControl<AlraLio.UI.SeriesHolder.PanelObjectContainer>(sheetInfo, c => c.Index == 4);
+                program.WaitUntil(() => key5.Enabled);
+                program.Touch(key5);
+                var keys = program.FindControl<AlraLio.UI.SeriesHolder.UI.SeriesHolderUserControl>(sheetInfo);
+                program.WaitUntil(() => ((ATSIICore.UI.Keys.SelectorBusinessLogic)typeof(AlraLio.UI.SeriesHolder.UI.SeriesHolderUserControl)
+                    .GetField("m_selector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(keys)).GetStartSelection() == 4);
+                program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnKeyHalf"));
+                var before = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
+                program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnSave"));
+                program.Click(program.FindControl<System.Windows.Forms.Button>(program.WaitForForm(f => f.Text == "Save Sheet Information"), b => b.Text == "Save"));
+                var measure = program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
+                program.WaitUntil(() => !sheetInfo.Visible && JobContainer.GetInstance().GetJobDefinition() != before && program.MainWindow.Enabled && measure.Enabled, 60000);
+                program.WaitUntilReadyToMeasure();
+                program.Click(measure);
+                StringAssert.Contains("smaller than the sheet", program.AnswerMessageBox("OK"));
+                program.WaitUntilReadyToMeasure();
+                var label = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
+                Assert.AreEqual("SHEET 0 OF 0", program.OnUi(() => label.Text));
+                Assert.IsFalse(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
+            }
+        }
+
+        /// <summary>
         /// A scan file that is no scan file after a good one: Measure ends in the program's
         /// instrument error, shown once, no sheet is added and the graph still shows the sheet.
         /// </summary>

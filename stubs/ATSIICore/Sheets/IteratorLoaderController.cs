@@ -169,7 +169,8 @@ namespace ATSIICore.Sheets
 
         /// <summary>
         /// Deletes the last sheet of the side (a measurement that did not complete) and shows the
-        /// current sheet again: the measurement's start had cleared the listeners (graphs).
+        /// current sheet again (an empty sheet when the side has none): the measurement's start
+        /// had cleared the listeners (graphs).
         /// </summary>
         public virtual bool DeleteLastElement()
         {
@@ -181,7 +182,10 @@ namespace ATSIICore.Sheets
             {
                 m_iCurrentIndex = GetNumberOfElement() - 1;
             }
-            ReloadCurrent();
+            if (!ReloadCurrent())
+            {
+                LoadEmptyElement();
+            }
             return true;
         }
     }
