@@ -95,7 +95,7 @@ namespace ATSII.Test.Jobs
         /// <summary>
         /// A first scan the program refuses (Sheet Info: not centred at key 5 and a half, so the
         /// bar reaches past the press): after its message the bar reads SHEET 0 OF 0 and the graph
-        /// shows none of the scan's bars.
+        /// shows none of the scan's bars, nor their tolerance status (its dot).
         /// </summary>
         [Test]
         public void RefusedFirstScanLeavesTheGraphsEmpty()
@@ -126,6 +126,9 @@ namespace ATSII.Test.Jobs
                 var label = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
                 Assert.AreEqual("SHEET 0 OF 0", program.OnUi(() => label.Text));
                 Assert.IsFalse(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
+                // The graph's tolerance dot (left panel) shows the status its ink information holds: none for an empty sheet.
+                var info = typeof(ATSII.Graphs.UI.PnlGraph).GetField("m_pnlInkInformation", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(program.OnUi(() => JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0]));
+                Assert.AreEqual(ATSIICore.TargetTolerance.EToleranceStatus.eUnknown, program.OnUi(() => typeof(ATSII.Graphs.UI.PnlInsightInkInformation).GetField("m_toleranceStatus", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(info)));
             }
         }
 

@@ -249,7 +249,7 @@ namespace ATSII.ZoneCalculationEngine.AttributeTraits
 
 		public virtual void ReInitValues()
 		{
-            
+            m_arrQualifiedPatches.Clear();
 		}
 
 		public virtual void SetProcessedValues(double[] dActualValues, double[] dDifferenceValues, EToleranceStatus[] eStatuses, int iZoneNumber, TarTol tarTol)
