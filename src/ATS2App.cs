@@ -478,7 +478,7 @@ namespace ATSII
 
             // The application state models tell the idle executor when a dialog, a measurement or
             // a profile is under way; closed-loop job loads wait for them.
-            _modalModel = new ModalModel(new ApplicationThreadModalRegistrar());
+            _modalModel = new ModalModel(new ApplicationThreadModalRegistrar(_frmMain));
             _measuringModel = new MeasuringModel(measurementRequest, cmModel, _jobContainer);
             _profilingModel = new ProfilingModel(toolBarBottomModel);
             var solrerexClosedLoopManager = CreateSolrerexClosedLoopManager(jobManager, shower);

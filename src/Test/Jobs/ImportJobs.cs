@@ -70,14 +70,16 @@ namespace ATSII.Test.Jobs
             program.ClickItem(jobs, job);
         }
 
-        /// <summary>Job Info from the job bar (its left panel), as the driver's NewJob opens it.</summary>
-        private static void ShowJobInfo(ProgramDriver program)
+        /// <summary>Job Info (or the panel named) from the job bar, as the driver's NewJob opens it.</summary>
+        private static void ShowJobInfo(ProgramDriver program, string panelName = "_pnlJobSetupJobInfo")
         {
             if (!program.OnUi(() => program.MainWindow.JobToolsToolbar.Visible))
                 program.Click(program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnLeftSlider"));
             program.WaitUntil(() => program.MainWindow.JobToolsToolbar.Visible);
-            var panel = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == "_pnlJobSetupJobInfo");
-            program.Click(program.FindControl<Control>(panel, c => c.Name == "_lblHeader"));
+            var panel = program.FindControl<Control>(program.MainWindow.JobToolsToolbar, c => c.Name == panelName);
+            var header = program.FindControl<Control>(panel, c => c.Name == "_lblHeader");
+            program.WaitUntil(() => header.Enabled);
+            program.Click(header);
         }
 
         private static void WaitForJob(ProgramDriver program, string job)
@@ -338,6 +340,13 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>A Solrerex job request for the template CMYK Sheetfed.</summary>
+        private static string SolrerexRequest(string job)
+        {
+            return "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
+                "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.23,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n";
+        }
+
         /// <summary>
         /// Job 60: with the closed loop on, a job request dropped into the Solrerex inbox is taken
         /// (and deleted) and its job loads once, with the request's project, name and inks, with no
@@ -356,8 +365,7 @@ namespace ATSII.Test.Jobs
                 // Made, then written: the watcher tells of the file as created, then changed.
                 File.WriteAllText(request, "");
                 System.Threading.Thread.Sleep(100);
-                File.WriteAllText(request, "[Status]\r\nValue=1\r\n[SheetInformation]\r\nOrderNo=Solrerex Orders\r\nJobNo=" + job +
-                    "\r\nProjectTemplate=CMYK Sheetfed\r\n[InkInformation]\r\n1=Cyan,1.23,C,0\r\n2=Magenta,1.48,M,0\r\n3=Yellow,1.02,Y,0\r\n4=Black,1.80,K,0\r\n");
+                File.WriteAllText(request, SolrerexRequest(job));
                 program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
                 System.Threading.Thread.Sleep(3000);
@@ -366,6 +374,47 @@ namespace ATSII.Test.Jobs
                 CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
                 Assert.AreEqual(1.23, DensityTarget(program, "Cyan(1.1)"), 1e-9);
                 Steps.Measure(program, 1);
+            }
+        }
+
+        /// <summary>
+        /// Job 60 behind a dialog: a request dropped while Press &amp; Inks of the loaded job is open
+        /// waits, and the program says so; the dialog's Save stores the change on its own job
+        /// and reloads it, and then the request's job loads.
+        /// </summary>
+        [Test]
+        public void SolrerexInboxJobWaitsForTheOpenDialog()
+        {
+            string inbox = Inbox("SolrerexInbox"), night1 = "Night 1 " + Stamp(), night2 = "Night 2 " + Stamp();
+            using (Steps.IniValues("PressTool.ini", "External Jobs", "ClosedLoopEnabled=1", "SolrerexInboxDirectory=SolrerexInbox"))
+            using (var program = ProgramDriver.Start())
+            {
+                File.WriteAllText(Path.Combine(inbox, "night1.txt"), SolrerexRequest(night1));
+                WaitForJob(program, night1);
+                ShowJobInfo(program, "_pnlJobSetupPressInks");
+                var pressInks = program.WaitForForm<View.JobSetup.PressInks.FrmPressInks>();
+                program.Click(program.FindControl<Control>(pressInks, c => c.GetType().Name == "InkWellButton"
+                    && (int)c.GetType().GetProperty("InkWellNumber").GetValue(c) == 5));
+                program.ClickItem(program.FindControl<Control>(pressInks, c => c.Name == "_lstBoxTargets"), "Cyan");
+                File.WriteAllText(Path.Combine(inbox, "night2.txt"), SolrerexRequest(night2));
+                StringAssert.Contains("Closed Loop", program.AnswerMessageBox("OK", 60000));
+                Assert.IsTrue(program.OnUi(() => pressInks.Visible));
+                Assert.AreEqual(night1, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetJobName()));
+                var loads = new System.Collections.Generic.List<string>();
+                // Each job loaded, with the ink of its front ink well 5 (which the Save below fills).
+                program.OnUi(() => JobContainer.GetInstance().JobLoadedEvent += delegate
+                {
+                    var job = JobContainer.GetInstance().GetJobDefinition();
+                    var ink = job.GetInkWellsInterface(true).GetInk(5);
+                    loads.Add(job.GetJobName() + ": " + (ink == null ? "" : ink.GetColorName()));
+                });
+                program.Click(program.FindControl<Control>(pressInks, c => c.Name == "_btnSave"));
+                var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
+                program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+                WaitForJob(program, night2);
+                System.Threading.Thread.Sleep(3000);
+                // The reload after the Save loads the job twice (its targets are fixed after the ink change).
+                CollectionAssert.AreEqual(new[] { night1 + ": Cyan", night2 + ": " }, program.OnUi(() => loads.Distinct().ToArray()));
             }
         }
     }
