@@ -690,6 +690,8 @@ namespace ATSII
                 // handler added here without a matching removal stays attached to the old job's
                 // sheets model.
                 Job.GetSheetsModelVisitor().eSheetLoadBegin += new SheetsModel.SheetsModelSheetLoadingBegin(m_graphManager.OnSheetLoadingBegin);
+                Job.GetSheetsModelVisitor().eSheetLoadBegin += new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorMap.ClearValues);
+                Job.GetSheetsModelVisitor().eSheetLoadBegin += new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap.ClearValues);
 
                 Job.GetSheetsModelVisitor().eSheetLoadEnd += new SheetsModel.SheetsModelSheetLoadingEnd(OnSheetLoadingEnded);
                 m_zoneGenerator.AddMeasurementBeginListener(new MeasurementBeginDelegate(Job.GetSheetsModelVisitor().OnNewMeasurement));
@@ -1101,6 +1103,8 @@ namespace ATSII
             // unloaded is still reachable through Job.
             UnloadAttGenerators();
             Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_graphManager.OnSheetLoadingBegin);
+            Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorMap.ClearValues);
+            Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap.ClearValues);
             Job.GetSheetsModelVisitor().eSheetLoadEnd     -= new SheetsModel.SheetsModelSheetLoadingEnd(m_graphManager.OnSheetLoadingEnded);
             m_zoneGenerator.RemoveMeasurementBeginListener(new MeasurementBeginDelegate(Job.GetSheetsModelVisitor().OnNewMeasurement));
             m_zoneGenerator.RemoveMeasurementBeginListener(new MeasurementBeginDelegate(m_eAttrTypePatchSignatureToDensityCollectorMap.ClearValues));

@@ -25,6 +25,7 @@ namespace ATSII.Test.Jobs
     public class GraphJobs
     {
         private ProgramDriver m_driver;
+        private string m_scanFolder;
 
         [TearDown]
         public void TearDown()
@@ -32,6 +33,9 @@ namespace ATSII.Test.Jobs
             if (m_driver != null)
                 m_driver.Dispose();
             m_driver = null;
+            if (m_scanFolder != null)
+                System.IO.Directory.Delete(m_scanFolder, true);
+            m_scanFolder = null;
         }
 
         /// <summary>The program with a new job of the template and that many sheets measured.</summary>
@@ -204,14 +208,28 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(new[] { ESheetState.eSS_MakeReady, ESheetState.eSS_Production }, states);
         }
 
+        /// <summary>
+        /// Job 34: sheets 1 and 3 from the sample, sheet 2 from its copy with the bar's left half
+        /// darker; sheet 2 shown again plots the Color@EquivENS (Best Match) values it plotted
+        /// when it was measured.
+        /// </summary>
         [Test]
         public void Job34_SheetNavigation_LoadsThePreviousFirstAndTypedSheet()
         {
-            StartWithSheets(3);
+            m_scanFolder = ReportJobs.WriteScans();
+            m_driver = ProgramDriver.Start("IntelliTrax", false, m_scanFolder);
+            Steps.NewJob(m_driver, "Graphs");
+            Measure();
+            Measure();
+            m_driver.Click(TopBar("_btnBestMatch"));
+            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch && Graphs.GetVisibleGraphs().All(g => Plotted(g).Any(v => v.HasValue)));
+            var sheet2 = m_driver.OnUi(() => Graphs.GetVisibleGraphs().Select(Plotted).ToArray());
+            Measure();
             Assert.AreEqual("SHEET 3 OF 3", SheetLabel());
 
             m_driver.Click(BottomBar("_btnScrollLeft"));
             m_driver.WaitUntil(() => SheetLabel() == "SHEET 2 OF 3");
+            Assert.AreEqual(sheet2, m_driver.OnUi(() => Graphs.GetVisibleGraphs().Select(Plotted).ToArray()));
             m_driver.Click(BottomBar("_btnNavigateSheet"));
             m_driver.Click(In(m_driver.WaitForForm<FrmOkSheetAndSheetNavigation>(), "_btnJumpToFirst"));
             m_driver.WaitUntil(() => SheetLabel() == "SHEET 1 OF 3");

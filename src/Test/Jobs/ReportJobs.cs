@@ -19,7 +19,7 @@ namespace ATSII.Test.Jobs
         /// Two scans: a.csv the sample sheet, b.csv the same with the left half of the bar (patches
         /// 1-97 of 195) at 0.8 times the reflectance, so its cyan solid is denser there.
         /// </summary>
-        private static string WriteScans()
+        internal static string WriteScans()
         {
             string folder = Path.Combine(Path.GetTempPath(), "jt-reports-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);

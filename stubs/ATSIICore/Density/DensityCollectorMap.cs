@@ -40,7 +40,7 @@ namespace ATSIICore.Density
             m_map.Clear();
         }
 
-        /// <summary>Empties every collector (a new measurement begins).</summary>
+        /// <summary>Empties every collector (a new measurement or a sheet load begins).</summary>
         public void ClearValues()
         {
             foreach (DensityCollector collector in m_map.Values)
