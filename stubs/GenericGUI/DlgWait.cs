@@ -82,6 +82,18 @@ namespace GenericGUI
                 Close();
         }
 
+        /// <summary>
+        /// Mono drops the close of a form that is disabled, as a box is while a dialog shown over
+        /// it (from its loop) runs: ended meanwhile, the box closes when that dialog ends and
+        /// enables it again, as Windows ends the box's loop then.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (m_ended && Enabled && Modal)
+                Close();
+        }
+
         protected override void Dispose(bool disposing)
         {
             // Callers dispose the dialog from their timer thread to end it; that is carried over

@@ -415,6 +415,8 @@ namespace ATSII.Test.Jobs
                 System.Threading.Thread.Sleep(3000);
                 // The reload after the Save loads the job twice (its targets are fixed after the ink change).
                 CollectionAssert.AreEqual(new[] { night1 + ": Cyan", night2 + ": " }, program.OnUi(() => loads.Distinct().ToArray()));
+                // No wait box is left.
+                Assert.IsFalse(program.OnUi(() => Application.OpenForms.Cast<Form>().Any(f => f != program.MainWindow)));
             }
         }
     }
