@@ -958,6 +958,13 @@ namespace ATSII
         }
         private void OnUserWantsToExitApplication()
         {
+            // A scan whose sheet shows still ends on the instrument's thread (its listeners update
+            // the windows and read the job, its teardown starts the keep-alive): it ends first.
+            var measurementRequest = _instrumentHolder.GetMeasurementRequest();
+            while (measurementRequest.IsConnected() && !measurementRequest.IsMeasurementRequestAvailable)
+            {
+                Application.DoEvents();
+            }
             // If the keep-alive cannot be stopped, exit is cancelled and the application keeps
             // running.
             if (!_instrumentHolder.GetKeepAliveStopper().StopKeepAlive())
