@@ -37,7 +37,6 @@ namespace ATSII.Test.Jobs
         private readonly string m_savedApplicationType;
         private readonly string m_savedInstrumentSettings;
         private Thread m_thread;
-        private Control m_pump;
         private Exception m_failure;
 
         private ProgramDriver(string applicationType, bool belrero, string scanFolder)
@@ -149,7 +148,6 @@ namespace ATSII.Test.Jobs
                         .FirstOrDefault(f => f.IsHandleCreated && f.Visible);
                     Thread.Sleep(100);
                 }
-                driver.m_pump = driver.OnUi(() => { var pump = new Control(); pump.CreateControl(); return pump.Handle != IntPtr.Zero ? pump : null; });
                 // The program opens Job Info on its first idle: the start ends after that idle.
                 bool idle = false;
                 EventHandler onIdle = null;
@@ -533,10 +531,16 @@ namespace ATSII.Test.Jobs
         /// </summary>
         public void Exit()
         {
+            // As the user waits for a dialog to go: one just closed stays in its modal loop until
+            // its next message, and the main window closed by a click run in there ends no loop.
+            WaitUntil(InProgramLoop);
             if (!OnUi(() => MainWindow.TopToolbar.Visible))
                 Click(FindControl<Control>(MainWindow.JobToolsToolbar, c => c.Name == "_btnRightSlider"));
             WaitUntil(() => MainWindow.TopToolbar.Visible);
-            Click(FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnExit"));
+            // Exit is disabled while a scan runs: the user waits for it.
+            var exit = FindControl<Control>(MainWindow.TopToolbar, c => c.Name == "_btnExit");
+            WaitUntil(() => exit.Enabled);
+            Click(exit);
             AnswerMessageBox("Yes");
             if (!m_thread.Join(EndTimeoutMs))
                 throw new TimeoutException("The program did not end: " + Describe());
@@ -575,14 +579,11 @@ namespace ATSII.Test.Jobs
             {
                 for (int attempt = 0; attempt < 60 && !m_thread.Join(attempt == 0 ? 0 : 500); attempt++)
                 {
-                    // Closes what shows, topmost (last opened) first, so the program ends.
+                    // Closes what shows, topmost (last opened) first, so the program ends; the main
+                    // window from the program's own loop (as Exit waits for it).
                     var forms = FormsOfProgram(f => f.IsHandleCreated);
                     foreach (var form in forms.Reverse())
-                        form.BeginInvoke((MethodInvoker)form.Close);
-                    // Mono's message loop can miss the main window's close (a nested loop takes the
-                    // quit message): with no window left, the loop is ended as Application.Run would.
-                    if (forms.Length == 0 && attempt >= 10 && m_pump != null)
-                        m_pump.BeginInvoke((MethodInvoker)Application.ExitThread);
+                        form.BeginInvoke((MethodInvoker)delegate { if (form != MainWindow || InProgramLoop()) form.Close(); });
                 }
                 if (m_thread.IsAlive)
                     Console.Error.WriteLine("ProgramDriver: the program did not end: " + Describe());
@@ -602,6 +603,20 @@ namespace ATSII.Test.Jobs
                 if (m_savedInstrumentSettings != null)
                     File.WriteAllText(InstrumentSettingsFile, m_savedInstrumentSettings);
             }
+        }
+
+        /// <summary>
+        /// On the program's thread: whether the message loop that runs is the program's own (its
+        /// main window's), not a dialog's modal loop, which Mono leaves only at a message after the
+        /// dialog's close (the driver's invokes run inside it). Mono posts the quit for a closed
+        /// main window only from the program's own loop.
+        /// </summary>
+        private bool InProgramLoop()
+        {
+            var thread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+            var current = thread.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
+            var context = (ApplicationContext)thread.GetProperty("Context", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(current);
+            return context != null && context.MainForm == MainWindow;
         }
 
         private void ThrowFailure()

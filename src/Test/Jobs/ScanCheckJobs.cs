@@ -260,7 +260,9 @@ namespace ATSII.Test.Jobs
                 program.WaitUntil(() => !JobContainer.GetInstance().IsSheetFront() && Measured() && exit.Enabled, 60000);
                 Assert.AreEqual(1, Sheets(program));
                 double[] back = program.OnUi(() => BlackSolid());
-                program.OnUi(() => JobContainer.GetInstance().LoadFrontSideOfPerfectingPress(true));
+                // Top, once the back side's scan has ended (also on the instrument's thread).
+                Ready(program);
+                program.Click(program.FindControl<Control>(program.MainWindow, c => c.Name == "_btnPerfectingTop"));
                 program.WaitUntil(() => JobContainer.GetInstance().IsSheetFront() && Measured());
                 Assert.AreEqual(1, Sheets(program));
                 double[] front = program.OnUi(() => BlackSolid());
