@@ -437,14 +437,16 @@ namespace ATSII.Test.Jobs
         public int Measure(int timeoutMs = 60000)
         {
             // As the station button does, Measure waits until the program takes a request (a
-            // measurement that has stored its sheet may still be ending on the instrument's thread).
-            WaitUntil(IsReadyToMeasure, timeoutMs);
+            // measurement that has stored its sheet may still be ending on the instrument's thread),
+            // and as the user for the button (enabled once the bar has heard of a reconnection).
+            var measure = FindControl<Control>((Control)MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
+            WaitUntil(() => measure.Enabled && IsReadyToMeasure(), timeoutMs);
             bool done = false;
             JobContainer.MeasurementCompleteFinalizationCompleteDelegate onDone = () => done = true;
             OnUi(() => JobContainer.GetInstance().eMeasurementCompleteFinalizationCompleteDelegate += onDone);
             try
             {
-                Click(FindControl<Control>((Control)MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+                Click(measure);
                 // ZoneControl shows the strip's scan and waits for its Accept.
                 Form strip = null;
                 WaitUntil(() => done || (strip = FormsOfProgram(f => f.Visible && f is ATSII.Measurement.ZoneControl.DlgMeasurementInProgress).FirstOrDefault()) != null, timeoutMs);
