@@ -286,15 +286,23 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual("1.60", m_driver.OnUi(() => Model(cyan).GetTarget()));
         }
 
-        /// <summary>Job 36: the retarget button of the Closest Colorimetric Match graph makes the best match the ink's density target.</summary>
-        [Test]
-        public void Job36_BestMatchRetarget_TheBestMatchIsTheInksTarget()
+        /// <summary>A measured sheet in the Best Match view: its cyan (first) graph and that graph's model.</summary>
+        private PnlGraph BestMatchOfCyan(out GraphModelBestMatch model)
         {
             StartWithSheets(1);
             m_driver.Click(TopBar("_btnBestMatch"));
             m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch);
             var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
-            var model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            return cyan;
+        }
+
+        /// <summary>Job 36: the retarget button of the Closest Colorimetric Match graph makes the best match the ink's density target.</summary>
+        [Test]
+        public void Job36_BestMatchRetarget_TheBestMatchIsTheInksTarget()
+        {
+            GraphModelBestMatch model;
+            var cyan = BestMatchOfCyan(out model);
             var retarget = m_driver.FindControl<Control>(cyan, c => c.Name == "_btnRetarget");
             m_driver.WaitUntil(() => retarget.Enabled && model.HasBestMatchData());
             string target = m_driver.OnUi(() => model.GetTarget());
@@ -316,11 +324,8 @@ namespace ATSII.Test.Jobs
         [Test]
         public void Job36_BestMatchInActual_ShowsTheBestMatch()
         {
-            StartWithSheets(1);
-            m_driver.Click(TopBar("_btnBestMatch"));
-            m_driver.WaitUntil(() => Graphs.CurrentGraphSetView == EGraphView.BestMatch);
-            var cyan = m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]);
-            var model = (GraphModelBestMatch)m_driver.OnUi(() => Model(cyan));
+            GraphModelBestMatch model;
+            var cyan = BestMatchOfCyan(out model);
             Func<PnlGraph, string> shown = g => m_driver.OnUi(() => m_driver.FindControl<Control>(g, c => c.Name == "m_lblTargetValue").Text);
             m_driver.WaitUntil(() => model.HasBestMatchData() && shown(cyan) == model.GetBestMatchOptimalDensity());
             string best = shown(cyan);

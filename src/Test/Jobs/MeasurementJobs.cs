@@ -167,6 +167,17 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>ZoneControl: Measure, the strip scanned, Cancel and the answer to "Cancel the scan?"; the strip's dialog.</summary>
+        private static System.Windows.Forms.Form CancelAtTheStrip(ProgramDriver program, string answer)
+        {
+            program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
+            var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
+            program.WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible));
+            program.Click(program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnCancel"));
+            program.AnswerMessageBox(answer);
+            return strip;
+        }
+
         /// <summary>ZoneControl: a scan cancelled at its strip (Cancel, Yes) leaves the bar and the graph on the sheet shown before.</summary>
         [Test]
         public void CancelledScanShowsTheSheetAgain()
@@ -176,11 +187,7 @@ namespace ATSII.Test.Jobs
                 program.NewJob();
                 Assert.AreEqual(1, program.Measure());
                 program.WaitUntilReadyToMeasure();
-                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
-                var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
-                program.WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible));
-                program.Click(program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnCancel"));
-                program.AnswerMessageBox("Yes");
+                var strip = CancelAtTheStrip(program, "Yes");
                 var label = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
                 program.WaitUntil(() => !strip.Visible && label.Text == "SHEET 1 OF 1");
                 Assert.IsTrue(program.OnUi(() => MeasurementJobs.Plotted(JobContainer.GetInstance().GraphManager.GetVisibleGraphs()[0])));
@@ -194,11 +201,7 @@ namespace ATSII.Test.Jobs
             using (var program = ProgramDriver.Start("ZoneControl"))
             {
                 program.NewJob();
-                program.Click(program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure"));
-                var strip = program.WaitForForm<ATSII.Measurement.ZoneControl.DlgMeasurementInProgress>();
-                program.WaitUntil(() => strip.Controls.Find("_scanCompleteCheck", true).All(c => c.Visible));
-                program.Click(program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnCancel"));
-                program.AnswerMessageBox("No");
+                var strip = CancelAtTheStrip(program, "No");
                 program.TypeStartingZones(strip);
                 var accept = program.FindControl<System.Windows.Forms.Control>(strip, c => c.Name == "_btnAcceptMeasurement");
                 program.WaitUntil(() => accept.Enabled);
