@@ -183,6 +183,7 @@ namespace ATSII.Test.Jobs
                 var wideTolerance = (NumericEditBox)Named(program, targets, "_edtbxWideToleranceTop");
                 program.Touch(program.FindControl<TextBox>(wideTolerance));
                 program.Type("1.5");
+                program.WaitUntil(() => wideTolerance.GetValue() == 1.5);
                 program.Click(Named(program, targets, "_btnSave"));
                 program.WaitUntil(() => !targets.Visible);
 

@@ -38,6 +38,7 @@ namespace ATSII.Test.Jobs
         private readonly string m_savedInstrumentSettings;
         private Thread m_thread;
         private Exception m_failure;
+        private int m_lastTouch = Environment.TickCount - 60000;
 
         private ProgramDriver(string applicationType, bool belrero, string scanFolder)
         {
@@ -315,9 +316,14 @@ namespace ATSII.Test.Jobs
         /// </summary>
         public void Touch(Control control)
         {
+            // Mono takes a press at the same place of a window (of any window) within the double-click
+            // time of the one before as a double click, which selects no box: the user's next touch comes later.
+            while (Environment.TickCount - m_lastTouch <= SystemInformation.DoubleClickTime)
+                Thread.Sleep(10);
             var at = OnUi(() => new { control.Handle, X = control.Width / 2, Y = control.Height / 2 });
             Send(at.Handle, 4, null, at.X, at.Y);
             Send(at.Handle, 5, null, at.X, at.Y);
+            m_lastTouch = Environment.TickCount;
         }
 
         private void Press(string keysym)

@@ -195,8 +195,10 @@ namespace ATSII.Test.Jobs
                     Assert.AreEqual("Invalid Chart Definition", program.AnswerMessageBox("OK"));
                     foreach (var box in new[] { "btnPatchWidth=5", "btnPatchHeight=6", "btnNumberOfPatches=13", "btnChartWidth=65", "btnChartHeight=6" })
                     {
-                        program.Touch(program.FindControl<TextBox>(program.FindControl<Control>(editor, c => c.Name == box.Split('=')[0])));
+                        var edit = (AlraLio.UI.TigerStudio.NumericEditBox)program.FindControl<Control>(editor, c => c.Name == box.Split('=')[0]);
+                        program.Touch(program.FindControl<TextBox>(edit));
                         program.Type(box.Split('=')[1]);
+                        program.WaitUntil(() => edit.GetValue() == double.Parse(box.Split('=')[1]));
                     }
                     program.Click(save);
                     Assert.AreEqual("Chart name cannot be blank", program.AnswerMessageBox("OK"));
