@@ -366,7 +366,8 @@ namespace ATSII.Test.Jobs
                 File.WriteAllText(request, "");
                 System.Threading.Thread.Sleep(100);
                 File.WriteAllText(request, SolrerexRequest(job));
-                program.WaitUntil(() => JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
+                // The job's name is set before its load ends.
+                program.WaitUntil(() => loads > 0 && JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
                 Assert.IsFalse(File.Exists(request));
                 System.Threading.Thread.Sleep(3000);
                 Assert.AreEqual(1, program.OnUi(() => loads));
