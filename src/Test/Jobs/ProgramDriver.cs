@@ -320,6 +320,10 @@ namespace ATSII.Test.Jobs
             // time of the one before as a double click, which selects no box: the user's next touch comes later.
             while (Environment.TickCount - m_lastTouch <= SystemInformation.DoubleClickTime)
                 Thread.Sleep(10);
+            // A dialog just closed over the control's form (a message box answered) keeps its modal
+            // loop, in which Mono drops presses on other windows, until its next message: as the
+            // user waits for it to go, the touch waits for the loop of the control's form (or the program's).
+            WaitUntil(() => InLoopOf(control.FindForm()) || InProgramLoop());
             var at = OnUi(() => new { control.Handle, X = control.Width / 2, Y = control.Height / 2 });
             Send(at.Handle, 4, null, at.X, at.Y);
             Send(at.Handle, 5, null, at.X, at.Y);
@@ -621,10 +625,16 @@ namespace ATSII.Test.Jobs
         /// </summary>
         private bool InProgramLoop()
         {
+            return InLoopOf(MainWindow);
+        }
+
+        /// <summary>On the program's thread: whether the message loop that runs is the form's.</summary>
+        private static bool InLoopOf(Form form)
+        {
             var thread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
             var current = thread.GetProperty("Current", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(null);
             var context = (ApplicationContext)thread.GetProperty("Context", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(current);
-            return context != null && context.MainForm == MainWindow;
+            return context != null && context.MainForm == form;
         }
 
         private void ThrowFailure()
