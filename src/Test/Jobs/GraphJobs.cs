@@ -369,7 +369,7 @@ namespace ATSII.Test.Jobs
                     m_driver.WaitUntil(() => m_driver.ItemsOf(list).Contains(item.Split(':')[1]));
                     m_driver.ClickItem(list, item.Split(':')[1]);
                 }
-                m_driver.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == "Graphs", 60000);
+                m_driver.WaitForJob(jobInfo, "Graphs");
                 continued = m_driver.OnUi(() => Targets(Graphs.GetVisibleGraphs()[0]));
                 m_driver.Dispose();
                 m_driver = null;

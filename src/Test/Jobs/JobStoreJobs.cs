@@ -406,7 +406,7 @@ namespace ATSII.Test.Jobs
             program.Click(Named(program, jobInfo, "_btnContinueJob"));
             Pick(program, jobInfo, "_lstbxProjects", project);
             Pick(program, jobInfo, "_lstbxJobs", job);
-            program.WaitUntil(() => !jobInfo.Visible && Job(program).GetJobName() == job, 60000);
+            program.WaitForJob(jobInfo, job);
         }
 
         /// <summary>Picks the item of the list once it shows; gives back the items listed.</summary>

@@ -38,6 +38,7 @@ namespace ATSII.Test.Jobs
         private readonly string m_savedInstrumentSettings;
         private Thread m_thread;
         private Exception m_failure;
+        private string m_loadedJob;
         private int m_lastTouch = Environment.TickCount - 60000;
 
         private ProgramDriver(string applicationType, bool belrero, string scanFolder)
@@ -155,6 +156,11 @@ namespace ATSII.Test.Jobs
                 onIdle = (sender, e) => { idle = true; Application.Idle -= onIdle; };
                 driver.OnUi(() => Application.Idle += onIdle);
                 driver.WaitUntil(() => idle, StartTimeoutMs);
+                driver.OnUi(delegate
+                {
+                    if (JobContainer.GetInstance() != null)
+                        JobContainer.GetInstance().JobLoadedEvent += () => driver.m_loadedJob = JobContainer.GetInstance().GetJobDefinition().GetJobName();
+                });
             }
             catch
             {
@@ -416,8 +422,17 @@ namespace ATSII.Test.Jobs
             ClickItem(projects, template);
             ChooseProject(template);
             Enter(jobName);
-            WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
+            WaitForJob(jobInfo, jobName);
             return jobName;
+        }
+
+        /// <summary>
+        /// Waits until Job Info has closed and the job's load has ended (the program shows the job's
+        /// name before that).
+        /// </summary>
+        public void WaitForJob(Form jobInfo, string jobName)
+        {
+            WaitUntil(() => !jobInfo.Visible && m_loadedJob == jobName && JobContainer.GetInstance().GetJobDefinition().GetJobName() == jobName, 60000);
         }
 
         /// <summary>

@@ -121,7 +121,7 @@ namespace ATSII.Test.Jobs
                 program.ClickItem(list, pick[1]);
             }
             var label = program.FindControl<Control>(program.MainWindow, c => c.Name == "_lblSheetNumber");
-            program.WaitUntil(() => !jobInfo.Visible && JobContainer.GetInstance().GetJobDefinition().GetJobName() == job, 60000);
+            program.WaitForJob(jobInfo, job);
             program.WaitUntil(() => label.Text == sheetLabel);
         }
     }
