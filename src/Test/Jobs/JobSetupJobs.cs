@@ -398,6 +398,7 @@ namespace ATSII.Test.Jobs
             program.OnUi(delegate { xy.X1Position = 10; xy.Y1Position = 5; xy.X2Position = 300; xy.Y2Position = 6; });
             program.Click(Named(program, xy, "m_btnSave"));
             program.WaitUntil(() => !xy.Visible);
+            program.WaitForLoopOf(colorBars);
             program.Click(Named(program, colorBars, "_btnSave"));
         }
 

@@ -317,6 +317,16 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
+        /// Waits, as the user waits for a dialog just closed over the form (a message box answered)
+        /// to go, until the loop that runs is the form's or the program's: Mono keeps the closed
+        /// dialog's modal loop until its next message, and the code after its ShowDialog runs only then.
+        /// </summary>
+        public void WaitForLoopOf(Form form)
+        {
+            WaitUntil(() => InLoopOf(form) || InProgramLoop());
+        }
+
+        /// <summary>
         /// The user's touch (left button press and release in its middle) from the X server, as the
         /// mouse's: a box touched takes the keyboard focus, a pop-up loses it.
         /// </summary>
@@ -326,10 +336,8 @@ namespace ATSII.Test.Jobs
             // time of the one before as a double click, which selects no box: the user's next touch comes later.
             while (Environment.TickCount - m_lastTouch <= SystemInformation.DoubleClickTime)
                 Thread.Sleep(10);
-            // A dialog just closed over the control's form (a message box answered) keeps its modal
-            // loop, in which Mono drops presses on other windows, until its next message: as the
-            // user waits for it to go, the touch waits for the loop of the control's form (or the program's).
-            WaitUntil(() => InLoopOf(control.FindForm()) || InProgramLoop());
+            // Mono drops presses on other windows in a dialog's modal loop.
+            WaitForLoopOf(OnUi(() => control.FindForm()));
             var at = OnUi(() => new { control.Handle, X = control.Width / 2, Y = control.Height / 2 });
             Send(at.Handle, 4, null, at.X, at.Y);
             Send(at.Handle, 5, null, at.X, at.Y);
