@@ -179,6 +179,8 @@ namespace ATSII.Test.Jobs
                     program.Click(program.FindControl<Control>(keys, c => c.Name == "_ckbxApplyChangesToExistingScans"));
                     program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
                     program.WaitUntil(() => !keys.Visible && options.IsDisposed);
+                    // The keys are applied after the dialog's loop has ended.
+                    program.WaitForLoopOf(program.MainWindow);
                     // Sheet 1, shown again: the first graph (cyan density) has no bar in zones 3 and 4 (as
                     // a scan with the keys off), one in zone 5; the sheet's averages leave them out too.
                     program.Click(program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnScrollLeft"));
