@@ -146,8 +146,11 @@ namespace ATSII.Test.Jobs
 
                     // XY manual tracking: Use Y Position asks for the bar's positions; Save (which
                     // deletes the sheets) reloads the job with Tail, the Y position and the positions.
-                    UseYPositionAndSave(program, colorBars);
-                    program.AnswerMessageBox("Yes");
+                    program.SaveAndWaitForReload(delegate
+                    {
+                        UseYPositionAndSave(program, colorBars);
+                        program.AnswerMessageBox("Yes");
+                    });
                     program.WaitUntil(() => !colorBars.Visible && JobContainer.GetInstance().GetJobDefinition().GetXYManualEnabled(), 60000);
                     Job job = program.OnUi(() => JobContainer.GetInstance().GetJobDefinition());
                     Assert.AreEqual(EColorbarLocation.Tail, job.GetColorbarLocation());
@@ -247,11 +250,14 @@ namespace ATSII.Test.Jobs
                         program.Click(Named(program, dialog, save % 2 == 0 ? "_btnSheetNonCentered" : "_btnSheetCentered"));
                         warning = "Save Sheet Information";
                     }
-                    program.Click(Named(program, dialog, "_btnSave"));
-                    if (warning == null)
-                        program.AnswerMessageBox("Yes");
-                    else
-                        program.Click(program.FindControl<Button>(program.WaitForForm(f => f.Text == warning), b => b.Text == "Save"));
+                    program.SaveAndWaitForReload(delegate
+                    {
+                        program.Click(Named(program, dialog, "_btnSave"));
+                        if (warning == null)
+                            program.AnswerMessageBox("Yes");
+                        else
+                            program.Click(program.FindControl<Button>(program.WaitForForm(f => f.Text == warning), b => b.Text == "Save"));
+                    });
                     program.WaitUntil(() => !dialog.Visible && JobContainer.GetInstance().GetJobDefinition() != before
                         && (bool)takesClicks.Invoke(null, new object[] { program.MainWindow.Handle }), 30000);
                 }

@@ -436,13 +436,16 @@ namespace ATSII.Test.Jobs
 
         /// <summary>
         /// The dialog's Save and the answer to its warning; waits for the job to be loaded again
-        /// (a new job object of the same id) without the sheets its warning says it removes, and
+        /// (the wait box gone, a new job object of the same id) without the sheets its warning says it removes, and
         /// the main window to take clicks again.
         /// </summary>
         private static void Save(ProgramDriver program, Form dialog, Job before, System.Action answer)
         {
-            program.Click(Named(program, dialog, "_btnSave"));
-            answer();
+            program.SaveAndWaitForReload(delegate
+            {
+                program.Click(Named(program, dialog, "_btnSave"));
+                answer();
+            });
             var sheet = Named(program, program.MainWindow, "_lblSheetNumber");
             program.WaitUntil(() => !dialog.Visible && Job(program) != before && program.MainWindow.Enabled, 60000);
             Assert.AreEqual(before.GetJobID(), Job(program).GetJobID());

@@ -114,13 +114,12 @@ namespace ATSII.Test.Jobs
                 program.WaitUntil(() => ((ATSIICore.UI.Keys.SelectorBusinessLogic)typeof(AlraLio.UI.SeriesHolder.UI.SeriesHolderUserControl)
                     .GetField("m_selector", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(keys)).GetStartSelection() == 4);
                 program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnKeyHalf"));
-                int loads = 0;
-                program.OnUi(() => JobContainer.GetInstance().JobLoadedEvent += () => loads++);
-                program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnSave"));
-                program.Click(program.FindControl<System.Windows.Forms.Button>(program.WaitForForm(f => f.Text == "Save Sheet Information"), b => b.Text == "Save"));
+                program.SaveAndWaitForReload(delegate
+                {
+                    program.Click(program.FindControl<System.Windows.Forms.Control>(sheetInfo, c => c.Name == "_btnSave"));
+                    program.Click(program.FindControl<System.Windows.Forms.Button>(program.WaitForForm(f => f.Text == "Save Sheet Information"), b => b.Text == "Save"));
+                });
                 var measure = program.FindControl<System.Windows.Forms.Control>((System.Windows.Forms.Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnMeasure");
-                // The Save reloads the job; Measure is enabled before that load ends.
-                program.WaitUntil(() => !sheetInfo.Visible && loads > 0 && program.MainWindow.Enabled && measure.Enabled, 60000);
                 program.WaitUntilReadyToMeasure();
                 program.Click(measure);
                 StringAssert.Contains("smaller than the sheet", program.AnswerMessageBox("OK"));

@@ -444,6 +444,24 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
+        /// The user's Save that reloads the job (Press &amp; Inks, Colour bars, Sheet Info), then the
+        /// wait until the program's "Loading the job..." box has come and gone: the program starts it
+        /// from a task of its own and shows it on its thread once the load there has ended, on a busy
+        /// machine a moment after the job is back and Measure enabled.
+        /// </summary>
+        public void SaveAndWaitForReload(Action save)
+        {
+            var box = typeof(JobSetupController).GetField("m_DlgWait", BindingFlags.Instance | BindingFlags.NonPublic);
+            object before = OnUi(() => box.GetValue(ATS2App._jobSetupController));
+            save();
+            WaitUntil(() =>
+            {
+                var shown = (Form)box.GetValue(ATS2App._jobSetupController);
+                return shown != before && shown.DialogResult != DialogResult.None && !shown.Visible && InProgramLoop();
+            }, 60000);
+        }
+
+        /// <summary>
         /// The project chooser of New Job (and Run Again): the project when it is listed, else
         /// New and the name typed (a chooser that lists no project asks for the name by itself).
         /// </summary>
