@@ -414,12 +414,14 @@ namespace ATSII.Test.Jobs
                 program.NewJob();
                 var laser = program.FindControl<ATSII.View.Controls.BtnLaser>((Control)program.MainWindow.BottomToolbar);
                 program.Click(laser);
-                // The bar asks the scanner every 500 ms whether its laser is on.
+                // The bar asks the scanner every 500 ms whether its laser is on: it stays on.
+                program.WaitUntil(() => laser.Selected);
                 Thread.Sleep(1200);
                 Assert.IsTrue(program.OnUi(() => laser.Selected));
                 // The auto scanner measures the sheet with no strip to accept.
                 Steps.Measure(program, 1);
-                Assert.IsFalse(program.OnUi(() => laser.Selected));
+                // The scan switched the laser off; the bar's next question shows it.
+                program.WaitUntil(() => !laser.Selected);
             }
         }
 

@@ -409,9 +409,12 @@ namespace ATSII.Test.Jobs
                     var ink = job.GetInkWellsInterface(true).GetInk(5);
                     loads.Add(job.GetJobName() + ": " + (ink == null ? "" : ink.GetColorName()));
                 });
-                program.Click(program.FindControl<Control>(pressInks, c => c.Name == "_btnSave"));
-                var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
-                program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+                program.SaveAndWaitForReload(delegate
+                {
+                    program.Click(program.FindControl<Control>(pressInks, c => c.Name == "_btnSave"));
+                    var warning = program.WaitForForm(f => f.Text == "Save Press and Inks Information");
+                    program.Click(program.FindControl<Button>(warning, b => b.Text == "Save"));
+                });
                 WaitForJob(program, night2);
                 System.Threading.Thread.Sleep(3000);
                 // The reload after the Save loads the job twice (its targets are fixed after the ink change).

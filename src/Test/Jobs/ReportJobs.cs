@@ -254,8 +254,9 @@ namespace ATSII.Test.Jobs
             var exit = program.FindControl<Control>(program.MainWindow.TopToolbar, c => c.Name == "_btnExit");
             program.WaitUntil(() => label.Text == string.Format("SHEET {0} OF {0}", sheets) && exit.Enabled, 60000);
             // The scan's last steps (scores, post-scan files, the bars' final state) run on the
-            // instrument's thread after the bars come back.
-            System.Threading.Thread.Sleep(2000);
+            // instrument's thread after the bars come back: the program takes no new request
+            // until that thread has ended.
+            program.WaitUntilReadyToMeasure();
         }
 
         /// <summary>Shows the graph bar (the job bar's right slider) when the job bar shows.</summary>
