@@ -392,22 +392,19 @@ namespace ATSII
         /// <param name="del"></param>
         public void AddInkWellKeysOnOffUpdaterDelegate(InkWellKeysOnOffUpdaterDelegate del)
         {
-            // The default finalization handler and the file writer's post-calculation handler are
-            // taken off while an external on/off key delegate is subscribed, so only the caller's
-            // handler runs at finalization. RemoveInkWellKeysOnOffUpdaterDelegate puts both back,
-            // so the two calls must be used in pairs.
+            // The default finalization handler is taken off while an external on/off key delegate
+            // is subscribed, so only the caller's handler runs at finalization.
+            // RemoveInkWellKeysOnOffUpdaterDelegate puts it back, so the two calls must be used in pairs.
             Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompleteFinalization -= new MeasurementCompleteBroadcaster.BroadcastMeasurementCompleteFinalizationDelegate(OnMeasurementDone);
-            Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompletePostCalculation -= new MeasurementCompleteBroadcaster.BroadcastMeasurementCompletePostCalculationDelegate(m_fileWriterVisitor.OnMeasurementDoneEvent);
             Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompleteFinalization += new MeasurementCompleteBroadcaster.BroadcastMeasurementCompleteFinalizationDelegate(del);
         }
 
         public void RemoveInkWellKeysOnOffUpdaterDelegate(InkWellKeysOnOffUpdaterDelegate del)
         {
-            // This restores the two handlers that AddInkWellKeysOnOffUpdaterDelegate removed.
-            // Calling it without a prior add leaves both handlers subscribed twice.
+            // This restores the handler that AddInkWellKeysOnOffUpdaterDelegate removed.
+            // Calling it without a prior add leaves it subscribed twice.
             Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompleteFinalization -= new MeasurementCompleteBroadcaster.BroadcastMeasurementCompleteFinalizationDelegate(del);
             Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompleteFinalization += new MeasurementCompleteBroadcaster.BroadcastMeasurementCompleteFinalizationDelegate(OnMeasurementDone);
-            Job.GetSheetsModelVisitor().MeasurementCompleteBroadcaster.eBroadcastMeasurementCompletePostCalculation += new MeasurementCompleteBroadcaster.BroadcastMeasurementCompletePostCalculationDelegate(m_fileWriterVisitor.OnMeasurementDoneEvent);
         }
 
         public void OnInkWellKeysOnOffChanged()

@@ -149,6 +149,49 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>
+        /// Job 44 after Manage Keys (closed with x, then OK): each scan (a.csv, b.csv, a.csv) runs
+        /// the converter once, on a file with its own sheet's cyan.
+        /// </summary>
+        [Test]
+        public void AfterManageKeysEachScanRunsTheConverterOnceOnItsValues()
+        {
+            string scans = WriteScans();
+            string converter = Path.Combine(scans, "send.sh"), sent = Path.Combine(scans, "sent.txt");
+            File.WriteAllText(converter, "#!/bin/sh\ngrep '^Cyan(1.1).Density=' \"$1\" >> '" + sent + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + converter).WaitForExit();
+            try
+            {
+                using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + Path.Combine(scans, "post.clf"), "CLCPath=" + converter))
+                using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
+                {
+                    program.NewJob();
+                    program.Measure();
+                    foreach (bool ok in new[] { false, true })
+                    {
+                        var options = Steps.ClickOption(program, "_btnManageKeys");
+                        var keys = program.WaitForForm<ATSII.KeysOnOff.UI.DlgKeysOnOff>();
+                        if (ok)
+                            program.Click(program.FindControl<Control>(keys, c => c.Name == "m_btnOK"));
+                        else
+                            Steps.ClickClose(program, keys);
+                        program.WaitUntil(() => !keys.Visible && options.IsDisposed);
+                        program.WaitForLoopOf(program.MainWindow);
+                        program.Measure();
+                    }
+                    program.WaitUntil(() => File.Exists(sent) && File.ReadAllLines(sent).Length >= 3);
+                    // One line a run; a file of the previous sheet would repeat the line before it.
+                    var runs = File.ReadAllLines(sent);
+                    Assert.AreEqual(new[] { runs[0], runs[1], runs[0] }, runs);
+                    Assert.AreNotEqual(runs[0], runs[1]);
+                }
+            }
+            finally
+            {
+                Directory.Delete(scans, true);
+            }
+        }
+
         [Test]
         public void ManageKeysOffForExistingScansTakesTheZonesOffTheMeasuredSheets()
         {
