@@ -587,6 +587,8 @@ namespace ATSII
             AttachListenersToFormMainComponents(toolBarTopController, _pnlToolBarTopTools, _frmMain.ScalablePanelScroll,
                 _jobContainer.SheetController, _jobContainer.GraphManager);
             _jobContainer.GraphManager.eGraphZoneFired += HandleGraphClickedActionEvent;
+            // The graphs start in Difference, as many at once as the ini says.
+            _jobContainer.GraphManager.SetGraphsToDefaultMode();
             AttachErrorHandlers();
             AttachListenersToInstrument();
             // The tier-complete receiver holds back the end of a colour bar while errors are

@@ -197,6 +197,32 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(Graphs.GetVisibleGraphs()[0])));
         }
 
+        /// <summary>
+        /// Job 32: a job loaded shows as many graphs at once as PressTool.ini's NumberOfVisibleGraphs
+        /// says, with Difference lit: a sheetfed job, then a perfecting job on both sides, in Actual too.
+        /// </summary>
+        [Test]
+        public void Job32_ALoadedJob_ShowsTheIniNumberOfGraphsAtOnce()
+        {
+            using (Steps.IniValues("PressTool.ini", "General", "NumberOfVisibleGraphs=3"))
+            {
+                m_driver = ProgramDriver.Start();
+                var scroll = m_driver.MainWindow.ScalablePanelScroll;
+                Func<bool> threeShown = () => scroll.Controls.Cast<Control>().Count(g => scroll.ClientRectangle.Contains(g.Bounds)) == 3;
+                m_driver.NewJob();
+                m_driver.WaitUntil(threeShown);
+                m_driver.NewJob("CMYK Perfecting");
+                m_driver.WaitUntil(threeShown);
+                m_driver.Click(BottomBar("_btnPerfectingBottom"));
+                m_driver.WaitUntil(() => !JobContainer.GetInstance().GetJobDefinition().IsSheetFront() && threeShown());
+
+                Steps.ShowTopBar(m_driver);
+                Assert.IsTrue(m_driver.OnUi(() => ((AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnDifference")).Selected));
+                m_driver.Click(TopBar("_btnActual"));
+                m_driver.WaitUntil(() => Graphs.GraphMode == EGraphMode.Actual && threeShown());
+            }
+        }
+
         [Test]
         public void Job33_Production_TheNextSheetIsAProductionSheet()
         {
@@ -245,7 +271,9 @@ namespace ATSII.Test.Jobs
         [Test]
         public void Job35_PerfectingSidesAndPages_ShowTheBackSideAndScrollTheGraphs()
         {
-            StartWithSheets(1, "CMYK Perfecting");
+            // Two graphs at once: the side's four density graphs take two pages.
+            using (Steps.IniValues("PressTool.ini", "General", "NumberOfVisibleGraphs=2"))
+                StartWithSheets(1, "CMYK Perfecting");
             var scroll = m_driver.MainWindow.ScalablePanelScroll;
             m_driver.WaitUntil(() => scroll.CanPageDown());
             m_driver.Click(BottomBar("_btnScrollDown"));
