@@ -416,6 +416,7 @@ namespace ATSII
             _model.AddPageDownDelegate(OnPageDown);
 
             _model.JobLoaded.AddJobLoadedDelegate(OnJobLoaded);
+            _model.JobLoaded.EmptyJobLoadedEvent += OnEmptyJobLoaded;
             _model.AddMeasurementStartedListener(OnMeasurementStarted);
             _model.AddMeasurementFinishedListener(OnMeasurementFinished);
             _model.AddMeasurementAbortedListener(OnMeasurementAborted);

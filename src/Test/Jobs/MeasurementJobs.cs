@@ -133,6 +133,21 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>No job (Job Info closed at start: "No job loaded"): Measure is disabled; a job loaded enables it.</summary>
+        [Test]
+        public void MeasureWaitsForAJob()
+        {
+            using (var program = ProgramDriver.Start())
+            {
+                Steps.ClickClose(program, program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>());
+                var measure = program.FindControl<System.Windows.Forms.Control>(program.MainWindow, c => c.Name == "_btnMeasure");
+                program.WaitUntilReadyToMeasure();
+                Assert.IsFalse(program.OnUi(() => measure.Enabled));
+                program.NewJob();
+                Assert.AreEqual(1, program.Measure());
+            }
+        }
+
         /// <summary>
         /// A scan file that is no scan file after a good one: Measure ends in the program's
         /// instrument error, shown once, no sheet is added and the graph still shows the sheet.

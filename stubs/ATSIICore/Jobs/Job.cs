@@ -324,12 +324,12 @@ namespace ATSIICore.Jobs
         }
 
         /// <summary>
-        /// The placeholder job the program holds while no job is loaded has neither a project nor
-        /// a name.
+        /// The placeholder job the program holds while no job is loaded (the mock job loader's, at
+        /// start "No job loaded") has no job name.
         /// </summary>
         public virtual bool IsJobDefaultJob()
         {
-            return string.IsNullOrEmpty(m_strProjectName) && string.IsNullOrEmpty(m_strJobName);
+            return string.IsNullOrEmpty(m_strJobName);
         }
 
         /// <summary>
