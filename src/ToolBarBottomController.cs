@@ -554,6 +554,15 @@ namespace ATSII
 
         private void OnMeasurementFinishedOrAborted(bool bAborted)
         {
+            if (_view.InvokeRequired)
+            {
+                // A scanned strip finishes on the measuring thread: the sheet count is read and
+                // shown on the view's thread at once, so a cancel's sheet removal there comes
+                // before or after the refresh, never between its reading and its label.
+                _view.Invoke(new Action<bool>(OnMeasurementFinishedOrAborted), bAborted);
+                return;
+            }
+
             try
             {
                 // The flag is cleared before the refresh so that the buttons are evaluated as
