@@ -861,7 +861,7 @@ namespace ATSII.TopToolBar
             m_isRefreshG7Dynamic = true;
             m_isRefreshG7SummaryBtn = true;
             measurementFinishedInProgress = false;
-            RefreshDialogButtons();
+            SynchronizedInvokeHelper.ExecuteOnCreateThread(m_pnlToolBarTop, RefreshDialogButtons);
         }
         
         private void OnMeasurementAborted()
@@ -874,7 +874,10 @@ namespace ATSII.TopToolBar
             try
             {
                 m_bMeasurementInProgress = false;
-                RefreshDialogButtons(true, bAborted);
+                // On the panel's thread, not the measuring one: the G7 pass/fail builds a
+                // FrmG7Summary, and a form lays out text, which Mono's drawing library can't do on
+                // two threads at once (its heap is corrupted: "double free or corruption").
+                SynchronizedInvokeHelper.ExecuteOnCreateThread(m_pnlToolBarTop, () => RefreshDialogButtons(true, bAborted));
             }
             catch (Exception ex)
             {
