@@ -321,7 +321,10 @@ namespace ATSII.Test.Jobs
             string colors = string.Concat(new[] { "Cyan|56 -38 -48", "Magenta|47 73 -4", "Yellow|88 -6 92", "Black|17 0 1" }
                 .Select(c => "<Color Name=\"" + c.Split('|')[0] + "\" ColorBook=\"ISO 12647-2 Process\" Labs=\"" + c.Split('|')[1] + "\"/>"));
             string strip = "<ColorControlStrip Center=\"1275 2850\" StripType=\"CMYK Standard Bar\"/>";
-            File.WriteAllText(Path.Combine(Inbox(Path.Combine(Application.StartupPath, "JDFInbox")), job + ".jdf"),
+            // The JDF inbox is beside the program's executable, here the test runner's, which every test run
+            // on the machine shares: the test adds its job and takes it out after, and leaves the other runs' jobs.
+            string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "JDFInbox")).FullName, job + ".jdf");
+            File.WriteAllText(file,
                 "<?xml version=\"1.0\"?><JDF xmlns=\"http://www.CIP4.org/JDFSchema_1_1\" Type=\"ConventionalPrinting\" JobID=\"" + job + "\">" +
                 "<ResourcePool><Media Dimension=\"2551 2891\"/><ConventionalPrintingParams WorkStyle=\"Simplex\"/>" +
                 "<ColorantControl><ColorantOrder><SeparationSpec Name=\"Cyan\"/><SeparationSpec Name=\"Magenta\"/>" +
@@ -329,14 +332,21 @@ namespace ATSII.Test.Jobs
                 "<ColorPool>" + colors + "</ColorPool><Layout><Sheet SurfaceContentsBox=\"0 0 2551 2891\">" +
                 "<Surface Side=\"Front\">" + strip + "</Surface><Surface Side=\"Back\">" + strip + "</Surface></Sheet></Layout>" +
                 "</ResourcePool></JDF>");
-            using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=CIP4"))
-            using (var program = ProgramDriver.Start())
+            try
             {
-                ImportExternalJob(program, job);
-                WaitForJob(program, job);
-                CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
-                Assert.AreEqual(56, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetInkWellsInterface(true).GetInk(1).GetInkColor().GetLab().L), 1e-6);
-                Steps.Measure(program, 1);
+                using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=CIP4"))
+                using (var program = ProgramDriver.Start())
+                {
+                    ImportExternalJob(program, job);
+                    WaitForJob(program, job);
+                    CollectionAssert.AreEqual(new[] { "Cyan", "Magenta", "Yellow", "Black" }, Inks(program));
+                    Assert.AreEqual(56, program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetInkWellsInterface(true).GetInk(1).GetInkColor().GetLab().L), 1e-6);
+                    Steps.Measure(program, 1);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 
