@@ -694,7 +694,9 @@ namespace ATSII
 
         private void DoShowWaitDialog(string titleText)
         {
-            m_DlgWait = new DlgWait();
+            // Made on the program's thread, which shows it: a form lays out text, which Mono's
+            // drawing library can't do on two threads at once.
+            SynchronizedInvokeHelper.ExecuteOnCreateThread(m_parent, () => m_DlgWait = new DlgWait());
             m_DlgWait.ShowInTaskbar = false;
             m_DlgWait.TitleText = titleText;
             // Due time 0 makes the first tick immediate; period 250 ms repeats until the callback

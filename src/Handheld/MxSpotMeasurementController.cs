@@ -304,8 +304,13 @@ namespace ATSII.Handheld
             // Required conditions come from the current holder, while illumination and density
             // status come from the system values passed in.
             var model = new HandheldMeasurementCollectorModel(eventHandheld?.Data, systemIllumObs, systemDensityStatus, mcHolder.ColorimetricMeasurementCondition, mcHolder.DensitometricMeasurementCondition);
-            var form = new FrmHandheldMeasurementCollector();
-            form.SetTitle(titleText);
+            // Made on the parent's thread, not the handheld's worker thread: a form lays out text.
+            FrmHandheldMeasurementCollector form = null;
+            AlraLio.Utility.SynchronizedInvokeHelper.ExecuteOnCreateThread(parent as System.ComponentModel.ISynchronizeInvoke, () =>
+            {
+                form = new FrmHandheldMeasurementCollector();
+                form.SetTitle(titleText);
+            });
             // The form is passed twice to the helper as two different parameters.
             handheldEventHelper.ConfigureHandheldListener(model.OnHandheldMeasurement,
 			     model.OnHandheldError,

@@ -1023,7 +1023,8 @@ namespace ATSII.TopToolBar
                 }
                 m_isRefreshG7SummaryBtn = true;
 
-                RefreshDialogButtons();
+                // On the panel's thread: a scan's error reloads the sheet on the measuring thread.
+                SynchronizedInvokeHelper.ExecuteOnCreateThread(m_pnlToolBarTop, RefreshDialogButtons);
             }
             catch (Exception ex)
             {

@@ -32,7 +32,9 @@ namespace ATSII.Measurement.Capricorn.AlignmentDetection
     public bool LaunchColorbarMisalignmentViewer(string detailedErrorMsg, IWin32Window parentFrm, Shower shower, CurrentColorRegionObjects colorRegionObjects)
     {
       MisAlignmentDetectionModel model = new MisAlignmentDetectionModel(_jobSettings, _currentSheetStateMode, detailedErrorMsg);
-      DlgCapricornMisAlignmentDetectionView view = new DlgCapricornMisAlignmentDetectionView();
+      // Made on the parent's thread, not the measuring one: a form lays out text.
+      DlgCapricornMisAlignmentDetectionView view = null;
+      SynchronizedInvokeHelper.ExecuteOnCreateThread(parentFrm as ISynchronizeInvoke, () => view = new DlgCapricornMisAlignmentDetectionView());
       // The viewer is wired to the view's embedded control before segments are loaded, so the load
       // reaches that view.
       ColorRegionViewerModel colorRegionViewerModel = CreateRegionViewerStuff(shower, view);

@@ -58,7 +58,9 @@ namespace ATSII.Measurement.ZoneControl.TaskVerification
             _keepSheetResponseSet = false;
             
             var model = new TaskScanErrorDetectedModel(_detectionSettings, _currentSheetStateMode, errorMessage);
-            var view = new DlgTaskScanErrorDetectedView();
+            // Made on the parent's thread, not the measuring one: a form lays out text.
+            DlgTaskScanErrorDetectedView view = null;
+            SynchronizedInvokeHelper.ExecuteOnCreateThread(parentFrm as ISynchronizeInvoke, () => view = new DlgTaskScanErrorDetectedView());
 
             var regionModel = CreateRegionViewerStuff(shower, view);
             regionModel.LoadSegments(colorRegionObjects.ExpectedCBSegment, colorRegionObjects.InkWells,colorRegionObjects.ExpectedPaper,

@@ -295,13 +295,14 @@ namespace ATSII.View.JobSetup.SheetInfo
         }
 
         /// <summary>
-        /// Runs on a worker thread started by ShowBusyIndicator, so _dlgWait and _timer are
-        /// assigned off the UI thread; the hide path reads them with ?. because hiding can come
-        /// before this method has created them.
+        /// Runs on a worker thread started by ShowBusyIndicator, so _dlgWait (made on the form's
+        /// thread) and _timer are assigned off the UI thread; the hide path reads them with ?.
+        /// because hiding can come before this method has created them.
         /// </summary>
         private void DoShowWaitDialog()
         {
-            _dlgWait = new DlgWait();
+            // Made on the form's thread, which shows it: a form lays out text.
+            SynchronizedInvokeHelper.ExecuteOnCreateThread(this, () => _dlgWait = new DlgWait());
             _dlgWait.ShowInTaskbar = false;
 
             _dlgWait.TitleText = ResourceBundlePressTool.GetResourceBundlePressTool().GetString("MEASURING...");
