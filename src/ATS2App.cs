@@ -951,12 +951,12 @@ namespace ATSII
         }
         /// <summary>
         /// A new job clears the handheld standard, so a reference from the previous job is not
-        /// used. The station button is then enabled.
+        /// used. The station button is then enabled for a job that Measure would measure.
         /// </summary>
         private void OnJobLoaded()
         {
             _handheldMeasurementModel?.ClearStandard();
-            _jobContainer.GetStationButtonPushedReceiver().JobLoaded(true);
+            _jobContainer.GetStationButtonPushedReceiver().JobLoaded(_jobContainer.IsJobMeasurable());
         }
         private void OnUserWantsToExitApplication()
         {

@@ -251,17 +251,25 @@ namespace ATSII.Test.Jobs
             return message == null ? form.Text : (string)message.GetValue(form);
         }
 
-        /// <summary>Job 63: the station button's file appears in the scan folder: the instrument takes it and the program measures.</summary>
+        /// <summary>
+        /// Job 63: the station button's file appears in the scan folder: the instrument takes it and
+        /// the program measures, a job that Measure would measure: not the start's "No job loaded".
+        /// </summary>
         [Test]
         public void Job63_StationButton_MeasuresWhenItsFileAppears()
         {
             using (var program = ProgramDriver.Start("IntelliTrax", false, m_scanFolder))
             {
-                program.NewJob();
+                Steps.ClickClose(program, program.WaitForForm<ATSII.View.JobSetup.FrmJobInfo>());
                 string button = Path.Combine(m_scanFolder, "station-button");
+                File.WriteAllText(button, string.Empty);
+                program.WaitUntil(() => !File.Exists(button));
+                program.NewJob();
                 File.WriteAllText(button, string.Empty);
                 program.WaitUntil(() => HasStoredSheet(), 30000);
                 Assert.IsFalse(File.Exists(button));
+                program.WaitUntilReadyToMeasure();
+                Assert.AreEqual(1, program.OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement()));
             }
         }
 
