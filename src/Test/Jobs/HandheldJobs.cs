@@ -144,9 +144,9 @@ namespace ATSII.Test.Jobs
     
 
         /// <summary>
-        /// Job 57 in Sheet Info, up to its Save: Save reloads the job through the job loader,
-        /// whose LoadExistingJob gives null (jt-setup's report), so the test stops at the paper
-        /// the reading made.
+        /// Job 57 in Sheet Info: the reading (the magenta solid, taken by mistake as the paper)
+        /// becomes the paper; Save reloads the job with it, its targets computed from it, and
+        /// Measure measures.
         /// </summary>
         [Test]
         public void Job57_HandheldInSheetInfo_TheSpotBecomesThePaper()
@@ -157,8 +157,17 @@ namespace ATSII.Test.Jobs
 
             PressHandheldButton();
             m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
-            m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnCancel"));
-            m_driver.WaitUntil(() => !sheetInfo.Visible);
+            m_driver.SaveAndWaitForReload(delegate
+            {
+                m_driver.Click(m_driver.FindControl<Control>(sheetInfo, c => c.Name == "_btnSave"));
+                m_driver.Click(m_driver.FindControl<Button>(m_driver.WaitForForm(f => f.Text == "Save Sheet Information"), b => b.Text == "Save"));
+            });
+            var job = m_driver.OnUi(() => ATSII.JobContainer.GetInstance().GetJobDefinition());
+            string paper = m_driver.OnUi(() => job.GetPaper(true).ColorName);
+            StringAssert.StartsWith("Handheld", paper);
+            Assert.AreEqual(53.75, m_driver.OnUi(() => job.GetTarTolsWrapper().GetTarTol(paper, ATSIICore.EAttributeType.L_LIGHTNESS, true)
+                .GetTarget(0, job.ColorimetricMeasurementCondition)), 0.5);
+            Assert.AreEqual(1, m_driver.Measure());
         }
 
         /// <summary>Job 57 in Press &amp; Inks, up to its Save (as above): the spot becomes the ink of the chosen well.</summary>

@@ -400,7 +400,8 @@ namespace ATSIICore.Targets
         /// <summary>
         /// Inks printed over one another: inside the ink layer (Saunderson), the first part's
         /// reflectance times each other part's relative to the paper's (the perfect white's when
-        /// there is no paper), raised to the trap. The first part when a part has no spectrum.
+        /// there is no paper; an ink passes no more light than reaches it, so at most 1), raised
+        /// to the trap. The first part when a part has no spectrum.
         /// </summary>
         private static ColorData Overprint(List<ColorData> parts, double[] paperSpectrum, double dTrap, DeviceMeasurementCondition measCond)
         {
@@ -421,7 +422,7 @@ namespace ATSIICore.Targets
                 double inner = Internal(spectra[0][i]);
                 for (int p = 1; p < spectra.Count; p++)
                 {
-                    inner *= i < spectra[p].Length ? Math.Pow(Internal(spectra[p][i]) / Internal(paperRefl), dTrap) : 1.0;
+                    inner *= i < spectra[p].Length ? Math.Pow(Math.Min(1.0, Internal(spectra[p][i]) / Internal(paperRefl)), dTrap) : 1.0;
                 }
                 refls[i] = External(inner);
             }
