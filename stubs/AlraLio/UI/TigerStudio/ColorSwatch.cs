@@ -9,7 +9,7 @@ namespace AlraLio.UI.TigerStudio
 {
     /// <summary>
     /// A rounded patch of Color framed in BorderColor; an EmptySwatch shows a white patch crossed
-    /// by a diagonal line instead.
+    /// by a diagonal line instead, until a Color is given.
     /// </summary>
     public class ColorSwatch : ScalablePanel
     {
@@ -23,6 +23,7 @@ namespace AlraLio.UI.TigerStudio
             set
             {
                 m_color = value;
+                m_bEmptySwatch = false;
                 Invalidate();
             }
         }
