@@ -195,6 +195,10 @@ namespace ATSII.Test.Jobs
             Assert.AreEqual(EGraphMode.Difference, m_driver.OnUi(() => Graphs.GraphMode));
             Assert.IsTrue(m_driver.OnUi(() => difference.Selected && !((AlraLio.UI.Scalable.Control.ScalableButton)TopBar("_btnActual")).Selected));
             Assert.AreEqual(differences, m_driver.OnUi(() => Plotted(Graphs.GetVisibleGraphs()[0])));
+
+            // Its arrow takes the graphs back to the graph set.
+            m_driver.Click(m_driver.FindControl<Control>(m_driver.OnUi(() => Graphs.GetVisibleGraphs()[0]), c => c.Name == "m_pnlExpandArrow"));
+            m_driver.WaitUntil(() => !Graphs.GetVisibleGraphs().Any(g => g is PnlGraphBestMatch));
         }
 
         /// <summary>

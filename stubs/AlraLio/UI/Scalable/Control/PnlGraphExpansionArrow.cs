@@ -50,9 +50,9 @@ namespace AlraLio.UI.Scalable.Control
             Invalidate();
         }
 
+        /// <summary>A click raises OnArrowClicked in place of Click, so a form listening to both acts once.</summary>
         protected override void OnClick(EventArgs e)
         {
-            base.OnClick(e);
             OnArrowClickedDelegate handler = OnArrowClicked;
             if (handler != null)
             {
