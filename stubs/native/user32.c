@@ -45,6 +45,8 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static Display *display;
 static XErrorHandler previous_handler;
 static int x_error;
+/* The last move: its top-level window, the size given to it, the handle's size then and the frame. */
+static struct { Window toplevel; unsigned int tw, th, hw, hh; int fw, fh; } last;
 
 /* Errors on this library's own connection (e.g. a handle that is no X window) are noted, not fatal;
  * errors on Mono's connection go on to Mono's handler. */
@@ -96,9 +98,25 @@ int MoveWindow(void *hWnd, int left, int top, int width, int height, int repaint
             /* The frame is what the handle window (outer size) has beyond the top-level window. */
             if (x.GetGeometry(display, handle, &ignored, &gx, &gy, &hw, &hh, &border, &depth)
                 && x.GetGeometry(display, toplevel, &ignored, &gx, &gy, &tw, &th, &border, &depth)) {
-                int w = width - (toplevel == handle ? 0 : (int)hw - (int)tw);
-                int h = height - (toplevel == handle ? 0 : (int)hh - (int)th);
-                x.MoveResizeWindow(display, toplevel, left, top, w > 0 ? w : 1, h > 0 ? h : 1);
+                int fw = toplevel == handle ? 0 : (int)hw - (int)tw;
+                int fh = toplevel == handle ? 0 : (int)hh - (int)th;
+                int w, h;
+                /* Mono sizes the handle window after it has read the top-level window's new size;
+                 * until then the frame is the one measured at the last move. */
+                if (toplevel == last.toplevel && tw == last.tw && th == last.th && hw == last.hw && hh == last.hh) {
+                    fw = last.fw;
+                    fh = last.fh;
+                }
+                w = width - fw > 0 ? width - fw : 1;
+                h = height - fh > 0 ? height - fh : 1;
+                x.MoveResizeWindow(display, toplevel, left, top, w, h);
+                last.toplevel = toplevel;
+                last.tw = w;
+                last.th = h;
+                last.hw = hw;
+                last.hh = hh;
+                last.fw = fw;
+                last.fh = fh;
                 if (repaint)
                     x.ClearArea(display, handle, 0, 0, 0, 0, 1);
                 x.Sync(display, 0);
