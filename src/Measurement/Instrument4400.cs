@@ -1775,7 +1775,9 @@ namespace ATSII.Measurement
         /// </summary>
         private void WaitForEndOfTierToComplete()
         {
-            Application.DoEvents();
+            // On the program's thread only, as in InstrumentSetup.
+            if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+                Application.DoEvents();
 
             const int EVENT_TIMEOUT = 3000;
 

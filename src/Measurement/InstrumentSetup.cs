@@ -130,8 +130,11 @@ namespace ATSII.Measurement{
 			// Nothing to wait for before the first solenoid thread has been started.
 			if (m_vacuumThread != null)
 			{
-				// Do not remove this call (next line)
-				Application.DoEvents();
+				// Do not remove this call (next line). Off the program's thread it is skipped: there
+				// it pumps nothing on Windows, while Mono's reads the program's window events and
+				// races the program's thread.
+				if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+					Application.DoEvents();
 				m_vacuumThread.Join();
 			}
 		}

@@ -164,9 +164,11 @@ namespace ATSII.Measurement
         {
             if (m_vacuumStopThread != null)
             {
-                // UI messages are pumped once before the blocking Join. Join has no timeout, so
-                // the teardown waits until the thread ends.
-                Application.DoEvents();
+                // UI messages are pumped once before the blocking Join (on the program's thread
+                // only, as in InstrumentSetup). Join has no timeout, so the teardown waits until
+                // the thread ends.
+                if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
+                    Application.DoEvents();
                 m_vacuumStopThread.Join();
             }
         }
