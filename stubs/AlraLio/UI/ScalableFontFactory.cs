@@ -59,20 +59,37 @@ namespace AlraLio.UI
 
         private static HashSet<string> s_installedFamilies;
 
+        // The fonts made so far, one per face, style and point size, kept for the program's life
+        // and shared by the controls that ask for them (none disposes its font). A control makes its
+        // font again on each face, size or style it is given; fonts left to the finalizer by the
+        // thousand crash libgdiplus, which frees them there while the program's thread draws text.
+        private static readonly Dictionary<string, Font> s_fonts = new Dictionary<string, Font>();
+
         /// <summary>
         /// A font of the given face, size and style, its size scaled from the design resolution to
-        /// the current screen.
+        /// the current screen; the same font for the same three and scale. Not to be disposed.
         /// </summary>
         public static Font CreateFont(EFontType fontType, EFontSize fontSize, EFontStyle fontStyle)
         {
             float points = GetPointSize(fontSize) * GetFontScaleFactor();
-            FontStyle style = GetFontStyle(fontType, fontStyle);
-            FontFamily family = GetFamily(fontType, fontStyle == EFontStyle.Condensed);
-            if (!family.IsStyleAvailable(style))
+            string key = fontType + "|" + fontStyle + "|" + points.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+            lock (s_fonts)
             {
-                style = FontStyle.Regular;
+                Font font;
+                if (s_fonts.TryGetValue(key, out font))
+                {
+                    return font;
+                }
+                FontStyle style = GetFontStyle(fontType, fontStyle);
+                FontFamily family = GetFamily(fontType, fontStyle == EFontStyle.Condensed);
+                if (!family.IsStyleAvailable(style))
+                {
+                    style = FontStyle.Regular;
+                }
+                font = new Font(family, Math.Max(points, 1f), style, GraphicsUnit.Point);
+                s_fonts[key] = font;
+                return font;
             }
-            return new Font(family, Math.Max(points, 1f), style, GraphicsUnit.Point);
         }
 
         /// <summary>

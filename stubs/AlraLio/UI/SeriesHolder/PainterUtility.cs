@@ -9,7 +9,7 @@ namespace AlraLio.UI.SeriesHolder
         /// <summary>Draws the text centred in the rectangle in a bold face of the given size.</summary>
         public static void PaintString(string text, Color color, Rectangle rect, EFontSize fontSize, Graphics g)
         {
-            using (Font font = ScalableFontFactory.CreateFont(EFontType.Regular, fontSize, EFontStyle.Bold))
+            Font font = ScalableFontFactory.CreateFont(EFontType.Regular, fontSize, EFontStyle.Bold);
             using (Brush brush = new SolidBrush(color))
             using (StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
             {
