@@ -243,8 +243,12 @@ namespace SolraRa
 
             string kmsFile = RandomKMSFile;
             string newFileName = RandomKMSFile;
-            ExpectListFilesCall(kmsFile, newFileName);
+            // Mono's watcher reports a rename as Created and Deleted, never Renamed, at its next
+            // look at the folder: each checks the inbox again and finds the job still started.
+            Rhino.Mocks.Expect.Call(_belreroInboxMock.GetInboxFileNamesSortedByTimeStamp())
+                .Return(new List<string> { Path.GetFileName(kmsFile), Path.GetFileName(newFileName) }).Repeat.AtLeastOnce();
             ExpectKMSFile(kmsFile, true);
+            Rhino.Mocks.LastCall.On(_retryAttempter).Repeat.AtLeastOnce();
             File.WriteAllBytes(kmsFile, new byte[0]);
             ReplayAndVerify(delegate
                                 {
