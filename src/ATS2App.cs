@@ -597,6 +597,8 @@ namespace ATSII
             measurementRequest.AddPreMeasurementStartedListener(OnMeasurementPreStartedEvent);
             // A verified scan writes the job's post-scan files (CLC file for closed loop).
             measurementRequest.AddPostMeasurementListener(_jobContainer.OnMeasurementCompletedAndVerified);
+            // Each finished measurement runs the programs of the ini file's [Custom Processes].
+            new CustomMeasurementProcessManager(measurementRequest, _ats2IniFile, new ProcessFactory());
             _instrumentHolder.GetProfileRequest()?.AddProfilingMeasurementStartedListener(OnProfilingMeasurementStarted);
             if (_isBelreroApplication)
             {

@@ -63,6 +63,28 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>ATS2.ini [Custom Processes]: each Measure runs Application1 once, in the folder StartIn1 names.</summary>
+        [Test]
+        public void MeasureRunsTheCustomProcessInItsFolder()
+        {
+            string folder = Path.Combine(m_scanFolder, "start in");
+            string lines = Path.Combine(m_scanFolder, "lines");
+            string script = Path.Combine(m_scanFolder, "append.sh");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(script, "#!/bin/sh\npwd >> '" + lines + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x '" + script + "'").WaitForExit();
+            using (Steps.IniValues("ATS2.ini", "Custom Processes", "Application1=" + script, "StartIn1=" + folder))
+            using (var program = ProgramDriver.Start("IntelliTrax", false, m_scanFolder))
+            {
+                program.NewJob();
+                program.Measure();
+                program.WaitUntil(() => File.Exists(lines));
+                program.Measure();
+                program.WaitUntil(() => File.ReadAllLines(lines).Length == 2);
+                CollectionAssert.AreEqual(new[] { folder, folder }, File.ReadAllLines(lines));
+            }
+        }
+
         /// <summary>True when the graph plots a value for some zone.</summary>
         internal static bool Plotted(ATSII.Graphs.UI.PnlGraph graph)
         {
