@@ -494,6 +494,11 @@ namespace ATSII
                     _jobContainer, _jobContainer),
                 applicationOptions, measurementRequest, solrerexClosedLoopManager, settableMakeReadyModel,
                 _pressToolOptionsIniFile, new Authenticator(_frmMain), _instrument4400);
+            // The job bar's Job Info panel shows the loaded job's flags (G7, ISO, XRGA, PantoneLive,
+            // the perfecting side) on each job load and side change; Initialize shows the job now.
+            var topBarJobInfoPanelModel = new TopToolBar.UI.TopBarJobInfoPanelModel(_toolBarTopModel);
+            new TopToolBar.UI.TopBarJobInfoPanelPresenter(topBarJobInfoPanelModel, _frmMain.JobToolsToolbar.PnlJobInfo);
+            topBarJobInfoPanelModel.Initialize();
 
             var retargetLauncher = new RetargetLauncher(new RetargetBuilder(
                 new RetargetModel(_jobContainer, _jobContainer.SheetController, _ats2IniFile)));

@@ -308,6 +308,38 @@ namespace ATSII.Test.Jobs
             }
         }
 
+        /// <summary>
+        /// The job bar's Job Info shows the loaded job's flags: the XRGA logo for a job of that
+        /// calibration space only (the placeholder job takes PressTool.ini's, a template's job the
+        /// instrument's XRGA), no PantoneLive box, the G7 icon on a G7 side (the templates' bars
+        /// print the G7 gray balance patches) and a perfecting job's side: Bottom shows the back.
+        /// </summary>
+        [Test]
+        public void JobBarsJobInfoShowsTheLoadedJobsFlags()
+        {
+            // A system of another calibration space, whose user has taken XRGA's notice at a start before.
+            using (Steps.IniValues("PressTool.ini", "Measurement", "CalSpaceType=eGTO"))
+            using (Steps.IniValues("ATS2.ini", "XRGA", "EnableXRGAMessageAccepted=1"))
+            using (var program = ProgramDriver.Start())
+            {
+                var panel = program.MainWindow.JobToolsToolbar.PnlJobInfo;
+                Func<string> shown = () => string.Join(" ", Descendants(panel).Where(c => c.Visible && !(c is Label)).Select(c => c.Name));
+                Action<string> expect = flags =>
+                {
+                    try { program.WaitUntil(() => shown() == flags); }
+                    catch (TimeoutException) { Assert.AreEqual(flags, program.OnUi(shown)); }
+                };
+                expect("");
+                foreach (string template in new[] { "CMYK Sheetfed", "G7 Sheetfed", "CMYK Perfecting" })
+                {
+                    program.NewJob(template);
+                    expect((template == "CMYK Perfecting" ? "_pctrbxTop " : "") + "_pctrbxG7Job _xrgaLogoSmall");
+                }
+                program.Click(program.FindControl<Control>((Control)program.MainWindow.BottomToolbar, c => c.Name == "_btnPerfectingBottom"));
+                expect("_pctrbxBottom _pctrbxG7Job _xrgaLogoSmall");
+            }
+        }
+
         /// <summary>New Job from the template, into the existing project or a new one of that name (and the time); gives back the project.</summary>
         private static string NewJob(ProgramDriver program, string template, string existingProject, string newProject, string jobName)
         {
