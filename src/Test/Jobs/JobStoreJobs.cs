@@ -1,4 +1,5 @@
-﻿using System.Linq;
+﻿using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using ATSII.JobLoading;
 using ATSII.Retarget;
@@ -12,6 +13,8 @@ using ATSIICore.JobLoading;
 using ATSIICore.Jobs;
 using ATSIICore.Measurement.Capricorn;
 using ATSIICore.Util;
+using AlraLio.UI.Scalable.Control;
+using AlraLio.UI.SeriesHolder;
 using AlraLio.Utility;
 using InstrumentDriver;
 using ColorBar;
@@ -81,8 +84,9 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
-        /// Job 16's Save: the job is reloaded with the sheet not centred at the key offset chosen,
-        /// without its sheet (as Save warns), and keeps them after a restart.
+        /// Job 16's Save: the job is reloaded with the sheet not centred at the key offset chosen
+        /// (key 20 and a half, key 20 reached with ">"), without its sheet (as Save warns), and
+        /// keeps them after a restart.
         /// </summary>
         [Test]
         public void SheetInfoSave_ReloadsTheJobAndKeepsItsAlignment()
@@ -97,7 +101,15 @@ namespace ATSII.Test.Jobs
                     Job before = Job(program);
                     var sheetInfo = Open<FrmSheetInfo>(program, "_pnlJobSetupSheetInfo");
                     program.Click(Named(program, sheetInfo, "_btnSheetNonCentered"));
-                    program.Click(Named(program, sheetInfo, "_btnKeyHalf"));
+                    // ">" as the user finds it: the click goes to the control on top where it shows.
+                    var right = program.FindControl<ScalableButton>(sheetInfo, b => b.Text == ">");
+                    var atRight = program.OnUi(() => right.Parent.GetChildAtPoint(new Point(right.Left + right.Width / 2, right.Top + right.Height / 2)));
+                    for (int i = 0; i < 6; i++)
+                        program.Click(atRight);
+                    program.Touch(program.FindControl<PanelObjectContainer>(sheetInfo, c => c.Index == 19));
+                    var half = program.FindControl<ScalableButton>(sheetInfo, b => b.Name == "_btnKeyHalf");
+                    program.Touch(half);
+                    program.WaitUntil(() => half.Selected);
                     Save(program, sheetInfo, before, () =>
                     {
                         var warning = program.WaitForForm(f => f.Text == "Save Sheet Information");
@@ -105,7 +117,7 @@ namespace ATSII.Test.Jobs
                     });
                     Assert.AreEqual(ESheetAlignment.Offset, Job(program).GetPressSheet().GetPressSheetAlignment());
                     offset = Job(program).GetPressSheet().GetAlignmentOffsetMM();
-                    Assert.Greater(offset, 0.0);
+                    Assert.AreEqual(Job(program).Press.AlleyZoneWidth + 18.5 * Job(program).Press.ZoneWidth, offset, 1e-9);
                 }
                 using (var program = ProgramDriver.Start())
                 {

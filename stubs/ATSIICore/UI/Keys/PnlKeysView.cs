@@ -37,6 +37,8 @@ namespace ATSIICore.UI.Keys
         private readonly ScalableButton _btnScrollRight;
         private readonly SeriesHolderUserControl _seriesHolder;
         private OneStepSelectorBusinessLogic _pluggedSelector;
+        private bool _scrollLeftShown = true;
+        private bool _scrollRightShown = true;
 
         public PnlKeysView()
         {
@@ -73,7 +75,7 @@ namespace ATSIICore.UI.Keys
             get { return _btnScrollLeft.Visible; }
             set
             {
-                _btnScrollLeft.Visible = value;
+                _btnScrollLeft.Visible = _scrollLeftShown = value;
                 LayoutParts();
             }
         }
@@ -83,7 +85,7 @@ namespace ATSIICore.UI.Keys
             get { return _btnScrollRight.Visible; }
             set
             {
-                _btnScrollRight.Visible = value;
+                _btnScrollRight.Visible = _scrollRightShown = value;
                 LayoutParts();
             }
         }
@@ -151,6 +153,16 @@ namespace ATSIICore.UI.Keys
             LayoutParts();
         }
 
+        /// <summary>
+        /// Scales the panel and its parts, then puts them side by side again: scaling the panel lays
+        /// them out at its new width before they are scaled themselves.
+        /// </summary>
+        public override void Scale()
+        {
+            base.Scale();
+            LayoutParts();
+        }
+
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
@@ -165,13 +177,18 @@ namespace ATSIICore.UI.Keys
             UpdateStatus();
         }
 
+        /// <summary>
+        /// The buttons keep their (scaled) width at the ends; the series holder takes the rest. Whether
+        /// a button shows is the panel's own setting: Visible reads false until the form is shown.
+        /// </summary>
         private void LayoutParts()
         {
-            int left = _btnScrollLeft.Visible ? ButtonWidth : 0;
-            int right = _btnScrollRight.Visible ? ButtonWidth : 0;
+            int buttonWidth = _btnScrollLeft.Width;
+            int left = _scrollLeftShown ? buttonWidth : 0;
+            int right = _scrollRightShown ? buttonWidth : 0;
             int top = Math.Max(0, (Height - _seriesHolder.Height) / 2);
-            _btnScrollLeft.Bounds = new Rectangle(0, top, ButtonWidth, _seriesHolder.Height);
-            _btnScrollRight.Bounds = new Rectangle(Width - ButtonWidth, top, ButtonWidth, _seriesHolder.Height);
+            _btnScrollLeft.Bounds = new Rectangle(0, top, buttonWidth, _seriesHolder.Height);
+            _btnScrollRight.Bounds = new Rectangle(Width - buttonWidth, top, buttonWidth, _seriesHolder.Height);
             _seriesHolder.Bounds = new Rectangle(left, top, Math.Max(1, Width - left - right), _seriesHolder.Height);
         }
 
