@@ -38,6 +38,11 @@ namespace AlraLio.UI.Scalable
         public static void ScaleBounds(WinControl control)
         {
             Original original = GetOriginal(control);
+            // The children's design bounds are taken before the resize moves the anchored ones.
+            foreach (WinControl child in control.Controls)
+            {
+                GetOriginal(child);
+            }
             double fx = ScreenResolution.GetScaleFactorX();
             double fy = ScreenResolution.GetScaleFactorY();
             control.Bounds = new Rectangle(
