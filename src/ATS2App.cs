@@ -1176,8 +1176,8 @@ namespace ATSII
             switch (applicationType)
             {
                 case EApplicationType.eAT_BelreroIntelliTrax:
-                    // IntelliTrax sets the exact handheld field here. It then builds the handheld
-                    // device again in CreateIntelliTraxInstrumentHolder.
+                    // IntelliTrax sets the exact handheld field here. It then registers that same
+                    // connection again in CreateIntelliTraxInstrumentHolder.
                     SetExactHandheld();
                     return CreateIntelliTraxInstrumentHolder(rrdMeasurement, xyMeasurementData,
                         rrdQueryWavelengths, rrdProfile, rrdInstrumentConnection, rudMeasurementReceiver,
@@ -1350,11 +1350,11 @@ namespace ATSII
         {
             if (_instrumentOptions.GetHandheldModel() == EHandheldType.eHT_ExactIn)
             {
-                HandheldDeviceFactory.SetDeviceExact(CreateExactSpotInstrumentConnection());
+                HandheldDeviceFactory.SetDeviceExact(_exactInstrumentConnection);
             }
             else if (_instrumentOptions.GetHandheldModel() == EHandheldType.eHT_Exact2In)
             {
-                HandheldDeviceFactory.SetDeviceExact(CreateExact2SpotInstrumentConnection());
+                HandheldDeviceFactory.SetDeviceExact(_exactInstrumentConnection);
             }
             _solidColorbarResultHandler = new ITXSolidColorbarResultHandler();
             var profileTargetCalculator = new ProfileTargetCalculator();
