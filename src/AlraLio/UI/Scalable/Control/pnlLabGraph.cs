@@ -154,8 +154,8 @@ namespace AlraLio.UI.Scalable.Control
 
         /// <summary>
         /// Throws while the calculation is UNDEFINED. tolarance1 draws the DarkGoldenrod ring and
-        /// tolarance2 the red one. Only DELTA_E_CMC_1_1 uses CMC rings with the stored l and c;
-        /// every other value, including the default DELTA_E_CMC_2_1, draws plain ΔE rings.
+        /// tolarance2 the red one. DELTA_E_CMC_1_1 and DELTA_E_CMC_2_1 use CMC rings with the
+        /// stored l and c; every other value draws plain ΔE rings.
         /// </summary>
         public void SetDETolarance( double tolarance1, double tolarance2)
         {
@@ -163,7 +163,7 @@ namespace AlraLio.UI.Scalable.Control
                 throw new ApplicationException("Calculation not set" );
 
             m_LabGraph.RemoveTolerance();
-            if(m_deCalculation == EDeltaECalculation.DELTA_E_CMC_1_1 )
+            if(m_deCalculation == EDeltaECalculation.DELTA_E_CMC_1_1 || m_deCalculation == EDeltaECalculation.DELTA_E_CMC_2_1 )
             {
                 //CMC L:C
                 m_LabGraph.AddCMCTolerance( m_cmcLValue, m_cmcCValue, tolarance1, m_iYellow );
