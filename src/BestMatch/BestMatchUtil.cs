@@ -65,7 +65,7 @@ namespace ATSII.BestMatch
                 && deltaEAttr.GetAttributeGenerator().ColorContainer.GetColorGroupName() == colorGroupName).GetAttributeGenerator().Attributes[attr.Zone];
 
             // A zone without a calculated delta-E yields NaN rather than a value.
-            if (deltaEAttribute is NullAttribute)
+            if (deltaEAttribute is NullAttribute && !(deltaEAttribute is CalculatedAttribute))
                         {
                 return double.NaN;
             }

@@ -150,6 +150,42 @@ namespace ATSII.Test.Jobs
         }
 
         /// <summary>
+        /// Job 44: the CLC file's best-match section gives each dot-gain zone the ΔE of its ink
+        /// in the same zone (NaN, written as an empty field, before).
+        /// </summary>
+        [Test]
+        public void ScanWritesEachZonesBestMatchDeltaEToTheClcFile()
+        {
+            string scans = WriteScans();
+            string clcFile = "CLF/" + Path.GetFileName(scans) + ".clf", converter = Path.Combine(scans, "send.sh");
+            File.WriteAllText(converter, "#!/bin/sh\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + converter).WaitForExit();
+            try
+            {
+                using (Steps.IniValues("Pdcs32.ini", "Post Scan Files", "ProduceCLCFile=1", "CLCFile=" + clcFile, "CLCPath=" + converter))
+                using (var program = ProgramDriver.Start("IntelliTrax", false, scans))
+                {
+                    program.NewJob();
+                    program.Measure();
+                    program.WaitUntil(() => File.Exists(clcFile) && File.ReadAllLines(clcFile).Contains("[BestMatch]"));
+                    var zones = File.ReadAllLines(clcFile).SkipWhile(l => l != "[BestMatch]").Skip(1).TakeWhile(l => l.Length > 0).ToArray();
+                    Assert.IsNotEmpty(zones);
+                    foreach (string zone in zones)
+                    {
+                        string deltaE = zone.Split(';')[3];
+                        Assert.IsNotEmpty(deltaE, zone);
+                        Assert.GreaterOrEqual(double.Parse(deltaE, CultureInfo.InvariantCulture), 0.0, zone);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(scans, true);
+                Directory.Delete("CLF", true);
+            }
+        }
+
+        /// <summary>
         /// Job 44 after Manage Keys (closed with x, then OK): each scan (a.csv, b.csv, a.csv) runs
         /// the converter once, on a file with its own sheet's cyan.
         /// </summary>
