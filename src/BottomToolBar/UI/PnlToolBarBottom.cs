@@ -1399,7 +1399,11 @@ namespace ATSII.BottomToolBar.UI
             public string LaunchExternalApplicationLabel2 { get; set; }
             private void btnLaunchExternal_Click(object sender, EventArgs e)
             {
-                LaunchExternalApplicationClicked();
+                LaunchExternalApplicationDelegate handler = LaunchExternalApplicationClicked;
+                if ( handler != null )
+                {
+                    handler();
+                }
             }
 
             private void btnLaunchExternal2_Click(object sender, EventArgs e)
