@@ -68,8 +68,8 @@ namespace ATSII
         }
         
         /// <summary>
-        /// Throws for null or for an object of another type. GetHashCode is not based on the
-        /// description, so equal instances can hash differently.
+        /// Throws for null or for an object of another type. GetHashCode is based on the
+        /// description, so equal instances hash alike.
         /// </summary>
         public override bool Equals(Object obj)
         {
@@ -78,7 +78,7 @@ namespace ATSII
         
         public override int GetHashCode()
         {
-            return base.GetHashCode ();
+            return m_strDescription.GetHashCode ();
         }
 	}
 }
