@@ -177,7 +177,7 @@ namespace ATSII.ContinuousMeasurement
           {
             if(!_wasDataStored)
             {
-              if(_scanDeleter.IsBackSideMeasurementCompleted())
+              if(!_scanDeleter.IsBackSideMeasurementCompleted())
               {
                 DeleteFrontSideMeasurement(false);
               }
