@@ -37,8 +37,8 @@ namespace ATSII
             }
             else if (alAttrTypes.Contains(EAttributeType.eATTRIBUTEMEAS_DOTGAIN))
             {
-                // If iAvailableTints is empty, this line throws.
-                return new GraphView(EGraphView.DotGain, new int[]{iAvailableTints[0]}, deltaECalculation, showableAttributes);
+                // If iAvailableTints is empty, the 100% added above is used.
+                return new GraphView(EGraphView.DotGain, new int[]{(int)alAvailTints[0]}, deltaECalculation, showableAttributes);
             }
             else
             {
