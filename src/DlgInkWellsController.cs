@@ -381,11 +381,17 @@ namespace ATSII
 
                 // The listener is removed while the measurement collector owns the device, so its
                 // readings don't come back in as new events. It is attached again before the
-                // result is applied. If the collector throws, the listener is not attached again.
+                // result is applied. If the collector throws, the listener is still attached again.
                 DetachHandheldListener();
-                e = _spotMeasurementController.LaunchHandheldMeasurementCollector(m_dlgInkWells, e, _jobMeasConds,
-                    m_inkWellsBusinessLogic.GetIllumObs(), m_inkWellsBusinessLogic.GetDensityStatus(), m_handheldEventHelper, _instrumentOptions, _ats2INIFile, _currentSystemCalSpaceType, "MEASURE TARGET");
-                AttachHandheldListener();
+                try
+                {
+                    e = _spotMeasurementController.LaunchHandheldMeasurementCollector(m_dlgInkWells, e, _jobMeasConds,
+                        m_inkWellsBusinessLogic.GetIllumObs(), m_inkWellsBusinessLogic.GetDensityStatus(), m_handheldEventHelper, _instrumentOptions, _ats2INIFile, _currentSystemCalSpaceType, "MEASURE TARGET");
+                }
+                finally
+                {
+                    AttachHandheldListener();
+                }
 
                 // A null result means no measurement came back from the collector, and the
                 // selected ink well is left as it was.
