@@ -242,7 +242,7 @@ namespace ATSII.Errors
                         InternalCommunicationErrorDelegate onCommErrorDelegate = new InternalCommunicationErrorDelegate(this.OnCommunicationError);
                         AsyncCallback callback = new AsyncCallback(OnCommunicationErrorEnd);
                         // Raised on a thread-pool thread so listeners do not run under the queue
-                        // lock; EndInvoke in the callback rethrows their exceptions there.
+                        // lock; the callback logs what they throw (EndInvoke rethrows it there).
                         onCommErrorDelegate.BeginInvoke(callback, null);
                     }
                 }
@@ -269,7 +269,14 @@ namespace ATSII.Errors
         private static void OnCommunicationErrorEnd(IAsyncResult result)
         {
             InternalCommunicationErrorDelegate fcnDelegate = (InternalCommunicationErrorDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)result).AsyncDelegate;
-            fcnDelegate.EndInvoke(result);
+            try
+            {
+                fcnDelegate.EndInvoke(result);
+            }
+            catch (Exception e)
+            {
+                ATSIIScanLogger.LogException("Communication error listener failed in ReceiverError", e);
+            }
         }
 
 		#region IXdsIIIError Members
