@@ -121,6 +121,12 @@ namespace ATSII
             }
             catch (Exception)
             {
+                // Pass/fail-only callers (ToolBarTopController) take the throw for a sheet
+                // without the G7 patches; this mode has no shower to report it.
+                if (_checkPassFailOnly)
+                {
+                    throw;
+                }
                 _shower.PopupMessageBox(_resBundle.GetString("NoDataGeneratedForG7Report"));
             }
             // The wait-dialog timer polls this flag to dispose itself and the dialog.
