@@ -33,6 +33,9 @@ namespace ATSII
             K25Target = new CIELABCOORD();
             K50Target = new CIELABCOORD();
             K75Target = new CIELABCOORD();
+            cmy25Measured = new CIELABCOORD();
+            cmy50Measured = new CIELABCOORD();
+            cmy75Measured = new CIELABCOORD();
 
             cyanTarget = new CIELABCOORD();
             magentaTarget = new CIELABCOORD();
@@ -490,7 +493,7 @@ namespace ATSII
                 // With any other count, each percent goes into a band. Below 40 is cmy25, 40 to 69
                 // is cmy50, and 70 or more is cmy75. For example, 30 becomes cmy25, 60 becomes
                 // cmy50 and 80 becomes cmy75. Keys are sorted, so when two fall in one band the
-                // higher one wins. A band with no key keeps whatever cmyXXMeasured held before.
+                // higher one wins. A band with no key stays at its reset value of zero.
                 for (int i = 0; i < tertiarySumAverageKeys.Count; i++)
                 {
                     if (tertiarySumAverageKeys[i] < 40)
@@ -881,7 +884,7 @@ namespace ATSII
                 if (!tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE) || !tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE))
                 {
                     k_Graybalance_WeightedDeltaLAvgDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
-                    k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
+                    k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE);
                 }
                 else
                 {
@@ -896,7 +899,7 @@ namespace ATSII
                     if (!tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE) || !tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE))
                     {
                         k_Graybalance_WeightedDeltaLAvgDE_tarTol = tarTolWrapper.GetTarTol(cmy50Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
-                        k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy50Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
+                        k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy50Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE);
                     }
                     else
                     {
@@ -911,7 +914,7 @@ namespace ATSII
                         if (!tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE) || !tarTolWrapper.HasTarTol(blackLog.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE))
                         {
                             k_Graybalance_WeightedDeltaLAvgDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
-                            k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLAvgDE);
+                            k_Graybalance_WeightedDeltaLMaxDE_tarTol = tarTolWrapper.GetTarTol(cmy25Log.GetColorName(), EAttributeType.CMY_Graybalance_WeightedDeltaLMaxDE);
                         }
                         else
                         {
