@@ -61,10 +61,13 @@ namespace ATSII
             }
 
             // Mean of each channel over the counted patches. If nothing matched or the lookup
-            // threw, numberOfValidMeasurements is zero here.
-            densities.c = densities.c / numberOfValidMeasurements;
-            densities.m = densities.m / numberOfValidMeasurements;
-            densities.y = densities.y / numberOfValidMeasurements;
+            // threw, numberOfValidMeasurements is zero here and the bars below chart as 0.0.
+            if (numberOfValidMeasurements > 0)
+            {
+                densities.c = densities.c / numberOfValidMeasurements;
+                densities.m = densities.m / numberOfValidMeasurements;
+                densities.y = densities.y / numberOfValidMeasurements;
+            }
 
             var ttWrapper = curJob.GetTarTolsWrapper();
 
@@ -86,9 +89,9 @@ namespace ATSII
 
             // Deviation is measured minus aim, so a positive bar means the print is denser than
             // the target; measured cyan 1.05 against aim 1.00 charts as +0.05.
-            var cDensity = densities.c - aimDensities.c;
-            var mDensity = densities.m - aimDensities.m;
-            var yDensity = densities.y - aimDensities.y;
+            var cDensity = numberOfValidMeasurements > 0 ? densities.c - aimDensities.c : 0.0;
+            var mDensity = numberOfValidMeasurements > 0 ? densities.m - aimDensities.m : 0.0;
+            var yDensity = numberOfValidMeasurements > 0 ? densities.y - aimDensities.y : 0.0;
 
             XYChart c = new XYChart(viewer.Width, viewer.Height);
             c.setBackground(0xc4ccd2);
