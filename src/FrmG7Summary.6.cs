@@ -1593,9 +1593,9 @@ namespace ATSII
             // For example, HC dCh 1.0, HR dCh 2.0 and SC dCh 3.0 sum to 6.0, and 6.0 / 3 gives
             // 2.0.
             detailAverageDeltaCh = detailAverageDeltaCh / detailCountDeltaCh;
-            // For example, K25 dL 1.0, K50 dL 2.0 and K75 weighted dL 3.0 sum to 6.0. If all three
-            // CMY blocks also ran, detailCount is 6 and the result is 1.0.
-            detailAverageDeltaLSC = detailAverageDeltaLSC / detailCount;
+            // For example, K25 dL 1.0, K50 dL 2.0 and K75 weighted dL 3.0 sum to 6.0. Only the K
+            // blocks are counted, so the result is 2.0.
+            detailAverageDeltaLSC = detailAverageDeltaLSC / (detailCount - detailCountDeltaCh);
             wdlG7Grayscale = CMY_Graybalance_WeightedDeltaLMaxDE;
             wdChG7Grayscale = CMY_Graybalance_WeightedDeltaChMaxDE;
 
@@ -1736,9 +1736,9 @@ namespace ATSII
 
             CMYLMaxTextBox.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", maxDeltaL);
             CMYLMaxPass.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", wdlG7Grayscale);
-            // The red/green colour compares against CMY_Graybalance_WeightedDeltaLMaxDE, while the
-            // limit shown beside it is wdlG7Grayscale. The two differ when a cert file is loaded.
-            if (maxDeltaL > CMY_Graybalance_WeightedDeltaLMaxDE)
+            // The red/green colour compares against wdlG7Grayscale, the same limit shown beside
+            // it.
+            if (maxDeltaL > wdlG7Grayscale)
             {
                 CMYLMaxTextBox.ForeColor = System.Drawing.Color.Red;
             }
@@ -1750,7 +1750,7 @@ namespace ATSII
 
             CMYChMaxTextBox.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", maxDeltaCh);
             CMYChMaxPass.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", wdChG7Grayscale);
-            if (maxDeltaCh > CMY_Graybalance_WeightedDeltaChMaxDE)
+            if (maxDeltaCh > wdChG7Grayscale)
             {
                 CMYChMaxTextBox.ForeColor = System.Drawing.Color.Red;
             }
@@ -1818,7 +1818,7 @@ namespace ATSII
 
             CMYdLMax2.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", maxDeltaL);
             CMYdLMaxPass2.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", wdlG7Grayscale);
-            if (maxDeltaL > CMY_Graybalance_WeightedDeltaLMaxDE)
+            if (maxDeltaL > wdlG7Grayscale)
             {
                 CMYdLMax2.ForeColor = System.Drawing.Color.Red;
             }
@@ -1829,7 +1829,7 @@ namespace ATSII
 
             CMYdChMax2.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", maxDeltaCh);
             CMYdChMaxPass2.Text = string.Format("{0:f" + ATSIIConstants.NUM_SIG_DIGITS + "}", wdChG7Grayscale);
-            if (maxDeltaCh > CMY_Graybalance_WeightedDeltaChMaxDE)
+            if (maxDeltaCh > wdChG7Grayscale)
             {
                 CMYdChMax2.ForeColor = System.Drawing.Color.Red;
             }

@@ -62,6 +62,10 @@ namespace ATSII.Test.Jobs
                 // The K tints are scored against their own G7 targets (not the black solid's), and
                 // the TVI spread comes from the tints' dot gains.
                 Assert.Less(double.Parse(text("KdLMax2"), CultureInfo.InvariantCulture), 10.0);
+                // The K dL average is the mean of the three K dL values (the CMY blocks are not
+                // counted in it).
+                double kMean = new[] { "K25dLTextBox", "K50dLTextBox", "K75dLTextBox" }.Average(n => double.Parse(text(n), CultureInfo.InvariantCulture));
+                Assert.AreEqual(kMean, double.Parse(text("KdLAvg2"), CultureInfo.InvariantCulture), 0.011);
                 var tviChart = program.OnUi(() => ((AlraLio.UI.Scalable.Control.ScalableGraph)summary.Controls.Find("TVIChart", true).Single()).GetChartViewer().Chart);
                 string tvi = program.OnUi(() => ((System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Drawing.Point, string>>)
                     tviChart.GetType().GetField("m_texts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tviChart)).Single().Value);
