@@ -222,6 +222,7 @@ namespace ATSII
             for(int i=0; i < score.numInks; i++ )
             {
                 score.inkScore[i] = 5;
+                btnInks[i].Text = string.Format("{0}", 5);
             }
 
             UpdateMatchToTarget();
