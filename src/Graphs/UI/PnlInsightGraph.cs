@@ -580,16 +580,16 @@ namespace ATSII.Graphs.UI
 		protected void DrawValuesAndTargets( Graphics g )
 		{
             // Goes through each zone value(from 0 to max).
-            for ( int zoneIndex = m_iFirstPrintedZone - 1;
+            for ( int zoneIndex = 0;
 				zoneIndex < m_model.Zones;
 				zoneIndex ++ )
 			{
+				// The model slot read here comes from GetRelativeZoneIndexForValue, and the
+				// visibility test below uses that same slot.
+				int iRelativeZoneIndex = GetRelativeZoneIndexForValue( zoneIndex , ZonesAscending );
                 // Only draw the visible zones defined in the panel.
-				if ( IsVisibleZone( zoneIndex , m_iFirstPrintedZone, m_iLastPrintedZone ) )
+				if ( IsVisibleZone( iRelativeZoneIndex , m_iFirstPrintedZone, m_iLastPrintedZone ) )
 				{
-					// The model slot read here comes from GetRelativeZoneIndexForValue, while the
-					// visibility test above uses the loop index.
-					int iRelativeZoneIndex = GetRelativeZoneIndexForValue( zoneIndex , ZonesAscending );
 					if ( !m_model[ iRelativeZoneIndex ].IsEmpty() )
 					{
 						DrawValue( m_model[ iRelativeZoneIndex ] , iRelativeZoneIndex + 1, g );
@@ -608,13 +608,14 @@ namespace ATSII.Graphs.UI
 		private void DrawNumberValues( Graphics g )
 		{
 			// Loop through each zone.
-			for ( int zoneIndex = m_iFirstPrintedZone - 1;
+			for ( int zoneIndex = 0;
 				zoneIndex < m_model.Zones;
 				zoneIndex ++ )
 			{
 				int iRelativeZoneIndex = GetRelativeZoneIndexForValue( zoneIndex , ZonesAscending ) + 1;
 
-				if ( ! m_model[ iRelativeZoneIndex - 1 ].IsEmpty() && 
+				if ( IsVisibleZone( iRelativeZoneIndex - 1 , m_iFirstPrintedZone, m_iLastPrintedZone ) &&
+					! m_model[ iRelativeZoneIndex - 1 ].IsEmpty() && 
 					!m_model[ iRelativeZoneIndex - 1 ].bDud)
 				{
 					// The text shows the value rounded to NUM_SIG_DIGITS, the same rounding as the
