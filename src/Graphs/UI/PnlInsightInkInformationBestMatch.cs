@@ -16,6 +16,7 @@ namespace ATSII.Graphs.UI
         private ScalableLabel _lblAverageDeltaE;
         private ScalableLabel _lbldESymbol;
         private ATSII.View.BtnBestMatchRetarget _btnRetarget;
+        private Point _averageSymbolShiftedLocation;
 
         /// <summary>
         /// Occurs when [retarget to best match selected].
@@ -77,9 +78,13 @@ namespace ATSII.Graphs.UI
             {
                 m_lblAverageSymbol.Font = new System.Drawing.Font("Symbol", _lbldESymbol.Font.Size);
                 this.m_lblAverageSymbol.Text = "DE";
-                this.m_lblAverageSymbol.Location = new Point(
-                 m_lblAverageSymbol.Location.X,
-                 m_lblAverageSymbol.Location.Y + 1);
+                if (this.m_lblAverageSymbol.Location != _averageSymbolShiftedLocation)
+                {
+                    this.m_lblAverageSymbol.Location = new Point(
+                     m_lblAverageSymbol.Location.X,
+                     m_lblAverageSymbol.Location.Y + 1);
+                    _averageSymbolShiftedLocation = this.m_lblAverageSymbol.Location;
+                }
 
                 this._lblAverageDeltaE.Text = averageValue;
 
