@@ -56,9 +56,9 @@ namespace Handheld
 
 			cieLabCoord = ColorLib.ReflToCIELab(darrRefls, m_eIllumObs);
 			cieLchCoord = ColorLib.ReflToCIELCh(darrRefls, m_eIllumObs);
-			// The paper array is also passed here. The subtraction below then removes the white a
-			// second time from the result of this call.
-			densities = ColorLib.ReflToDensities(darrRefls, m_darrPaperVals, m_eDensityStatus);
+			// No paper array is passed here. The subtraction below removes the white once from
+			// the result of this call.
+			densities = ColorLib.ReflToDensities(darrRefls, null, m_eDensityStatus);
 
 			// Without paper values the densities from the call above are returned as they are,
 			// with no paper correction.

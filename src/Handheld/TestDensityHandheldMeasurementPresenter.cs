@@ -337,4 +337,27 @@ namespace Handheld {
 			});
 		}
 	}
+
+	/// <summary>
+	/// The calculator of a minus-paper job takes the paper off each density once.
+	/// </summary>
+	[TestFixture]
+	public class HandheldMeasurementCalculatorTest {
+		[Test]
+		public void APatchOnPaperIsDenserThanThePaperByTheirRatio() {
+			double[] paper = new double[31], patch = new double[31];
+			for ( int i = 0; i < 31; i++ ) {
+				paper[i] = 80.0;
+				patch[i] = 20.0;
+			}
+			var calculator = new HandheldMeasurementCalculator( paper, EDensityStatus.StatusT, EIllumObs.D50_2 );
+			CIELABCOORD lab = new CIELABCOORD();
+			CIELCHCOORD lch = new CIELCHCOORD();
+			DENSITYSTRUCT densities = new DENSITYSTRUCT();
+			calculator.CalculateValues( patch, ref lab, ref lch, ref densities );
+			// A flat 20 % spectrum over a flat 80 % paper: log10(80 / 20) in every channel.
+			Assert.AreEqual( Math.Log10( 4.0 ), densities.v, 0.001 );
+			Assert.AreEqual( Math.Log10( 4.0 ), densities.c, 0.001 );
+		}
+	}
 }
