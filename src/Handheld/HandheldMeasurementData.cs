@@ -169,12 +169,11 @@ namespace Handheld
                 else
                 {
                     // With no reflectances the zero Lab, LCh and cal space are stored under the
-                    // densitometric condition, while the branch above keys them by the
-                    // colorimetric condition.
-                    _labVals.Add(data.DensitometricMeasurementCondition, new CIELABCOORD(0, 0, 0));
-                    _lchVals.Add(data.DensitometricMeasurementCondition, new CIELCHCOORD(0, 0, 0));
+                    // colorimetric condition, as in the branch above.
+                    _labVals.Add(data.ColorimetricMeasurementCondition, new CIELABCOORD(0, 0, 0));
+                    _lchVals.Add(data.ColorimetricMeasurementCondition, new CIELCHCOORD(0, 0, 0));
                     _densityVals.Add(data.DensitometricMeasurementCondition, data.MeasuredDensity);
-                    _calSpaceTypes.Add(data.DensitometricMeasurementCondition, data.CalSpaceType);
+                    _calSpaceTypes.Add(data.ColorimetricMeasurementCondition, data.CalSpaceType);
                 }
             }
         }
@@ -197,10 +196,13 @@ namespace Handheld
             CIELABCOORD tempLAB = new CIELABCOORD(hhData.L(colorMc) - this.L(colorMc), hhData.A(colorMc) - A(colorMc),
                                                   hhData.B(colorMc) - B(colorMc));
 
-            // Hue is a plain subtraction with no wrap. Hues of 350 and 10 give a difference of
-            // plus or minus 340 rather than 20.
+            // Hue difference is wrapped onto the circle. Hues of 350 and 10 give a difference of
+            // plus or minus 20.
+            double hueDiff = hhData.H(colorMc) - H(colorMc);
+            if (hueDiff > 180) hueDiff -= 360;
+            else if (hueDiff < -180) hueDiff += 360;
             CIELCHCOORD tempLCH = new CIELCHCOORD(hhData.L(colorMc) - L(colorMc), hhData.C(colorMc) - C(colorMc),
-                                                  hhData.H(colorMc) - H(colorMc));
+                                                  hueDiff);
 
             // Only v, c, m and y are differenced; the remaining five struct fields are zero.
             DENSITYSTRUCT tempDensity = new DENSITYSTRUCT(hhData.VDensity(densMC) - VDensity(densMC), 
