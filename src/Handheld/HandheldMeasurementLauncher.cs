@@ -27,6 +27,9 @@ namespace Handheld {
 		private readonly IErrorShower _shower;
 
 		private readonly object m_lockObject = new object();
+		// Guards only the hand-over of m_hEvent; never held while a message box is up, so an
+		// event delivered on the UI thread does not wait for one.
+		private readonly object m_eventLock = new object();
 		private EventHandheld m_hEvent;
 		System.Exception _handheldError;
 
@@ -55,11 +58,13 @@ namespace Handheld {
 		/// Every call starts its own thread and returns true.
 		/// </summary>
 		public bool OnHandheldEvent( EventHandheld hEvent ) {
-			if ( null != m_hEvent ) {
-				m_hEvent.AddHandheldDatas( hEvent.Data );
-			}
-			else {
-				m_hEvent = hEvent;
+			lock ( m_eventLock ) {
+				if ( null != m_hEvent ) {
+					m_hEvent.AddHandheldDatas( hEvent.Data );
+				}
+				else {
+					m_hEvent = hEvent;
+				}
 			}
 
 			ThreadUtility.CreateAndStartThread(HandleHandheldEvent, "LaunchOrUpdateHandheldDialog");
@@ -68,8 +73,12 @@ namespace Handheld {
 
 		public void OnHandheldError( System.Exception ex )
 		{
-			_handheldError = ex;
-			ThreadUtility.CreateAndStartThread(HandleHandheldError, "HandheldErrorDialog");
+			ThreadUtility.CreateAndStartThread(() => {
+				lock ( m_lockObject ) {
+					_handheldError = ex;
+					HandleHandheldError();
+				}
+			}, "HandheldErrorDialog");
 		}
 
 		private void HandleHandheldError()
@@ -88,6 +97,10 @@ namespace Handheld {
 			// Serializes the checks and the model update across the threads started for each
 			// event.
 			lock ( m_lockObject ) {
+				// An event merged into the pending one was consumed with it by an earlier thread.
+				if ( null == m_hEvent ) {
+					return;
+				}
 				if ( !_spotMeasurementController.DoesDeviceSupportJobRequirements(
 					m_model.ColorimetricJobMeasurementCondition, m_model.DensJobMeasurementCondition ) ) {
 					string sDialogMsg = ATSII.ResourceBundlePressTool.GetResourceBundlePressTool().GetString( "HandheldDoesNotSupportJobMxConditions" );
@@ -116,10 +129,12 @@ namespace Handheld {
 					return;
 				}
 
-				m_model.UpdateHandheldMeasurementData( m_hEvent );
-				// Cleared only after the update succeeds, so the next event starts a fresh
-				// measurement.
-				m_hEvent = null;
+				lock ( m_eventLock ) {
+					m_model.UpdateHandheldMeasurementData( m_hEvent );
+					// Cleared only after the update succeeds, so the next event starts a fresh
+					// measurement.
+					m_hEvent = null;
+				}
 			}
 
 			// The launch branch resets the flag in finally, so a launch that throws does not stop
