@@ -109,8 +109,8 @@ namespace ATSII
 		}
 
         /// <summary>
-        /// Only these four mocks are verified. Any expectations left unmet on the measurement-mode,
-        /// handheld-status or paper-info mocks do not fail a test here.
+        /// These five mocks are verified. Any expectations left unmet on the handheld-status or
+        /// paper-info mocks do not fail a test here.
         /// </summary>
         [TearDown]
         public void TearDown()
@@ -119,6 +119,7 @@ namespace ATSII
             m_cmModelMock.Verify();
             m_deleteSheetModelMock.Verify();
             m_mockIInstrumentDisconnect.Verify();
+            m_measurementModeMock.Verify();
         }
 
         /// <summary>

@@ -29,9 +29,8 @@ namespace Instrument.Connection
         [SetUp]
         public void SetUp()
         {
-            // Strict dynamic mocks record expectations per test; only the disconnect mock is
-            // verified in teardown, so the paper and mode expectations are checked only as calls
-            // happen.
+            // Dynamic mocks record expectations per test; all three are verified in
+            // teardown, so any expected call that never happens fails the test.
             disconnectMock = new AlraLio.Utility.NMock.AlraLioDynamicMock(typeof(IDisconnectConnection));
             paperLauncherMock = new AlraLio.Utility.NMock.AlraLioDynamicMock(typeof(IMeasureCapricornPaperInfoLauncher));
             measurementModeMock = new AlraLio.Utility.NMock.AlraLioDynamicMock(typeof(ICapricornMeasurementMode));
@@ -60,8 +59,10 @@ namespace Instrument.Connection
         [TearDown]
         public void Teardown()
         {
-            // Fails any test that set an expected Disconnect call that never happened.
+            // Fails any test that set an expected call that never happened.
             disconnectMock.Verify();
+            paperLauncherMock.Verify();
+            measurementModeMock.Verify();
         }
 
         [Test]
