@@ -630,9 +630,8 @@ namespace ATSII
                AddJobInfo(foo);
 			}
             
-            // Returns the object read from the file, not the reloaded one that was put into the
-            // container and the job list.
-            return job;
+            // Returns the reloaded job that was put into the container and the job list.
+            return foo;
 		}
 
         /// <summary>
