@@ -759,6 +759,7 @@ namespace ATSII
 
         public void ReinitAttributesForMassToleranceChange()
         {
+            UnloadAttGenerators();
             CreateAllAttributeTraitsAndAttributeGenerators();
             Job.GetSheetsModelVisitor().SetAveragedCalculationItems(m_attrGenItemToCalculationItemMap.Values);
 
@@ -1102,7 +1103,7 @@ namespace ATSII
             Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_graphManager.OnSheetLoadingBegin);
             Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorMap.ClearValues);
             Job.GetSheetsModelVisitor().eSheetLoadBegin   -= new SheetsModel.SheetsModelSheetLoadingBegin(m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap.ClearValues);
-            Job.GetSheetsModelVisitor().eSheetLoadEnd     -= new SheetsModel.SheetsModelSheetLoadingEnd(m_graphManager.OnSheetLoadingEnded);
+            Job.GetSheetsModelVisitor().eSheetLoadEnd     -= new SheetsModel.SheetsModelSheetLoadingEnd(OnSheetLoadingEnded);
             m_zoneGenerator.RemoveMeasurementBeginListener(new MeasurementBeginDelegate(Job.GetSheetsModelVisitor().OnNewMeasurement));
             m_zoneGenerator.RemoveMeasurementBeginListener(new MeasurementBeginDelegate(m_eAttrTypePatchSignatureToDensityCollectorMap.ClearValues));
             m_zoneGenerator.RemoveMeasurementBeginListener(new MeasurementBeginDelegate(m_eAttrTypePatchSignatureToDensityCollectorWithDudsMap.ClearValues));
