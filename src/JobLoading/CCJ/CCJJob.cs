@@ -86,7 +86,7 @@ namespace ATSII.JobLoading.CCJ
     ColorbarName = GetString("ColorCertColorBar");
     UseMinusPaper = false;
     Illuminant = "D50";
-    ObserverAngle = "2";
+    ObserverAngle = "TwoDegree";
     MeasurementCondition = DeviceMeasurementCondition.M0;
     UseCustomStrip = false;
     TolerancePriority = new Dictionary<string, Tuple<string, CCJColorType>>();
