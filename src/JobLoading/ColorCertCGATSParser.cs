@@ -166,12 +166,12 @@ namespace ATSII.JobLoading
                             _colorCertJob.MeasurementCondition = DeviceMeasurementCondition.M0;
                             break;
                         case "d65":
+                        case "pol":
                             _colorCertJob.MeasurementCondition = DeviceMeasurementCondition.M3;
                             break;
                         case "yes":
                         case "uv":
                             throw new Exception(GetString("ColorCertUVConditionNotSupported"));
-                        case "pol":
                         case "none":
                             _colorCertJob.MeasurementCondition = DeviceMeasurementCondition.M2;
                             break;
@@ -266,15 +266,15 @@ namespace ATSII.JobLoading
             if (!colorName.IsNullOrEmpty())
             { _pantoneLiveColorNames.Add(colorName); }
 
-            // A name with no matching spot gives -1. A second unmatched name then collides on key
-            // -1 in Add.
+            // A name with no matching spot gives -1, and its GUID is then not stored.
             int printingUnitIndex = GetItemNumberForColorName(colorName);
 
             Guid colorGuid;
             if (!Guid.TryParse(guidStr, out colorGuid))
             { throw new Exception(string.Format(GetString("ColorCertPantoneLIVEGuidParseError"), line)); }
 
-            _plColors.Add(printingUnitIndex, colorGuid);
+            if (printingUnitIndex != -1)
+            { _plColors.Add(printingUnitIndex, colorGuid); }
         }
 
         private int GetItemNumberForColorName(string colorName)
