@@ -168,7 +168,7 @@ namespace ATSII.JobLoading
                     0, strNewProjectName, attributes, inkWells, inkWellsBack,
                     (PressSuperPerfected)_press, dSheetLength, densityStatus,
                     illumObs, deltaECalculation, bUseDensityOnlyDuringMakeReady,
-                    bReStateAllSheetOnOK, false, colorBarFront, colorBarBackFront, colorBarBack,
+                    bReStateAllSheetOnOK, bAssumePaperBeforeColorBar, colorBarFront, colorBarBackFront, colorBarBack,
                     colorBarBackBack,
                     inkFound_front,
                     inkFound_back,
