@@ -57,6 +57,10 @@ namespace ATSII.Measurement.Capricorn.AlignmentDetection
             view.ShowDialog(parentFrm);
           });
       }
+      else
+      {
+        view.ShowDialog(parentFrm);
+      }
 
       return model.DeleteSheet;
     }

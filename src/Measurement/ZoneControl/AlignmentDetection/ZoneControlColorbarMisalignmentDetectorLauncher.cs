@@ -44,13 +44,14 @@ namespace ATSII.Measurement.ZoneControl.AlignmentDetection
             // Must use this method because we are not coming from the UI thread
             if (((System.ComponentModel.ISynchronizeInvoke)parentFrm).InvokeRequired)
             {      
-                // ShowDialog runs only when the parent reports InvokeRequired. When called on the
-                // UI thread no dialog appears and the model's default DeleteSheet value is
-                // returned.
                 SynchronizedInvokeHelper.ExecuteOnCreateThread(parentFrm as System.ComponentModel.ISynchronizeInvoke, delegate
                 {
                     view.ShowDialog(parentFrm);
                 });
+            }
+            else
+            {
+                view.ShowDialog(parentFrm);
             }
             return model.DeleteSheet;
         }
