@@ -152,8 +152,11 @@ namespace ATSII.Measurement.CustomChart
 				}
 				_inputInformationWriter.Write(chartData, chartName);
 				// On rename the new file is written before the old one is deleted, so a failed
-				// write keeps the old chart.
-				if(_isEditingChart && _oldChartName != chartName)
+				// write keeps the old chart. A change of case only is written over the old file
+				// where file names ignore case; the old file then goes only if the new one is
+				// listed beside it.
+				if(_isEditingChart && _oldChartName != chartName
+					&& (!string.Equals(_oldChartName, chartName, StringComparison.OrdinalIgnoreCase) || _inputInformationGetter.ListOfTargets.Contains(chartName)))
 				{
 					try
 					{

@@ -307,6 +307,23 @@ namespace ATSII.Measurement.CustomChart
         }
 
         [Test]
+        public void TestSaveNameChangedInCaseOnlyKeepsTheFileWrittenOverTheOld()
+        {
+            // Where file names ignore case, "OLDNAME" is written over oldName's file, which the
+            // folder still lists as oldName alone: that file is the chart and is not deleted.
+            ExpectStartEditSession();
+            Expect.Call(_newData.TargetName).Return("OLDNAME");
+            _writerMock.Write(_newData, "OLDNAME");
+            Expect.Call(_getterMock.ListOfTargets).Return(new List<string> { "oldName" });
+
+            ReplayAndVerify(delegate
+                                {
+                                    _target.StartEditSession();
+                                    _target.Save(_newData);
+                                });
+        }
+
+        [Test]
         public void TestSaveDifferentNameDeletionFails()
         {
             ExpectStartEditSession();
