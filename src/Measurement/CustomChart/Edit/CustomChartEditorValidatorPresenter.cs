@@ -16,8 +16,8 @@ namespace ATSII.Measurement.CustomChart.Edit
 		}
 
 		/// <summary>
-		/// An invalid name is reverted to the last accepted name and entry starts again; a valid
-		/// name becomes the new accepted one.
+		/// An invalid name is reverted to the chart's saved name and entry starts again; a valid
+		/// name leaves the saved name as it is, so the chart's own name stays valid.
 		/// </summary>
 		private void RevalidateName()
 		{
@@ -26,10 +26,6 @@ namespace ATSII.Measurement.CustomChart.Edit
 			{
 				_view.ChartName = _model.OriginalName;
                 _view.RestartChartNameEntry();
-			}
-			else
-			{
-				_model.OriginalName = chartName;
 			}
 		}
 

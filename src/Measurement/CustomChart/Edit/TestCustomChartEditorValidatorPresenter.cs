@@ -37,7 +37,7 @@ namespace ATSII.Measurement.CustomChart.Edit
             Expect.Call(view.ChartName).Return("name");
             Expect.Call(model.ValidateName("name")).Return(false);
             Expect.Call(model.OriginalName).Return("oldName");
-            // A rejected name is rolled back to the last accepted one, then the user is put back
+            // A rejected name is rolled back to the chart's saved one, then the user is put back
             // into name entry.
             view.ChartName = "oldName";
             view.RestartChartNameEntry();
@@ -49,9 +49,8 @@ namespace ATSII.Measurement.CustomChart.Edit
         {
             Expect.Call(view.ChartName).Return("name");
             Expect.Call(model.ValidateName("name")).Return(true);
-            // An accepted name becomes the new OriginalName, so it counts as the chart's own name
-            // in later checks.
-            model.OriginalName = "name";
+            // An accepted name leaves OriginalName, the chart's saved name, as it is, so that
+            // name stays the chart's own in later checks.
             ReplayAndVerify(() => nameChangedRaiser.Raise());
         }
 
