@@ -2037,6 +2037,7 @@ namespace ATSII.Measurement
             {
                 ATSIIScanLogger.LogException(exception);
                 m_errorAdder.AddUserError(new UserError(exception.Message, exception.StackTrace));
+                return false;
             }
             finally
             {
