@@ -32,17 +32,17 @@ namespace ATSII.Measurement
             double sampleRateSamplesPerMillisecond = m_instrumentOptions.GetSolidBarSampleRateSamplePerMS();
 
             // Converts samples per millisecond into a count per second, equal to 1000 times the
-            // per-millisecond rate. For example, 2 samples/ms gives 500. A rate of zero yields
-            // infinity and breaks the calculation below.
-            double sampleRateInMillis = 1000 / sampleRateSamplesPerMillisecond;
+            // per-millisecond rate. For example, 2 samples/ms gives 2000. A rate of zero yields
+            // zero measurements and an empty buffer below.
+            double sampleRateInMillis = 1000 * sampleRateSamplesPerMillisecond;
 
             // Calculate the number of measurements to take to cover a full track of the maximum width.
             int numberMeasurementsToTakeForFullTrack = (int)Math.Ceiling(MAXIMUM_TRACK_WIDTH_MM / scanSpeedMMPerSecond * sampleRateInMillis);
             // The buffer size per sample is the marshalled size of one spot record, not the size
             // of the managed object.
             int spotMeasurementSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(ATSIICore.SpotMeasurement.TCapricornSpotMeasurement));
-            // Example: 1050 mm at 100 mm/s with a factor of 500 gives 5250 samples. A 64-byte
-            // record then gives 5250 × 64 × 1.2 = 403200 bytes.
+            // Example: 1050 mm at 100 mm/s with a factor of 2000 gives 21000 samples. A 64-byte
+            // record then gives 21000 × 64 × 1.2 = 1612800 bytes.
             int bufferSizeToHandleFullTrack = (int)(numberMeasurementsToTakeForFullTrack * spotMeasurementSize * PADDING_20_PERCENT);
 
             return bufferSizeToHandleFullTrack;
