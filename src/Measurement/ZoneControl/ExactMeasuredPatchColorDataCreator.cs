@@ -35,7 +35,7 @@ namespace ATSII.Measurement.ZoneControl
         /// </summary>
         public ColorData CreateColorData(TExactPatchMeasurement exactPatchMeasurement)
         {
-            // Placeholder only; a condition other than M0, M1 or M3 leaves this one-element array
+            // Placeholder only; a condition other than M0, M1, M2 or M3 leaves this one-element array
             // in use for density.
             double[] reflectances = new double[1];
 
@@ -44,6 +44,9 @@ namespace ATSII.Measurement.ZoneControl
             {
                 case DeviceMeasurementCondition.M0:
                     reflectances = exactPatchMeasurement.M0Reflectances;
+                    break;
+                case DeviceMeasurementCondition.M2:
+                    reflectances = exactPatchMeasurement.M2Reflectances;
                     break;
                 case DeviceMeasurementCondition.M1:
                     reflectances = exactPatchMeasurement.M1Reflectances;
@@ -66,6 +69,9 @@ namespace ATSII.Measurement.ZoneControl
             {
                 case DeviceMeasurementCondition.M0:
                     reflectances = exactPatchMeasurement.M0Reflectances;
+                    break;
+                case DeviceMeasurementCondition.M2:
+                    reflectances = exactPatchMeasurement.M2Reflectances;
                     break;
                 case DeviceMeasurementCondition.M1:
                     reflectances = exactPatchMeasurement.M1Reflectances;
