@@ -21,7 +21,7 @@ namespace ATSII.Measurement.ZoneControl.PatternRecognition
 
         public void AddRecognitionResult(int taskIndex, RecognitionResult recognitionResult)
         {
-            if (IsTaskRecognized(taskIndex))
+            if (_taskPatternRecResults.ContainsKey(taskIndex))
             {
                 _taskPatternRecResults[taskIndex] = recognitionResult;
             }
