@@ -58,18 +58,18 @@ namespace ATSII.Measurement.ZoneControl.TaskList
                 // GetPatchIndexToDisplay. E.g. 10 patches clears 1, 2, 3, 8, 9, 10.
                 if (numSamples >= 6)
                 {
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 1, 0, 0, 0));
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 2, 0, 0, 0));
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 3, 0, 0, 0));
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount - 2, 0, 0, 0));
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount - 1, 0, 0, 0));
-                    TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 1, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 2, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", 3, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount - 2, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount - 1, 0, 0, 0));
+                    TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", iPatchCount, 0, 0, 0));
                 }
                 else
                 {
                     for (var index = 0; index < numSamples; index++)
                     {
-                        TrySendCommand(string.Format("Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", index + 1, 0, 0, 0));
+                        TrySendCommand(string.Format(CultureInfo.InvariantCulture, "Strip Set SampleColor {0} {1:0.00} {2:0.00} {3:0.00}", index + 1, 0, 0, 0));
                     }
                 }
             }
