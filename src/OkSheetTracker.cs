@@ -122,14 +122,19 @@ namespace ATSII
                 if(m_jobSheetSide.IsSheetFront())
                 {
                     m_iFrontOkSheetIndex = OKSHEET_NOTSET;
+                    m_EOKSheetSide[0] = EOKSheetSide.INVALID;
+                    m_bIsOKSheetSet = IsOKSheetOnBack();
                 }
                 else
                 {
                     m_iBackOkSheetIndex = OKSHEET_NOTSET;
+                    m_EOKSheetSide[1] = EOKSheetSide.INVALID;
+                    m_bIsOKSheetSet = IsOKSheetOnFront();
                 }
             }
 
-            SetOKSheetSide();
+            if (!m_bIsOKSheetSet)
+                SetOKSheetSide();
 
         }
 
