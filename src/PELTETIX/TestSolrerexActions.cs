@@ -136,8 +136,9 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>
-		/// Has no Test attribute, so NUnit does not run it.
+		/// With no job of the new name, the run-again job is loaded without a delete.
 		/// </summary>
+		[Test]
 		public void LoadsARunAgainJob()
 		{
 			IJobDefinition job_definition = Mocks.CreateMock<IJobDefinition>();

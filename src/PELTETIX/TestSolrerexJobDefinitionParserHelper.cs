@@ -74,6 +74,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsOpenJobRequest method when the status is 4</summary>
+		[Test]
 		public void IsNotAnOpenJobRequestWhenStatusIsGreaterThan3()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(4);
@@ -84,6 +85,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsOpenJobRequest method when the status is not specified in the ini file</summary>
+		[Test]
 		public void IsNotAnOpenJobRequestWhenStatusIsNotSpecified()
 		{
 			// GetInt returns a nullable value, and a missing status must count as not open rather
@@ -113,6 +115,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsCloseJobRequest method when the status is 5</summary>
+		[Test]
 		public void IsACloseJobRequestWhenStatusIs5()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(5);
@@ -123,6 +126,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsCloseJobRequest method when the status is 6</summary>
+		[Test]
 		public void IsACloseJobRequestWhenStatusIs6()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(6);
@@ -133,6 +137,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsCloseJobRequest method when the status is 7</summary>
+		[Test]
 		public void IsACloseJobRequestWhenStatusIs7()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(7);
@@ -143,6 +148,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsCloseJobRequest method when the status is less than 4</summary>
+		[Test]
 		public void IsNotACloseJobRequestWhenStatusIsLessThan4()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(3);
@@ -153,6 +159,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsCloseJobRequest method when the status is not specified in the ini file</summary>
+		[Test]
 		public void IsNotACloseJobRequestWhenStatusIsNotSpecified()
 		{
 			// A missing status must not count as a close.
@@ -177,6 +184,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsSaveOnClose method when the status is 5</summary>
+		[Test]
 		public void NoSaveOnCloseIfStatusIs5()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(5);
@@ -187,6 +195,7 @@ namespace ATSII.PELTETIX
 		}
 
 		/// <summary>Test the IsSaveOnClose method when the status is 7</summary>
+		[Test]
 		public void NoSaveOnCloseIfStatusIs7()
 		{
 			Expect.Call(m_iniFile.GetInt("Status", "Value")).Return(7);
