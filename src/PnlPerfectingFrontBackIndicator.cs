@@ -53,7 +53,7 @@ namespace ATSII
         [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
         private void Refresh()
         {
-            if( m_bProduction )
+            if( !m_bProduction )
             {
                 if( m_bFront )
                 {
