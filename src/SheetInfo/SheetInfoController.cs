@@ -710,11 +710,16 @@ namespace ATSII.SheetInfo
                     // readings do not also come in through OnHandleMeasurement. It is reattached
                     // after the collector returns.
                     DetachHandheldListener();                   
-                    e = _spotMeasurementController.LaunchHandheldMeasurementCollector(m_dlgSheetInfo, e, _jobMeasConds,
-                    m_sheetInfoBusinessLogic.GetIllumObs(), m_sheetInfoBusinessLogic.GetDensityStatus(), m_handheldEventHelper,
-                        _instrumentOptions, _ats2INIFile, _currentSystemCalSpaceType, "MEASURE TARGET");
-
-                    AttachHandheldListener();
+                    try
+                    {
+                        e = _spotMeasurementController.LaunchHandheldMeasurementCollector(m_dlgSheetInfo, e, _jobMeasConds,
+                        m_sheetInfoBusinessLogic.GetIllumObs(), m_sheetInfoBusinessLogic.GetDensityStatus(), m_handheldEventHelper,
+                            _instrumentOptions, _ats2INIFile, _currentSystemCalSpaceType, "MEASURE TARGET");
+                    }
+                    finally
+                    {
+                        AttachHandheldListener();
+                    }
 
                     // A null result from the collector means no measurement was collected, and the
                     // paper is left unchanged.
@@ -748,10 +753,9 @@ namespace ATSII.SheetInfo
         private void UpdateForHandheldMeasurement(global::Handheld.EventHandheld e)
         {
             var handheldTargetName = ATSIIConstants.CreateHandheldName();
-            // The rename prompt is shown only when this runs off the UI thread. When called
-            // through ExecuteOnCreateThread it is usually already on that thread, so the generated
-            // handheld name is kept.
-            if (m_sheetInfoBusinessLogic.GetIsRenamingHandheldScanAllowed() && m_dlgSheetInfo.InvokeRequired)
+            // When renaming is allowed, the rename prompt is shown on the dialog's thread;
+            // otherwise the generated handheld name is kept.
+            if (m_sheetInfoBusinessLogic.GetIsRenamingHandheldScanAllowed())
             {
                 SynchronizedInvokeHelper.ExecuteOnCreateThread(m_dlgSheetInfo, () =>
                 {

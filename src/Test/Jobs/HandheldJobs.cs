@@ -156,6 +156,8 @@ namespace ATSII.Test.Jobs
             Assert.IsFalse(m_driver.OnUi(() => paperName.Text.Contains("Handheld")));
 
             PressHandheldButton();
+            // Renaming is allowed (PressTool.ini): the offered name is kept.
+            m_driver.AnswerMessageBox("OK");
             m_driver.WaitUntil(() => paperName.Text.StartsWith("Handheld"));
             m_driver.SaveAndWaitForReload(delegate
             {
