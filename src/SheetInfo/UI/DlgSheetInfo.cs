@@ -51,6 +51,7 @@ namespace ATSII.SheetInfo.UI
         #region Wait Dialog variables
         private GenericGUI.DlgWait m_DlgWait;
         private System.Threading.Timer m_timer;
+        private volatile bool m_bBusy;
         #endregion
 
         #region Constructors
@@ -197,6 +198,7 @@ namespace ATSII.SheetInfo.UI
         {
             set
             {
+                m_bBusy = value;
                 if (value)
                 {
                     // Showing the wait dialog from a new thread lets this setter return at once,
@@ -240,12 +242,24 @@ namespace ATSII.SheetInfo.UI
             {
                 AlraLio.Utility.SynchronizedInvokeHelper.ExecuteOnCreateThread(this, new MethodInvoker(delegate
                 {
-                    m_DlgWait.ShowDialog(this);
+                    ShowWaitDialogIfBusy();
                 }));
             }
             else
             {
+                ShowWaitDialogIfBusy();
+            }
+        }
+
+        private void ShowWaitDialogIfBusy()
+        {
+            if (m_bBusy)
+            {
                 m_DlgWait.ShowDialog(this);
+            }
+            else
+            {
+                m_timer.Dispose();
             }
         }
 
