@@ -148,6 +148,7 @@ namespace SolraRa.UI
         {
             //Internationalize
             this.TitleText = ATSII.ResourceBundlePressTool.GetResourceBundlePressTool().GetString("INK SELECTOR");
+            base.OnLoad(e);
         }
         #endregion
 
