@@ -176,7 +176,7 @@ namespace ATSII.Test
 			         eventHandheld, _currentMeasurementConditionHolderMock.ColorimetricMeasurementCondition,
 			        _currentMeasurementConditionHolderMock.DensitometricMeasurementCondition);
 
-			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GeneratePaperTargetColorForHandHeldMeasurement", new IsTypeOf(typeof(TargetColor)),
+			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GeneratePaperTargetColorForHandHeldMeasurement", (TargetColor) null,
 				eventHandheld.Data, true, new IsTypeOf(typeof(string)));
 			m_sheetInfoBusinessLogicMock.ExpectAndReturn("GetIsRenamingHandheldScanAllowed", false);
 
