@@ -1847,6 +1847,7 @@ namespace ATSII
             }
             catch (Exception e)
             {
+                _bProfileCreationInProgress = false;
                 _shower.PopupErrorMessageBox(e);
             }
             finally
