@@ -237,10 +237,9 @@ namespace ATSII.TopToolBar.UI
             get
             {
                 // m_btnOptions is a direct child of this toolbar, not of the graph views panel,
-                // yet m_pnlGraphViews.Location is still added here. The result is offset by 686,4
-                // from the button's own position under this toolbar.
-                return new System.Drawing.Point(this.Location.X + m_pnlGraphViews.Location.X
-                                                + m_btnOptions.Location.X, this.Location.Y + m_pnlGraphViews.Location.Y + m_btnOptions.Location.Y);
+                // so only the toolbar's Location is added to the button's own position.
+                return new System.Drawing.Point(this.Location.X
+                                                + m_btnOptions.Location.X, this.Location.Y + m_btnOptions.Location.Y);
             }
         }
 
