@@ -1004,6 +1004,7 @@ namespace ATSII.UI
             m_frmHandheld.UpdateTrialData();
             m_frmHandheld.ShowDialog(this);
             m_frmHandheld.Dispose();
+            m_frmHandheld = null;
               }
         }
 
