@@ -68,6 +68,7 @@ namespace ATSII.UI.SeriesHolder
             {
                 colorInImage = ColorUtility.GetDisplayColor(ink.GetInkColor());
                 textColor = ColorUtil.GetBestTextColorFor(colorInImage);
+                ((Control)poc).Enabled = true;
             }
             else
             {
