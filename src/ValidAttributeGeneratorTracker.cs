@@ -30,7 +30,8 @@ namespace ATSII
                 }
             }
 
-            if (patchType == EPatchType.TrappingPatch && !bDensityOnly && !isCapricorn)
+            if (patchType == EPatchType.TrappingPatch && !bDensityOnly && !isCapricorn &&
+                !alValidAttributeTypes.Contains(EAttributeType.ATTRIBUTE_TYPE_TRAPPING))
             {
                 // Trapping is added even when it was not in the input, so the result can be longer
                 // than attrTypes.
