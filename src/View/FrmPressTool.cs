@@ -258,7 +258,7 @@ namespace ATSII.View
 
 		/// <summary>
 		/// The full measurement dialog takes priority. The density view gets the update only when
-		/// no full dialog was ever created.
+		/// no full dialog is open.
 		/// </summary>
 		public void UpdateHandheldDialog()
 		{
@@ -362,8 +362,8 @@ namespace ATSII.View
 				return;
 			}
 
-			 // _frmHandheld is never cleared after Dispose. So once the full dialog has been
-			 // shown, UpdateHandheldDialog keeps calling that instance and never reaches the
+			 // _frmHandheld is cleared after Dispose. So once the full dialog has closed,
+			 // UpdateHandheldDialog no longer calls that instance and can reach the
 			 // density view.
 			 _frmHandheld = new FrmHandheldMeasurement(_handheldModel, _jobInfo, _applicationType, _pressToolOptions);
 			_frmHandheld.Closed += ReflectHandheldDialogClosedEvent;
@@ -374,6 +374,7 @@ namespace ATSII.View
 			_frmHandheld.UpdateTrialData();
 			_frmHandheld.ShowDialog(this);
 			_frmHandheld.Dispose();
+			_frmHandheld = null;
 		}
 
 		public virtual bool ClosedLoopWaitingMessageVisibile
