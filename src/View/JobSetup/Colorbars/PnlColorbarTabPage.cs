@@ -77,12 +77,8 @@ namespace ATSII.View.JobSetup.Colorbars
                 // The designer code wires no gripper or tail handler for the Capricorn panel, so
                 // these subscriptions are its only route to GripperButtonClicked and
                 // TailButtonClicked.
-                _pnlGripperTail.GripperButtonClicked += OnGripperButtonClicked;
                 _pnlGripperTailCapricorn.GripperButtonClicked += OnGripperButtonClicked;
-                _pnlGripperTailZoneControl.GripperButtonClicked += OnGripperButtonClicked;
-                _pnlGripperTail.TailButtonClicked += OnTailButtonClicked;
                 _pnlGripperTailCapricorn.TailButtonClicked += OnTailButtonClicked;
-                _pnlGripperTailZoneControl.TailButtonClicked += OnTailButtonClicked;
             }
         }
         #endregion
