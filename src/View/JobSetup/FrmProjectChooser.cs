@@ -14,6 +14,8 @@ namespace ATSII.View.JobSetup
     {
         private string m_selectedTemplate;
 
+        private string m_projectTemplateFormat;
+
         private readonly IDictionary<string, ListBoxItem> _projects =
             new Dictionary<string, ListBoxItem>();
 
@@ -38,9 +40,13 @@ namespace ATSII.View.JobSetup
             }
             else
             {
-                // The label's current text is the format pattern, so after the first call {0} is
-                // already replaced; a later call formats the already-filled text again.
-                var newName = string.Format(m_projectTemplate.Text, m_selectedTemplate);
+                // The format pattern is taken from the label's text on the first call and kept,
+                // so a later call formats the original pattern again.
+                if (m_projectTemplateFormat == null)
+                {
+                    m_projectTemplateFormat = m_projectTemplate.Text;
+                }
+                var newName = string.Format(m_projectTemplateFormat, m_selectedTemplate);
                 ProjectTemplate = newName;
             }
         }
