@@ -417,9 +417,9 @@ namespace ATSII.View.JobSetup.PressInks
         {
             set 
             { 
-                // Other library items are not unselected first. The event is raised for the first
-                // selected item in dictionary order, which may be an earlier selection rather than
-                // the name given.
+                // Other library items are unselected first, so the event is raised for the item
+                // matching the name given, if any.
+                UnSelectAllItemsInColorLibraryListBox();
                 SelectColorLibraryInListBox(value);
                 ListBoxItem selectedLibrary = _availableLibraries.FirstOrDefault(availableLibrary => availableLibrary.Key.Selected).Key;
                 if (selectedLibrary != null)
