@@ -36,6 +36,8 @@ namespace ATSII.View.JobSetup.SheetInfo
 
         private System.Threading.Timer _timer;
 
+        private volatile bool _busyIndicatorRequested;
+
         private System.ComponentModel.IContainer components = null;
 
         private AlraLio.UI.TigerStudio.Buttons.BtnActionHighlighted _btnSave;
@@ -254,6 +256,7 @@ namespace ATSII.View.JobSetup.SheetInfo
         {
             set
             {
+                _busyIndicatorRequested = value;
                 // Each true value starts a new worker thread and a new dialog and timer, replacing
                 // the earlier references; only the latest pair is closed by a later false.
                 if (value == true)
@@ -317,12 +320,26 @@ namespace ATSII.View.JobSetup.SheetInfo
             if (InvokeRequired)
             {
                 SynchronizedInvokeHelper.ExecuteOnCreateThread(this, new MethodInvoker(() =>
-                _dlgWait.ShowDialog(this)));
+                ShowWaitDialogIfStillRequested()));
             }
             else
             {
-                _dlgWait.ShowDialog(this);
+                ShowWaitDialogIfStillRequested();
             }
+        }
+
+        /// <summary>
+        /// Runs on the form's thread; skips showing and stops the timer when the busy indicator
+        /// was already hidden.
+        /// </summary>
+        private void ShowWaitDialogIfStillRequested()
+        {
+            if (!_busyIndicatorRequested)
+            {
+                _timer?.Dispose();
+                return;
+            }
+            _dlgWait.ShowDialog(this);
         }
 
         /// <summary>
