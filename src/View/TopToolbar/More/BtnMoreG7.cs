@@ -45,6 +45,7 @@ namespace ATSII.View.TopToolbar.More
             // m_pictureboxSelected
             // 
             this.m_pictureboxSelected.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.None));
+            this.m_pictureboxSelected.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxSelected.Image")));
             this.m_pictureboxSelected.Size = new System.Drawing.Size(44, 44);
             // 
             // BtnMoreG7
