@@ -39,7 +39,7 @@ namespace ATSII.View.TopToolbar.More
             // m_pictureboxInactive
             // 
             this.m_pictureboxInactive.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.None));
-
+            this.m_pictureboxInactive.Image = ((System.Drawing.Image)(resources.GetObject("m_pictureboxInactive.Image")));
             this.m_pictureboxInactive.Size = new System.Drawing.Size(44, 44);
             // 
             // m_pictureboxSelected
