@@ -171,5 +171,53 @@ namespace ATSII
                 _graphTargetUpdater.SetNoScanDataForBestMatch();
             });
         }
+
+        /// <summary>
+        /// Gives one value per zone asked for, and the remaining values of zones 5 and 6.
+        /// </summary>
+        private class OneValuePerZoneGenerator : AttributeGenerator
+        {
+            private static CalculatedAttribute Value(int iZone, double dValue)
+            {
+                var attribute = new CalculatedAttribute(iZone);
+                attribute.AddValues(new[] { dValue }, new[] { 0.0 });
+                return attribute;
+            }
+
+            protected override System.Collections.ArrayList GenerateAttributes(int iZoneNumber, ColorBar.MeasuredColorBarSegment[] zone)
+            {
+                return new System.Collections.ArrayList { Value(iZoneNumber, iZoneNumber) };
+            }
+
+            protected override System.Collections.ArrayList GenerateRemainingAttributes()
+            {
+                return new System.Collections.ArrayList { Value(5, 5.0), Value(6, 6.0) };
+            }
+        }
+
+        private static ColorBar.MeasuredColorBarSegment SegmentOfZones(params int[] zones)
+        {
+            var segment = new ColorBar.MeasuredColorBarSegment();
+            foreach (int iZone in zones)
+            {
+                var patch = new ColorBar.PatchMeasured(ColorBar.Patch.CreateSolid(1, 5, 5), null, 0, 5, false);
+                patch.UpdateZone(iZone);
+                segment.AddPatchMeasured(patch);
+            }
+            return segment;
+        }
+
+        [Test]
+        public void Test_CalculateAverageValues_TwoTiersGiveEachZoneTheValuesOfItsOwn()
+        {
+            var averages = new OneValuePerZoneGenerator().CalculateAverageValues(
+                new[] { SegmentOfZones(1, 2), SegmentOfZones(1, 2) }, 1);
+            Assert.AreEqual(2, ((System.Collections.ArrayList)averages[1]).Count);
+            Assert.AreEqual(2, ((System.Collections.ArrayList)averages[6]).Count);
+            foreach (ATSIICore.Sheets.AverageCalculatedValue value in (System.Collections.ArrayList)averages[6])
+            {
+                Assert.AreEqual(6.0, value.ActualValue.DValue1);
+            }
+        }
     }
 }

@@ -530,9 +530,14 @@ namespace ATSII.ZoneCalculationEngine
             if ( attributesToBroadcast != null )
             {
                 ArrayList calculatedValues = CreateAverageCalculatedValues( attributesToBroadcast );
-                // Hashtable.Add throws if the zone is already present, for example when the same
-                // zone shows up again in a later segment.
-                averageCalculatedValues.Add( iCurrentZone, calculatedValues );
+                // When the same zone shows up again in a later segment, its values are appended
+                // to the ones already stored.
+                if ( averageCalculatedValues.Contains( iCurrentZone ) )
+                {
+                    ( (ArrayList) averageCalculatedValues[iCurrentZone] ).AddRange( calculatedValues );
+                } else {
+                    averageCalculatedValues.Add( iCurrentZone, calculatedValues );
+                }
             }
         }
         private void CalculateRemainingValues( System.Collections.IDictionary averageCalculatedValues )
@@ -542,9 +547,8 @@ namespace ATSII.ZoneCalculationEngine
             {
                 foreach ( NullAttribute attr in attributesToBroadcast )
                 {
-                    // The values of the whole batch are built again for every attribute, so each
-                    // zone in the batch receives the values of every zone in the batch.
-                    ArrayList calculatedValues = CreateAverageCalculatedValues( attributesToBroadcast );
+                    // Each zone receives only the values of its own attribute.
+                    ArrayList calculatedValues = CreateAverageCalculatedValues( new ArrayList { attr } );
                     if ( averageCalculatedValues.Contains( attr.Zone ) )
                     {
                         ( (ArrayList) averageCalculatedValues[attr.Zone] ).AddRange( calculatedValues );
