@@ -57,9 +57,9 @@ namespace ATSII
 			MeasuredColorBarSegment[] segs;
 			try
 			{
-				// Each zone holds exactly two segments, so iCBNum must be 0 or 1; an out-of-range
-				// index on an existing zone is caught and a fresh zone replaces it, whose own
-				// index throws.
+				// Each zone holds at least two segments and one per configured colour bar; an
+				// out-of-range index on an existing zone is caught and a fresh zone replaces it,
+				// whose own index throws.
 				segs = (MeasuredColorBarSegment[])m_Zones.Find(iZoneNum);
 				if (segs != null)
 				{
@@ -73,8 +73,8 @@ namespace ATSII
 			}
 
 			// Create a new segs
-			segs = new MeasuredColorBarSegment[2];
-			for (int i = 0; i < 2; i++)
+			segs = new MeasuredColorBarSegment[Math.Max(2, m_iNumOfColorBarPerZone)];
+			for (int i = 0; i < segs.Length; i++)
 				segs[i] = new MeasuredColorBarSegment();
 
 			segs[iCBNum].AddPatchMeasured(patch);
@@ -104,8 +104,8 @@ namespace ATSII
 			{
 				try
 				{
-					// Zones from the previous current zone up to the new one are broadcast, while
-					// the listeners receive the current zone number, not each zone's own number.
+					// Zones from the previous current zone up to the new one are broadcast, each
+					// with its own zone number.
 					if (m_iCurrentZone != UNDEFINED_INDEX)
 					{
 						// Broadcast New Zones
@@ -135,9 +135,9 @@ namespace ATSII
 				MeasuredColorBarSegment[] CBSegments = (MeasuredColorBarSegment[])m_Zones.Find(it.GetVal());
 
 				// Broadcast the [NEW ZONE]
-				if (CBSegments != null)
+				if (CBSegments != null && m_NewZoneListenerChain != null)
 				{
-					BroadcastNewZoneEvent(CBSegments);
+					m_NewZoneListenerChain(it.GetVal(), CBSegments);
 				}
 
 				it.Next();

@@ -159,5 +159,29 @@ namespace ATSII.Measurement.Capricorn
 			resultParserMock.SetReceiverParam(true, jobSheetInfoMock, sheetAlignmentMock, EColorbarLocation.None, pressMock);
 			spotMeasurementConvertMock.SetReceiverParam(colorbarDefinitions, EIllumObs.cIllumObs_DIN, EDensityStatus.cDensityStatus_T);
 		}
+
+		private static PatchMeasured PatchInZone(int iZone)
+		{
+			var patch = new PatchMeasured(Patch.CreateSolid(1, 5, 5), null, 0, 5, false);
+			patch.UpdateZone(iZone);
+			return patch;
+		}
+
+		/// <summary>
+		/// Two bars: zone 2 has a patch on the first bar only, so it is broadcast when the second
+		/// bar moves from zone 1 to zone 3, under its own number.
+		/// </summary>
+		[Test]
+		public void TestZoneGeneratorBroadcastsEachZoneUnderItsOwnNumber()
+		{
+			var zoneGenerator = new ZoneGenerator(2);
+			var broadcast = new List<int>();
+			zoneGenerator.AddZoneAddedListener((iZone, zone) => broadcast.Add(iZone));
+			zoneGenerator.AddColorBarPatch(PatchInZone(1), 0);
+			zoneGenerator.AddColorBarPatch(PatchInZone(2), 0);
+			zoneGenerator.AddColorBarPatch(PatchInZone(1), 1);
+			zoneGenerator.AddColorBarPatch(PatchInZone(3), 1);
+			CollectionAssert.AreEqual(new[] { 1, 2 }, broadcast);
+		}
 	}
 }
