@@ -31,7 +31,7 @@ namespace ATSIICore
             return m_dAlignmentOffsetMM;
         }
 
-        /// <summary>Sets how the sheet is aligned and its offset from the edge (mm). (Added by P4 for Job.SetPressSheetAlignment.)</summary>
+        /// <summary>Sets how the sheet is aligned and its offset from the edge (mm). Job.SetPressSheetAlignment calls it.</summary>
         public void SetPressSheetAlignment(ESheetAlignment eAlignment, double dAlignmentOffsetMM)
         {
             m_eAlignment = eAlignment;

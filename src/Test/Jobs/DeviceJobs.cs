@@ -15,7 +15,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The jobs the instrument stand-ins let the program run (issue 24's devices, 46's scan logs):
+    /// The jobs the instrument stand-ins let the program run:
     /// paper measurement, calibration check, the lost instrument and the
     /// ZoneControl startup connection, the station button, F3 and the vacuum's idle shutdown. The
     /// instruments measure the scan files of a folder of the test's: a.csv (the sample sheet) and
@@ -348,7 +348,7 @@ namespace ATSII.Test.Jobs
 
     /// <summary>
     /// Job 19 in a process of its own: a Capricorn program now and then leaves an error box at its
-    /// exit (the measurement conductor's finished event, issue 24), which the next programs of the
+    /// exit (the measurement conductor's finished event), which the next programs of the
     /// process would find in their way.
     /// </summary>
     [TestFixture, NonParallelizable]

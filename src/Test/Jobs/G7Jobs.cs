@@ -16,7 +16,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The G7 jobs (jobs.md §3: G7 scoring behind 31, 39, 42) through the running program, on a job
+    /// The G7 jobs (the G7 scoring behind the graph sets, Dynamic G7 and SCCA, and the G7 summary) through the running program, on a job
     /// made from the default template "CMYK Sheetfed": its colour bar prints the G7 gray balance
     /// patches (HR, HC, SC) with the four process inks, which makes its side a G7 side.
     /// </summary>

@@ -8,8 +8,8 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Imported jobs and the closed loop (jobs.md §3: 8 ColorCert and JDF, 9 KMS, 43 scores,
-    /// 49 closed loop, 50 Run CLC, 54 locked job, 60 the Solrerex inbox), through the running program.
+    /// Imported jobs and the closed loop (ColorCert and JDF, KMS, scores,
+    /// closed loop, Run CLC, locked job, the Solrerex inbox), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ImportJobs

@@ -23,7 +23,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Job setup (jobs.md §3, 6–16): Job Info and the job bar's dialogs, through the running
+    /// Job setup: Job Info and the job bar's dialogs, through the running
     /// program, as the user reaches them.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -24,8 +24,8 @@ using PressInterface;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// The jobs kept in the data store (jobs.md §3: 7, 9's upload, 10 and the Save of 12, 14 and
-    /// 16; what a job keeps of 38 and 54), through the running program.
+    /// The jobs kept in the data store (Continue Job and Run Again, the KMS job's upload, renaming and
+    /// deleting, the Save of Press & Inks, Colour bars and Sheet Info; what a job keeps of Make OK and its lock), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class JobStoreJobs

@@ -7,7 +7,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Options, settings and tools (jobs.md §3, 26, 47–53), through the running program.
+    /// Options, settings and tools, through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class OptionJobs

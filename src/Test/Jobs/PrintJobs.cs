@@ -11,7 +11,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Print (jobs.md §3, 40) through the running program, on the machine's printer: CUPS's PDF
+    /// Print through the running program, on the machine's printer: CUPS's PDF
     /// printer (README), which writes each print job as a PDF file.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -10,7 +10,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Reports and exports (jobs.md §3, 41, 44, 45, 48; print, 40: PrintJobs), through the running program.
+    /// Reports and exports (print: PrintJobs), through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]
     public class ReportJobs

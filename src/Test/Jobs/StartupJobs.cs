@@ -6,7 +6,7 @@ using NUnit.Framework;
 namespace ATSII.Test.Jobs
 {
     /// <summary>
-    /// Jobs of the program's start and shell (jobs.md §3: 1 start, 4 exit, 5 toolbar swap),
+    /// Jobs of the program's start and shell (start, exit, toolbar swap),
     /// through the running program.
     /// </summary>
     [TestFixture, NonParallelizable]

@@ -12,7 +12,7 @@ namespace ATSIICore.DefaultSettings
     {
         /// <summary>
         /// The default target and tolerances of an attribute of a patch type under a measurement
-        /// condition. (Signature added by P4 from JobLoaderFromSolrerexFile and TarTolTargetCalculator.)
+        /// condition (JobLoaderFromSolrerexFile and TarTolTargetCalculator call it).
         /// </summary>
         TarTolData LoadDefaultTargetTolerance(EAttributeType eAttr, EPatchType ePatchType, DeviceMeasurementCondition measCond);
     }

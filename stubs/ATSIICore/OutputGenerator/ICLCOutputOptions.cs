@@ -3,8 +3,7 @@ namespace ATSIICore.OutputGenerator
 {
     /// <summary>
     /// The settings of the CLC output that follows a measurement (implemented by the program's
-    /// CLCOptionsFromIniFile). (Members added by P4: the job's file writer and CLCProcess read
-    /// them; P5 owns this type.)
+    /// CLCOptionsFromIniFile; the job's file writer and CLCProcess read them too).
     /// </summary>
     public interface ICLCOutputOptions
     {
