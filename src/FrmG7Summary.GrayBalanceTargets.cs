@@ -88,7 +88,7 @@ namespace ATSII
             Dictionary<KeyValuePair<int, int>, List<PatchMeasured>> tertiaryColorbars = new Dictionary<KeyValuePair<int, int>, List<PatchMeasured>>();
             Dictionary<int, List<PatchMeasured>> blackColorbars = new Dictionary<int, List<PatchMeasured>>();
             List<PatchMeasured> paperColorbars = new List<PatchMeasured>();
-            List<PatchMeasured> thirdytenColorbars = new List<PatchMeasured>();
+            List<PatchMeasured> cmy300Colorbars = new List<PatchMeasured>();
             Dictionary<int, List<PatchMeasured>> cyanTintPercents = new Dictionary<int, List<PatchMeasured>>();
             Dictionary<int, List<PatchMeasured>> magentaTintPercents = new Dictionary<int, List<PatchMeasured>>();
             Dictionary<int, List<PatchMeasured>> yellowTintPercents = new Dictionary<int, List<PatchMeasured>>();
@@ -114,7 +114,7 @@ namespace ATSII
                         }
                         if (curCBEntry.GetTPatchSignature().PatchType == EPatchType.UberColor && curCBEntry.IsReflsAvailable())
                         {
-                            thirdytenColorbars.Add(curCBEntry);
+                            cmy300Colorbars.Add(curCBEntry);
                         }
                         if (curCBEntry.GetTPatchSignature().PatchType == EPatchType.Primary && curCBEntry.IsReflsAvailable())
                         {
@@ -163,7 +163,7 @@ namespace ATSII
             // that patch there is nothing to scale against, so the whole method stops here.
             if (ATSIICore.ATSIIAppsHelper.GetATS2IniFile().GetDynamicG7())
             {
-                if (!thirdytenColorbars.Any())
+                if (!cmy300Colorbars.Any())
                 {
                     throw new ApplicationException("300% patch measurements not found");
                 }
@@ -171,21 +171,21 @@ namespace ATSII
 
             // has300Patch and the zeroed values in the else branch tell later code whether
             // CMY300Measured is real. Without the patch, CMY300Target stays at its reset value.
-            if (thirdytenColorbars.Count > 0)
+            if (cmy300Colorbars.Count > 0)
             {
                 has300Patch = true;
-                for (int i = 0; i < thirdytenColorbars.Count; i++)
+                for (int i = 0; i < cmy300Colorbars.Count; i++)
                 {
-                    CMY300Measured.L += thirdytenColorbars[i].MeasuredColorData.GetLab().L;
-                    CMY300Measured.a += thirdytenColorbars[i].MeasuredColorData.GetLab().a;
-                    CMY300Measured.b += thirdytenColorbars[i].MeasuredColorData.GetLab().b;
-                    cmy300Density += thirdytenColorbars[i].MeasuredColorData.GetDensity().v;
+                    CMY300Measured.L += cmy300Colorbars[i].MeasuredColorData.GetLab().L;
+                    CMY300Measured.a += cmy300Colorbars[i].MeasuredColorData.GetLab().a;
+                    CMY300Measured.b += cmy300Colorbars[i].MeasuredColorData.GetLab().b;
+                    cmy300Density += cmy300Colorbars[i].MeasuredColorData.GetDensity().v;
                 }
-                CMY300Measured.L /= (thirdytenColorbars.Count);
-                CMY300Measured.a /= (thirdytenColorbars.Count);
-                CMY300Measured.b /= (thirdytenColorbars.Count);
+                CMY300Measured.L /= (cmy300Colorbars.Count);
+                CMY300Measured.a /= (cmy300Colorbars.Count);
+                CMY300Measured.b /= (cmy300Colorbars.Count);
 
-                cmy300Density /= thirdytenColorbars.Count;
+                cmy300Density /= cmy300Colorbars.Count;
             }
             else
             {
