@@ -357,26 +357,26 @@ namespace ATSII
                 List<PatchMeasured> tria = tertiaryColorbars[tertiaryColorbars.Keys.ToList()[i]];
                 for (int j = 0; j < tria.Count; j++)
                 {
-                    PatchMeasured triablock = tria[j];
-                    if (triablock.GetTPatchSignature().IInkWell1 == index_B1 || triablock.GetTPatchSignature().IInkWell1 == index_A_1)
+                    PatchMeasured tertiaryPatch = tria[j];
+                    if (tertiaryPatch.GetTPatchSignature().IInkWell1 == index_B1 || tertiaryPatch.GetTPatchSignature().IInkWell1 == index_A_1)
                     {
-                        if (triablock.GetTPatchSignature().IInkWell2 == index_B1 || triablock.GetTPatchSignature().IInkWell2 == index_A_1)
+                        if (tertiaryPatch.GetTPatchSignature().IInkWell2 == index_B1 || tertiaryPatch.GetTPatchSignature().IInkWell2 == index_A_1)
                         {
-                            tintAB25126.Add(triablock.MeasuredColorData.GetLab());
+                            tintAB25126.Add(tertiaryPatch.MeasuredColorData.GetLab());
                         }
                     }
-                    if (triablock.GetTPatchSignature().IInkWell1 == index_L1 || triablock.GetTPatchSignature().IInkWell1 == index_B1)
+                    if (tertiaryPatch.GetTPatchSignature().IInkWell1 == index_L1 || tertiaryPatch.GetTPatchSignature().IInkWell1 == index_B1)
                     {
-                        if (triablock.GetTPatchSignature().IInkWell2 == index_L1 || triablock.GetTPatchSignature().IInkWell2 == index_B1)
+                        if (tertiaryPatch.GetTPatchSignature().IInkWell2 == index_L1 || tertiaryPatch.GetTPatchSignature().IInkWell2 == index_B1)
                         {
-                            tintAB30223.Add(triablock.MeasuredColorData.GetLab());
+                            tintAB30223.Add(tertiaryPatch.MeasuredColorData.GetLab());
                         }
                     }
-                    if (triablock.GetTPatchSignature().IInkWell1 == index_L1 || triablock.GetTPatchSignature().IInkWell1 == index_A_1)
+                    if (tertiaryPatch.GetTPatchSignature().IInkWell1 == index_L1 || tertiaryPatch.GetTPatchSignature().IInkWell1 == index_A_1)
                     {
-                        if (triablock.GetTPatchSignature().IInkWell2 == index_L1 || triablock.GetTPatchSignature().IInkWell2 == index_A_1)
+                        if (tertiaryPatch.GetTPatchSignature().IInkWell2 == index_L1 || tertiaryPatch.GetTPatchSignature().IInkWell2 == index_A_1)
                         {
-                            tintAB31313.Add(triablock.MeasuredColorData.GetLab());
+                            tintAB31313.Add(tertiaryPatch.MeasuredColorData.GetLab());
                         }
                     }
                 }
