@@ -159,17 +159,17 @@ namespace ATSII
                         new System.Xml.Serialization.XmlRootAttribute("Report"));
 
             // A FileStream is needed to read the XML document.
-            ReportXML myPet;
+            ReportXML report;
 
             // FileMode.Open requires the file to exist, so a missing file throws here. The using
             // block closes the stream even if deserializing fails.
             using (System.IO.Stream reader = new System.IO.FileStream(fileName, System.IO.FileMode.Open))
             {
                 // The root element must be named Report, as given to the serializer above.
-                myPet = (ReportXML)serializer.Deserialize(reader);
+                report = (ReportXML)serializer.Deserialize(reader);
                 // Call the Deserialize method to restore the object's state.
             }
-            return myPet;
+            return report;
         }
         #endregion XML Methods
 
