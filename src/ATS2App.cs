@@ -1846,9 +1846,9 @@ namespace ATSII
         /// </summary>
         private void InitializeStationButtonListenerForBelreroLauncher()
         {
-            BelreroLauncherApplication GetDummyToCompile = new BelreroLauncherApplication();
+            BelreroLauncherApplication belreroLauncher = new BelreroLauncherApplication();
             _jobContainer.GetStationButtonPushedReceiver()
-                .AddStationButtonListener(GetDummyToCompile.OnPDCSMeasuringEvent);
+                .AddStationButtonListener(belreroLauncher.OnPDCSMeasuringEvent);
         }
 
         private HandheldConnectionLauncher CreateHandheldConnectionLauncher()
