@@ -602,36 +602,36 @@ namespace ATSII
             m_jobLoader.UploadJob(job, _configurationSettings, _pressToolINIFile, _ats2INIFile);
 
             // Load all the data from the database.
-            Job foo = m_jobLoader.LoadExistingJob(job.GetProjectName(), job.GetJobName(), ApplicationDensityOnly, m_applicationType, _configurationSettings, _opticsType, _pressToolINIFile, _ats2INIFile);
+            Job reloadedJob = m_jobLoader.LoadExistingJob(job.GetProjectName(), job.GetJobName(), ApplicationDensityOnly, m_applicationType, _configurationSettings, _opticsType, _pressToolINIFile, _ats2INIFile);
 
-            AddJobInfo(foo);
+            AddJobInfo(reloadedJob);
             
 			// This compares the exact runtime type. A subclass of JobLoaderFromColorCertJob takes
 			// this branch and skips ModifyJob.
 			if ( jobLoaderFromFile.GetType() != typeof( JobLoaderFromColorCertJob ) )
 			{
-				PostLoadJobOperations(foo);
+				PostLoadJobOperations(reloadedJob);
 			}
 
 			if ( jobLoaderFromFile.GetType() == typeof( JobLoaderFromColorCertJob ) )
 			{
-                var foobar = (JobLoaderFromColorCertJob)jobLoaderFromFile;
+                var colorCertJobLoader = (JobLoaderFromColorCertJob)jobLoaderFromFile;
 
                 // The original library name and ink map are restored onto the reloaded job before
                 // ModifyJob, so ModifyJob sees the values from the imported file.
-                foo.OriginalProjectLibraryName = strOriginalProjectLibName;
-                foo.OriginalInkToCCMap = originalInkToCCMap;
+                reloadedJob.OriginalProjectLibraryName = strOriginalProjectLibName;
+                reloadedJob.OriginalInkToCCMap = originalInkToCCMap;
 
-                foobar.ModifyJob(foo);
+                colorCertJobLoader.ModifyJob(reloadedJob);
                 // For ColorCert jobs the container is loaded only after ModifyJob has changed the
                 // job.
-                PostLoadJobOperations(foo);
+                PostLoadJobOperations(reloadedJob);
 
-               AddJobInfo(foo);
+               AddJobInfo(reloadedJob);
 			}
             
             // Returns the reloaded job that was put into the container and the job list.
-            return foo;
+            return reloadedJob;
 		}
 
         /// <summary>
