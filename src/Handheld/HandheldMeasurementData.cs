@@ -4,6 +4,7 @@ using System.Linq;
 using AlraLio.ColorEnumerations;
 using AlraLio.ColorEnumerations.ColorStructs;
 using AlraLio.ColorMath;
+using AlraLio.Utility.Calculators;
 
 namespace Handheld
 {
@@ -198,11 +199,8 @@ namespace Handheld
 
             // Hue difference is wrapped onto the circle. Hues of 350 and 10 give a difference of
             // plus or minus 20.
-            double hueDiff = hhData.H(colorMc) - H(colorMc);
-            if (hueDiff > 180) hueDiff -= 360;
-            else if (hueDiff < -180) hueDiff += 360;
             CIELCHCOORD tempLCH = new CIELCHCOORD(hhData.L(colorMc) - L(colorMc), hhData.C(colorMc) - C(colorMc),
-                                                  hueDiff);
+                                                  MathEx.FindSmallestCircleDifferenceSigned(hhData.H(colorMc), H(colorMc)));
 
             // Only v, c, m and y are differenced; the remaining five struct fields are zero.
             DENSITYSTRUCT tempDensity = new DENSITYSTRUCT(hhData.VDensity(densMC) - VDensity(densMC), 
