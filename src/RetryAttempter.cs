@@ -48,11 +48,4 @@ namespace ATSII
             }
         }
     }
-
-    public delegate T RetryDelegate<out T>();
-
-    public interface IRetryAttempter
-    {
-        T Retry<T>(string description, RetryDelegate<T> block);
-    }
 }
