@@ -85,10 +85,8 @@ namespace ATSII.Measurement.Capricorn
 
         private void OnWarningCheckButtonClicked(object sender, EventArgs e)
         {
-            // The check box state is flipped here before the event fires, so handlers of
-            // DisableMisAlignmentDetectionEvent read the new value through
-            // DisableMisAlignmentDetectionChecked.
-            m_btnCheckIgnore.Selected = !m_btnCheckIgnore.Selected;
+            // The check box is not flipped here: the handler of DisableMisAlignmentDetectionEvent
+            // flips it through DisableMisAlignmentDetectionChecked.
             GenericEventHandlerHelper.FireEvent(DisableMisAlignmentDetectionEvent);
         }
 

@@ -82,7 +82,10 @@ namespace ATSII.Test.Jobs
             return program.OnUi(() => JobContainer.GetInstance().SheetController.GetNumberOfElement());
         }
 
-        /// <summary>Job 21 on Capricorn: a short bar after a whole one is caught; Delete drops the scan, Keep keeps it.</summary>
+        /// <summary>
+        /// Job 21 on Capricorn: a short bar after a whole one is caught; Delete drops the scan, Keep
+        /// keeps it, and Keep with "don't warn me again" ticked turns the check off for make-ready.
+        /// </summary>
         [Test]
         public void CapricornShortBarAsksWhetherToKeepTheScan()
         {
@@ -99,12 +102,15 @@ namespace ATSII.Test.Jobs
                     var prompt = program.WaitForForm<DlgCapricornMisAlignmentDetectionView>();
                     StringAssert.Contains("zones 2 through 11", program.OnUi(() =>
                         prompt.Controls.Find("m_lblDetailMessage", true).Single().Text));
+                    if (answer == "m_btnKeep")
+                        program.Click(program.FindControl<Control>(prompt, c => c.Name == "m_btnCheckIgnore"));
                     program.Click(program.FindControl<Control>(prompt, c => c.Name == answer));
                     program.WaitUntil(() => !prompt.Visible && measure.Enabled);
                 }
                 program.WaitUntil(() => Sheets(program) == 2);
                 Assert.AreEqual(65, program.OnUi(() =>
                     ((Sheet)JobContainer.GetInstance().SheetController.GetCurrentElement()).GetAllZones()[0].Count));
+                Assert.IsFalse(program.OnUi(() => JobContainer.GetInstance().VerifyAlignmentInMakeReadyMode));
                 Ready(program);
             }
         }
