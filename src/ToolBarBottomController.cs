@@ -1343,7 +1343,7 @@ namespace ATSII
                         ref bSuppressWarningMessageBox);
                     // The caller's flag is cleared when the user ticks "don't show again" and
                     // continues. It is not cleared if they cancel.
-                    if (!bSuppressWarningMessageBox & bOkToContinue)
+                    if (bSuppressWarningMessageBox & bOkToContinue)
                     {
                         _model.SetShowPaperSettingsWarningMessagebox(false);
                     }
