@@ -100,6 +100,9 @@ namespace ATSII.Test.Jobs
                     Steps.Measure(program, 1);
                     Job before = Job(program);
                     var sheetInfo = Open<FrmSheetInfo>(program, "_pnlJobSetupSheetInfo");
+                    // Centred, the offset buttons are off.
+                    var half = program.FindControl<ScalableButton>(sheetInfo, b => b.Name == "_btnKeyHalf");
+                    Assert.IsFalse(program.OnUi(() => half.Enabled));
                     program.Click(Named(program, sheetInfo, "_btnSheetNonCentered"));
                     // ">" as the user finds it: the click goes to the control on top where it shows.
                     var right = program.FindControl<ScalableButton>(sheetInfo, b => b.Text == ">");
@@ -107,7 +110,6 @@ namespace ATSII.Test.Jobs
                     for (int i = 0; i < 6; i++)
                         program.Click(atRight);
                     program.Touch(program.FindControl<PanelObjectContainer>(sheetInfo, c => c.Index == 19));
-                    var half = program.FindControl<ScalableButton>(sheetInfo, b => b.Name == "_btnKeyHalf");
                     program.Touch(half);
                     program.WaitUntil(() => half.Selected);
                     Save(program, sheetInfo, before, () =>

@@ -176,11 +176,11 @@ namespace ATSII.View.JobSetup.SheetInfo
         }
 
         /// <summary>
-        /// This enables or disables the whole keys view, not the offset panel.
+        /// Enabling the panel turns all four offset buttons on or off together.
         /// </summary>
         public virtual void EnableOffsetButtons(bool bEnable)
         {
-            _pnlKeysView.Enabled = bEnable;
+            _pnlKeyOffset.Enabled = bEnable;
         }
 
         public virtual void EnableKeysScrollLeft(bool bEnable)
