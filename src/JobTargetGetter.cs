@@ -51,7 +51,7 @@ namespace ATSII
             Dictionary<ColorBar.TPatchSignature, TargetColor> tpsToTargetColorTable = GetTpsToTargetColorTable(bFront);
             ColorBar.TPatchSignature tps = m_patchFactory.CreateSolidPatch(inkWell);
 
-            // Tints are collected from every solid patch of this ink well in the side's map, so
+            // Tints are collected from every tint patch of this ink well in the side's map, so
             // the target ink knows which tint percents the colour bar carries.
             var tintValues = GetTintValues(tpsToTargetColorTable.Keys, inkWell);
 
@@ -104,7 +104,7 @@ namespace ATSII
             
             foreach (ColorBar.TPatchSignature key in keys)
             {
-                if (key.PatchType == ColorBar.EPatchType.SOLID_PATCH && key.IInkWell1 == inkWell)
+                if (key.PatchType == ColorBar.EPatchType.TINT && key.IInkWell1 == inkWell)
                 {
                     tintValues.Add(key.ITintPercent1);
                 }

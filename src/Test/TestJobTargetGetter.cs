@@ -81,7 +81,7 @@ namespace ATSII.Test
 
       // This signature is the one CreateSolidPatch(3) returns. Matching it as a key in the colour
       // map is what selects the job's own target colour.
-      TPatchSignature solidSignature = new TPatchSignature(EPatchType.Solid, 3, -1, -1, 40, -1, -1);
+      TPatchSignature solidSignature = new TPatchSignature(EPatchType.Solid, 3, -1, -1, 100, -1, -1);
       TPatchSignature solidSignature2 = new TPatchSignature(EPatchType.Solid, 4, -1, -1, 100, -1, -1);
       // A TAC entry sits in the map alongside the solid ones. Its mock target colour has no
       // expectations, so any call on it would fail the test.
@@ -91,6 +91,8 @@ namespace ATSII.Test
       targetColorMap.Add(solidSignature, targetColor);
       targetColorMap.Add(solidSignature2, _mocks.CreateMock<TargetColor>());
       targetColorMap.Add(solidSignature3, _mocks.CreateMock<TargetColor>());
+      // The 40% tint of ink well 3 is the one tint the target ink gets; the solid is no tint.
+      targetColorMap.Add(new TPatchSignature(EPatchType.Tint, 3, -1, -1, 40, -1, -1), _mocks.CreateMock<TargetColor>());
 
 
       int[] tarTolSignature = {40};
@@ -149,6 +151,7 @@ namespace ATSII.Test
       solidTargetColorMap.Add(tPatchSignature, solidTargetColor);
       solidTargetColorMap.Add(solidSignature2, _mocks.CreateMock<TargetColor>());
       solidTargetColorMap.Add(solidSignature3, _mocks.CreateMock<TargetColor>());
+      solidTargetColorMap.Add(new TPatchSignature(EPatchType.Tint, 3, -1, -1, 40, -1, -1), _mocks.CreateMock<TargetColor>());
 
 
       int[] tarTolSignature = { 40 };
@@ -250,6 +253,7 @@ namespace ATSII.Test
       targetColorMap.Add(solidSignature, targetColor);
       targetColorMap.Add(solidSignature2, _mocks.CreateMock<TargetColor>());
       targetColorMap.Add(solidSignature3, _mocks.CreateMock<TargetColor>());
+      targetColorMap.Add(new TPatchSignature(EPatchType.Tint, 3, -1, -1, 40, -1, -1), _mocks.CreateMock<TargetColor>());
 
 
       int[] tarTolSignature = { 40 };
