@@ -63,11 +63,11 @@ namespace ATSII
                 return false;
             }
 
-            // Density-only measurement drops every colorimetric result type, along with L* and
-            // density.
+            // Density-only measurement drops every colorimetric result type, L* among them, and
+            // keeps density.
             if (bDensityOnly)
             {
-                if (eAttr == EAttributeType.ATTRIBUTE_TYPE_L_STAR || eAttr == EAttributeType.ATTRIBUTE_TYPE_DENSITY ||
+                if (eAttr == EAttributeType.ATTRIBUTE_TYPE_L_STAR ||
                     eAttr == EAttributeType.ATTRIBUTE_TYPE_LAB_RESULTS || eAttr == EAttributeType.ATTRIBUTE_TYPE_XYZ_RESULTS ||
                     eAttr == EAttributeType.ATTRIBUTE_TYPE_LCH_RESULTS ||
                     eAttr == EAttributeType.ATTRIBUTE_TYPE_SW_RESULTS || eAttr == EAttributeType.ATTRIBUTE_TYPE_SDS_RESULTS || 
