@@ -34,12 +34,12 @@ namespace ATSII.JobLoading
         }
 
         /// <summary>
-        /// Loops from 1 to zones - 2, so the first and last one-based zones and zone 0 are never
-        /// touched. With 10 zones, keys 1 through 8 are set.
+        /// Sets each key from the one-based zone of its number, 1 to the number of zones: with 10
+        /// zones, keys 1 through 10.
         /// </summary>
         public virtual void SetKeysOnOff(JDFInkZoneProfile jdfInkZoneProfile, InkWellKeyStatusTracker keyStatusTracker)
         {
-            for (int i = 1; i < jdfInkZoneProfile.GetNumberOfZones() - 1; i++)
+            for (int i = 1; i <= jdfInkZoneProfile.GetNumberOfZones(); i++)
             {
                 try
                 {

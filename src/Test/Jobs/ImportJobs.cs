@@ -161,6 +161,31 @@ namespace ATSII.Test.Jobs
                 StringAssert.Contains("KMS", program.AnswerMessageBox("OK"));
             }
         }
+
+        /// <summary>
+        /// Job 9 with the JDF ticket the KMS job file names: each key is off where the ticket's
+        /// zone has no ink and on where it has, up to the last zone.
+        /// </summary>
+        [Test]
+        public void KmsJobTakesTheKeysOfItsJdfTicket()
+        {
+            string job = "Order " + Stamp();
+            string inbox = Inbox("BelreroInbox");
+            string zones = "0 " + string.Concat(Enumerable.Repeat("0.5 ", 29)) + "0 0";
+            File.WriteAllText(Path.Combine(inbox, "ticket.jdf"), "<?xml version=\"1.0\"?><JDF xmlns=\"http://www.CIP4.org/JDFSchema_1_1\" Type=\"ConventionalPrinting\" JobID=\"" + job + "\">" +
+                "<ResourcePool><Media Dimension=\"2551 2891\"/><ConventionalPrintingParams WorkStyle=\"Simplex\"/><InkZoneProfile ZoneSettingsX=\"" + zones + "\"/></ResourcePool></JDF>");
+            File.WriteAllText(Path.Combine(inbox, "Press42.job"), KmsJob(job) + "[Job Identification]\r\nJDFFilePath=" + Path.Combine(inbox, "ticket") + "\r\n");
+            using (var program = ProgramDriver.Start("IntelliTrax", true, null))
+            {
+                var kms = program.FindControl<Control>(program.WaitForForm<FrmJobInfo>(), c => c.Name == "_btnSolraRa");
+                program.WaitUntil(() => kms.Enabled);
+                program.Click(kms);
+                WaitForJob(program, job);
+                CollectionAssert.AreEqual(zones.Split(' ').Select(zone => zone == "0" ? ATSIICore.EPatchManagedStatus.Disabled : ATSIICore.EPatchManagedStatus.Enabled),
+                    program.OnUi(() => JobContainer.GetInstance().GetJobDefinition().GetInkWellKeyStatusTracker().GetInkKeyStatus()[0]));
+            }
+        }
+
         /// <summary>
         /// Job 49 in the normal edition: the closed-loop button shows the Solrerex closed loop's
         /// state (off), even when the CLC file is produced after each scan; a click turns it on.
