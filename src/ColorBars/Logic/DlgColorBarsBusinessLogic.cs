@@ -718,7 +718,7 @@ namespace ATSII.ColorBars.Logic
                 if (newCB != null)
                 {
                     // every thing is fine if the selected color bar has the same number of inkwells as the current colorbar
-                    ColorBarDefinition currentCB = (GetColorBarNames().Contains(newCB.Name)) ? LoadColorBar(newCB.Name) : m_cbCurrentDataSource.LoadColorBarDefinition(string.Empty, EColorBarTier.TIER_ONE, isFront);   
+                    ColorBarDefinition currentCB = (GetColorBarNames().Contains(newCB.Name)) ? LoadColorBar(newCB.Name) : m_cbCurrentDataSource.LoadColorBarDefinition(string.Empty, (EColorBarTier)i, isFront);   
                     int currentUniqueInkwells = CountUniqueInkwellsInColorBar(currentCB);
                     int newUniqueInkwells = CountUniqueInkwellsInColorBar(newCB);
                     if (newUniqueInkwells < currentUniqueInkwells)
@@ -830,6 +830,7 @@ namespace ATSII.ColorBars.Logic
             {
                 public string m_LoadColorBarDefinitionName;
                 public List<bool> _LoadColorBarDefinition_bIsFront = new List<bool>();
+                public List<EColorBarTier> _LoadColorBarDefinition_eTier = new List<EColorBarTier>();
                 public Queue<ColorBarDefinition> _LoadColorBarDefinition_Returns = new Queue<ColorBarDefinition>();
 
                 /// <summary>
@@ -848,12 +849,12 @@ namespace ATSII.ColorBars.Logic
 
                 public override ColorBarDefinition LoadColorBarDefinition(string name, ATSIICore.EColorBarTier eTier, bool bIsFront)
                 {
-                    // Checks that the fallback load always asks for an empty name and tier one.
+                    // Checks that the fallback load always asks for an empty name.
                     Assert.AreEqual(string.Empty, name);
-                    Assert.AreEqual(EColorBarTier.TIER_ONE, eTier);
-                    // Records the side of each fallback load so the tests can see whether the back
-                    // was checked.
+                    // Records the side and tier of each fallback load so the tests can see which
+                    // bars were checked.
                     _LoadColorBarDefinition_bIsFront.Add(bIsFront);
+                    _LoadColorBarDefinition_eTier.Add(eTier);
                     return _LoadColorBarDefinition_Returns.Count == 0 ? null : _LoadColorBarDefinition_Returns.Dequeue();
                 }
 
@@ -1577,6 +1578,7 @@ namespace ATSII.ColorBars.Logic
             /// </summary>
             private void AssertLoadColorBarDefinition(bool expectBothColorbarsLoaded)
             {
+                Assert.IsTrue(m_cbCurrentDataSourceMock._LoadColorBarDefinition_eTier.TrueForAll(eTier => eTier == EColorBarTier.TIER_ONE));
                 if (expectBothColorbarsLoaded)
                 {
                     Assert.AreEqual(2, m_cbCurrentDataSourceMock._LoadColorBarDefinition_bIsFront.Count);
@@ -1662,6 +1664,25 @@ namespace ATSII.ColorBars.Logic
                 });
                 // if the colorbar selected is from the template dll, we should reload the colorbar definition
                 Assert.AreEqual("Current CB", m_cbTemplateDataSourceMock.m_LoadColorBarDefinitionName);
+            }
+
+            /// <summary>
+            /// A second tier that is not a template bar is compared with the job's second tier,
+            /// not with its first.
+            /// </summary>
+            [Test]
+            public void Test_HasFewerUniqueInkWellsThanOriginal_Perfecting_FewerInkwellsOnSecondTier()
+            {
+                SetUpHasFewerUniqueInkWellsThanOriginal(2, 2, true, true, true);
+                m_bl.SetColorBarDefinition(m_bl.m_ColorBarDefinitionsTop[0], true, 2);
+                ColorBarSegment patchesSecondTier = new ColorBarSegment();
+                for (int i = 1; i <= 3; i++)
+                {
+                    patchesSecondTier.Add(Patch.CreateSolid(i, 5, 5, true, i));
+                }
+                m_cbCurrentDataSourceMock._LoadColorBarDefinition_Returns.Enqueue(new ColorBarDefinition("Second Tier CB", EColorbarType.TWO_COLORS, "", 5, 5, patchesSecondTier, new ApplicationOptionsMock()));
+                ReplayAndVerify(() => Assert.IsTrue(m_bl.HasFewerUniqueInkWellsThanOriginal));
+                CollectionAssert.AreEqual(new[] { EColorBarTier.TIER_ONE, (EColorBarTier)1 }, m_cbCurrentDataSourceMock._LoadColorBarDefinition_eTier);
             }
 
             /// <summary>
