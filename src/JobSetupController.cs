@@ -229,16 +229,14 @@ namespace ATSII
                                                    m_jobContainer.GetJobDefinition().GetDensityStatus(),
                                                    ApplicationOptions.ApplicationType);
 
-            using (var dlgJobInfo = _frmJobInfo)
-            {
-                m_jobChooserBusinessLogic = new JobChooserBusinessLogic(m_jobList, m_jobLoader,
-                                             jobContainer, m_jobLoaderFromCIP4,
-                                             m_jobLoaderFromColorCert, m_jobLoaderFromBelrero,
-                                             jobContainer, m_jdfInbox, m_colorCertInbox, m_belreroInboxMapper,
-                                             bIsApplicationDensityOnlyMode, ApplicationOptions.ApplicationType,
-                                             new ATSII.UI.RenameDeleteHandler(dlgJobInfo, m_renameDeleteModel, _pressToolINIFile, m_shower, new DuplicateJobOptionsPromptShower(dlgJobInfo)),
-                                             _configurationSettings, _opticsType, _pressToolINIFile, _ats2INIFile);
-            }
+            var dlgJobInfo = _frmJobInfo;
+            m_jobChooserBusinessLogic = new JobChooserBusinessLogic(m_jobList, m_jobLoader,
+                                         jobContainer, m_jobLoaderFromCIP4,
+                                         m_jobLoaderFromColorCert, m_jobLoaderFromBelrero,
+                                         jobContainer, m_jdfInbox, m_colorCertInbox, m_belreroInboxMapper,
+                                         bIsApplicationDensityOnlyMode, ApplicationOptions.ApplicationType,
+                                         new ATSII.UI.RenameDeleteHandler(dlgJobInfo, m_renameDeleteModel, _pressToolINIFile, m_shower, new DuplicateJobOptionsPromptShower(dlgJobInfo)),
+                                         _configurationSettings, _opticsType, _pressToolINIFile, _ats2INIFile);
 
             // Raised on every ReInit, including after each job load through OnJobLoaded.
             FireJobChooserBusinessLogicCreated();
