@@ -701,7 +701,14 @@ namespace ATSII.TopToolBar
                     // flag.
                     m_pnlToolBarTop.SheetScoreEnabled = true;
                 }
-            });
+            }).ContinueWith(task =>
+            {
+                // A throw above skips the re-enabling, and OnMeasurementFinished would wait forever.
+                if (jobMode)
+                    m_pnlToolBarTop.JobScoreEnabled = true;
+                else
+                    m_pnlToolBarTop.SheetScoreEnabled = true;
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         static GrayBalancePatchesPresent AssignGrayBalancePatchesPresent(CCJParser p)
@@ -2625,7 +2632,7 @@ namespace ATSII.TopToolBar
                     return;
                 }
                 
-                isDone = false;
+                isDone = OK = false;
                 Task.Factory.StartNew(() =>
                 {
                     OK = CCAutomation.ComputeScore(cxfPath, ccrPath);
@@ -2636,7 +2643,7 @@ namespace ATSII.TopToolBar
                         JobContainer.GetInstance().SheetsTracker.SetSheetScores(sheetNumber, jsonString);
                     }
                     isDone = true;
-                });
+                }).ContinueWith(task => isDone = true);
                 DoShowWaitDialog(m_resources.GetString("SHEETSCORE_WAIT"));
                 // OK is read after the wait dialog returns, once the task has set it.
                 if (!OK)
@@ -2710,7 +2717,7 @@ namespace ATSII.TopToolBar
                     m_shower.PopupErrorMessageBox(m_resources.GetString("JOBSCORE_CXF_ERROR"), string.Empty);
                     return;
                 }
-                isDone = false;
+                isDone = OK = false;
                 Task.Factory.StartNew(() =>
                 {
                     OK = CCAutomation.CreatePDF(cxfPath, ccrPath, pdfPath);
@@ -2720,7 +2727,7 @@ namespace ATSII.TopToolBar
                         JobContainer.GetInstance().JobScoresJson = m_jobScoresJson;
                     }
                     isDone = true;
-                });
+                }).ContinueWith(task => isDone = true);
                 DoShowWaitDialog(m_resources.GetString("SHEETSCORE_WAIT"));
                 if (!OK)
                 {
@@ -2739,7 +2746,7 @@ namespace ATSII.TopToolBar
                 DialogResult result = frmJobScore.ShowDialog();
                 if (result == DialogResult.OK)
                 {
-                    isDone = false;
+                    isDone = OK = false;
                     Task.Factory.StartNew(() =>
                     {
 
@@ -2756,7 +2763,7 @@ namespace ATSII.TopToolBar
                         }
                         OK = CCAutomation.Submit(cxfPath, ccrPath);
                         isDone = true;
-                    });
+                    }).ContinueWith(task => isDone = true);
                     DoShowWaitDialog(m_resources.GetString("SUBMIT_WAIT"));
 
                     if (!OK)
@@ -2765,9 +2772,9 @@ namespace ATSII.TopToolBar
                         Shower.PopupErrorMessageBoxNoOwner(CCAutomation.GetErrorString(), CCAutomation.GetAdditionalInfo());
                         return;
                     }
+                    isDone = false;
                     Task.Factory.StartNew(() =>
                     {
-                        isDone = false;
                         DoShowWaitDialog(m_resources.GetString("SUBMIT_WAIT"));
                     });
                     

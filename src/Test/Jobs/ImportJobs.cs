@@ -251,14 +251,15 @@ namespace ATSII.Test.Jobs
         /// inks, colour and targets and is measured; its sheet score (after the scan and from the
         /// Sheet Score button) and, with a production sheet, its job score (after the scan and from
         /// the Job Score button) go up to the scorecard service, which answers that it is not
-        /// available. Job 54: the job locked by its scorecard shows the lock, whose click tells so.
+        /// available; Submit of a kept job score whose CxF is gone says so and ends its wait. Job 54:
+        /// the job locked by its scorecard shows the lock, whose click tells so.
         /// After a restart, Continue Job loads the job with the file's targets and its score buttons.
         /// </summary>
         [Test]
         public void ColorCertJobLoadsTheFilesInksAndTargetsAndIsScored()
         {
             string inbox = Inbox("ColorCertInbox"), job = "Label " + Stamp();
-            File.WriteAllText(Path.Combine(inbox, job + ".ccj"), LabelCcj);
+            File.WriteAllText(Path.Combine(inbox, job + ".ccj"), LabelCcj.Replace("Name=\"Label\"", "Name=\"Label\" ScorecardURL=\"https://scorecard.example\""));
             File.WriteAllText(Path.Combine(inbox, "Brochure.ccj"), LabelCcj.Replace("Reflex Blue", "Black").Replace("Spot", "Black"));
             using (Steps.IniValues("PressTool.ini", "External Jobs", "ExternalJobType=ColorCert"))
             using (var program = ProgramDriver.Start())
@@ -296,6 +297,16 @@ namespace ATSII.Test.Jobs
                 StringAssert.Contains("not available", program.AnswerMessageBox("OK", 60000));
                 program.WaitUntil(() => program.MainWindow.Enabled && jobScore.Enabled);
                 Assert.IsTrue(File.Exists(Path.Combine(ProgramFolder, "ini", "WIP CCJs", job + "_CMYK Sheetfed.cxf")));
+
+                // A job score kept with its PDF, but the job's CxF gone: Submit says so, and its wait ends.
+                program.OnUi(() => JobContainer.GetInstance().JobScoresJson = "{\"roll_types\":[{\"score\":\"87\",\"result\":\"Pass\"}]}");
+                File.WriteAllText(Path.Combine(ProgramFolder, "ini", "WIP CCJs", "Scorecard", job + "_CMYK Sheetfed.pdf"), "%PDF-1.4");
+                File.Delete(Path.Combine(ProgramFolder, "ini", "WIP CCJs", job + "_CMYK Sheetfed.cxf"));
+                program.Click(jobScore);
+                program.Click(program.FindControl<Control>(program.WaitForForm<FrmJobScore>(), c => c.Name == "_btnSubmit"));
+                StringAssert.Contains("could not be written", program.AnswerMessageBox("OK"));
+                program.AnswerMessageBox("OK");
+                program.WaitUntil(() => program.MainWindow.Enabled && !Application.OpenForms.OfType<GenericGUI.DlgWait>().Any());
 
                 program.WaitUntil(() => program.MainWindow.Enabled);
                 program.OnUi(() =>
