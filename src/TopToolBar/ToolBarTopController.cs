@@ -604,9 +604,9 @@ namespace ATSII.TopToolBar
                         var visualScoresList = new List<VisualScore>();
                         foreach (Sheet s in sheets)
                         {
-                            // Visual scores must have been stored for every production sheet. A
-                            // null JSON deserializes to null, and that entry is added as-is.
-                            var visualScore = JsonConvert.DeserializeObject<VisualScore>(s.VisualScoresJson);
+                            // A sheet without stored visual scores (null JSON) adds a null entry
+                            // as-is (DeserializeObject throws on null).
+                            var visualScore = s.VisualScoresJson == null ? null : JsonConvert.DeserializeObject<VisualScore>(s.VisualScoresJson);
                             visualScoresList.Add(visualScore);
                         }
 
