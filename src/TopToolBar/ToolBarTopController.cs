@@ -2784,16 +2784,18 @@ namespace ATSII.TopToolBar
                     //Move output CCJ to completed CCJ directory
                     try
                     {
-                        string sourcePathAndFileName = string.Format("{0}\\WIP CCJs\\{1}_{2}_OUT.ccj", outputDirectory, sanitizedJobName, sanitizedProjectName);
-                        string destinationPathAndFileName = string.Format("{0}\\Completed CCJs\\{1}_{2}_OUT.ccj", outputDirectory, sanitizedJobName, sanitizedProjectName);
-                        if (!Directory.Exists(string.Format("{0}\\Completed CCJs\\", outputDirectory)))
+                        // outputDirectory is the WIP CCJs folder; Completed CCJs stands beside it.
+                        string completedDirectory = Path.Combine(fileLocation.GetIniFileDirectory(), "Completed CCJs");
+                        string sourcePathAndFileName = Path.Combine(outputDirectory, string.Format("{0}_{1}_OUT.ccj", sanitizedJobName, sanitizedProjectName));
+                        string destinationPathAndFileName = Path.Combine(completedDirectory, string.Format("{0}_{1}_OUT.ccj", sanitizedJobName, sanitizedProjectName));
+                        if (!Directory.Exists(completedDirectory))
                         {
-                            Directory.CreateDirectory(string.Format("{0}\\Completed CCJs\\", outputDirectory));
+                            Directory.CreateDirectory(completedDirectory);
                         }
                         File.Copy(sourcePathAndFileName, destinationPathAndFileName, true);
 
                         //clean up all remaining scorecard files in the WIP directory.
-                        var files = Directory.GetFiles(string.Format("{0}\\WIP CCJs\\", outputDirectory));
+                        var files = Directory.GetFiles(outputDirectory);
                         foreach (var file in files)
                         {
                             // Deletes every WIP file whose name contains Job_Project, so other
