@@ -2886,8 +2886,7 @@ namespace ATSII.TopToolBar
         }
 
         /// <summary>
-        /// Unsubscribes the model listeners and restores the static G7 targets. Requires m_job,
-        /// because SetTargetsForStaticG7Mode dereferences it.
+        /// Unsubscribes the model listeners and restores the static G7 targets of a loaded job.
         /// </summary>
         public void Dispose()
         {
@@ -2900,7 +2899,8 @@ namespace ATSII.TopToolBar
             m_toolBarTopModel.RemoveMeasurementStartedListener(OnMeasurementStarted);
             m_toolBarTopModel.RemoveMeasurementFinishedListener(OnMeasurementFinished);
             m_toolBarTopModel.RemoveMeasurementAbortedListener(OnMeasurementAborted);
-            SetTargetsForStaticG7Mode(false);
+            if (m_job != null)
+                SetTargetsForStaticG7Mode(false);
         }
     }
 }
